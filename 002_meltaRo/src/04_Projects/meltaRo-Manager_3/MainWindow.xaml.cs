@@ -1,0 +1,314 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using DevExpress.Xpf.Docking;
+using DevExpress.Xpf.Bars;
+using DevExpress.Xpf.Grid;
+using DevExpress.Xpf.Core;
+using DevExpress.Xpf.PropertyGrid;
+using DevExpress.Xpf.Controls;
+using DevExpress.Xpf.Editors;
+using System.Windows.Interop;
+using System.Windows.Threading;
+using meltaRo.DataClass;
+using Microsoft.Win32;
+using System.Net.NetworkInformation;
+using System.Net.Http;
+using System.Security.Cryptography;
+
+namespace meltaRo
+{
+    /// <summary>
+    /// Interaction logic for MainWindow.xaml
+    /// </summary>
+    public partial class MainWindow : Window
+    {
+        private void OnAddButtonClick(object sender, ItemClickEventArgs e)
+        {
+            DoAddButton(100, 100);
+        }
+
+        private void OnAddPictureClick(object sender, ItemClickEventArgs e)
+        {
+            DoAddPicture(100, 100);
+        }
+
+        private void OnAddTextBlockClick(object sender, ItemClickEventArgs e)
+        {
+            DoAddTextBlock();
+        }
+
+        private void OnAddVideoClick(object sender, ItemClickEventArgs e)
+        {
+            DoAddVideo(100.0, 100.0);
+        }
+
+        private void OnAddWebClick(object sender, ItemClickEventArgs e)
+        {
+            DoAddWeb(100, 100);
+        }
+
+        private void OnAddPdfClick(object sender, ItemClickEventArgs e)
+        {
+            DoAddPdf(100.0, 100.0);
+        }
+
+        private void OnAddFlashClick(object sender, ItemClickEventArgs e)
+        {
+            DoAddFlash();
+        }
+
+        private void OnAddGifClick(object sender, ItemClickEventArgs e)
+        {
+            DoAddGif();
+        }
+
+        private void OnAddMessageBoardClick(object sender, ItemClickEventArgs e)
+        {
+            DoAddMessageBoard(100.0, 100.0);
+        }
+
+        private void OnAddPictureGalleryModuleClick(object sender, ItemClickEventArgs e)
+        {
+            DoAddPictureGalleryModule();
+        }
+
+        private void OnAddVideoGalleryModuleClick(object sender, ItemClickEventArgs e)
+        {
+            DoAddVideoGalleryModule();
+        }
+
+        private void OnAddWebModuleClick(object sender, ItemClickEventArgs e)
+        {
+            DoAddWebModule();
+        }
+
+        private void OnAddPdfModuleClick(object sender, ItemClickEventArgs e)
+        {
+            DoAddPdfModule();
+        }
+
+        private void OnAddMessageBoardModuleClick(object sender, ItemClickEventArgs e)
+        {
+            DoAddMessageBoardModule();
+        }
+
+        private void OnElementComboSelectionChanged(object sender, RoutedEventArgs e)
+        {
+            int index = cmbElement.SelectedIndex;
+            if (index >= 0)
+            {
+                UpdateElementDisplay(index);
+                RefreshElementsFrom(index);
+            }
+        }
+
+        private void RefreshElementsFrom(int index)
+        {
+            string ObjectName = "";
+            for (int i = 0; i < ElementList.Count; i++)
+            {
+                if (i == index) continue;
+
+                if (!ElementList[i].IsSelected) continue;
+
+                if (ElementList[i].Type == ElementTypes.Button)
+                {
+                    ObjectName = "Button" + ElementList[i].Id;
+                    Object original = GetArtWork(ObjectName);
+                    if (original is System.Windows.Controls.ContentControl)
+                    {
+                        DesignerItem sp = original as DesignerItem;
+                        sp.IsSelected = false;
+                    }
+                }
+
+                if (ElementList[i].Type == ElementTypes.Picture)
+                {
+                    ObjectName = "Picture" + ElementList[i].Id;
+                    Object original = GetArtWork(ObjectName);
+                    if (original is System.Windows.Controls.ContentControl)
+                    {
+                        DesignerItem sp = original as DesignerItem;
+                        sp.IsSelected = false;
+                    }
+                }
+
+                if (ElementList[i].Type == ElementTypes.TextBlock)
+                {
+                    ObjectName = "TextBlock" + ElementList[i].Id;
+                    Object original = GetArtWork(ObjectName);
+                    if (original is System.Windows.Controls.ContentControl)
+                    {
+                        DesignerItem sp = original as DesignerItem;
+                        sp.IsSelected = false;
+                    }
+                }
+
+                if (ElementList[i].Type == ElementTypes.Video)
+                {
+                    ObjectName = "Video" + ElementList[i].Id;
+                    Object original = GetArtWork(ObjectName);
+                    if (original is System.Windows.Controls.ContentControl)
+                    {
+                        DesignerItem sp = original as DesignerItem;
+                        sp.IsSelected = false;
+                    }
+                }
+
+                if (ElementList[i].Type == ElementTypes.Web)
+                {
+                    ObjectName = "Web" + ElementList[i].Id;
+                    Object original = GetArtWork(ObjectName);
+                    if (original is System.Windows.Controls.ContentControl)
+                    {
+                        DesignerItem sp = original as DesignerItem;
+                        sp.IsSelected = false;
+                    }
+                }
+
+                if (ElementList[i].Type == ElementTypes.Pdf)
+                {
+                    ObjectName = "Pdf" + ElementList[i].Id;
+                    Object original = GetArtWork(ObjectName);
+                    if (original is System.Windows.Controls.ContentControl)
+                    {
+                        DesignerItem sp = original as DesignerItem;
+                        sp.IsSelected = false;
+                    }
+                }
+
+                if (ElementList[i].Type == ElementTypes.Flash)
+                {
+                    ObjectName = "Flash" + ElementList[i].Id;
+                    Object original = GetArtWork(ObjectName);
+                    if (original is System.Windows.Controls.ContentControl)
+                    {
+                        DesignerItem sp = original as DesignerItem;
+                        sp.IsSelected = false;
+                    }
+                }
+
+                if (ElementList[i].Type == ElementTypes.Gif)
+                {
+                    ObjectName = "Gif" + ElementList[i].Id;
+                    Object original = GetArtWork(ObjectName);
+                    if (original is System.Windows.Controls.ContentControl)
+                    {
+                        DesignerItem sp = original as DesignerItem;
+                        sp.IsSelected = false;
+                    }
+                }
+
+                if (ElementList[i].Type == ElementTypes.MessageBoard)
+                {
+                    ObjectName = "MessageBoard" + ElementList[i].Id;
+                    Object original = GetArtWork(ObjectName);
+                    if (original is System.Windows.Controls.ContentControl)
+                    {
+                        DesignerItem sp = original as DesignerItem;
+                        sp.IsSelected = false;
+                    }
+                }
+
+                if (ElementList[i].Type == ElementTypes.PictureGalleryModule)
+                {
+                    ObjectName = "PictureGalleryModule" + ElementList[i].Id;
+                    Object original = GetArtWork(ObjectName);
+                    if (original is System.Windows.Controls.ContentControl)
+                    {
+                        DesignerItem sp = original as DesignerItem;
+                        sp.IsSelected = false;
+                    }
+                }
+
+                if (ElementList[i].Type == ElementTypes.VideoGalleryModule)
+                {
+                    ObjectName = "VideoGalleryModule" + ElementList[i].Id;
+                    Object original = GetArtWork(ObjectName);
+                    if (original is System.Windows.Controls.ContentControl)
+                    {
+                        DesignerItem sp = original as DesignerItem;
+                        sp.IsSelected = false;
+                    }
+                }
+
+                if (ElementList[i].Type == ElementTypes.WebModule)
+                {
+                    ObjectName = "WebModule" + ElementList[i].Id;
+                    Object original = GetArtWork(ObjectName);
+                    if (original is System.Windows.Controls.ContentControl)
+                    {
+                        DesignerItem sp = original as DesignerItem;
+                        sp.IsSelected = false;
+                    }
+                }
+
+                if (ElementList[i].Type == ElementTypes.PdfModule)
+                {
+                    ObjectName = "PdfModule" + ElementList[i].Id;
+                    Object original = GetArtWork(ObjectName);
+                    if (original is System.Windows.Controls.ContentControl)
+                    {
+                        DesignerItem sp = original as DesignerItem;
+                        sp.IsSelected = false;
+                    }
+                }
+
+                if (ElementList[i].Type == ElementTypes.MessageBoardModule)
+                {
+                    ObjectName = "MessageBoardModule" + ElementList[i].Id;
+                    Object original = GetArtWork(ObjectName);
+                    if (original is System.Windows.Controls.ContentControl)
+                    {
+                        DesignerItem sp = original as DesignerItem;
+                        sp.IsSelected = false;
+                    }
+                }
+
+                ElementList[i].IsSelected = false;
+                return;
+            }
+        }
+
+        private void ApplyPictureGalleryModuleButtons(int elementId, string moduleName)
+        {
+            int moduleIndex = FindPictureGalleryModuleIndex(elementId);
+            for (int i = 0; i < ButtonList.Count; i++)
+            {
+                if (ButtonList[i].ButtonID == PictureGalleryModuleList[moduleIndex].FirstButtonId || ButtonList[i].ButtonID == PictureGalleryModuleList[moduleIndex].PreviousButtonId || ButtonList[i].ButtonID == PictureGalleryModuleList[moduleIndex].NextButtonId || ButtonList[i].ButtonID == PictureGalleryModuleList[moduleIndex].LastButtonId)
+                {
+                    ButtonList[i].ModuleName = moduleName;
+                    ButtonList[i].Type = ButtonTypes.Module;
+                }
+            }
+        }
+
+        private void ApplyVideoGalleryModuleButtons(int elementId, string moduleName)
+        {
+            int moduleIndex = FindVideoGalleryModuleIndex(elementId);
+            for (int i = 0; i < ButtonList.Count; i++)
+            {
+                if (ButtonList[i].ButtonID == VideoGalleryModuleList[moduleIndex].FirstButtonId || ButtonList[i].ButtonID == VideoGalleryModuleList[moduleIndex].PreviousButtonId || ButtonList[i].ButtonID == VideoGalleryModuleList[moduleIndex].NextButtonId || ButtonList[i].ButtonID == VideoGalleryModuleList[moduleIndex].LastButtonId)
+                {
+                    ButtonList[i].ModuleName = moduleName;
+                    ButtonList[i].Type = ButtonTypes.Module;
+                }
+            }
+        }
+
+        private void ApplyWebModuleButtons(int elementId, string moduleName)
+        {
+            int moduleIndex = FindWebModuleIndex(elementId);
+            for (int i = 0; i < ButtonList.Count; i++)
+            {
+                if (ButtonList[i].ButtonID == WebModuleList[moduleIndex].HomeButtonId || ButtonList[i].ButtonID == WebModuleList[moduleIndex].GoBackButtonId || ButtonList[i].ButtonID == WebModuleList[moduleIndex].GoForwardButtonId || ButtonList[i].ButtonID == WebModuleList[moduleIndex].RefreshButtonId || ButtonList[i].ButtonID == WebModuleList[moduleIndex].ScrollDownButtonId || ButtonList[i].ButtonID == WebModuleList[moduleIndex].ScrollUpButtonId || ButtonList[i].ButtonID == WebModuleList[moduleIndex].KeyboardButtonId)
+                {
+                    ButtonList[i].ModuleName = moduleName;
+                    ButtonList[i].Type = ButtonTypes.Module;
+                }
+            }
+        }
+
+    }
+}

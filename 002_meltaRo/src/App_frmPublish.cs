@@ -1,0 +1,288 @@
+using System;
+using System.Linq;
+using System.Diagnostics;
+using System.Collections.Generic;
+using System.Windows;
+using System.IO;
+using App.Kiosk;
+using DevExpress.Xpf.Bars;
+using DevExpress.Xpf.Editors;
+using FolderCounting;
+
+namespace meltaRo
+{
+    public partial class frmPublish : Window
+    {
+        List<PageData> pages;
+        List<DataClass.ButtonData> buttons;
+        List<PictureData> pictures;
+        List<TextBlockData> textBlocks;
+        List<DataClass.VideoData> videos;
+        List<DataClass.WebData> webItems;
+        List<DataClass.PdfData> pdfs;
+        List<DataClass.FlashData> flashes;
+        List<DataClass.GifData> gifs;
+        List<DataClass.MessageBoardData> messageBoards;
+        List<DataClass.PictureGalleryModuleData> pictureGalleries;
+        List<DataClass.VideoGalleryModuleData> videoGalleries;
+        List<DataClass.WebModuleData> webModules;
+        List<DataClass.PdfModuleData> pdfModules;
+        List<DataClass.MessageBoardModuleData> messageBoardModules;
+
+        private DataClass.ProjectData projectData;
+        private string outputFolder;
+
+        internal BarManager barManager;
+        internal BarButtonItem ContextMenuButtonItemCut;
+        internal BarButtonItem ContextMenuButtonItemCopy;
+        internal BarButtonItem ContextMenuButtonItemPaste;
+        internal ButtonEdit txtOutputFolder;
+        internal TextEdit txtLog;
+        internal System.Windows.Controls.Button cmdOK;
+        internal System.Windows.Controls.Button cmdCancel;
+
+        public frmPublish()
+        {
+            this.InitializeComponent();
+            this.projectData = new DataClass.ProjectData();
+            this.outputFolder = "";
+
+            pages = new List<PageData>();
+            buttons = new List<DataClass.ButtonData>();
+            pictures = new List<PictureData>();
+            textBlocks = new List<TextBlockData>();
+            videos = new List<DataClass.VideoData>();
+            webItems = new List<DataClass.WebData>();
+            pdfs = new List<DataClass.PdfData>();
+            flashes = new List<DataClass.FlashData>();
+            gifs = new List<DataClass.GifData>();
+            messageBoards = new List<DataClass.MessageBoardData>();
+            pictureGalleries = new List<DataClass.PictureGalleryModuleData>();
+            videoGalleries = new List<DataClass.VideoGalleryModuleData>();
+            webModules = new List<DataClass.WebModuleData>();
+            pdfModules = new List<DataClass.PdfModuleData>();
+            messageBoardModules = new List<DataClass.MessageBoardModuleData>();
+
+            App.Loc(this);
+        }
+
+        private void OnPublishClick(object sender, RoutedEventArgs e)
+        {
+            int errorCount = 0;
+
+            this.txtLog.Clear();
+            this.pages.Clear();
+
+            if (this.txtOutputFolder.Text.Length == 0)
+            {
+                MessageBox.Show((string)GetResourceString(69128), App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                return;
+            }
+
+            if (!Directory.Exists(this.txtOutputFolder.Text))
+            {
+                MessageBox.Show((string)GetResourceString(69150), App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                return;
+            }
+
+            if (Path.GetFullPath(this.txtOutputFolder.Text) == Path.GetDirectoryName(App.ProjectFile))
+            {
+                MessageBox.Show((string)GetResourceString(69172), App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                return;
+            }
+
+            if (DirectoryHasFiles(this.txtOutputFolder.Text))
+            {
+                if (MessageBox.Show((string)GetResourceString(69214), App.Title, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No)
+                {
+                    return;
+                }
+            }
+
+            PageRecord record = new PageRecord();
+            record.Load();
+
+            while (record.Read())
+            {
+                PageData page = new PageData();
+                page.elementID = record.id;
+                page.title = record.title;
+                page.elementType = (ElementBackModes)record.backMode;
+                page.background = record.background;
+
+                this.pages.Add(page);
+            }
+
+            record.Close();
+            record = null;
+
+            this.txtLog.Text = (string)GetResourceString(69354);
+
+            errorCount += CopyProjectFiles();
+
+            for (int i = 0; i < this.pages.Count; i++)
+            {
+                errorCount += SumElementSizes(i);
+            }
+
+            if (errorCount > 0)
+            {
+                string message = (string)GetResourceString(69374) + errorCount.ToString() + (string)GetResourceString(69390);
+                QueueLogUpdate(message);
+
+                if (MessageBox.Show(message + (string)GetResourceString(69440), App.Title, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No)
+                {
+                    return;
+                }
+            }
+            else
+            {
+                QueueLogUpdate((string)GetResourceString(69466));
+            }
+
+            if (!Publish())
+            {
+                return;
+            }
+
+            if (MessageBox.Show((string)GetResourceString(69490), App.Title, MessageBoxButton.YesNo, MessageBoxImage.Asterisk) != MessageBoxResult.Yes)
+            {
+                return;
+            }
+
+            string folder = this.txtOutputFolder.Text;
+            if (folder.EndsWith(@"\"))
+            {
+                folder = folder.Substring(0, folder.Length - 1);
+            }
+
+            string indexFile = folder + (string)GetResourceString(69796);
+            if (File.Exists(indexFile))
+            {
+                Process.Start(indexFile);
+            }
+        }
+
+        private void FillProjectData()
+        {
+            SettingsStore settings = new SettingsStore();
+            settings.Open(App.Connection);
+            settings.Load();
+
+            this.projectData.Setting01 = settings.Setting01;
+            this.projectData.Setting02 = settings.Setting02;
+            this.projectData.Setting03 = settings.Setting03;
+            this.projectData.Setting04 = settings.Setting04;
+            this.projectData.Setting05 = settings.Setting05;
+            this.projectData.Setting06 = settings.Setting06;
+            this.projectData.Setting07 = settings.Setting07;
+            this.projectData.Setting08 = settings.Setting08;
+            this.projectData.Setting09 = settings.Setting09;
+            this.projectData.Setting10 = settings.Setting10;
+            this.projectData.Setting11 = settings.Setting11;
+            this.projectData.Setting12 = settings.Setting12;
+            this.projectData.Setting13 = settings.Setting13;
+
+            settings.Close();
+            settings = null;
+        }
+
+        private int CopyProjectFiles()
+        {
+            int errorCount = 0;
+            string message = "";
+
+            FillProjectData();
+
+            message = (string)GetResourceString(69842);
+            if (HasPageOfType(this.projectData.PrimaryPageType))
+            {
+                message += (string)GetResourceString(69858);
+            }
+            else
+            {
+                message += (string)GetResourceString(69882);
+                errorCount++;
+            }
+            QueueLogUpdate(message);
+
+            if (this.projectData.UseSecondaryPage)
+            {
+                message = (string)GetResourceString(69842);
+                if (HasPageOfType(this.projectData.SecondaryPageType))
+                {
+                    message += (string)GetResourceString(69904);
+                }
+                else
+                {
+                    message += (string)GetResourceString(69930);
+                    errorCount++;
+                }
+                QueueLogUpdate(message);
+            }
+
+            return errorCount;
+        }
+
+        private int SumElementSizes(int index)
+        {
+            int errorCount = 0;
+            string message = "";
+
+            if (this.pages[index].elementType == ElementBackModes.Picture)
+            {
+                message = (string)GetResourceString(69950) + this.pages[index].title + (string)GetResourceString(69956);
+
+                if (File.Exists(App.ResourceFolder + (string)GetResourceString(68832) + this.pages[index].background))
+                {
+                    message += (string)GetResourceString(69966);
+                }
+                else
+                {
+                    message += (string)GetResourceString(69992);
+                    errorCount++;
+                }
+
+                QueueLogUpdate(message);
+            }
+
+            int elementID = this.pages[index].elementID;
+            string title = this.pages[index].title;
+
+            errorCount += GenerateButtons(elementID, title);
+            errorCount += GeneratePictures(elementID, title);
+            errorCount += GenerateVideos(elementID, title);
+            errorCount += GenerateTextBlocks(elementID, title);
+            errorCount += GenerateWebPages(elementID, title);
+            errorCount += LoadPdfs(elementID, title);
+            errorCount += ExportFlashItems(elementID, title);
+            errorCount += ExportGifItems(elementID, title);
+            errorCount += ExportMessageBoards(elementID, title);
+            errorCount += LoadPictureGalleries(elementID, title);
+            errorCount += LoadVideoGalleries(elementID, title);
+            errorCount += ProcessWebModules(elementID, title);
+            errorCount += ImportPdfModules(elementID, title);
+            errorCount += ImportMessageBoardModules(elementID, title);
+
+            return errorCount;
+        }
+
+
+        // ------------------------
+        // UI Event
+        // ------------------------
+
+        private void cmdCancel_Click(object sender, RoutedEventArgs e)
+        {
+            this.Close();
+        }
+
+        private bool DirectoryHasFiles(string path)
+        {
+            if (new DirectoryInfo(path).GetFiles("*.*").Count() == 0)
+                return false;
+
+            return true;
+        }
+    }
+}

@@ -1,0 +1,275 @@
+using System;
+using System.Windows;
+using System.Windows.Input;
+using meltaRo.Common;
+using meltaRo.DataClass;
+using App.Kiosk;
+using ButtonBuilding;
+using FolderCounting;
+using PageModels;
+
+namespace meltaRo
+{
+    /// <summary>
+    /// MainWindow.xaml에 대한 상호 작용 논리
+    /// </summary>
+    public partial class MainWindow
+    {
+        /// <summary>
+        /// 변경된 프로젝트 및 페이지 데이터 저장
+        /// </summary>
+        private void SaveChanges() {
+            // 변경된 데이터가 없을 경우
+            if (!this.mblnProjectDataChanged && !this.mblnPageDataChanged) {
+                return;
+            }
+
+            // 입력값 검사
+            if (this.ValidatePictureGalleries()) {
+                return;
+            }
+
+            if (this.ValidateVideoGalleries()) {
+                return;
+            }
+
+            if (this.ValidateWebModules()) {
+                return;
+            }
+
+            if (this.ValidateMessageBoardModules()) {
+                return;
+            }
+
+            Mouse.OverrideCursor = Cursors.Wait;
+
+            this.treePage.Focus();
+
+            // 프로젝트 데이터 저장
+            if (this.mblnProjectDataChanged) {
+                this.WriteProjectData();
+                this.SaveFolderPages();
+            }
+
+            // 페이지 데이터 저장
+            if (this.mblnPageDataChanged) {
+                this.SavePageData(this.selectedIndex);
+                this.SaveButtons(this.selectedIndex);
+                this.SavePictures(this.selectedIndex);
+                this.SaveTextBlocks(this.selectedIndex);
+                this.SaveVideos(this.selectedIndex);
+                this.SaveWebs(this.selectedIndex);
+                this.SavePdfs(this.selectedIndex);
+                this.SaveFlashes(this.selectedIndex);
+                this.ExportGifs(this.selectedIndex);
+                this.ExportMessageBoards(this.selectedIndex);
+                this.ExportPictureGalleryModules(this.selectedIndex);
+                this.ExportVideoGalleryModules(this.selectedIndex);
+                this.ExportWebModules(this.selectedIndex);
+                this.ExportPdfModules(this.selectedIndex);
+                this.ExportMessageBoardModules(this.selectedIndex);
+                this.FillElementItems(this.selectedIndex);
+            }
+
+            // 프로젝트 데이터의 변경여부 flag 초기화
+            this.mblnProjectDataChanged = false;
+
+            // 페이지 데이터가 변경되었는가에 대한 변수 초기화
+            this.mblnPageDataChanged = false;
+
+            Mouse.OverrideCursor = null;
+        }
+
+        /// <summary>
+        /// 프로젝트 데이터 저장
+        /// </summary>
+        private void WriteProjectData() {
+            var store = new SettingsStore();
+            InitKioskDatabase(store, App.Connection);
+
+            if (IsKioskReady(store)) {
+                SetKioskEnabled(store, false);
+                SetKioskVersion(store, GetProjectVersion(this._projectData));
+                SetKioskPassword(store, GetProjectPassword(this._projectData));
+                SetKioskHomePageId(store, GetHomePageId(this._projectData));
+                SetKioskFullScreen(store, GetProjectFullScreen(this._projectData));
+                SetKioskWindowWidth(store, GetProjectWindowWidth(this._projectData));
+                SetKioskWindowHeight(store, GetProjectWindowHeight(this._projectData));
+                SetKioskWindowLeft(store, GetProjectWindowLeft(this._projectData));
+                SetKioskWindowTop(store, GetProjectWindowTop(this._projectData));
+                SetProjectEnableIdlePage(store, GetProjectEnableIdlePage(this._projectData));
+                SetKioskIdlePageId(store, GetProjectIdlePageId(this._projectData));
+                SetKioskIdleSeconds(store, GetProjectIdleSeconds(this._projectData));
+                SetProjectAutoShutdown(store, GetProjectAutoShutdown(this._projectData));
+                SetKioskShutdownTime(store, GetProjectShutdownTime(this._projectData));
+                SetKioskHideCursor(store, GetProjectHideCursor(this._projectData));
+                SetKioskHideRightClickMenu(store, GetProjectHideRightClickMenu(this._projectData));
+                SetKioskSpk(store, GetProjectSpk(this._projectData));
+                KioskCheckConnection(store, App.Connection);
+            }
+
+            store = null;
+        }
+
+        /// <summary>
+        /// 폴더 및 페이지 목록 저장
+        /// </summary>
+        private void SaveFolderPages() {
+            // 폴더 저장
+            for (int i = 0; i < FolderPageList.Count; i++) {
+                // 폴더가 아닐 경우 건너띄기
+                if (GetFolderPageType(FolderPageList[i]) != FolderPageTypes.Folder) {
+                    continue;
+                }
+
+                var folder = new Folder2();
+                ApplyFolderIndex(folder, GetFolderPageID(FolderPageList[i]));
+
+                if (IsFolderVisible(folder)) {
+                    ApplyFolderFlag(folder, false);
+                    SetFolderName(folder, GetFolderPageName(FolderPageList[i]));
+                    SetFolderOrder(folder, i + 1);
+                    IsFolderEntryReady(folder);
+                }
+
+                ExpandFolder(folder);
+                folder = null;
+            }
+
+            // 페이지 저장
+            for (int i = 0; i < FolderPageList.Count; i++) {
+                // 페이지가 아닐 경우 건너띄기
+                if (GetFolderPageType(FolderPageList[i]) != FolderPageTypes.Page) {
+                    continue;
+                }
+
+                string parentId = (string) GetFolderParentId(FolderPageList[i]);
+                int folderId = 0;
+
+                if (parentId.Substring(0, 7) == DecodeString(75920)) {
+                    folderId = 0;
+                } else {
+                    folderId = Convert.ToInt32(parentId.Substring(6));
+                }
+
+                var page = new PageRecord();
+                ApplyPageSelection(page, GetFolderPageID(FolderPageList[i]));
+
+                if (PageHasContent(page)) {
+                    SetPageVisible(page, false);
+                    SetPageName2(page, GetFolderPageName(FolderPageList[i]));
+                    SetPageOrder(page, i + 1);
+                    SetPageFolderId(page, folderId);
+                    IsPageEnabled(page);
+                }
+
+                ActivatePage(page);
+                page = null;
+            }
+        }
+
+        /// <summary>
+        /// 선택된 페이지 데이터 저장
+        /// </summary>
+        private void SavePageData(int index) {
+            var page = new PageRecord();
+            ApplyPageSelection(page, index);
+
+            if (PageHasContent(page)) {
+                SetPageVisible(page, false);
+
+                // 다른 페이지에 저장할 경우 이름 변경
+                if (index != this.selectedIndex) {
+                    string name = GetPageName(this.currentPage) + DecodeString(88148);
+
+                    if (name.Length > 128) {
+                        name = name.Substring(0, 128);
+                    }
+
+                    SetPageName2(page, name);
+                    SetFolderPageName(FolderPageList[FolderPageList.Count - 1], name);
+                }
+
+                SetPageBackMode(page, (int) GetPageBackMode2(this.currentPage));
+                SetPageBackColor(page, GetPageBackColor(this.currentPage).ToString());
+                SetPageGradientColor1(page, GetPageGradientColor1(this.currentPage));
+                SetPageGradientColor2(page, GetPageGradientColor22(this.currentPage));
+                SetPagePictureFileName(page, GetPagePictureFileName(this.currentPage));
+                SetPageTransitionId(page, -1);
+                IsPageEnabled(page);
+            }
+
+            page = null;
+        }
+
+        /// <summary>
+        /// 아이템 버튼 데이터 저장
+        /// </summary>
+        private void SaveButtons(int pageId) {
+            // 페이지의 기존 버튼 삭제
+            var o = new ButtonRecord();
+            DeleteButtonsOfPage(o, pageId);
+            o = null;
+
+            // ButtonData 대입
+            for (int i = 0; i < this.ButtonList.Count; i++) {
+                o = new ButtonRecord();
+                ApplyButtonFlag(o, true);
+
+                SetButtonItemId(o, GetButtonId(this.ButtonList[i]));
+                SetButtonItemPageId(o, pageId);
+                SetButtonItemName(o, GetButtonName(this.ButtonList[i]));
+                SetButtonItemType(o, (int) GetButtonType(this.ButtonList[i]));
+                SetButtonItemLinkToPageId(o, GetButtonLinkToPageId(this.ButtonList[i]));
+
+                // 배경
+                SetButtonItemBackMode(o, (int) GetButtonBackMode(this.ButtonList[i]));
+                SetButtonItemBackColor(o, GetButtonBackColorString(this.ButtonList[i]));
+                SetButtonItemGradientColor1(o, GetButtonGradientColor1String(this.ButtonList[i]));
+                SetButtonItemGradientColor2(o, GetButtonGradientColor2String(this.ButtonList[i]));
+                SetButtonItemPictureFileName(o, GetButtonPictureFileName(this.ButtonList[i]));
+
+                // 테두리
+                SetButtonItemBorderColor(o, GetButtonBorderColorString(this.ButtonList[i]));
+                SetButtonItemBorderThickness(o, GetButtonBorderThickness(this.ButtonList[i]));
+                SetButtonItemCornerRadius(o, GetButtonCornerRadius(this.ButtonList[i]));
+                SetButtonItemBorderShadowEnabled(o, GetButtonBorderShadowEnabled(this.ButtonList[i]));
+                SetButtonItemBorderShadowBlurRadius(o, GetButtonBorderShadowBlurRadius(this.ButtonList[i]));
+                SetButtonItemBorderShadowDepth(o, GetButtonBorderShadowDepth(this.ButtonList[i]));
+                SetButtonItemBorderShadowDirection(o, GetButtonBorderShadowDirection(this.ButtonList[i]));
+                SetButtonItemBorderShadowOpacity(o, GetButtonBorderShadowOpacity(this.ButtonList[i]));
+                SetButtonItemBorderShadowColor(o, GetButtonBorderShadowColor(this.ButtonList[i]).ToString());
+
+                // 텍스트
+                if (GetButtonText(this.ButtonList[i]) != null) {
+                    SetButtonItemText(o, GetButtonText(this.ButtonList[i]));
+                } else {
+                    SetButtonItemText(o, "");
+                }
+
+                SetButtonItemTextColor(o, GetButtonTextColorString(this.ButtonList[i]));
+                SetButtonItemFontName(o, GetButtonFontName(this.ButtonList[i]));
+                SetButtonItemFontSize(o, GetButtonFontSize(this.ButtonList[i]));
+                SetButtonItemFontBold(o, GetButtonFontBold(this.ButtonList[i]));
+                SetButtonItemFontItalic(o, GetButtonFontItalic(this.ButtonList[i]));
+                SetButtonItemTextShadowEnabled(o, GetButtonTextShadowEnabled(this.ButtonList[i]));
+                SetButtonItemTextShadowBlurRadius(o, GetButtonTextShadowBlurRadius(this.ButtonList[i]));
+                SetButtonItemTextShadowDepth(o, GetButtonTextShadowDepth(this.ButtonList[i]));
+                SetButtonItemTextShadowDirection(o, GetButtonTextShadowDirection(this.ButtonList[i]));
+                SetButtonItemTextShadowOpacity(o, GetButtonTextShadowOpacity(this.ButtonList[i]));
+                SetButtonItemTextShadowColor(o, GetButtonTextShadowColor(this.ButtonList[i]).ToString());
+
+                // 위치 및 크기
+                SetButtonItemLeft(o, (int) GetButtonLeft(this.ButtonList[i]));
+                SetButtonItemTop(o, (int) GetButtonTop(this.ButtonList[i]));
+                SetButtonItemWidth(o, (int) GetButtonWidth(this.ButtonList[i]));
+                SetButtonItemHeight(o, (int) GetButtonHeight(this.ButtonList[i]));
+                SetButtonItemAngle(o, GetButtonAngle(this.ButtonList[i]));
+                SetButtonItemTransitionId(o, GetButtonTransitionId(this.ButtonList[i]));
+
+                IsButtonItemReady(o);
+                o = null;
+            }
+        }
+    }
+}

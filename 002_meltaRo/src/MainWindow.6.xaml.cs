@@ -1,0 +1,192 @@
+using System.Windows;
+using System.Windows.Controls;
+using DevExpress.Xpf.Bars;
+using meltaRo.DataClass;
+using MessageBox = System.Windows.MessageBox;
+
+namespace meltaRo
+{
+	public partial class MainWindow : Window
+	{
+		private void HandleElementItemClick(object sender, ItemClickEventArgs e)
+		{
+			int index;
+			if (cmbElement.SelectedItem != null)
+			{
+				index = cmbElement.SelectedIndex;
+				ElementData element = ElementList[index];
+				int elementId = element.ElementItemId;
+				if (element.ElementType == ElementTypes.None || element.ElementType == ElementTypes.Folder || element.ElementType == ElementTypes.Page)
+				{
+					MessageBox.Show("편집할 대상을 선택해 주십시오.", App.Title, MessageBoxButton.OK, MessageBoxImage.Asterisk);
+					return;
+				}
+				if (MessageBox.Show("", App.Title, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No)
+				{
+					return;
+				}
+				if (element.ElementType == ElementTypes.Button)
+				{
+					ContentControl contentControl = FindName(element.ElementType.ToString() + elementId) as ContentControl;
+					if (contentControl != null)
+					{
+						cvPage.Children.Remove(contentControl);
+						UnlinkModulesById(elementId);
+						ButtonList.RemoveAt(FindButtonIndex(elementId));
+						ShowCanvasDimensions(elementId);
+					}
+				}
+				if (element.ElementType == ElementTypes.Picture)
+				{
+					ContentControl contentControl2 = FindName(element.ElementType.ToString() + elementId) as ContentControl;
+					if (contentControl2 != null)
+					{
+						cvPage.Children.Remove(contentControl2);
+						PictureList.RemoveAt(FindPictureIndex(elementId));
+						ShowCanvasOffsets(elementId);
+					}
+				}
+				if (element.ElementType == ElementTypes.TextBlock)
+				{
+					ContentControl contentControl3 = FindName(element.ElementType.ToString() + elementId) as ContentControl;
+					if (contentControl3 != null)
+					{
+						cvPage.Children.Remove(contentControl3);
+						TextBlockList.RemoveAt(FindTextBlockIndex(elementId));
+						ShowCanvasAlignment(elementId);
+					}
+				}
+				if (element.ElementType == ElementTypes.Video)
+				{
+					ContentControl contentControl4 = FindName(element.ElementType.ToString() + elementId) as ContentControl;
+					if (contentControl4 != null)
+					{
+						cvPage.Children.Remove(contentControl4);
+						VideoList.RemoveAt(FindVideoIndex(elementId));
+						ShowCanvasPosition(elementId);
+					}
+				}
+				if (element.ElementType == ElementTypes.Web)
+				{
+					ContentControl contentControl5 = FindName(element.ElementType.ToString() + elementId) as ContentControl;
+					if (contentControl5 != null)
+					{
+						cvPage.Children.Remove(contentControl5);
+						WebList.RemoveAt(FindWebIndex(elementId));
+						ShowCanvasBounds(elementId);
+					}
+				}
+				if (element.ElementType == ElementTypes.Pdf)
+				{
+					ContentControl contentControl6 = FindName(element.ElementType.ToString() + elementId) as ContentControl;
+					if (contentControl6 != null)
+					{
+						cvPage.Children.Remove(contentControl6);
+						PdfList.RemoveAt(FindPdfIndex(elementId));
+						ShowCanvasScale(elementId);
+					}
+				}
+				if (element.ElementType == ElementTypes.Flash)
+				{
+					ContentControl contentControl7 = FindName(element.ElementType.ToString() + elementId) as ContentControl;
+					if (contentControl7 != null)
+					{
+						cvPage.Children.Remove(contentControl7);
+						FlashList.RemoveAt(FindFlashIndex(elementId));
+						ShowCanvasRotation(elementId);
+					}
+				}
+				if (element.ElementType == ElementTypes.Gif)
+				{
+					ContentControl contentControl8 = FindName(element.ElementType.ToString() + elementId) as ContentControl;
+					if (contentControl8 != null)
+					{
+						cvPage.Children.Remove(contentControl8);
+						GifList.RemoveAt(FindGifIndex(elementId));
+						DrawGifItem(elementId);
+					}
+				}
+				if (element.ElementType == ElementTypes.MessageBoard)
+				{
+					ContentControl contentControl9 = FindName(element.ElementType.ToString() + elementId) as ContentControl;
+					if (contentControl9 != null)
+					{
+						cvPage.Children.Remove(contentControl9);
+						MessageBoardList.RemoveAt(FindMessageBoardIndex(elementId));
+						DrawMessageBoardItem(elementId);
+					}
+				}
+				if (element.ElementType == ElementTypes.PictureGalleryModule)
+				{
+					ContentControl contentControl10 = FindName(element.ElementType.ToString() + elementId) as ContentControl;
+					if (contentControl10 != null)
+					{
+						cvPage.Children.Remove(contentControl10);
+						int moduleIndex = FindPictureGalleryModuleIndex(elementId);
+						ApplyPictureGalleryButtonLinks(moduleIndex);
+						PictureGalleryModuleList.RemoveAt(moduleIndex);
+						DrawPictureGalleryModule(elementId);
+					}
+				}
+				if (element.ElementType == ElementTypes.VideoGalleryModule)
+				{
+					ContentControl contentControl11 = FindName(element.ElementType.ToString() + elementId) as ContentControl;
+					if (contentControl11 != null)
+					{
+						cvPage.Children.Remove(contentControl11);
+						ApplyVideoGalleryButtonLinks(FindVideoGalleryModuleIndex(elementId));
+						VideoGalleryModuleList.RemoveAt(FindVideoGalleryModuleIndex(elementId));
+						DrawVideoGalleryModule(elementId);
+					}
+				}
+				if (element.ElementType == ElementTypes.WebModule)
+				{
+					ContentControl contentControl12 = FindName(element.ElementType.ToString() + elementId) as ContentControl;
+					if (contentControl12 != null)
+					{
+						cvPage.Children.Remove(contentControl12);
+						ApplyWebModuleButtonLinks(FindWebModuleIndex(elementId));
+						WebModuleList.RemoveAt(FindWebModuleIndex(elementId));
+						DrawWebModule(elementId);
+					}
+				}
+				if (element.ElementType == ElementTypes.PdfModule)
+				{
+					ContentControl contentControl13 = FindName(element.ElementType.ToString() + elementId) as ContentControl;
+					if (contentControl13 != null)
+					{
+						cvPage.Children.Remove(contentControl13);
+						ApplyPdfModuleButtonLinks(FindPdfModuleIndex(elementId));
+						PdfModuleList.RemoveAt(FindPdfModuleIndex(elementId));
+						DrawPdfModule(elementId);
+					}
+				}
+				if (element.ElementType == ElementTypes.MessageBoardModule)
+				{
+					ContentControl contentControl14 = FindName(element.ElementType.ToString() + elementId) as ContentControl;
+					if (contentControl14 != null)
+					{
+						cvPage.Children.Remove(contentControl14);
+						ApplyMessageBoardButtonLinks(FindMessageBoardModuleIndex(elementId));
+						MessageBoardModuleList.RemoveAt(FindMessageBoardModuleIndex(elementId));
+						DrawMessageBoardModule(elementId);
+					}
+				}
+				for (int i = 0; i < ElementList.Count; i++)
+				{
+					if (ElementList[i].ZIndex > element.ZIndex)
+					{
+						ElementList[i].ZIndex = ElementList[i].ZIndex - 1;
+					}
+				}
+				ElementList.RemoveAt(index);
+				cmbElement.SelectedIndex = 0;
+				mblnPageDataChanged = true;
+			}
+			else
+			{
+				MessageBox.Show("편집할 대상을 선택해 주십시오.", App.Title, MessageBoxButton.OK, MessageBoxImage.Asterisk);
+			}
+		}
+	}
+}

@@ -1,0 +1,126 @@
+#pragma warning disable 1591
+
+using System;
+using System.IO;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Data;
+using System.Windows.Media;
+using System.Windows.Media.Effects;
+using System.Windows.Media.Imaging;
+
+namespace meltaRo {
+    
+    
+    /// <summary>
+    /// MainWindow
+    /// </summary>
+    public partial class MainWindow {
+
+        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void BuildMessageBoardItems() {
+            int r = (MessageBoardList.Count-1);
+
+            Border border = new Border();
+            border.Name = "BoardBorder" + MessageBoardList[r].Id;
+            border.BorderBrush = new SolidColorBrush(MessageBoardList[r].BorderColor);
+            border.BorderThickness = new Thickness(MessageBoardList[r].BorderWidth);
+            border.CornerRadius = new CornerRadius(MessageBoardList[r].CornerRadius);
+            border.Margin = new Thickness(MessageBoardList[r].Padding);
+
+            if(MessageBoardList[r].HasShadow)
+            {
+                DropShadowEffect effect = new DropShadowEffect();
+                effect.Color = MessageBoardList[r].ShadowColor;
+                effect.Direction = MessageBoardList[r].ShadowDirection;
+                effect.ShadowDepth = MessageBoardList[r].ShadowWeight;
+                effect.Opacity = MessageBoardList[r].ShadowOpacity;
+                effect.BlurRadius = MessageBoardList[r].BlurRadius;
+                border.Effect = effect;
+            }
+            border.IsHitTestVisible = false;
+
+            InkCanvas ink = new InkCanvas();
+            ink.Name = "BoardCanvas" + MessageBoardList[r].Id;
+
+            switch(MessageBoardList[r].BackMode)
+            {
+                case ElementBackModes.Picture:
+                    String ImgURL = App.ResourceFolder + /*220*/"Resource\\Images\\MessageBoards Images\\" + MessageBoardList[r].BackPicture;
+                    if (File.Exists(ImgURL))
+                    {
+                        BitmapImage img1 = new BitmapImage();
+                        img1.BeginInit();
+                        img1.CacheOption = BitmapCacheOption.OnLoad;
+                        img1.CreateOptions = BitmapCreateOptions.IgnoreImageCache;
+                        img1.UriSource = new Uri(ImgURL, UriKind.Absolute);
+                        img1.EndInit();
+                        ink.Background = new ImageBrush(img1);
+                    }
+                    else
+                    {
+                        ink.Background = GetMissingPictureBrush();
+                    }
+                    break;
+                case ElementBackModes.SolidColor:
+                    ink.Background = new SolidColorBrush(MessageBoardList[r].SolidColor);
+                    break;
+                case ElementBackModes.GradientColor:
+                    ink.Background = new LinearGradientBrush(MessageBoardList[r].GradientStart, MessageBoardList[r].GradientEnd, 30);
+                    break;
+            }
+
+            TextBlock tb = new TextBlock();
+            string textName = /*222*/"TextBoard" + MessageBoardList[r].Id;
+            UnregisterElementName(textName);
+            tb.Name = textName;
+            tb.Text = /*224*/"Message";
+            tb.Foreground = GetBlackBrush();
+            ink.Children.Add(tb);
+
+            MultiBinding mb = new MultiBinding();
+            mb.Converter = new BorderClipConverter();
+            mb.Bindings.Add(new Binding("ActualWidth"){ Source = ink });
+            mb.Bindings.Add(new Binding("ActualHeight"){ Source = ink });
+            mb.Bindings.Add(new Binding("BorderPath"){ Source = border });
+            mb.NotifyOnSourceUpdated = true;
+            ink.SetBinding(UIElement.ClipProperty, mb);
+            ink.IsHitTestVisible = false;
+
+            border.Child = ink;
+
+            DesignerItem boardItem = new DesignerItem();
+            boardItem.Content = border;
+            boardItem.Name = /*219*/"Board" + MessageBoardList[r].Id;
+            boardItem.ElementType = ElementTypes.MessageBoard;
+            boardItem.ID = MessageBoardList[r].Id;
+            boardItem.Width = MessageBoardList[r].Width;
+            boardItem.Height = MessageBoardList[r].Height;
+
+            if(MessageBoardList[r].Angle != 0){
+                RotateTransform myRotateTransform = new RotateTransform();
+                boardItem.RenderTransform = myRotateTransform;
+                myRotateTransform.Angle = MessageBoardList[r].Angle;
+                boardItem.Angle = MessageBoardList[r].Angle;
+            }
+
+            cvPage.Children.Add(boardItem);
+            cvPage.RegisterName(boardItem.Name, boardItem);
+            cvPage.RegisterName(border.Name, border);
+            cvPage.RegisterName(ink.Name, ink);
+            cvPage.RegisterName(tb.Name, tb);
+
+            Canvas.SetLeft(boardItem, MessageBoardList[r].Left);
+            Canvas.SetTop(boardItem, MessageBoardList[r].Top);
+            Panel.SetZIndex(boardItem, ElementList.Count);
+            CenterTextBlock(MessageBoardList[r].Id);
+
+            string itemText = MessageBoardList[r].Title + " Board";
+            ElementList.Add(new DataClass.ElementData(){ Name = ElementTypes.MessageBoard, ZOrder = ElementList.Count, Id = MessageBoardList[r].Id, Text = itemText, Enabled = false });
+
+            IsElementSelectionSuppressed = true;
+        }
+    }
+}
+
+#pragma warning restore 1591

@@ -1,0 +1,331 @@
+using Microsoft.Win32;
+using meltaRo.DataClass;
+using System.IO;
+using System.Windows;
+using System.Windows.Media;
+
+namespace meltaRo
+{
+    public partial class MainWindow
+    {
+        /// <summary>
+        /// 触发添加Flash事件
+        /// </summary>
+        public void DoAddFlash()
+        {
+            OpenFileDialog flashFile;
+            while (true)
+            {
+                flashFile = new OpenFileDialog
+                {
+                    Title = "选择Flash文件",
+                    InitialDirectory = App.LatestFlashFolder,
+                    DefaultExt = "swf",
+                    Filter = "SWF媒体文件（*.swf）|*.swf"
+                };
+
+                if (flashFile.ShowDialog() == false)
+                    return;
+
+                App.LatestFlashFolder = Path.GetDirectoryName(flashFile.FileName);
+
+                var sourceFile = flashFile.FileName;
+                var destFile = Path.Combine(App.ResourceFolder, "Flash", flashFile.SafeFileName);
+
+                if (!File.Exists(destFile))//复制源文件到应用程序的子目录
+                {
+                    File.Copy(sourceFile, destFile);
+                    break;
+                }
+
+                if (sourceFile == destFile)
+                    break;
+
+                var message = "资源目录中已存在同名文件“" + flashFile.SafeFileName + "”，是否覆盖？\r\n（选择“否”重新选择文件）";
+
+                var mb = MessageBox.Show(message, App.Title, MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
+
+                if (mb == MessageBoxResult.Cancel)
+                    return;
+
+                if (mb == MessageBoxResult.Yes)
+                {
+                    File.Copy(sourceFile, destFile, true);
+                    break;
+                }
+            }
+
+            const string flag = "A";//重命名的标识
+
+            var index = GetMaxFlashValue() + 1;
+
+            //查找未被占用的最小编号，进行命名
+            var strName = flag + 1;
+            var isExist = false;
+            for (var i = 0; i < FlashList.Count; i++)
+            {
+                strName = flag + (i + 1);
+                isExist = false;
+                foreach (var data in FlashList)
+                {
+                    if (data.Name == strName)
+                    {
+                        isExist = true;
+                        break;
+                    }
+                }
+
+                if (!isExist)
+                    break;
+            }
+
+            if (isExist)
+                strName = flag + (FlashList.Count + 1);
+
+            FlashList.Add(new FlashData     //添加本地文件项到项目中
+            {
+                Index = index,
+                Name = strName,
+                Parent = selectedIndex,
+                FlashSource = flashFile.SafeFileName,
+                BackgroundType = ElementBackModes.SingleColor,
+                BackgroundColor = Colors.Transparent,
+                ForegroundColor = Colors.Azure,
+                BorderColor = Colors.CadetBlue,
+                BackgroundImage = string.Empty,
+                Left = 100d,
+                Top = 100d,
+                Width = 560d,
+                Height = 360d,
+                MaterialColor =
+                    (Color)ColorConverter.ConvertFromString(AppAttributes.StrDefaultMaterialFColor),
+                Animation = FlashAnimations.None,
+                AnimationTime = 0d,
+                AnimationSpeed = 0d,
+                IsResponse = false,
+                ShadowDepth = 5d,
+                ShadowDirection = 315d,
+                BorderShadowColor = Colors.Black.ToString(),
+                ShadowColor = Colors.Black,
+                ShadowBlurRadius = 5d,
+                Opacity = 0.8,
+                Angle = 0d,
+                Flag = -1
+            });
+
+            RenderFlashElements();
+            LoadFlashContent(FlashList[FlashList.Count - 1].FlashSource);
+
+            if (!ButtonDataChanged)
+                cmbElement.SelectedIndex = ElementList.Count - 1;
+
+            mblnPageDataChanged = true;
+        }
+
+        /// <summary>
+        /// 触发添加GIF事件
+        /// </summary>
+        public void DoAddGif()
+        {
+            OpenFileDialog gifFile;
+            while (true)
+            {
+                gifFile = new OpenFileDialog
+                {
+                    Title = "选择Gif文件",
+                    InitialDirectory = App.LatestGifFolder,
+                    DefaultExt = "gif",
+                    Filter = "Gif媒体文件（*.Gif）|*.Gif"
+                };
+
+                if (gifFile.ShowDialog() == false)
+                    return;
+
+                App.LatestGifFolder = Path.GetDirectoryName(gifFile.FileName);
+
+                var sourceFile = gifFile.FileName;
+                var destFile = Path.Combine(App.ResourceFolder, "Gif", gifFile.SafeFileName);//目标文件夹
+
+                if (!File.Exists(destFile))//复制源文件到应用程序的子目录
+                {
+                    File.Copy(sourceFile, destFile);
+                    break;
+                }
+
+                if (sourceFile == destFile)
+                    break;
+
+                var message = "资源目录中已存在同名文件“" + gifFile.SafeFileName + "”，是否覆盖？\r\n（选择“否”重新选择文件）";
+
+                var mb = MessageBox.Show(message, App.Title, MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
+
+                if (mb == MessageBoxResult.Cancel)
+                    return;
+
+                if (mb == MessageBoxResult.Yes)
+                {
+                    File.Copy(sourceFile, destFile, true);
+                    break;
+                }
+            }
+
+            const string flag = "375AC6";//重命名的标识
+
+            var intIndex = GetMaxGifValue() + 1;
+
+            //查找未被占用的最小编号，进行命名
+            var strName = flag + 1;
+            var isExist = false;
+            for (var i = 0; i < GifList.Count; i++)
+            {
+                strName = flag + (i + 1);
+                isExist = false;
+                foreach (var data in GifList)
+                {
+                    if (data.Name == strName)
+                    {
+                        isExist = true;
+                        break;
+                    }
+                }
+
+                if (!isExist)
+                    break;
+            }
+
+            if (isExist)
+                strName = flag + (GifList.Count + 1);
+
+            GifList.Add(new GifData
+            {
+                Index = intIndex,
+                Name = strName,
+                Parent = selectedIndex,
+                GifSource = gifFile.SafeFileName,
+                BackgroundType = ElementBackModes.SingleColor,
+                BackgroundColor = Colors.Transparent,
+                ForegroundColor = Colors.Azure,
+                BorderColor = Colors.CadetBlue,
+                BackgroundImage = string.Empty,
+                Left = 100d,
+                Top = 100d,
+                Width = 560d,
+                Height = 360d,
+                MaterialColor =
+                    (Color)ColorConverter.ConvertFromString(AppAttributes.StrDefaultMaterialFColor),
+                Animation = GifAnimations.None,
+                AnimationTime = 0d,
+                AnimationSpeed = 0d,
+                IsResponse = false,
+                ShadowDepth = 5d,
+                ShadowDirection = 315d,
+                BorderShadowColor = Colors.Black.ToString(),
+                ShadowColor = Colors.Black,
+                ShadowBlurRadius = 5d,
+                Opacity = 0.8,
+                Angle = 0d,
+                Flag = -1
+            });
+
+            RebuildGifElements();
+            LoadGifImages(GifList[GifList.Count - 1].GifSource);
+
+            if (!ButtonDataChanged)
+                cmbElement.SelectedIndex = ElementList.Count - 1;
+
+            mblnPageDataChanged = true;
+        }
+
+        /// <summary>
+        /// 在浏览器上的触发添加留言板事件
+        /// </summary>
+        /// <param name="dblLeft"></param>
+        /// <param name="dblTop"></param>
+        public void DoAddMessageBoard(double dblLeft, double dblTop)
+        {
+            //查找目前最大的索引值
+            var intIndex = GetMaxMessageBoardValue() + 1;
+
+            var name = "MessageBoard" + 1;
+            var booIsExist = false;
+
+            for (var i = 1; i < MessageBoardList.Count + 1; i++)//逐个判断序号是否已经存在
+            {
+                name = "MessageBoard" + i;
+                booIsExist = false;
+
+                foreach (var data in MessageBoardList)
+                {
+                    if (data.Name == name)
+                    {
+                        booIsExist = true;
+                        break;
+                    }
+                }
+
+                if (!booIsExist)//如果序号未被占用，则使用该序号
+                    break;
+            }
+
+            if (booIsExist)
+                name = "MessageBoard" + (MessageBoardList.Count + 1);
+
+            MessageBoardList.Add(new MessageBoardData
+            {
+                Index = intIndex,
+                Name = name,
+                Parent = selectedIndex,
+                SaveFolder = string.Empty,
+                BackgroundType = ElementBackModes.SingleColor,
+                BackgroundColor = Colors.White,
+                ForegroundColor = Colors.Azure,
+                BorderColor = Colors.LightBlue,
+                BackgroundImage = string.Empty,
+                Left = dblLeft,
+                Top = dblTop,
+                Width = 560d,
+                Height = 360d,
+                MaterialColor =
+                    (Color)ColorConverter.ConvertFromString(AppAttributes.StrDefaultMaterialFColor),
+                Animation = MessageBoardAnimations.UpperScroll,
+                AnimationTime = 0d,
+                AnimationSpeed = 0d,
+                IsResponse = false,
+                ShadowDepth = 5d,
+                ShadowDirection = 315d,
+                BorderShadowColor = Colors.Black.ToString(),
+                ShadowColor = Colors.Black,
+                ShadowBlurRadius = 5d,
+                Opacity = 0.8,
+                Angle = 0d,
+                IsDefault = false,
+                MAC = string.Empty,
+                IP = string.Empty,
+                Gateway = string.Empty,
+                DNS = string.Empty,
+                ISDHCP = false,
+                OfflineTime = string.Empty,
+                SmtpPort = 25,
+                IsOpenSMTP = false,
+                SmtpConnectionType = SmtpEncryptedConnectionTypes.TLS,
+                SmtpSender = string.Empty,
+                SmtpAccount = string.Empty,
+                SmtpPassword = string.Empty,
+                SmtpServer = string.Empty,
+                EmailReceiver = string.Empty,
+                EmailCopyTo = string.Empty,
+                MsgTitle = "提示留言",
+                MsgTitleColor = Colors.Black,
+                MsgContentCount = 3,
+                MsgRowCount = -1
+            });
+
+            BuildMessageBoardItems();
+
+            if (!ButtonDataChanged)
+                cmbElement.SelectedIndex = ElementList.Count - 1;
+
+            mblnPageDataChanged = true;
+        }
+    }
+}

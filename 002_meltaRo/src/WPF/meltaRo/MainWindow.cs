@@ -1,0 +1,166 @@
+using System;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Data;
+using System.Windows.Media;
+using System.Windows.Media.Imaging;
+using System.Windows.Media.Effects;
+using System.Windows.Forms;
+
+using DevExpress.Xpf.LayoutControl;
+using DevExpress.Xpf.Docking;
+
+using meltaRo;
+using meltaRo.DataClass;
+
+
+namespace meltaRo
+{
+	public partial class MainWindow : Window
+	{
+		private void BuildPdfItems()
+		{
+			string backImgPath = "";
+			PdfData pdf = PdfList[PdfList.Count - 1];
+
+			// borders 
+
+			Border border = new Border();
+			border.Name = OesurjrXCusgAUc763f(85914) + pdf.Index.ToString();
+
+			if (pdf.ElementBackMode == ElementBackModes.SolidColor)
+			{
+				border.Background = new SolidColorBrush(pdf.BackColor);
+			}
+
+			if (pdf.ElementBackMode == ElementBackModes.GradientColor)
+			{
+				border.Background = new LinearGradientBrush(pdf.BackGradient1, pdf.BackGradient2, 30);
+
+			}
+
+			if (pdf.ElementBackMode == ElementBackModes.Picture)
+			{
+				backImgPath = App.ResourceFolder + OesurjrXCusgAUc763f(68832) + pdf.BackImagePath;
+				if (System.IO.File.Exists(backImgPath))
+				{
+					BitmapImage bgImage = new BitmapImage();
+					bgImage.BeginInit();
+					bgImage.CacheOption = BitmapCacheOption.OnLoad;
+					bgImage.CreateOptions = BitmapCreateOptions.IgnoreImageCache;
+					bgImage.UriSource = new System.Uri(backImgPath, System.UriKind.Absolute);
+					bgImage.EndInit();
+
+					border.Background = new ImageBrush(bgImage);
+				}
+				else
+				{
+					border.Background = System.Windows.Media.Brushes.Transparent;
+				}
+			}
+
+			border.BorderBrush = new SolidColorBrush(pdf.BorderColor);
+			border.BorderThickness = new System.Windows.Thickness((double)pdf.BorderThickness);
+			border.CornerRadius = new System.Windows.CornerRadius(pdf.CornerRadius);
+			border.Padding = new System.Windows.Thickness(pdf.Padding);
+
+			if (pdf.UseShadow)
+			{
+				DropShadowEffect dropShadowEffect = new DropShadowEffect();
+				dropShadowEffect.BlurRadius = pdf.ShadowBlurRadius;
+				dropShadowEffect.Color = pdf.ShadowColor;
+				dropShadowEffect.Direction = pdf.ShadowDirection;
+				dropShadowEffect.Opacity = pdf.ShadowOpacity;
+				dropShadowEffect.ShadowDepth = pdf.ShadowDepth;
+				border.Effect = dropShadowEffect;
+			}
+
+			border.IsHitTestVisible = false;
+
+			global::DevExpress.Xpf.PdfViewer.PdfViewerControl viewer = new global::DevExpress.Xpf.PdfViewer.PdfViewerControl();
+			viewer.Name = OesurjrXCusgAUc763f(85936) + pdf.Index.ToString();
+
+			global::DevExpress.Xpf.PdfViewer.PdfThumbnailsViewerSettings thumbnailsViewerSettings = new global::DevExpress.Xpf.PdfViewer.PdfThumbnailsViewerSettings();
+			thumbnailsViewerSettings.HideThumbnailsViewer = true;
+			viewer.ThumbnailsViewerSettings = thumbnailsViewerSettings;
+
+			global::DevExpress.Xpf.PdfViewer.PdfOutlinesViewerSettings outlinesViewerSettings = new global::DevExpress.Xpf.PdfViewer.PdfOutlinesViewerSettings();
+			outlinesViewerSettings.HideOutlinesViewer = true;
+			viewer.OutlinesViewerSettings = outlinesViewerSettings;
+
+			global::DevExpress.Xpf.PdfViewer.PdfAttachmentsViewerSettings attachmentsViewerSettings = new global::DevExpress.Xpf.PdfViewer.PdfAttachmentsViewerSettings();
+			attachmentsViewerSettings.HideAttachmentsViewer = true;
+			viewer.AttachmentsViewerSettings = attachmentsViewerSettings;
+
+			string filepath = App.ResourceFolder + OesurjrXCusgAUc763f(70306) + pdf.PdfPath;
+			if (System.IO.File.Exists(filepath))
+			{
+				try { viewer.OpenDocument(filepath); }
+				catch (System.Exception ex)
+				{
+					viewer.DocumentSource = null;
+					System.Windows.MessageBox.Show(OesurjrXCusgAUc763f(85958) + ex.Message, App.Title, MessageBoxButton.OK, MessageBoxImage.Error);
+				}
+			}
+
+			viewer.CommandBarStyle = global::DevExpress.Xpf.DocumentViewer.CommandBarStyle.Bars;
+			viewer.ShowCloseButtonAndDocumentName = true;
+			viewer.ShowStartScreen = false;
+
+			//바인딩
+			MultiBinding multiBinding = new MultiBinding();
+			multiBinding.Converter = new BorderClipConverter();
+			multiBinding.Bindings.Add(new System.Windows.Data.Binding(OesurjrXCusgAUc763f(85696)) { Source = viewer });
+			multiBinding.Bindings.Add(new System.Windows.Data.Binding(OesurjrXCusgAUc763f(85722)) { Source = viewer });
+			multiBinding.Bindings.Add(new System.Windows.Data.Binding(OesurjrXCusgAUc763f(1328)) { Source = border });
+			multiBinding.ConverterParameter = true;
+
+			viewer.SetBinding(System.Windows.UIElement.ClipProperty, multiBinding);
+			viewer.IsHitTestVisible = false;
+
+			border.Child = viewer;
+
+			//designerItem Control
+			DesignerItem designerItem = new DesignerItem();
+			designerItem.Content = border;
+			designerItem.Name = OesurjrXCusgAUc763f(85994) + pdf.Index.ToString();
+			designerItem.ElementType = ElementTypes.Pdf;
+			designerItem.ElementKey = pdf.Index;
+			designerItem.Width = pdf.Width;
+			designerItem.Height = pdf.Height;
+
+			if (pdf.Rotation != 0)
+			{
+				RotateTransform rotation = new RotateTransform();
+				designerItem.RenderTransform = rotation;
+				rotation.Angle = pdf.Rotation;
+				designerItem.Rotation = pdf.Rotation;
+			}
+
+			cvPage.Children.Add(designerItem);
+			cvPage.RegisterName(designerItem.Name, designerItem);
+			cvPage.RegisterName(border.Name, border);
+			cvPage.RegisterName(viewer.Name, viewer);
+
+			Canvas.SetLeft(designerItem, pdf.Left);
+			Canvas.SetTop(designerItem, pdf.Top);
+			designerItem.Z = ElementList.Count;
+
+			if (pdf.DefaultSize == PdfDefaultSize.FitWidth) viewer.ZoomMode = global::DevExpress.Xpf.DocumentViewer.ZoomMode.FitToWidth;
+			else if (pdf.DefaultSize == PdfDefaultSize.WholePage) viewer.ZoomMode = global::DevExpress.Xpf.DocumentViewer.ZoomMode.PageLevel;
+			else viewer.ZoomMode = global::DevExpress.Xpf.DocumentViewer.ZoomMode.ActualSize;
+
+			ElementList.Add(new ElementData()
+			{
+				ElementType = ElementTypes.Pdf,
+				ZIndex = ElementList.Count,
+				ElementKey = pdf.Index,
+				Name = pdf.Name + OesurjrXCusgAUc763f(86032),
+				IsPopup = false
+			});
+
+			IsElementSelectionSuppressed = true;
+		}
+	}
+}

@@ -1,0 +1,139 @@
+using System;
+using System.IO;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Data;
+using System.Windows.Media;
+using System.Windows.Media.Effects;
+using System.Windows.Media.Imaging;
+
+using CefSharp;
+using CefSharp.Wpf;
+
+namespace meltaRo {
+  public partial class MainWindow : Window, System.Windows.Markup.IComponentConnector {
+
+    private void RenderFlashElements(){
+      int i = FlashList.Count - 1;
+      string url = "";
+
+      Border brd = new Border();
+      brd.Name = "FlashBorder" + Convert.ToString(FlashList[i].RowIndex);
+
+      // 背景
+      if(FlashList[i].BackMode == ElementBackModes.SolidColor)
+        brd.Background = new SolidColorBrush(FlashList[i].SolidColor);
+      else if(FlashList[i].BackMode == ElementBackModes.GradientColor)
+        brd.Background = new LinearGradientBrush(FlashList[i].BackColor1, FlashList[i].BackColor2, 30.0);
+      else if(FlashList[i].BackMode == ElementBackModes.Picture){
+        string imagePath = Path.Combine(App.ResourceFolder, FlashList[i].BackImageRelative);
+
+        if(File.Exists(imagePath)){
+          BitmapImage bi = new BitmapImage();
+
+          bi.BeginInit();
+          bi.CacheOption = BitmapCacheOption.OnLoad;
+          bi.CreateOptions = BitmapCreateOptions.IgnoreImageCache;
+          bi.UriSource = new Uri(imagePath, UriKind.Absolute);
+          bi.EndInit();
+
+          brd.Background = new ImageBrush(bi);
+        } else
+          brd.Background = Brushes.Transparent;
+      }
+
+      // 外界面板
+      brd.BorderBrush = new SolidColorBrush(FlashList[i].BorderColor);
+      brd.BorderThickness = new Thickness((double)FlashList[i].BorderWidth);
+      brd.CornerRadius = new CornerRadius(FlashList[i].Corner);
+      brd.Padding = new Thickness(FlashList[i].Padding);
+
+      if(FlashList[i].ShadowEnabled){
+        DropShadowEffect effect = new DropShadowEffect();
+
+        effect.Color = FlashList[i].ShadowColor;
+        effect.Direction = FlashList[i].ShadowDirection;
+        effect.ShadowDepth = FlashList[i].ShadowDepth;
+        effect.Opacity = FlashList[i].Shadow;
+        effect.BlurRadius = FlashList[i].ShadowBlurRadius;
+        brd.Effect = effect;
+      }
+
+      brd.IsHitTestVisible = false;
+
+      ChromiumWebBrowser chromi = new ChromiumWebBrowser();
+      chromi.Name = "FlashBrowser" + Convert.ToString(FlashList[i].RowIndex);
+
+      url = Path.Combine(App.ResourceFolder, FlashList[i].RelativeUrl);
+
+      if(File.Exists(url))
+        chromi.Address = ToBrowserUrl(url);
+
+      MultiBinding binding = new MultiBinding();
+
+      binding.Converter = new BorderClipConverter();
+
+      binding.Bindings.Add(new Binding("ActualHeight"){
+        Source = chromi
+      });
+
+      binding.Bindings.Add(new Binding("ActualWidth"){
+        Source = chromi
+      });
+
+      binding.Bindings.Add(new Binding("CornerRadius"){
+        Source = brd
+      });
+
+      binding.NotifyOnSourceUpdated = true;
+      chromi.SetBinding(UIElement.ClipProperty, binding);
+
+      chromi.FrameLoadEnd += OnFrameLoadEnd;
+      chromi.IsHitTestVisible = false;
+
+      brd.Child = chromi;
+
+      DesignerItem item = new DesignerItem();
+
+      item.Content = brd;
+      item.Name = "FlashItem" + Convert.ToString(FlashList[i].RowIndex);
+      item.Type = ElementTypes.Flash;
+      item.RowIndex = FlashList[i].RowIndex;
+
+      item.Width = FlashList[i].Width;
+      item.Height = FlashList[i].Height;
+
+      if(FlashList[i].RotateAngle != 0){
+        System.Windows.Media.RotateTransform rt = new System.Windows.Media.RotateTransform();
+
+        item.RenderTransform = rt;
+        rt.Angle = FlashList[i].RotateAngle;
+        item.RotateAngle = FlashList[i].RotateAngle;
+      }
+
+      cvPage.Children.Add(item);
+      cvPage.RegisterName(item.Name, item);
+      cvPage.RegisterName(brd.Name, brd);
+      cvPage.RegisterName(chromi.Name, chromi);
+
+      Canvas.SetLeft(item, FlashList[i].X);
+      Canvas.SetTop(item, FlashList[i].Y);
+
+      item.ZIndex = ElementList.Count;
+
+      string itemText = FlashList[i].Title + " (Flash)";
+
+      this.ElementList.Add(new DataClass.ElementData{
+            Type = ElementTypes.Flash,
+            ZIndex = ElementList.Count,
+            RowIndex = FlashList[i].RowIndex,
+            ItemText = itemText,
+            IsPlay = false
+          });
+
+      IsElementSelectionSuppressed = true;
+
+    }// private void RenderFlashElements() {
+
+  }
+}

@@ -1,0 +1,920 @@
+using DevExpress.Xpf.Bars;
+using System.Windows;
+using System.Windows.Media;
+using meltaRo.DataClass;
+
+namespace meltaRo
+{
+    /// <summary>
+    /// MainWindow.xaml 的互動邏輯
+    /// </summary>
+    public partial class MainWindow : Window
+    {
+        private void HandleItemClick(object e, ItemClickEventArgs o)
+        {
+            if (activationState.ElementKey == -1) return;
+            bool found = true;
+
+            if (activationState.ElementType == ElementTypes.Button)
+            {
+                int buttonId = GetMaxButtonValue() + 1;
+                if (activationState.ElementKey == currentPage.Id)
+                {
+                    found = false;
+                    ButtonData source = null;
+                    for (int i = 0; i < ButtonList.Count; i++)
+                    {
+                        if (ButtonList[i].Id == activationState.ElementId)
+                        {
+                            source = ButtonList[i];
+                            found = true;
+                            break;
+                        }
+                    }
+                    if (found)
+                    {
+                        ButtonList.Add(new ButtonData()
+                        {
+                            Id = buttonId,
+                            PageId = currentPage.Id,
+                            ButtonName = source.ButtonName,
+                            ButtonType = ButtonTypes.Link,
+                            LinkToPageId = source.LinkToPageId,
+                            BackMode = source.BackMode,
+                            BackColor = source.BackColor,
+                            GradientColor1 = source.GradientColor1,
+                            GradientColor2 = source.GradientColor2,
+                            GradientDirection = source.GradientDirection,
+                            BorderColor = source.BorderColor,
+                            BorderThickness = source.BorderThickness,
+                            CornerRadius = source.CornerRadius,
+                            BorderShadowEnabled = source.BorderShadowEnabled,
+                            BorderShadowDepth = source.BorderShadowDepth,
+                            BorderShadowDirection = source.BorderShadowDirection,
+                            BorderShadowColor = source.BorderShadowColor,
+                            BorderShadowOpacity = source.BorderShadowOpacity,
+                            BorderShadowBlurRadius = source.BorderShadowBlurRadius,
+                            Text = source.Text,
+                            TextColor = source.TextColor,
+                            FontName = source.FontName,
+                            FontSize = source.FontSize,
+                            FontBold = source.FontBold,
+                            FontItalic = source.FontItalic,
+                            TextShadowEnabled = source.TextShadowEnabled,
+                            TextShadowDepth = source.TextShadowDepth,
+                            TextShadowDirection = source.TextShadowDirection,
+                            TextShadowColor = source.TextShadowColor,
+                            TextShadowOpacity = source.TextShadowOpacity,
+                            TextShadowBlurRadius = source.TextShadowBlurRadius,
+                            Left = source.Left + 20d,
+                            Top = source.Top + 20d,
+                            Width = source.Width,
+                            Height = source.Height,
+                            ZIndex = source.ZIndex,
+                            TransitionId = source.TransitionId,
+                        });
+                        BuildButtonElements();
+                        mblnPageDataChanged = true;
+                    }
+                }
+                else
+                {
+                    var record = new ButtonBuilding.ButtonRecord();
+                    record.Load(activationState.ElementId, activationState.ElementKey);
+                    found = record.Read();
+                    if (found)
+                    {
+                        ButtonList.Add(new ButtonData()
+                        {
+                            Id = buttonId,
+                            PageId = currentPage.Id,
+                            ButtonName = record.ButtonName,
+                            ButtonType = ButtonTypes.Link,
+                            LinkToPageId = record.LinkToPageId,
+                            BackMode = (ElementBackModes)record.BackMode,
+                            BackColor = (Color)ColorConverter.ConvertFromString(record.BackColor),
+                            GradientColor1 = (Color)ColorConverter.ConvertFromString(record.GradientColor1),
+                            GradientColor2 = (Color)ColorConverter.ConvertFromString(record.GradientColor2),
+                            GradientDirection = record.GradientDirection,
+                            BorderColor = (Color)ColorConverter.ConvertFromString(record.BorderColor),
+                            BorderThickness = record.BorderThickness,
+                            CornerRadius = record.CornerRadius,
+                            BorderShadowEnabled = record.BorderShadowEnabled,
+                            BorderShadowDepth = record.BorderShadowDepth,
+                            BorderShadowDirection = record.BorderShadowDirection,
+                            BorderShadowColor = (Color)ColorConverter.ConvertFromString(record.BorderShadowColor),
+                            BorderShadowOpacity = record.BorderShadowOpacity,
+                            BorderShadowBlurRadius = record.BorderShadowBlurRadius,
+                            Text = record.Text,
+                            TextColor = (Color)ColorConverter.ConvertFromString(record.TextColor),
+                            FontName = record.FontName,
+                            FontSize = record.FontSize,
+                            FontBold = record.FontBold,
+                            FontItalic = record.FontItalic,
+                            TextShadowEnabled = record.TextShadowEnabled,
+                            TextShadowDepth = record.TextShadowDepth,
+                            TextShadowDirection = record.TextShadowDirection,
+                            TextShadowColor = (Color)ColorConverter.ConvertFromString(record.TextShadowColor),
+                            TextShadowOpacity = record.TextShadowOpacity,
+                            TextShadowBlurRadius = record.TextShadowBlurRadius,
+                            Left = record.Left,
+                            Top = record.Top,
+                            Width = record.Width,
+                            Height = record.Height,
+                            ZIndex = record.ZIndex,
+                            TransitionId = record.TransitionId,
+                        });
+                        BuildButtonElements();
+                        mblnPageDataChanged = true;
+                    }
+                    record.Close();
+                }
+            }
+
+            if (activationState.ElementType == ElementTypes.Picture)
+            {
+                int pictureId = GetMaxPictureValue() + 1;
+                if (activationState.ElementKey == currentPage.Id)
+                {
+                    found = false;
+                    PictureData source = null;
+                    for (int i = 0; i < PictureList.Count; i++)
+                    {
+                        if (PictureList[i].Id == activationState.ElementId)
+                        {
+                            source = PictureList[i];
+                            found = true;
+                            break;
+                        }
+                    }
+                    if (found)
+                    {
+                        PictureList.Add(new PictureData()
+                        {
+                            Id = pictureId,
+                            PageId = currentPage.Id,
+                            PictureName = source.PictureName,
+                            PictureFile = source.PictureFile,
+                            BorderColor = source.BorderColor,
+                            BorderThickness = source.BorderThickness,
+                            CornerRadius = source.CornerRadius,
+                            BorderShadowEnabled = source.BorderShadowEnabled,
+                            BorderShadowDepth = source.BorderShadowDepth,
+                            BorderShadowDirection = source.BorderShadowDirection,
+                            BorderShadowColor = source.BorderShadowColor,
+                            BorderShadowOpacity = source.BorderShadowOpacity,
+                            BorderShadowBlurRadius = source.BorderShadowBlurRadius,
+                            Left = source.Left + 20d,
+                            Top = source.Top + 20d,
+                            Width = source.Width,
+                            Height = source.Height,
+                            ZIndex = source.ZIndex,
+                            EnlargeEnabled = source.EnlargeEnabled,
+                            EnlargeScale = source.EnlargeScale,
+                            EnlargeAnimationDuration = source.EnlargeAnimationDuration,
+                            TransitionID = source.TransitionID,
+                        });
+                        BuildPictureElements();
+                        mblnPageDataChanged = true;
+                    }
+                }
+                else
+                {
+                    var record = new PictureBuilding.PictureRecord();
+                    record.Load(activationState.ElementId, activationState.ElementKey);
+                    found = record.Read();
+                    if (found)
+                    {
+                        PictureList.Add(new PictureData()
+                        {
+                            Id = pictureId,
+                            PageId = currentPage.Id,
+                            PictureName = record.PictureName,
+                            PictureFile = record.PictureFile,
+                            BorderColor = (Color)ColorConverter.ConvertFromString(record.BorderColor),
+                            BorderThickness = record.BorderThickness,
+                            CornerRadius = record.CornerRadius,
+                            BorderShadowEnabled = record.BorderShadowEnabled,
+                            BorderShadowDepth = record.BorderShadowDepth,
+                            BorderShadowDirection = record.BorderShadowDirection,
+                            BorderShadowColor = (Color)ColorConverter.ConvertFromString(record.BorderShadowColor),
+                            BorderShadowOpacity = record.BorderShadowOpacity,
+                            BorderShadowBlurRadius = record.BorderShadowBlurRadius,
+                            Left = record.Left,
+                            Top = record.Top,
+                            Width = record.Width,
+                            Height = record.Height,
+                            ZIndex = record.ZIndex,
+                            TransitionID = record.TransitionID,
+                        });
+                        BuildPictureElements();
+                        mblnPageDataChanged = true;
+                    }
+                    record.Close();
+                }
+            }
+
+            if (activationState.ElementType == ElementTypes.Video)
+            {
+                int videoId = GetMaxVideoValue() + 1;
+                if (activationState.ElementKey == currentPage.Id)
+                {
+                    found = false;
+                    VideoData source = null;
+                    for (int i = 0; i < VideoList.Count; i++)
+                    {
+                        if (VideoList[i].Id == activationState.ElementId)
+                        {
+                            source = VideoList[i];
+                            found = true;
+                            break;
+                        }
+                    }
+                    if (found)
+                    {
+                        VideoList.Add(new VideoData()
+                        {
+                            Id = videoId,
+                            PageId = currentPage.Id,
+                            VideoName = source.VideoName,
+                            VideoFile = source.VideoFile,
+                            LoopPlay = source.LoopPlay,
+                            BorderColor = source.BorderColor,
+                            BorderThickness = source.BorderThickness,
+                            CornerRadius = source.CornerRadius,
+                            BorderShadowEnabled = source.BorderShadowEnabled,
+                            BorderShadowDepth = source.BorderShadowDepth,
+                            BorderShadowDirection = source.BorderShadowDirection,
+                            BorderShadowColor = source.BorderShadowColor,
+                            BorderShadowOpacity = source.BorderShadowOpacity,
+                            BorderShadowBlurRadius = source.BorderShadowBlurRadius,
+                            Left = source.Left + 20d,
+                            Top = source.Top + 20d,
+                            Width = source.Width,
+                            Height = source.Height,
+                            ZIndex = source.ZIndex,
+                            TransitionID = source.TransitionID,
+                        });
+                        BuildVideoItems();
+                        mblnPageDataChanged = true;
+                    }
+                }
+                else
+                {
+                    var record = new VideoOverlay.VideoOverlayRecord();
+                    record.Load(activationState.ElementId, activationState.ElementKey);
+                    found = record.Read();
+                    if (found)
+                    {
+                        VideoList.Add(new VideoData()
+                        {
+                            Id = videoId,
+                            PageId = currentPage.Id,
+                            VideoName = record.VideoName,
+                            VideoFile = record.VideoFile,
+                            LoopPlay = record.LoopPlay,
+                            BorderColor = (Color)ColorConverter.ConvertFromString(record.BorderColor),
+                            BorderThickness = record.BorderThickness,
+                            CornerRadius = record.CornerRadius,
+                            BorderShadowEnabled = record.BorderShadowEnabled,
+                            BorderShadowDepth = record.BorderShadowDepth,
+                            BorderShadowDirection = record.BorderShadowDirection,
+                            BorderShadowColor = (Color)ColorConverter.ConvertFromString(record.BorderShadowColor),
+                            BorderShadowOpacity = record.BorderShadowOpacity,
+                            BorderShadowBlurRadius = record.BorderShadowBlurRadius,
+                            Left = record.Left,
+                            Top = record.Top,
+                            Width = record.Width,
+                            Height = record.Height,
+                            ZIndex = record.ZIndex,
+                            TransitionID = record.TransitionID,
+                        });
+                        BuildVideoItems();
+                        mblnPageDataChanged = true;
+                    }
+                    record.Close();
+                }
+            }
+
+            if (activationState.ElementType == ElementTypes.Gif)
+            {
+                int gifId = GetMaxGifValue() + 1;
+                if (activationState.ElementKey == currentPage.Id)
+                {
+                    found = false;
+                    GifData source = null;
+                    for (int i = 0; i < GifList.Count; i++)
+                    {
+                        if (GifList[i].Id == activationState.ElementId)
+                        {
+                            source = GifList[i];
+                            found = true;
+                            break;
+                        }
+                    }
+                    if (found)
+                    {
+                        GifList.Add(new GifData()
+                        {
+                            Id = gifId,
+                            PageId = currentPage.Id,
+                            GifName = source.GifName,
+                            GifFile = source.GifFile,
+                            BackMode = source.BackMode,
+                            BackColor = source.BackColor,
+                            GradientColor1 = source.GradientColor1,
+                            GradientColor2 = source.GradientColor2,
+                            GradientDirection = source.GradientDirection,
+                            BorderColor = source.BorderColor,
+                            BorderThickness = source.BorderThickness,
+                            BorderStyle = source.BorderStyle,
+                            CornerRadius = source.CornerRadius,
+                            BorderShadowEnabled = source.BorderShadowEnabled,
+                            BorderShadowDepth = source.BorderShadowDepth,
+                            BorderShadowDirection = source.BorderShadowDirection,
+                            BorderShadowColor = source.BorderShadowColor,
+                            BorderShadowOpacity = source.BorderShadowOpacity,
+                            BorderShadowBlurRadius = source.BorderShadowBlurRadius,
+                            Left = source.Left + 20d,
+                            Top = source.Top + 20d,
+                            Width = source.Width,
+                            Height = source.Height,
+                            ZIndex = source.ZIndex,
+                            TransitionId = source.TransitionId,
+                        });
+                        RebuildGifElements();
+                        mblnPageDataChanged = true;
+                    }
+                }
+                else
+                {
+                    var record = new GifPageStore.GifPage();
+                    record.Load(activationState.ElementId, activationState.ElementKey);
+                    found = record.Read();
+                    if (found)
+                    {
+                        GifList.Add(new GifData()
+                        {
+                            Id = gifId,
+                            PageId = currentPage.Id,
+                            GifName = record.GifName,
+                            GifFile = record.GifFile,
+                            BackMode = (ElementBackModes)record.BackMode,
+                            BackColor = (Color)ColorConverter.ConvertFromString(record.BackColor),
+                            GradientColor1 = (Color)ColorConverter.ConvertFromString(record.GradientColor1),
+                            GradientColor2 = (Color)ColorConverter.ConvertFromString(record.GradientColor2),
+                            GradientDirection = record.GradientDirection,
+                            BorderColor = (Color)ColorConverter.ConvertFromString(record.BorderColor),
+                            BorderThickness = record.BorderThickness,
+                            BorderStyle = record.BorderStyle,
+                            CornerRadius = record.CornerRadius,
+                            BorderShadowEnabled = record.BorderShadowEnabled,
+                            BorderShadowDepth = record.BorderShadowDepth,
+                            BorderShadowDirection = record.BorderShadowDirection,
+                            BorderShadowColor = (Color)ColorConverter.ConvertFromString(record.BorderShadowColor),
+                            BorderShadowOpacity = record.BorderShadowOpacity,
+                            BorderShadowBlurRadius = record.BorderShadowBlurRadius,
+                            Left = record.Left,
+                            Top = record.Top,
+                            Width = record.Width,
+                            Height = record.Height,
+                            ZIndex = record.ZIndex,
+                            TransitionId = record.TransitionId,
+                        });
+                        RebuildGifElements();
+                        mblnPageDataChanged = true;
+                    }
+                    record.Close();
+                }
+            }
+
+            if (activationState.ElementType == ElementTypes.TextBlock)
+            {
+                int textBlockId = GetMaxTextBlockValue() + 1;
+                if (activationState.ElementKey == currentPage.Id)
+                {
+                    found = false;
+                    TextBlockData source = null;
+                    for (int i = 0; i < TextBlockList.Count; i++)
+                    {
+                        if (TextBlockList[i].Id == activationState.ElementId)
+                        {
+                            source = TextBlockList[i];
+                            found = true;
+                            break;
+                        }
+                    }
+                    if (found)
+                    {
+                        TextBlockList.Add(new TextBlockData()
+                        {
+                            Id = textBlockId,
+                            PageId = currentPage.Id,
+                            TextBlockName = source.TextBlockName,
+                            TextContent = source.TextContent,
+                            TextFormat = source.TextFormat,
+                            BackMode = source.BackMode,
+                            BackColor = source.BackColor,
+                            GradientColor1 = source.GradientColor1,
+                            GradientColor2 = source.GradientColor2,
+                            GradientDirection = source.GradientDirection,
+                            BorderColor = source.BorderColor,
+                            BorderThickness = source.BorderThickness,
+                            BorderStyle = source.BorderStyle,
+                            CornerRadius = source.CornerRadius,
+                            BorderShadowEnabled = source.BorderShadowEnabled,
+                            BorderShadowDepth = source.BorderShadowDepth,
+                            BorderShadowDirection = source.BorderShadowDirection,
+                            BorderShadowColor = source.BorderShadowColor,
+                            BorderShadowOpacity = source.BorderShadowOpacity,
+                            BorderShadowBlurRadius = source.BorderShadowBlurRadius,
+                            TextShadowEnabled = source.TextShadowEnabled,
+                            TextShadowDepth = source.TextShadowDepth,
+                            TextShadowDirection = source.TextShadowDirection,
+                            TextShadowColor = source.TextShadowColor,
+                            TextShadowOpacity = source.TextShadowOpacity,
+                            TextShadowBlurRadius = source.TextShadowBlurRadius,
+                            Left = source.Left + 20d,
+                            Top = source.Top + 20d,
+                            Width = source.Width,
+                            Height = source.Height,
+                            ZIndex = source.ZIndex,
+                            TransitionID = source.TransitionID,
+                        });
+                        BuildTextBlockItems();
+                        mblnPageDataChanged = true;
+                    }
+                }
+                else
+                {
+                    var record = new SqliteTextBlocks.TextBlockRecord();
+                    record.Load(activationState.ElementId, activationState.ElementKey);
+                    found = record.Read();
+                    if (found)
+                    {
+                        TextBlockList.Add(new TextBlockData()
+                        {
+                            Id = textBlockId,
+                            PageId = currentPage.Id,
+                            TextBlockName = record.TextBlockName,
+                            TextContent = record.TextContent,
+                            TextFormat = record.TextFormat,
+                            BackMode = (ElementBackModes)record.BackMode,
+                            BackColor = (Color)ColorConverter.ConvertFromString(record.BackColor),
+                            GradientColor1 = (Color)ColorConverter.ConvertFromString(record.GradientColor1),
+                            GradientColor2 = (Color)ColorConverter.ConvertFromString(record.GradientColor2),
+                            GradientDirection = record.GradientDirection,
+                            BorderColor = (Color)ColorConverter.ConvertFromString(record.BorderColor),
+                            BorderThickness = record.BorderThickness,
+                            BorderStyle = record.BorderStyle,
+                            CornerRadius = record.CornerRadius,
+                            BorderShadowEnabled = record.BorderShadowEnabled,
+                            BorderShadowDepth = record.BorderShadowDepth,
+                            BorderShadowDirection = record.BorderShadowDirection,
+                            BorderShadowColor = (Color)ColorConverter.ConvertFromString(record.BorderShadowColor),
+                            BorderShadowOpacity = record.BorderShadowOpacity,
+                            BorderShadowBlurRadius = record.BorderShadowBlurRadius,
+                            TextShadowEnabled = record.TextShadowEnabled,
+                            TextShadowDepth = record.TextShadowDepth,
+                            TextShadowDirection = record.TextShadowDirection,
+                            TextShadowColor = (Color)ColorConverter.ConvertFromString(record.TextShadowColor),
+                            TextShadowOpacity = record.TextShadowOpacity,
+                            TextShadowBlurRadius = record.TextShadowBlurRadius,
+                            Left = record.Left,
+                            Top = record.Top,
+                            Width = record.Width,
+                            Height = record.Height,
+                            ZIndex = record.ZIndex,
+                            TransitionID = record.TransitionID,
+                        });
+                        BuildTextBlockItems();
+                        mblnPageDataChanged = true;
+                    }
+                    record.Close();
+                }
+            }
+
+            if (activationState.ElementType == ElementTypes.Web)
+            {
+                int webId = GetMaxWebValue() + 1;
+                if (activationState.ElementKey == currentPage.Id)
+                {
+                    found = false;
+                    WebData source = null;
+                    for (int i = 0; i < WebList.Count; i++)
+                    {
+                        if (WebList[i].Id == activationState.ElementId)
+                        {
+                            source = WebList[i];
+                            found = true;
+                            break;
+                        }
+                    }
+                    if (found)
+                    {
+                        WebList.Add(new WebData()
+                        {
+                            Id = webId,
+                            PageId = currentPage.Id,
+                            WebName = source.WebName,
+                            Url = source.Url,
+                            BackMode = source.BackMode,
+                            BackColor = source.BackColor,
+                            GradientColor1 = source.GradientColor1,
+                            GradientColor2 = source.GradientColor2,
+                            GradientDirection = source.GradientDirection,
+                            BorderColor = source.BorderColor,
+                            BorderThickness = source.BorderThickness,
+                            BorderStyle = source.BorderStyle,
+                            CornerRadius = source.CornerRadius,
+                            BorderShadowEnabled = source.BorderShadowEnabled,
+                            BorderShadowDepth = source.BorderShadowDepth,
+                            BorderShadowDirection = source.BorderShadowDirection,
+                            BorderShadowColor = source.BorderShadowColor,
+                            BorderShadowOpacity = source.BorderShadowOpacity,
+                            BorderShadowBlurRadius = source.BorderShadowBlurRadius,
+                            Left = source.Left + 20d,
+                            Top = source.Top + 20d,
+                            Width = source.Width,
+                            Height = source.Height,
+                            ZIndex = source.ZIndex,
+                            TransitionID = source.TransitionID,
+                        });
+                        CreateWebElements();
+                        mblnPageDataChanged = true;
+                    }
+                }
+                else
+                {
+                    var record = new WebModels.PageSettingsRecord();
+                    record.Load(activationState.ElementId, activationState.ElementKey);
+                    found = record.Read();
+                    if (found)
+                    {
+                        WebList.Add(new WebData()
+                        {
+                            Id = webId,
+                            PageId = currentPage.Id,
+                            WebName = record.WebName,
+                            Url = record.Url,
+                            BackMode = (ElementBackModes)record.BackMode,
+                            BackColor = (Color)ColorConverter.ConvertFromString(record.BackColor),
+                            GradientColor1 = (Color)ColorConverter.ConvertFromString(record.GradientColor1),
+                            GradientColor2 = (Color)ColorConverter.ConvertFromString(record.GradientColor2),
+                            GradientDirection = record.GradientDirection,
+                            BorderColor = (Color)ColorConverter.ConvertFromString(record.BorderColor),
+                            BorderThickness = record.BorderThickness,
+                            BorderStyle = record.BorderStyle,
+                            CornerRadius = record.CornerRadius,
+                            BorderShadowEnabled = record.BorderShadowEnabled,
+                            BorderShadowDepth = record.BorderShadowDepth,
+                            BorderShadowDirection = record.BorderShadowDirection,
+                            BorderShadowColor = (Color)ColorConverter.ConvertFromString(record.BorderShadowColor),
+                            BorderShadowOpacity = record.BorderShadowOpacity,
+                            BorderShadowBlurRadius = record.BorderShadowBlurRadius,
+                            Left = record.Left,
+                            Top = record.Top,
+                            Width = record.Width,
+                            Height = record.Height,
+                            ZIndex = record.ZIndex,
+                            TransitionID = record.TransitionID,
+                        });
+                        CreateWebElements();
+                        mblnPageDataChanged = true;
+                    }
+                    record.Close();
+                }
+            }
+
+            if (activationState.ElementType == ElementTypes.Pdf)
+            {
+                int pdfId = GetMaxPdfValue() + 1;
+                if (activationState.ElementKey == currentPage.Id)
+                {
+                    found = false;
+                    PdfData source = null;
+                    for (int i = 0; i < PdfList.Count; i++)
+                    {
+                        if (PdfList[i].Id == activationState.ElementId)
+                        {
+                            source = PdfList[i];
+                            found = true;
+                            break;
+                        }
+                    }
+                    if (found)
+                    {
+                        PdfList.Add(new PdfData()
+                        {
+                            Id = pdfId,
+                            PageId = currentPage.Id,
+                            PdfName = source.PdfName,
+                            PdfFile = source.PdfFile,
+                            DefaultSize = source.DefaultSize,
+                            ShowBookmark = source.ShowBookmark,
+                            ShowThumbnail = source.ShowThumbnail,
+                            ZoomIncrement = source.ZoomIncrement,
+                            BackMode = source.BackMode,
+                            BackColor = source.BackColor,
+                            GradientColor1 = source.GradientColor1,
+                            GradientColor2 = source.GradientColor2,
+                            GradientDirection = source.GradientDirection,
+                            BorderColor = source.BorderColor,
+                            BorderThickness = source.BorderThickness,
+                            BorderStyle = source.BorderStyle,
+                            CornerRadius = source.CornerRadius,
+                            BorderShadowEnabled = source.BorderShadowEnabled,
+                            BorderShadowDepth = source.BorderShadowDepth,
+                            BorderShadowDirection = source.BorderShadowDirection,
+                            BorderShadowColor = source.BorderShadowColor,
+                            BorderShadowOpacity = source.BorderShadowOpacity,
+                            BorderShadowBlurRadius = source.BorderShadowBlurRadius,
+                            Left = source.Left + 20d,
+                            Top = source.Top + 20d,
+                            Width = source.Width,
+                            Height = source.Height,
+                            ZIndex = source.ZIndex,
+                            TransitionID = source.TransitionID,
+                        });
+                        BuildPdfItems();
+                        mblnPageDataChanged = true;
+                    }
+                }
+                else
+                {
+                    var record = new PdfModels.PageSettingsStore();
+                    record.Load(activationState.ElementId, activationState.ElementKey);
+                    found = record.Read();
+                    if (found)
+                    {
+                        PdfList.Add(new PdfData()
+                        {
+                            Id = pdfId,
+                            PageId = currentPage.Id,
+                            PdfName = record.PdfName,
+                            PdfFile = record.PdfFile,
+                            DefaultSize = (PdfDefaultSize)record.DefaultSize,
+                            ShowBookmark = record.ShowBookmark,
+                            ShowThumbnail = record.ShowThumbnail,
+                            ZoomIncrement = record.ZoomIncrement,
+                            BackMode = (ElementBackModes)record.BackMode,
+                            BackColor = (Color)ColorConverter.ConvertFromString(record.BackColor),
+                            GradientColor1 = (Color)ColorConverter.ConvertFromString(record.GradientColor1),
+                            GradientColor2 = (Color)ColorConverter.ConvertFromString(record.GradientColor2),
+                            GradientDirection = record.GradientDirection,
+                            BorderColor = (Color)ColorConverter.ConvertFromString(record.BorderColor),
+                            BorderThickness = record.BorderThickness,
+                            BorderStyle = record.BorderStyle,
+                            CornerRadius = record.CornerRadius,
+                            BorderShadowEnabled = record.BorderShadowEnabled,
+                            BorderShadowDepth = record.BorderShadowDepth,
+                            BorderShadowDirection = record.BorderShadowDirection,
+                            BorderShadowColor = (Color)ColorConverter.ConvertFromString(record.BorderShadowColor),
+                            BorderShadowOpacity = record.BorderShadowOpacity,
+                            BorderShadowBlurRadius = record.BorderShadowBlurRadius,
+                            Left = record.Left,
+                            Top = record.Top,
+                            Width = record.Width,
+                            Height = record.Height,
+                            ZIndex = record.ZIndex,
+                            TransitionID = record.TransitionID,
+                        });
+                        BuildPdfItems();
+                        mblnPageDataChanged = true;
+                    }
+                    record.Close();
+                }
+            }
+
+            if (activationState.ElementType == ElementTypes.Flash)
+            {
+                int flashId = GetMaxFlashValue() + 1;
+                if (activationState.ElementKey == currentPage.Id)
+                {
+                    found = false;
+                    FlashData source = null;
+                    for (int i = 0; i < FlashList.Count; i++)
+                    {
+                        if (FlashList[i].Id == activationState.ElementId)
+                        {
+                            source = FlashList[i];
+                            found = true;
+                            break;
+                        }
+                    }
+                    if (found)
+                    {
+                        FlashList.Add(new FlashData()
+                        {
+                            Id = flashId,
+                            PageId = currentPage.Id,
+                            FlashName = source.FlashName,
+                            FlashFile = source.FlashFile,
+                            BackMode = source.BackMode,
+                            BackColor = source.BackColor,
+                            GradientColor1 = source.GradientColor1,
+                            GradientColor2 = source.GradientColor2,
+                            GradientDirection = source.GradientDirection,
+                            BorderColor = source.BorderColor,
+                            BorderThickness = source.BorderThickness,
+                            BorderStyle = source.BorderStyle,
+                            CornerRadius = source.CornerRadius,
+                            BorderShadowEnabled = source.BorderShadowEnabled,
+                            BorderShadowDepth = source.BorderShadowDepth,
+                            BorderShadowDirection = source.BorderShadowDirection,
+                            BorderShadowColor = source.BorderShadowColor,
+                            BorderShadowOpacity = source.BorderShadowOpacity,
+                            BorderShadowBlurRadius = source.BorderShadowBlurRadius,
+                            Left = source.Left + 20d,
+                            Top = source.Top + 20d,
+                            Width = source.Width,
+                            Height = source.Height,
+                            ZIndex = source.ZIndex,
+                            TransitionId = source.TransitionId,
+                        });
+                        RenderFlashElements();
+                        mblnPageDataChanged = true;
+                    }
+                }
+                else
+                {
+                    var record = new FlashPageStore.FlashPage();
+                    record.Load(activationState.ElementId, activationState.ElementKey);
+                    found = record.Read();
+                    if (found)
+                    {
+                        FlashList.Add(new FlashData()
+                        {
+                            Id = flashId,
+                            PageId = currentPage.Id,
+                            FlashName = record.FlashName,
+                            FlashFile = record.FlashFile,
+                            BackMode = (ElementBackModes)record.BackMode,
+                            BackColor = (Color)ColorConverter.ConvertFromString(record.BackColor),
+                            GradientColor1 = (Color)ColorConverter.ConvertFromString(record.GradientColor1),
+                            GradientColor2 = (Color)ColorConverter.ConvertFromString(record.GradientColor2),
+                            GradientDirection = record.GradientDirection,
+                            BorderColor = (Color)ColorConverter.ConvertFromString(record.BorderColor),
+                            BorderThickness = record.BorderThickness,
+                            BorderStyle = record.BorderStyle,
+                            CornerRadius = record.CornerRadius,
+                            BorderShadowEnabled = record.BorderShadowEnabled,
+                            BorderShadowDepth = record.BorderShadowDepth,
+                            BorderShadowDirection = record.BorderShadowDirection,
+                            BorderShadowColor = (Color)ColorConverter.ConvertFromString(record.BorderShadowColor),
+                            BorderShadowOpacity = record.BorderShadowOpacity,
+                            BorderShadowBlurRadius = record.BorderShadowBlurRadius,
+                            Left = record.Left,
+                            Top = record.Top,
+                            Width = record.Width,
+                            Height = record.Height,
+                            ZIndex = record.ZIndex,
+                            TransitionId = record.TransitionId,
+                        });
+                        RenderFlashElements();
+                        mblnPageDataChanged = true;
+                    }
+                    record.Close();
+                }
+            }
+
+            if (activationState.ElementType == ElementTypes.MessageBoard)
+            {
+                int messageBoardId = GetMaxMessageBoardValue() + 1;
+                if (activationState.ElementKey == currentPage.Id)
+                {
+                    found = false;
+                    MessageBoardData source = null;
+                    for (int i = 0; i < MessageBoardList.Count; i++)
+                    {
+                        if (MessageBoardList[i].Id == activationState.ElementId)
+                        {
+                            source = MessageBoardList[i];
+                            found = true;
+                            break;
+                        }
+                    }
+                    if (found)
+                    {
+                        MessageBoardList.Add(new MessageBoardData()
+                        {
+                            Id = messageBoardId,
+                            PageId = currentPage.Id,
+                            MessageBoardName = source.MessageBoardName,
+                            OutputFolder = source.OutputFolder,
+                            BackMode = source.BackMode,
+                            BackColor = source.BackColor,
+                            GradientColor1 = source.GradientColor1,
+                            GradientColor2 = source.GradientColor2,
+                            GradientDirection = source.GradientDirection,
+                            BorderColor = source.BorderColor,
+                            BorderThickness = source.BorderThickness,
+                            BorderStyle = source.BorderStyle,
+                            CornerRadius = source.CornerRadius,
+                            BorderShadowEnabled = source.BorderShadowEnabled,
+                            BorderShadowDepth = source.BorderShadowDepth,
+                            BorderShadowDirection = source.BorderShadowDirection,
+                            BorderShadowColor = source.BorderShadowColor,
+                            BorderShadowOpacity = source.BorderShadowOpacity,
+                            BorderShadowBlurRadius = source.BorderShadowBlurRadius,
+                            Left = source.Left + 20d,
+                            Top = source.Top + 20d,
+                            Width = source.Width,
+                            Height = source.Height,
+                            ZIndex = source.ZIndex,
+                            UploadToFtpServer = source.UploadToFtpServer,
+                            FtpServer = source.FtpServer,
+                            FtpServerPath = source.FtpServerPath,
+                            FtpUser = source.FtpUser,
+                            FtpPassword = source.FtpPassword,
+                            SendMail = source.SendMail,
+                            SmtpServer = source.SmtpServer,
+                            SmtpPort = source.SmtpPort,
+                            SmtpUseEncryptedConnection = source.SmtpUseEncryptedConnection,
+                            SmtpEncryptedConnectionType = source.SmtpEncryptedConnectionType,
+                            SmtpUser = source.SmtpUser,
+                            SmtpPassword = source.SmtpPassword,
+                            FromAddress = source.FromAddress,
+                            FromName = source.FromName,
+                            ToAddress = source.ToAddress,
+                            ToName = source.ToName,
+                            Subject = source.Subject,
+                            InkColor = source.InkColor,
+                            InkWidth = source.InkWidth,
+                            TransitionId = source.TransitionId,
+                        });
+                        BuildMessageBoardItems();
+                        mblnPageDataChanged = true;
+                    }
+                }
+                else
+                {
+                    var record = new MessageBoardExport.PageSettingsStore();
+                    record.Load(activationState.ElementId, activationState.ElementKey);
+                    found = record.Read();
+                    if (found)
+                    {
+                        MessageBoardList.Add(new MessageBoardData()
+                        {
+                            Id = messageBoardId,
+                            PageId = currentPage.Id,
+                            MessageBoardName = record.MessageBoardName,
+                            OutputFolder = record.OutputFolder,
+                            BackMode = (ElementBackModes)record.BackMode,
+                            BackColor = (Color)ColorConverter.ConvertFromString(record.BackColor),
+                            GradientColor1 = (Color)ColorConverter.ConvertFromString(record.GradientColor1),
+                            GradientColor2 = (Color)ColorConverter.ConvertFromString(record.GradientColor2),
+                            GradientDirection = record.GradientDirection,
+                            BorderColor = (Color)ColorConverter.ConvertFromString(record.BorderColor),
+                            BorderThickness = record.BorderThickness,
+                            BorderStyle = record.BorderStyle,
+                            CornerRadius = record.CornerRadius,
+                            BorderShadowEnabled = record.BorderShadowEnabled,
+                            BorderShadowDepth = record.BorderShadowDepth,
+                            BorderShadowDirection = record.BorderShadowDirection,
+                            BorderShadowColor = (Color)ColorConverter.ConvertFromString(record.BorderShadowColor),
+                            BorderShadowOpacity = record.BorderShadowOpacity,
+                            BorderShadowBlurRadius = record.BorderShadowBlurRadius,
+                            Left = record.Left,
+                            Top = record.Top,
+                            Width = record.Width,
+                            Height = record.Height,
+                            ZIndex = record.ZIndex,
+                            UploadToFtpServer = record.UploadToFtpServer,
+                            FtpServer = record.FtpServer,
+                            FtpServerPath = record.FtpServerPath,
+                            FtpUser = record.FtpUser,
+                            FtpPassword = record.FtpPassword,
+                            SendMail = record.SendMail,
+                            SmtpServer = record.SmtpServer,
+                            SmtpPort = record.SmtpPort,
+                            SmtpUseEncryptedConnection = record.SmtpUseEncryptedConnection,
+                            SmtpEncryptedConnectionType = record.SmtpEncryptedConnectionType,
+                            SmtpUser = record.SmtpUser,
+                            SmtpPassword = record.SmtpPassword,
+                            FromAddress = record.FromAddress,
+                            FromName = record.FromName,
+                            ToAddress = record.ToAddress,
+                            ToName = record.ToName,
+                            Subject = record.Subject,
+                            InkColor = (Color)ColorConverter.ConvertFromString(record.InkColor),
+                            InkWidth = record.InkWidth,
+                            TransitionId = record.TransitionId,
+                        });
+                        BuildMessageBoardItems();
+                        mblnPageDataChanged = true;
+                    }
+                    record.Close();
+                }
+            }
+
+            if (!found)
+            {
+                MessageBox.Show("", App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                return;
+            }
+            if (ButtonDataChanged) return;
+            cmbElement.SelectedIndex = ElementList.Count - 1;
+        }
+    }
+}

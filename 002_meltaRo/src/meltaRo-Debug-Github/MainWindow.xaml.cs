@@ -1,0 +1,242 @@
+using System;
+using System.IO;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Data;
+using System.Windows.Media;
+using System.Windows.Media.Effects;
+using System.Windows.Media.Imaging;
+using meltaRo.DataClass;
+
+namespace meltaRo
+{
+    /// <summary>
+    /// MainWindow.xaml 的交互逻辑
+    /// </summary>
+    public partial class MainWindow : Window
+    {
+        #region 添加文本框
+
+        private void BuildTextBlockItems()
+        {
+            int j = TextBlockList.Count - 1;
+
+            Border o = new Border();
+            o.Name = "textBorderName" + TextBlockList[j].Id.ToString();
+
+            if (TextBlockList[j].BackMode == ElementBackModes.Color)
+            {
+                o.Background = new SolidColorBrush(TextBlockList[j].BackgroundColor);
+            }
+            else if (TextBlockList[j].BackMode == ElementBackModes.GradientColor)
+            {
+                o.Background = new LinearGradientBrush(TextBlockList[j].GradientStartColor,
+                    TextBlockList[j].GradientEndColor, 30);
+            }
+            else if (TextBlockList[j].BackMode == ElementBackModes.Picture)
+            {
+                string z = $@"{App.ResourceFolder}\{TextBlockList[j].Picture}";
+                if (File.Exists(z))
+                {
+                    //构造image
+                    BitmapImage image = new BitmapImage();
+                    image.BeginInit();
+                    image.CacheOption = BitmapCacheOption.OnLoad;
+                    image.CreateOptions = BitmapCreateOptions.IgnoreImageCache;
+                    image.UriSource = new Uri(z, UriKind.Absolute);//z是图片的完整路径
+                    image.EndInit();
+                    o.Background = new ImageBrush(image);
+                }
+                else
+                {
+                    o.Background = Brushes.Black;
+                }
+            }
+
+            o.BorderBrush = new SolidColorBrush(TextBlockList[j].BorderColor);
+            o.BorderThickness = new Thickness((double)TextBlockList[j].BorderThickness);
+            o.CornerRadius = new CornerRadius(TextBlockList[j].CornerRadius);
+            o.Padding = new Thickness(TextBlockList[j].Padding);
+
+            if (TextBlockList[j].IsShowShadow)
+            {
+                DropShadowEffect myDse = new DropShadowEffect();
+                myDse.Color = TextBlockList[j].ShadowColor;
+                myDse.ShadowDepth = TextBlockList[j].ShadowDepth;
+                myDse.Opacity = TextBlockList[j].ShadowOpacity;
+                myDse.BlurRadius = TextBlockList[j].ShadowBlurRadius;
+                myDse.Direction = TextBlockList[j].ShadowDirection;
+                o.Effect = myDse;
+            }
+
+            o.IsHitTestVisible = false;
+
+            #region 设置文本框内文本
+            RichTextBox richText = new RichTextBox();
+            richText.Document = LoadRtfDocument(TextBlockList[j].Text, TextBlockList[j].ZoomRatio);
+            richText.Background = Brushes.Transparent;
+            richText.BorderBrush = Brushes.Transparent;
+            richText.IsReadOnly = true;
+            richText.Name = "textName" + TextBlockList[j].Id.ToString();
+
+            if (TextBlockList[j].IsShowTextShadow)
+            {
+                DropShadowEffect textDse = new DropShadowEffect();
+                textDse.Color = TextBlockList[j].TextShadowColor;
+                textDse.ShadowDepth = TextBlockList[j].TextShadowDepth;
+                textDse.Opacity = TextBlockList[j].TextShadowOpacity;
+                textDse.BlurRadius = TextBlockList[j].TextShadowBlurRadius;
+                textDse.Direction = TextBlockList[j].TextShadowDirection;
+                richText.Effect = textDse;
+            }
+            else
+            {
+                richText.Effect = null;
+            }
+
+            MultiBinding multiB = new MultiBinding();
+            multiB.Converter = new BorderClipConverter();
+            multiB.Bindings.Add(new Binding("ActualHeight") { Source = richText });
+            multiB.Bindings.Add(new Binding("ActualWidth") { Source = richText });
+            multiB.Bindings.Add(new Binding("CornerRadius") { Source = o });
+            multiB.NotifyOnTargetUpdated = true;
+            richText.SetBinding(UIElement.ClipProperty, multiB);
+
+            richText.IsHitTestVisible = false;
+            o.Child = richText;
+            #endregion
+
+            DesignerItem dItem = new DesignerItem();
+            dItem.Content = o;
+            dItem.Name = "dItemName" + TextBlockList[j].Id.ToString();
+            dItem.ElementType = ElementTypes.TextBlock;
+            dItem.ElementId = TextBlockList[j].Id;
+            dItem.Width = TextBlockList[j].Width;
+            dItem.Height = TextBlockList[j].Height;
+
+            if (TextBlockList[j].Angle != 0)
+            {
+                RotateTransform rotate = new RotateTransform();
+                dItem.RenderTransform = rotate;
+                rotate.Angle = TextBlockList[j].Angle;
+                dItem.Angle = TextBlockList[j].Angle;
+            }
+
+            cvPage.Children.Add(dItem);
+            cvPage.RegisterName(dItem.Name, dItem);
+            cvPage.RegisterName(o.Name, o);
+            cvPage.RegisterName(richText.Name, richText);
+
+            #region 设置文本框位置
+            Canvas.SetLeft(dItem, TextBlockList[j].X);
+            Canvas.SetTop(dItem, TextBlockList[j].Y);
+            Panel.SetZIndex(dItem, ElementList.Count);
+            #endregion
+
+            string itemText = TextBlockList[j].Name + "(Text)";
+
+            ElementData ed = new ElementData();
+            ed.Type = ElementTypes.TextBlock;
+            ed.ZOrder = ElementList.Count;
+            ed.Id = TextBlockList[j].Id;
+            ed.ItemText = itemText;
+            ed.IsSelected = false;
+            ElementList.Add(ed);
+
+            IsElementSelectionSuppressed = true;
+        }
+
+        #endregion
+
+        #region 添加视频区域
+
+        private void BuildVideoItems()
+        {
+            int j = VideoList.Count - 1;
+
+            Border o = new Border();
+            o.Name = "BorderName" + VideoList[j].Id.ToString();
+            string z = $@"{App.ResourceFolder}\{VideoList[j].FileName}";
+
+            VideoList[j].Player = new MediaPlayer();
+            VideoList[j].Player.MediaEnded += PlayVideos;
+            VideoList[j].Player.MediaOpened += RefreshVideoList;
+
+            if (File.Exists(z))
+            {
+                VideoList[j].Player.Open(new Uri(z));
+                VideoList[j].Player.Play();
+                VideoList[j].VideoWidth = VideoList[j].Player.NaturalVideoWidth;
+                VideoList[j].VideoHeight = VideoList[j].Player.NaturalVideoHeight;
+                VideoList[j].Duration = VideoList[j].Player.NaturalDuration;
+
+                DrawingVisual dv = new DrawingVisual();
+                using (DrawingContext dc = dv.RenderOpen())
+                {
+                    dc.DrawVideo(VideoList[j].Player,
+                        new Rect(0, 0, VideoList[j].Width, VideoList[j].Height));
+                }
+
+                o.Background = new ImageBrush(new DrawingImage(dv.Drawing));
+            }
+            else
+            {
+                o.Background = Brushes.Black;
+            }
+
+            o.BorderBrush = new SolidColorBrush(VideoList[j].BorderColor);
+            o.BorderThickness = new Thickness((double)VideoList[j].BorderThickness);
+            o.CornerRadius = new CornerRadius(VideoList[j].CornerRadius);
+
+            if (VideoList[j].IsShowShadow)
+            {
+                DropShadowEffect myDse = new DropShadowEffect();
+                myDse.Color = VideoList[j].ShadowColor;
+                myDse.ShadowDepth = VideoList[j].ShadowDepth;
+                myDse.Opacity = VideoList[j].ShadowOpacity;
+                myDse.BlurRadius = VideoList[j].ShadowBlurRadius;
+                myDse.Direction = VideoList[j].ShadowDirection;
+                o.Effect = myDse;
+            }
+
+            o.IsHitTestVisible = false;
+
+            DesignerItem dItem = new DesignerItem();
+            dItem.Content = o;
+            dItem.Name = "dItemName" + VideoList[j].Id.ToString();
+            dItem.ElementType = ElementTypes.Video;
+            dItem.ElementId = VideoList[j].Id;
+            dItem.Width = VideoList[j].Width;
+            dItem.Height = VideoList[j].Height;
+
+            if (VideoList[j].Angle != 0)
+            {
+                RotateTransform rotate = new RotateTransform();
+                dItem.RenderTransform = rotate;
+                rotate.Angle = VideoList[j].Angle;
+                dItem.Angle = VideoList[j].Angle;
+            }
+
+            cvPage.Children.Add(dItem);
+            cvPage.RegisterName(dItem.Name, dItem);
+            cvPage.RegisterName(o.Name, o);
+
+            Canvas.SetLeft(dItem, VideoList[j].X);
+            Canvas.SetTop(dItem, VideoList[j].Y);
+            Panel.SetZIndex(dItem, ElementList.Count);
+
+            string itemText = VideoList[j].Name + "(Video)";
+
+            ElementData ed = new ElementData();
+            ed.Type = ElementTypes.Video;
+            ed.ZOrder = ElementList.Count;
+            ed.Id = VideoList[j].Id;
+            ed.ItemText = itemText;
+            ed.IsSelected = false;
+            ElementList.Add(ed);
+
+            IsElementSelectionSuppressed = true;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,310 @@
+using System;
+using System.IO;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media;
+using DevExpress.Xpf.Editors;
+using Microsoft.Win32;
+using meltaRo.DataClass;
+
+namespace meltaRo
+{
+	public partial class MainWindow : Window
+	{
+		private void ChooseVideoFile(object sender, RoutedEventArgs e)
+		{
+			OpenFileDialog dlg;
+			int intVideoIndex;
+			bool blnPlayerClosed;
+			string strNewFilename;
+			int intCnt;
+			string strOldFilename;
+			MessageBoxResult result;
+
+			while (true)
+			{
+				dlg = new OpenFileDialog();
+				dlg.Title = "請選擇影片檔案";
+				dlg.InitialDirectory = App.LatestVideoFolder;
+				dlg.DefaultExt = ".mp4";
+				dlg.Filter = "影片檔案|*.mp4;*.wmv;*.avi|所有檔案|*.*";
+				if (dlg.ShowDialog() == false)
+				{
+					return;
+				}
+
+				App.LatestVideoFolder = System.IO.Path.GetDirectoryName(dlg.FileName);
+				intVideoIndex = FindVideoIndex(ElementList[cmbElement.SelectedIndex].mintElementNo);
+				strOldFilename = dlg.FileName;
+				strNewFilename = System.Convert.ToString(App.ResourceFolder + "\\thumbnail\\" + dlg.SafeFileName);
+
+				if (!System.IO.File.Exists(strNewFilename))
+				{
+					if (VideoList[intVideoIndex].mclsMediaPlayer != null)
+					{
+						VideoList[intVideoIndex].mclsMediaPlayer.Stop();
+						VideoList[intVideoIndex].mclsMediaPlayer.Close();
+					}
+
+					System.IO.File.Copy(strOldFilename, strNewFilename);
+					((TextEdit)sender).Text = dlg.SafeFileName;
+					break;
+				}
+
+				if (IsSameFilePath(strOldFilename, strNewFilename))
+				{
+					((TextEdit)sender).Text = dlg.SafeFileName;
+					break;
+				}
+
+				result = MessageBox.Show("檔案(" + dlg.SafeFileName + ")已存在，是否要覆蓋？", App.Title, MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
+				if (result == MessageBoxResult.Yes)
+				{
+					blnPlayerClosed = false;
+					for (intCnt = 0; intCnt <= (VideoList.Count - 1); intCnt++)
+					{
+						if (VideoList[intCnt].mstrVideoFilename.ToLower() == dlg.SafeFileName.ToLower())
+						{
+							if (VideoList[intCnt].mclsMediaPlayer != null)
+							{
+								VideoList[intCnt].mclsMediaPlayer.Stop();
+								VideoList[intCnt].mclsMediaPlayer.Close();
+								blnPlayerClosed = true;
+							}
+						}
+					}
+
+					if (blnPlayerClosed)
+					{
+						WaitUntilFileUnlocked(strNewFilename, 5);
+					}
+
+					System.IO.File.Copy(strOldFilename, strNewFilename, true);
+					((TextEdit)sender).Text = dlg.SafeFileName;
+				}
+
+				if (result == MessageBoxResult.Cancel)
+				{
+					return;
+				}
+
+				if (result != MessageBoxResult.No)
+				{
+					break;
+				}
+			}
+
+			if (!System.IO.File.Exists(strNewFilename))
+			{
+				MessageBox.Show("相同檔名的影片縮圖不允許(" + strNewFilename + ").", App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+				return;
+			}
+
+			DrawingVisual drawingVisual = new DrawingVisual();
+			using (DrawingContext drawingContext = drawingVisual.RenderOpen())
+			{
+				drawingContext.DrawVideo(VideoList[intVideoIndex].mclsMediaPlayer, new Rect(0, 0, VideoList[intVideoIndex].mintWidth, VideoList[intVideoIndex].mintHeight));
+			}
+
+			if (VideoList[intVideoIndex].mclsMediaPlayer == null)
+			{
+				VideoList[intVideoIndex].mclsMediaPlayer = new MediaPlayer();
+			}
+			else
+			{
+				VideoList[intVideoIndex].mclsMediaPlayer.Stop();
+				VideoList[intVideoIndex].mclsMediaPlayer.Close();
+			}
+
+			VideoList[intVideoIndex].mclsMediaPlayer.Open(new System.Uri(strNewFilename));
+			VideoList[intVideoIndex].mclsMediaPlayer.Play();
+
+			Border brdVideo = FindName("brdVideo" + ElementList[cmbElement.SelectedIndex].mintElementNo.ToString()) as Border;
+			if (brdVideo != null)
+			{
+				brdVideo.Background = new System.Windows.Media.ImageBrush(new System.Windows.Media.DrawingImage(drawingVisual.Drawing));
+			}
+
+			RenderVideoThumbnails(dlg.SafeFileName);
+			mblnPageDataChanged = true;
+		}
+
+
+		private void ChooseFlashFile(object sender, RoutedEventArgs e)
+		{
+			OpenFileDialog dlg;
+			string strPath;
+			string strNewFilename;
+			int intFlashIndex;
+			MessageBoxResult result;
+
+			while (true)
+			{
+				dlg = new OpenFileDialog();
+				dlg.Title = "請選擇 Flash 檔案";
+				dlg.InitialDirectory = App.LatestFlashFolder;
+				dlg.DefaultExt = ".swf";
+				dlg.Filter = "Flash 檔案|*.swf";
+				if (dlg.ShowDialog() == false)
+				{
+					return;
+				}
+
+				App.LatestFlashFolder = (string)(System.IO.Path.GetDirectoryName(dlg.FileName));
+				strPath = dlg.FileName;
+				strNewFilename = (string)(App.ResourceFolder + @"\flash\" + dlg.SafeFileName);
+
+				if (!System.IO.File.Exists(strNewFilename))
+				{
+					System.IO.File.Copy(strPath, strNewFilename);
+					((TextEdit)sender).Text = dlg.SafeFileName;
+					break;
+				}
+
+				if (IsSameFilePath(strPath, strNewFilename))
+				{
+					((TextEdit)sender).Text = dlg.SafeFileName;
+					break;
+				}
+
+				result = MessageBox.Show("檔案(" + dlg.SafeFileName + ")已存在，是否要覆蓋？", App.Title, MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
+				if (result == MessageBoxResult.Yes)
+				{
+					System.IO.File.Copy(strPath, strNewFilename, true);
+					((TextEdit)sender).Text = dlg.SafeFileName;
+				}
+
+				if (result == MessageBoxResult.Cancel)
+				{
+					return;
+				}
+
+				if (result != MessageBoxResult.No)
+				{
+					break;
+				}
+			}
+
+			intFlashIndex = FindFlashIndex(ElementList[cmbElement.SelectedIndex].mintElementNo);
+			FlashList[intFlashIndex].mstrFlashFilename = dlg.SafeFileName;
+			LoadFlashContent(dlg.SafeFileName);
+			mblnPageDataChanged = true;
+		}
+
+		private void ChooseGifFile(object sender, RoutedEventArgs e)
+		{
+			OpenFileDialog dlg;
+			string strPath;
+			string strNewFilename;
+			int intGifIndex;
+			MessageBoxResult result;
+
+			while (true)
+			{
+				dlg = new OpenFileDialog();
+				dlg.Title = "請選擇 GIF 檔案";
+				dlg.InitialDirectory = App.LatestGifFolder;
+				dlg.DefaultExt = ".gif";
+				dlg.Filter = "GIF 檔案|*.gif";
+				if (dlg.ShowDialog() == false)
+				{
+					return;
+				}
+
+				App.LatestGifFolder = (string)(System.IO.Path.GetDirectoryName(dlg.FileName));
+				strPath = dlg.FileName;
+				strNewFilename = (string)(App.ResourceFolder + @"\gif\" + dlg.SafeFileName);
+
+				if (!System.IO.File.Exists(strNewFilename))
+				{
+					System.IO.File.Copy(strPath, strNewFilename);
+					((TextEdit)sender).Text = dlg.SafeFileName;
+					break;
+				}
+
+				if (IsSameFilePath(strPath, strNewFilename))
+				{
+					((TextEdit)sender).Text = dlg.SafeFileName;
+					break;
+				}
+
+				result = MessageBox.Show("檔案(" + dlg.SafeFileName + ")已存在，是否要覆蓋？", App.Title, MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
+				if (result == MessageBoxResult.Yes)
+				{
+					System.IO.File.Copy(strPath, strNewFilename, true);
+					((TextEdit)sender).Text = dlg.SafeFileName;
+				}
+
+				if (result == MessageBoxResult.Cancel)
+				{
+					return;
+				}
+
+				if (result != MessageBoxResult.No)
+				{
+					break;
+				}
+			}
+
+			intGifIndex = FindGifIndex(ElementList[cmbElement.SelectedIndex].mintElementNo);
+			GifList[intGifIndex].mstrGifFilename = dlg.SafeFileName;
+			LoadGifImages(dlg.SafeFileName);
+			mblnPageDataChanged = true;
+		}
+
+		private void ChooseMessageBoardFolder(object sender, RoutedEventArgs e)
+		{
+			System.Windows.Forms.FolderBrowserDialog dlg = new System.Windows.Forms.FolderBrowserDialog();
+			int intMessageBoardIndex;
+			string strPath;
+
+			dlg.Description = "請選擇跑馬燈訊息檔案資料路徑。";
+			if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
+			{
+				return;
+			}
+
+			strPath = (string)(dlg.SelectedPath);
+
+			((TextEdit)sender).Text = strPath;
+			intMessageBoardIndex = FindMessageBoardIndex(ElementList[cmbElement.SelectedIndex].mintElementNo);
+			MessageBoardList[intMessageBoardIndex].mstrPath = strPath;
+
+			mblnPageDataChanged = true;
+		}
+
+		private void EditPictureGalleryFiles(object sender, RoutedEventArgs e)
+		{
+			int intIndex;
+			frmPictureGalleryFiles frmDialog;
+
+			var pictureGalleryModuleData = PropertyElement.SelectedObject as PictureGalleryModuleData;
+			intIndex = FindPictureGalleryModuleIndex(pictureGalleryModuleData.mintPictureGalleryModuleIndex);
+			frmDialog = new frmPictureGalleryFiles();
+			frmDialog.mintPictureGalleryModuleIndex = intIndex;
+			frmDialog.DoSetGalleryFiles(PictureGalleryModuleList[intIndex].GalleryFileList);
+			frmDialog.Owner = this;
+			frmDialog.ShowDialog();
+
+			PictureGalleryModuleList[intIndex].GalleryFiles = PictureGalleryModuleList[intIndex].GalleryFileList.Count.ToString() + " 個檔案";
+			((TextEdit)sender).Text = PictureGalleryModuleList[intIndex].GalleryFiles;
+		}
+
+		private void EditVideoGalleryFiles(object sender, RoutedEventArgs e)
+		{
+			int intIndex;
+			frmVideoGalleryFiles frmDialog;
+
+			var videoGalleryModuleData = PropertyElement.SelectedObject as VideoGalleryModuleData;
+			intIndex = FindVideoGalleryModuleIndex(videoGalleryModuleData.mintVideoGalleryModuleIndex);
+			frmDialog = new frmVideoGalleryFiles();
+			frmDialog.mintVideoGalleryModuleIndex = intIndex;
+			frmDialog.DoSetGalleryFiles(VideoGalleryModuleList[intIndex].GalleryFileList);
+			frmDialog.Owner = this;
+			frmDialog.ShowDialog();
+
+			VideoGalleryModuleList[intIndex].GalleryFiles = VideoGalleryModuleList[intIndex].GalleryFileList.Count.ToString() + " 個檔案";
+			((TextEdit)sender).Text = VideoGalleryModuleList[intIndex].GalleryFiles;
+		}
+	}
+}

@@ -1,0 +1,299 @@
+using System;
+using System.IO;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media;
+using System.Windows.Media.Animation;
+using System.Windows.Media.Imaging;
+using CefSharp.Wpf;
+using DevExpress.Xpf.Editors;
+using DevExpress.Xpf.PdfViewer;
+using meltaRo.DataClass;
+using WpfAnimatedGif;
+
+namespace meltaRo
+{
+    /// <summary>
+    /// Interaction logic for MainWindow.xaml
+    /// </summary>
+    public partial class MainWindow : Window
+    {
+        #region METHODS
+
+        private void RefreshPdfViewer(string reqFileName)
+        {
+            string resourcePath = "/Resource/Pdf/";
+            string tempId;
+            string tempFile;
+
+            tempFile = App.ResourceFolder + resourcePath + reqFileName;
+
+            if (!File.Exists(tempFile))
+            {
+                MessageBox.Show("The file \"" + tempFile + "\" does not exist.", App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                hasUnsavedChanges = true;
+                return;
+            }
+
+            for (int i = 0; i < PdfList.Count; i++)
+            {
+                if (PdfList[i].PdfFileName.ToLower() == reqFileName.ToLower())
+                {
+                    tempId = "VK_PDF" + PdfList[i].ElementId.ToString();
+
+                    var resource = FindName(tempId);
+
+                    if (resource is PdfViewerControl)
+                    {
+                        PdfViewerControl pdfview = resource as PdfViewerControl;
+
+                        try
+                        {
+                            pdfview.DocumentSource = tempFile;
+
+                            if (PdfList[i].ItemSize == PdfDefaultSize.FitWidth)
+                            {
+                                pdfview.ZoomMode = DevExpress.Xpf.DocumentViewer.ZoomMode.FitToWidth;
+                            }
+                            else if (PdfList[i].ItemSize == PdfDefaultSize.WholePage)
+                            {
+                                pdfview.ZoomMode = DevExpress.Xpf.DocumentViewer.ZoomMode.PageLevel;
+                            }
+                            else
+                            {
+                                pdfview.ZoomMode = DevExpress.Xpf.DocumentViewer.ZoomMode.ActualSize;
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            pdfview.DocumentSource = null;
+
+                            MessageBox.Show("Error: " + ex.Message, App.Title, MessageBoxButton.OK, MessageBoxImage.Error);
+                            hasUnsavedChanges = true;
+                            return;
+                        }
+                    }
+
+                    this.mblnPageDataChanged = true;
+                }
+            }
+
+            hasUnsavedChanges = true;
+        }
+
+        private void RenderVideoThumbnails(string reqFileName)
+        {
+            string resourcePath = "/Resource/Video/";
+            string tempId;
+            string tempVideo;
+
+            tempVideo = App.ResourceFolder + resourcePath + reqFileName;
+
+            if (!File.Exists(tempVideo))
+            {
+                MessageBox.Show("The file \"" + tempVideo + "\" does not exist.", App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                return;
+            }
+
+            for (int i = 0; i < VideoList.Count; i++)
+            {
+                if (VideoList[i].VideoFileName.ToLower() == reqFileName.ToLower())
+                {
+                    if (VideoList[i].Player == null)
+                    {
+                        VideoList[i].Player = new MediaPlayer();
+                    }
+                    else
+                    {
+                        VideoList[i].Player.Stop();
+                        VideoList[i].Player.Close();
+                    }
+
+                    VideoList[i].Player.Open(new System.Uri(tempVideo));
+
+                    VideoList[i].Player.Play();
+
+                    VideoList[i].NaturalVideoWidth = VideoList[i].Player.NaturalVideoWidth;
+                    VideoList[i].NaturalVideoHeight = VideoList[i].Player.NaturalVideoHeight;
+                    VideoList[i].NaturalDuration = VideoList[i].Player.NaturalDuration;
+
+                    DrawingVisual drawingVisual = new DrawingVisual();
+
+                    using (DrawingContext drawingContext = drawingVisual.RenderOpen())
+                    {
+                        drawingContext.DrawVideo(VideoList[i].Player, new System.Windows.Rect(0, 0, VideoList[i].Width, VideoList[i].Height));
+                    }
+
+                    tempId = "VK_VIDEO" + VideoList[i].ElementId.ToString();
+
+                    var resource = FindName(tempId);
+                    if (resource is Border)
+                    {
+                        Border video = resource as Border;
+
+                        video.Background = new ImageBrush(new DrawingImage(drawingVisual.Drawing));
+                    }
+
+                    this.mblnPageDataChanged = true;
+                }
+            }
+        }
+
+        private void LoadFlashContent(string reqFileName)
+        {
+            string resourcePath = "/Resource/Flash/";
+            string tempId;
+            string tempWeb;
+
+            tempWeb = App.ResourceFolder + resourcePath + reqFileName;
+
+            if (!File.Exists(tempWeb))
+            {
+                MessageBox.Show("The file \"" + tempWeb + "\" does not exist.", App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                return;
+            }
+
+            for (int i = 0; i < FlashList.Count; i++)
+            {
+                if (FlashList[i].FlashFileName.ToLower() == reqFileName.ToLower())
+                {
+                    tempId = "VK_FLASH" + FlashList[i].ElementId.ToString();
+
+                    var resource = FindName(tempId);
+
+                    ChromiumWebBrowser chromeBrowser = resource as ChromiumWebBrowser;
+
+                    if (chromeBrowser != null)
+                    {
+                        chromeBrowser.Address = GetFileUrl(tempWeb);
+                    }
+
+                    this.mblnPageDataChanged = true;
+                }
+            }
+        }
+
+        private void LoadGifImages(string reqFileName)
+        {
+            string resourcePath = "/Resource/GIF/";
+            string tempId;
+            string tempGif;
+
+            Image img;
+
+            tempGif = App.ResourceFolder + resourcePath + reqFileName;
+
+            if (!File.Exists(tempGif))
+            {
+                MessageBox.Show("The file \"" + tempGif + "\" does not exist.", App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                return;
+            }
+
+            BitmapImage logo = new BitmapImage();
+
+            logo.BeginInit();
+            logo.CacheOption = BitmapCacheOption.OnLoad;
+            logo.CreateOptions = BitmapCreateOptions.IgnoreImageCache;
+            logo.UriSource = new Uri(tempGif, UriKind.Absolute);
+            logo.EndInit();
+
+            for (int i = 0; i < GifList.Count; i++)
+            {
+                if (GifList[i].GifFileName.ToLower() == reqFileName.ToLower())
+                {
+                    tempId = "VK_GIF" + GifList[i].ElementId.ToString();
+
+                    var resource = FindName(tempId);
+
+                    if (resource is Image)
+                    {
+                        img = resource as Image;
+
+                        ImageBehavior.SetAnimatedSource(img, null);
+                        ImageBehavior.SetAnimatedSource(img, logo);
+                        ImageBehavior.SetRepeatBehavior(img, RepeatBehavior.Forever);
+                    }
+
+                    GifList[i].PixelWidth = logo.PixelWidth;
+                    GifList[i].PixelHeight = logo.PixelHeight;
+
+                    this.mblnPageDataChanged = true;
+                }
+            }
+        }
+        #endregion
+
+        #region EVENT HANDLERS
+
+        private void OnButtonEditValueChanged(object sender, RoutedEventArgs e)
+        {
+            int i;
+
+            OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType, ElementList[cmbElement.SelectedIndex].ElementId, "VK_BUTTON");
+
+            i = FindButtonIndex(ElementList[cmbElement.SelectedIndex].ElementId);
+            (sender as TextEdit).Text = ButtonList[i].BorderShadowEnabled;
+        }
+
+        private void OnButtonTextChanged(object sender, RoutedEventArgs e)
+        {
+            int i;
+
+            OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType, ElementList[cmbElement.SelectedIndex].ElementId, "VK_CONTENT");
+
+            i = FindButtonIndex(ElementList[cmbElement.SelectedIndex].ElementId);
+            (sender as TextEdit).Text = ButtonList[i].TextShadowEnabled;
+        }
+
+        private void OnPictureEditValueChanged(object sender, RoutedEventArgs e)
+        {
+            int i;
+
+            OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType, ElementList[cmbElement.SelectedIndex].ElementId, "VK_IMAGE");
+
+            i = FindPictureIndex(ElementList[cmbElement.SelectedIndex].ElementId);
+            (sender as TextEdit).Text = PictureList[i].BorderShadowEnabled;
+        }
+
+        private void OnTextBlockEditValueChanged(object sender, RoutedEventArgs e)
+        {
+            int i;
+
+            OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType, ElementList[cmbElement.SelectedIndex].ElementId, "VK_TEXTBLOCK");
+
+            i = FindTextBlockIndex(ElementList[cmbElement.SelectedIndex].ElementId);
+            (sender as TextEdit).Text = TextBlockList[i].BorderShadowEnabled;
+        }
+
+        private void OnTextBlockTextChanged(object sender, RoutedEventArgs e)
+        {
+            int i;
+
+            OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType, ElementList[cmbElement.SelectedIndex].ElementId, "VK_TEXT");
+
+            i = FindTextBlockIndex(ElementList[cmbElement.SelectedIndex].ElementId);
+            (sender as TextEdit).Text = TextBlockList[i].TextShadowEnabled;
+        }
+
+        private void OnVideoEditValueChanged(object sender, RoutedEventArgs e)
+        {
+            int i;
+
+            OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType, ElementList[cmbElement.SelectedIndex].ElementId, "VK_VIDEO");
+
+            i = FindVideoIndex(ElementList[cmbElement.SelectedIndex].ElementId);
+            (sender as TextEdit).Text = VideoList[i].BorderShadowEnabled;
+        }
+
+        private void OnWebEditValueChanged(object sender, RoutedEventArgs e)
+        {
+            int i;
+
+            OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType, ElementList[cmbElement.SelectedIndex].ElementId, "VK_WEB");
+
+            i = FindWebIndex(ElementList[cmbElement.SelectedIndex].ElementId);
+            (sender as TextEdit).Text = WebList[i].BorderShadowEnabled;
+        }
+        #endregion
+    }
+}

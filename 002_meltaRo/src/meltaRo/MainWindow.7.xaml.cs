@@ -1,0 +1,267 @@
+using System.Windows;
+using DevExpress.Xpf.Bars;
+using DevExpress.Xpf.Grid;
+using PageModels;
+using FolderCounting;
+
+using meltaRo.DataClass;
+
+namespace meltaRo
+{
+	public partial class MainWindow : Window
+	{
+		private void DeleteFolderPage(object sender, ItemClickEventArgs e)
+		{
+			string strMsg;
+			string strParentId;
+			int intId;
+			int i;
+			FolderPageData dataFolderPage;
+			FolderPageTypes pageType;
+			
+			if (treePage.SelectedItem == null)
+			{
+				MessageBox.Show((string)OesurjrXCusgAUc763f(113488), App.Title, MessageBoxButton.OK, MessageBoxImage.Asterisk);
+				return;
+			}
+			
+			dataFolderPage = treePage.SelectedItem as FolderPageData;
+			pageType = GetFolderPageType(dataFolderPage);
+			intId = GetFolderPageID(dataFolderPage);
+			if (GetFolderPageType(dataFolderPage) == FolderPageTypes.Folder)
+			{
+				strMsg = (string)OesurjrXCusgAUc763f(113524);
+			}
+			else
+			{
+				strMsg = (string)OesurjrXCusgAUc763f(113600);
+			}
+			if (MessageBox.Show(strMsg, App.Title, MessageBoxButton.YesNo, MessageBoxImage.Question) != MessageBoxResult.Yes)
+			{
+				return;
+			}
+			
+			if (pageType == FolderPageTypes.Folder)
+			{
+				strParentId = string.Concat(OesurjrXCusgAUc763f(84566), intId.ToString());
+				for (i = FolderPageList.Count - 1; i >= 0; i--)
+				{
+					if ((string)GetFolderParentId(FolderPageList[i]) == strParentId)
+					{
+						GetPageAppearanceValue(new PageRecord(), GetFolderPageID(FolderPageList[i]));
+						FolderPageList.RemoveAt(i);
+					}
+				}
+				GetFolderSelectionValue(new Folder2(), intId);
+			}
+			else
+			{
+				GetPageAppearanceValue(new PageRecord(), intId);
+			}
+			FolderPageList.Remove(dataFolderPage);
+			RefreshGrid(treePage);
+		}
+		
+		public void DoSetFolderPageName(string strName)
+		{
+			FolderPageData dataRow;
+			string strPageText;
+			string strFolderText;
+			int i;
+			
+			dataRow = treePage.SelectedItem as FolderPageData;
+			if ((string)GetFolderPageName(dataRow) == strName)
+			{
+				return;
+			}
+			SetFolderPageName(dataRow, strName);
+			
+			if (GetFolderPageID(dataRow) == GetPageId(currentPage) && GetFolderPageType(dataRow) == FolderPageTypes.Page)
+			{
+				SetPageName(currentPage, strName);
+				strPageText = string.Concat(GetPageNameByNumber(GetPageId(currentPage)), OesurjrXCusgAUc763f(113628));
+				for (i = 0; i < ElementList.Count; i++)
+				{
+					if (GetElementType2(ElementList[i]) == ElementTypes.Page && GetElementId2(ElementList[i]) == GetPageId(currentPage))
+					{
+						SetElementItemText(ElementList[i], strPageText);
+						break;
+					}
+				}
+				if (GetElementType2(ElementList[cmbElement.SelectedIndex]) == ElementTypes.Page)
+				{
+					SetElementItemText(ElementList[cmbElement.SelectedIndex], strPageText);
+					RefreshLookUpData(cmbElement);
+					panProperty.Caption = string.Concat(OesurjrXCusgAUc763f(113642), GetElementText(cmbElement.SelectedIndex));
+				}
+				SetButtonNameById(GetPageId(currentPage), (string)GetPageName(currentPage));
+			}
+			
+			if (GetFolderPageID(dataRow) == GetFolderId(currentFolder) && GetFolderPageType(dataRow) == FolderPageTypes.Folder)
+			{
+				SetFolderName2(currentFolder, strName);
+				strFolderText = string.Concat(GetFolderName2(currentFolder), OesurjrXCusgAUc763f(113656));
+				for (i = 0; i < ElementList.Count; i++)
+				{
+					if (GetElementType2(ElementList[i]) == ElementTypes.Folder && GetElementId2(ElementList[i]) == GetFolderId(currentFolder))
+					{
+						SetElementItemText(ElementList[i], strFolderText);
+						break;
+					}
+				}
+				if (GetElementType2(ElementList[cmbElement.SelectedIndex]) == ElementTypes.Folder)
+				{
+					SetElementItemText(ElementList[cmbElement.SelectedIndex], strFolderText);
+					RefreshLookUpData(cmbElement);
+					panProperty.Caption = string.Concat(OesurjrXCusgAUc763f(113642), GetElementText(cmbElement.SelectedIndex));
+				}
+			}
+			
+			mblnProjectDataChanged = true;
+		}
+		
+		private void SetButtonNameById(int intPageId, string strName)
+		{
+			for (int i = 0; i <= ButtonList.Count - 1; i++)
+			{
+				if (GetButtonLinkToPageId(ButtonList[i]) == intPageId)
+				{
+					SetLinkToPageName(ButtonList[i], strName);
+				}
+			}
+		}
+		
+		public void DoSetPassword(string strPassword)
+		{
+			SetProjectPassword2(S81XhMYOSY, strPassword);
+			mblnProjectDataChanged = true;
+		}
+		
+		public void DoEnterPassword(string strPassword)
+		{
+			SetProjectPassword(S81XhMYOSY, strPassword);
+		}
+		
+		private void treePage_SelectedItemChanged(object sender, SelectedItemChangedEventArgs e)
+		{
+			FolderPageData dataRow;
+			ElementData dataElement;
+			string strMsg;
+			
+			dataRow = e.OldItem as FolderPageData;
+			if (dataRow != null && GetFolderPageType(dataRow) == FolderPageTypes.Page && mblnPageDataChanged == true)
+			{
+				if (MessageBox.Show(string.Concat(OesurjrXCusgAUc763f(113672), GetFolderPageName(dataRow), OesurjrXCusgAUc763f(113690)), App.Title, MessageBoxButton.YesNo, MessageBoxImage.Question) != MessageBoxResult.Yes)
+				{
+					mblnPageDataChanged = false;
+				}
+				else
+				{
+					SaveChanges();
+				}
+			}
+			
+			RenderPage();
+			if (treePage.SelectedItem == null)
+			{
+				return;
+			}
+			
+			treePage.IsEnabled = false;
+			
+			dataRow = treePage.SelectedItem as FolderPageData;
+			if (GetFolderPageType(dataRow) == FolderPageTypes.Page)
+			{
+				selectedIndex = GetFolderPageID(dataRow);
+				panPage.Caption = GetFolderPageName(dataRow);
+				ApplyPageBackground(selectedIndex);
+				SetIsPageOpened(oMyDataBinding, true);
+			}
+			else
+			{
+				SetIsPageOpened(oMyDataBinding, false);
+			}
+			
+			if (GetFolderPageType(dataRow) == FolderPageTypes.Folder)
+			{
+				SetFolderId(currentFolder, GetFolderPageID(dataRow));
+				SetFolderName2(currentFolder, GetFolderPageName(dataRow));
+				strMsg = string.Concat(GetFolderName2(currentFolder), OesurjrXCusgAUc763f(113656));
+				dataElement = new ElementData();
+				SetElementDataType(dataElement, ElementTypes.Folder);
+				SetElementZOrder(dataElement, 0);
+				SetElementDataId(dataElement, GetFolderId(currentFolder));
+				SetElementItemText(dataElement, strMsg);
+				SetElementSelected(dataElement, true);
+				ElementList.Add(dataElement);
+				cmbElement.SelectedIndex = 0;
+				panProperty.Caption = string.Concat(OesurjrXCusgAUc763f(113642), GetElementText(cmbElement.SelectedIndex));
+				BuildPageProperties();
+			}
+			
+			if (GetFolderPageType(dataRow) == FolderPageTypes.Project)
+			{
+				strMsg = (string)OesurjrXCusgAUc763f(75950);
+				dataElement = new ElementData();
+				SetElementDataType(dataElement, ElementTypes.Project);
+				SetElementZOrder(dataElement, 0);
+				SetElementDataId(dataElement, 0);
+				SetElementItemText(dataElement, strMsg);
+				SetElementSelected(dataElement, true);
+				ElementList.Add(dataElement);
+				cmbElement.SelectedIndex = 0;
+				panProperty.Caption = OesurjrXCusgAUc763f(113706);
+				PopulatePropertyGrid();
+			}
+			
+			treePage.IsEnabled = true;
+		}
+		
+        private void ShowCanvasDimensions(int intId)
+		{
+			cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(85370), intId.ToString()));
+			cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(85342), intId.ToString()));
+			cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(85394), intId.ToString()));
+		}
+		
+		private void ShowCanvasOffsets(int intId)
+		{
+			cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(85452), intId.ToString()));
+			cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(85482), intId.ToString()));
+		}
+		
+		private void ShowCanvasAlignment(int intId)
+		{
+			cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(85658), intId.ToString()));
+			cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(85624), intId.ToString()));
+			cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(85750), intId.ToString()));
+		}
+		
+		private void ShowCanvasPosition(int intId)
+		{
+			cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(85542), intId.ToString()));
+			cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(85568), intId.ToString()));
+		}
+		
+		private void ShowCanvasBounds(int intId)
+		{
+			cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(85838), intId.ToString()));
+			cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(85816), intId.ToString()));
+			cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(85862), intId.ToString()));
+		}
+		
+		private void ShowCanvasScale(int intId)
+		{
+			cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(85936), intId.ToString()));
+			cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(85914), intId.ToString()));
+			cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(85994), intId.ToString()));
+		}
+        
+        private void ShowCanvasRotation(int intId)
+        {
+	        cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(86074), intId.ToString()));
+	        cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(86048), intId.ToString()));
+	        cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(86102), intId.ToString()));
+        }
+	}
+}

@@ -1,0 +1,224 @@
+using DevExpress.Xpf.Core;
+using System;
+using System.Collections.Concurrent;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Media;
+using System.Windows.Media.Animation;
+using System.Windows.Threading;
+using System.Windows.Documents;
+using System.IO;
+using meltaRo.DataClass;
+using System.Runtime.CompilerServices;
+
+namespace meltaRo
+{
+     public partial class MainWindow
+     {
+          // video ended
+          [MethodImpl(MethodImplOptions.NoInlining)]
+          private void PlayVideos(object sender, EventArgs e)
+          {
+               TimeSpan startPosition = new TimeSpan(0, 0, 0);
+               MediaPlayer endedPlayer = sender as MediaPlayer;
+               endedPlayer.Stop();
+               endedPlayer.Position = startPosition;
+
+               for (int index = 0; index < VideoList.Count; index++)
+               {
+                    MediaPlayer player = VideoList[index].Player;
+                    if (player == null)
+                    {
+                         continue;
+                    }
+
+                    if (endedPlayer.Source != player.Source)
+                    {
+                         continue;
+                    }
+
+                    if (!VideoList[index].LoopPlay)
+                    {
+                         continue;
+                    }
+
+                    if (player.Position != startPosition)
+                    {
+                         continue;
+                    }
+
+                    player.Position = new TimeSpan(0, 0, 0);
+                    player.Play();
+               }
+          }
+
+          [MethodImpl(MethodImplOptions.NoInlining)]
+          private FlowDocument LoadRtfDocument(string fileName, double lineHeight)
+          {
+               string pq2EV;
+               FlowDocument Xi0kj3qdd4;
+               TextRange kn1D7iKFFU;
+               FileStream nrZGcGuNML;
+
+               pq2EV = App.ResourceFolder + @"FALLOW\" + fileName;
+               Xi0kj3qdd4 = new FlowDocument();
+               kn1D7iKFFU = new TextRange(Xi0kj3qdd4.ContentStart, Xi0kj3qdd4.ContentEnd);
+               nrZGcGuNML = null;
+               try
+               {
+                    nrZGcGuNML = File.Open(pq2EV, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                    kn1D7iKFFU.Load(nrZGcGuNML, DataFormats.Rtf);
+               }
+               catch (Exception ex)
+               {
+                    _ = MessageBox.Show(ex.Message, App.Title, MessageBoxButton.OK, MessageBoxImage.Warning);
+               }
+               finally
+               {
+                    if (nrZGcGuNML != null)
+                    {
+                         nrZGcGuNML.Close();
+                         nrZGcGuNML.Dispose();
+                    }
+               }
+               Xi0kj3qdd4.LineHeight = lineHeight;
+               return Xi0kj3qdd4;
+          }
+
+          // z-order
+          [MethodImpl(MethodImplOptions.NoInlining)]
+          private void RefreshElementBindings()
+          {
+               ElementEditor editor = new ElementEditor();
+               editor.Open(selectedIndex);
+               while (editor.Read())
+               {
+                    for (int index = 0; index < ElementList.Count; index++)
+                    {
+                         if (ElementList[index].ElementType != editor.ElementType)
+                         {
+                              continue;
+                         }
+
+                         if (ElementList[index].ElementId != editor.ElementId)
+                         {
+                              continue;
+                         }
+
+                         ElementList[index].ZIndex = editor.ZIndex;
+                         break;
+                    }
+               }
+               editor.Close();
+
+               for (int index = 1; index < ElementList.Count; index++)
+               {
+                    RenderElement(index);
+               }
+          }
+
+          [MethodImpl(MethodImplOptions.NoInlining)]
+          private void RenderElement(int index)
+          {
+               ElementData element = ElementList[index];
+               string prefix;
+               switch (element.ElementType)
+               {
+                    case ElementTypes.Button:
+                         prefix = "";
+                         break;
+                    case ElementTypes.Picture:
+                         prefix = "";
+                         break;
+                    case ElementTypes.TextBlock:
+                         prefix = "";
+                         break;
+                    case ElementTypes.Video:
+                         prefix = "";
+                         break;
+                    case ElementTypes.Web:
+                         prefix = "";
+                         break;
+                    case ElementTypes.Pdf:
+                         prefix = "";
+                         break;
+                    case ElementTypes.Flash:
+                         prefix = "";
+                         break;
+                    case ElementTypes.Gif:
+                         prefix = "";
+                         break;
+                    case ElementTypes.MessageBoard:
+                         prefix = "";
+                         break;
+                    case ElementTypes.PictureGalleryModule:
+                         prefix = "";
+                         break;
+                    case ElementTypes.VideoGalleryModule:
+                         prefix = "";
+                         break;
+                    case ElementTypes.WebModule:
+                         prefix = "";
+                         break;
+                    case ElementTypes.PdfModule:
+                         prefix = "";
+                         break;
+                    case ElementTypes.MessageBoardModule:
+                         prefix = "";
+                         break;
+                    default:
+                         return;
+               }
+
+               ContentControl control = FindName(prefix + element.ElementId.ToString()) as ContentControl;
+               if (control != null)
+               {
+                    Panel.SetZIndex(control, element.ZIndex);
+               }
+          }
+
+          // int
+          [MethodImpl(MethodImplOptions.NoInlining)]
+          private int GetMaxButtonValue()
+          {
+               int num = 0;
+               for (int index = 0; index < ButtonList.Count; index++)
+               {
+                    if (ButtonList[index].Element > num)
+                    {
+                         num = ButtonList[index].Element;
+                    }
+               }
+               return num;
+          }
+
+          [MethodImpl(MethodImplOptions.NoInlining)]
+          private int GetMaxPictureValue()
+          {
+               int Lmt = 0;
+               for (int index = 0; index < PictureList.Count; index++)
+               {
+                    if (int.Parse(PictureList[index].Element.ToString()) > Lmt)
+                    {
+                         Lmt = int.Parse(PictureList[index].Element.ToString());
+                    }
+               }
+               return Lmt;
+          }
+
+          [MethodImpl(MethodImplOptions.NoInlining)]
+          private int GetMaxTextBlockValue()
+          {
+               int num = 0;
+               for (int index = 0; index < TextBlockList.Count; index++)
+               {
+                    if (TextBlockList[index].Element > num)
+                    {
+                         num = TextBlockList[index].Element;
+                    }
+               }
+               return num;
+          }
+     }
+}

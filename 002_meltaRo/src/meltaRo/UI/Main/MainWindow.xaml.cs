@@ -1,0 +1,196 @@
+using meltaRo.Common;
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Windows;
+using System.Windows.Input;
+using DevExpress.Xpf.Bars;
+using meltaRo.DataClass;
+
+namespace meltaRo
+{
+	public partial class MainWindow : Window
+	{
+		private void ApplyPictureGalleryButtonLinks(int moduleIndex)
+		{
+			for (int i = 0; i < this.ButtonList.Count; i++)
+			{
+				if ((this.ButtonList[i].ButtonId == this.PictureGalleryModuleList[moduleIndex].FirstButtonId || this.ButtonList[i].ButtonId == this.PictureGalleryModuleList[moduleIndex].PreviousButtonId || this.ButtonList[i].ButtonId == this.PictureGalleryModuleList[moduleIndex].NextButtonId || this.ButtonList[i].ButtonId == this.PictureGalleryModuleList[moduleIndex].LastButtonId) && this.FindModuleIndex(this.ButtonList[i].ButtonId) < 2)
+				{
+					this.ButtonList[i].TypeId = ButtonTypes.Link;
+					this.ButtonList[i].ModuleName = "";
+				}
+			}
+		}
+
+		private void ApplyVideoGalleryButtonLinks(int moduleIndex)
+		{
+			for (int i = 0; i < this.ButtonList.Count; i++)
+			{
+				if ((this.ButtonList[i].ButtonId == this.VideoGalleryModuleList[moduleIndex].FirstButtonId || this.ButtonList[i].ButtonId == this.VideoGalleryModuleList[moduleIndex].PreviousButtonId || this.ButtonList[i].ButtonId == this.VideoGalleryModuleList[moduleIndex].NextButtonId || this.ButtonList[i].ButtonId == this.VideoGalleryModuleList[moduleIndex].LastButtonId) && this.FindModuleIndex(this.ButtonList[i].ButtonId) < 2)
+				{
+					this.ButtonList[i].TypeId = ButtonTypes.Link;
+					this.ButtonList[i].ModuleName = "";
+				}
+			}
+		}
+
+		private void ApplyWebModuleButtonLinks(int moduleIndex)
+		{
+			for (int i = 0; i < this.ButtonList.Count; i++)
+			{
+				if ((this.ButtonList[i].ButtonId == this.WebModuleList[moduleIndex].HomeButtonId || this.ButtonList[i].ButtonId == this.WebModuleList[moduleIndex].GoBackButtonId || this.ButtonList[i].ButtonId == this.WebModuleList[moduleIndex].GoForwardButtonId || this.ButtonList[i].ButtonId == this.WebModuleList[moduleIndex].RefreshButtonId || this.ButtonList[i].ButtonId == this.WebModuleList[moduleIndex].ScrollDownButtonId || this.ButtonList[i].ButtonId == this.WebModuleList[moduleIndex].ScrollUpButtonId || this.ButtonList[i].ButtonId == this.WebModuleList[moduleIndex].KeyboardButtonId) && this.FindModuleIndex(this.ButtonList[i].ButtonId) < 2)
+				{
+					this.ButtonList[i].TypeId = ButtonTypes.Link;
+					this.ButtonList[i].ModuleName = "";
+				}
+			}
+		}
+
+		private void ApplyPdfModuleButtonLinks(int moduleIndex)
+		{
+			for (int i = 0; i < this.ButtonList.Count; i++)
+			{
+				if ((this.ButtonList[i].ButtonId == this.PdfModuleList[moduleIndex].FirstButtonId || this.ButtonList[i].ButtonId == this.PdfModuleList[moduleIndex].PreviousButtonId || this.ButtonList[i].ButtonId == this.PdfModuleList[moduleIndex].NextButtonId || this.ButtonList[i].ButtonId == this.PdfModuleList[moduleIndex].LastButtonId || this.ButtonList[i].ButtonId == this.PdfModuleList[moduleIndex].ScrollDownButtonId || this.ButtonList[i].ButtonId == this.PdfModuleList[moduleIndex].ScrollUpButtonId || this.ButtonList[i].ButtonId == this.PdfModuleList[moduleIndex].ZoomInButtonId || this.ButtonList[i].ButtonId == this.PdfModuleList[moduleIndex].ZoomOutButtonId || this.ButtonList[i].ButtonId == this.PdfModuleList[moduleIndex].FitWidthButtonId || this.ButtonList[i].ButtonId == this.PdfModuleList[moduleIndex].WholePageButtonId) && this.FindModuleIndex(this.ButtonList[i].ButtonId) < 2)
+				{
+					this.ButtonList[i].TypeId = ButtonTypes.Link;
+					this.ButtonList[i].ModuleName = "";
+				}
+			}
+		}
+
+		private void ApplyMessageBoardButtonLinks(int moduleIndex)
+		{
+			for (int i = 0; i < this.ButtonList.Count; i++)
+			{
+				if ((this.ButtonList[i].ButtonId == this.MessageBoardModuleList[moduleIndex].UndoButtonId || this.ButtonList[i].ButtonId == this.MessageBoardModuleList[moduleIndex].RedoButtonId || this.ButtonList[i].ButtonId == this.MessageBoardModuleList[moduleIndex].ClearButtonId || this.ButtonList[i].ButtonId == this.MessageBoardModuleList[moduleIndex].SaveButtonId || this.ButtonList[i].ButtonId == this.MessageBoardModuleList[moduleIndex].ColorButtonId) && this.FindModuleIndex(this.ButtonList[i].ButtonId) < 2)
+				{
+					this.ButtonList[i].TypeId = ButtonTypes.Link;
+					this.ButtonList[i].ModuleName = "";
+				}
+			}
+		}
+
+		private void OnElementSelectionChanged(object sender, CancelEventArgs e)
+		{
+			this.IsElementSelectionSuppressed = false;
+			this.ButtonDataChanged = true;
+			ElementTypes elementType = this.ElementList[this.cmbElement.SelectedIndex].TypeId;
+			if (elementType == ElementTypes.None || elementType == ElementTypes.Folder)
+			{
+				e.Cancel = true;
+			}
+			if (elementType == ElementTypes.PictureGalleryModule || elementType == ElementTypes.WebModule || elementType == ElementTypes.PdfModule || elementType == ElementTypes.VideoGalleryModule || elementType == ElementTypes.MessageBoardModule)
+			{
+				this.bEditElementCopy.IsEnabled = false;
+			}
+			else
+			{
+				this.bEditElementCopy.IsEnabled = true;
+			}
+		}
+
+		private void OnElementComboLoaded(object sender, EventArgs e)
+		{
+			this.ButtonDataChanged = false;
+			if (this.IsElementSelectionSuppressed)
+			{
+				this.cmbElement.SelectedIndex = this.ElementList.Count - 1;
+			}
+		}
+
+		private void OnPageBarItemClick(object sender, ItemClickEventArgs e)
+		{
+			Mouse.OverrideCursor = Cursors.Wait;
+			this.RebuildPageTree();
+			int pageId = FolderPageList[FolderPageList.Count - 1].PageId;
+			this.SavePageData(pageId);
+			this.SaveButtons(pageId);
+			this.SavePictures(pageId);
+			this.SaveTextBlocks(pageId);
+			this.SaveVideos(pageId);
+			this.SaveWebs(pageId);
+			this.SavePdfs(pageId);
+			this.SaveFlashes(pageId);
+			this.ExportGifs(pageId);
+			this.ExportMessageBoards(pageId);
+			this.ExportPictureGalleryModules(pageId);
+			this.ExportVideoGalleryModules(pageId);
+			this.ExportWebModules(pageId);
+			this.ExportPdfModules(pageId);
+			this.ExportMessageBoardModules(pageId);
+			this.FillElementItems(pageId);
+			Mouse.OverrideCursor = null;
+		}
+
+		private void OnResourceCleanupClick(object sender, ItemClickEventArgs e)
+		{
+			frmResourceCleanup frmResourceCleanup = new frmResourceCleanup();
+			frmResourceCleanup.Owner = this;
+			frmResourceCleanup.ShowDialog();
+		}
+
+		private void OnStartPageClick(object sender, ItemClickEventArgs e)
+		{
+			frmStartPage frmStartPage = new frmStartPage();
+			frmStartPage.Owner = this;
+			frmStartPage.Show();
+		}
+
+		private void OnEditVideoClick(object sender, ItemClickEventArgs e)
+		{
+			int elementIndex = this.cmbElement.SelectedIndex;
+			if (this.ElementList[elementIndex].TypeId != ElementTypes.Video)
+			{
+				return;
+			}
+			int videoIndex = this.FindVideoIndex(this.ElementList[elementIndex].ElementId);
+			if (this.VideoList[videoIndex].MediaPlayer != null)
+			{
+				this.VideoList[videoIndex].MediaPlayer.Pause();
+			}
+		}
+
+		private void OnRemoveVideoClick(object sender, ItemClickEventArgs e)
+		{
+			int elementIndex = this.cmbElement.SelectedIndex;
+			if (this.ElementList[elementIndex].TypeId != ElementTypes.Video)
+			{
+				return;
+			}
+			int videoIndex = this.FindVideoIndex(this.ElementList[elementIndex].ElementId);
+			if (this.VideoList[videoIndex].MediaPlayer != null)
+			{
+				this.VideoList[videoIndex].MediaPlayer.Stop();
+			}
+		}
+
+		private void OnOptionsClick(object sender, ItemClickEventArgs e)
+		{
+			frmOptions frmOptions = new frmOptions();
+			frmOptions.Owner = this;
+			frmOptions.ShowDialog();
+		}
+
+		private void OnNewVersionClick(object sender, ItemClickEventArgs e)
+		{
+			string text = this.barButtonNewVersion.Tag as string;
+			if (text.Length < 4)
+			{
+				return;
+			}
+			if (text.Substring(0, 4) != Localizer.Get("msg.Latest_Version"))
+			{
+				return;
+			}
+			try
+			{
+				Process.Start(text);
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message, App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+			}
+		}
+	}
+}

@@ -1,0 +1,77 @@
+using DevExpress.Xpf.Editors;
+using System.Windows;
+
+namespace meltaRo
+{
+    public partial class MainWindow : Window
+    {
+        #region 设置按键关联界面
+        public void DoSetButtonLintToPage(int intLinkToPageID, string strLinkToPageName)
+        {
+            int intIndex;
+
+            intIndex = FindButtonIndex(ElementList[cmbElement.SelectedIndex].intElementID);
+            ButtonList[intIndex].intLinkToPageID = intLinkToPageID;
+            ButtonList[intIndex].strLinkToPageName = strLinkToPageName;
+
+            mblnPageDataChanged = true;
+        }
+        private void OnSelectButtonLinkPageClick(object sender, RoutedEventArgs e)
+        {
+            frmSelectPage f;
+            bool? blnDialogResult;
+            int intIndex;
+
+            f = new frmSelectPage();
+            f.Owner = this;
+            f.blnSelectButtonLinkPage = true;
+            f.mintPageID = currentPage.intPageID;
+            blnDialogResult = f.ShowDialog();
+            if (blnDialogResult == true)
+            {
+                intIndex = FindButtonIndex(ElementList[cmbElement.SelectedIndex].intElementID);
+                (sender as DevExpress.Xpf.Editors.TextEdit).Text = ButtonList[intIndex].strLinkToPageName;
+            }
+        }
+        #endregion
+
+        #region 项目界面跳转
+        private void OnSelectProjectHomePageClick(object sender, RoutedEventArgs e)
+        {
+            frmSelectPage f;
+            bool? blnDialogResult;
+
+            f = new frmSelectPage();
+            f.Owner = this;
+            f.blnSelectProjectHomePage = true;
+            blnDialogResult = f.ShowDialog();
+            if (blnDialogResult == true)
+            {
+                (sender as DevExpress.Xpf.Editors.TextEdit).Text = S81XhMYOSY.strProjectHomePageName;
+            }
+        }
+        private void OnSelectProjectIdlePageClick(object sender, RoutedEventArgs e)
+        {
+            frmSelectPage f;
+            bool? blnDialogResult;
+
+            f = new frmSelectPage();
+            f.Owner = this;
+            f.blnSelectProjectIdlePage = true;
+            blnDialogResult = f.ShowDialog();
+
+
+            if (blnDialogResult == true)
+            {
+                (sender as DevExpress.Xpf.Editors.TextEdit).Text = S81XhMYOSY.strProjectIdlePageName;
+            }
+        }
+        public void DoSetProjectHomePage(int intPageID, string strPageName)
+        {
+            S81XhMYOSY.intProjectHomePageID = intPageID;
+            S81XhMYOSY.strProjectHomePageName = strPageName;
+            mblnProjectDataChanged = true;
+        }
+        #endregion
+    }
+}

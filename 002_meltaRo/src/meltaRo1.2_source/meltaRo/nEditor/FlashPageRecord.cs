@@ -1,0 +1,483 @@
+using System;
+using System.Data;
+using System.Data.SQLite;
+using meltaRo;
+
+namespace FlashStorage
+{
+	class FlashPageRecord : IDisposable
+	{
+		private bool isNew;
+		private int flashId;
+		private int pageId;
+		private string flashName;
+		private string flashFileName;
+		private int backMode;
+		private string backColor;
+		private string gradientColor1;
+		private string gradientColor2;
+		private string pictureFileName;
+		private double flashLeft;
+		private double flashTop;
+		private double flashWidth;
+		private double flashHeight;
+		private string borderColor;
+		private int borderThickness;
+		private double cornerRadius;
+		private double borderPadding;
+		private bool borderShadowEnabled;
+		private double borderShadowDepth;
+		private double borderShadowDirection;
+		private string borderShadowColor;
+		private double borderShadowOpacity;
+		private double borderShadowBlurRadius;
+		private double angle;
+		private int transitionId;
+		private SQLiteDataReader reader;
+
+		public bool IsNew
+		{
+			get { return this.isNew; }
+			set { this.isNew = value; }
+		}
+
+		public int FlashID
+		{
+			get { return this.flashId; }
+			set { this.flashId = value; }
+		}
+
+		public string FlashName
+		{
+			get { return this.flashName; }
+			set { this.flashName = value; }
+		}
+
+		public int PageID
+		{
+			get { return this.pageId; }
+			set { this.pageId = value; }
+		}
+
+		public string FlashFileName
+		{
+			get { return this.flashFileName; }
+			set { this.flashFileName = value; }
+		}
+
+		public int BackMode
+		{
+			get { return this.backMode; }
+			set { this.backMode = value; }
+		}
+
+		public string BackColor
+		{
+			get { return this.backColor; }
+			set { this.backColor = value; }
+		}
+
+		public string GradientColor1
+		{
+			get { return this.gradientColor1; }
+			set { this.gradientColor1 = value; }
+		}
+
+		public string GradientColor2
+		{
+			get { return this.gradientColor2; }
+			set { this.gradientColor2 = value; }
+		}
+
+		public string PictureFileName
+		{
+			get { return this.pictureFileName; }
+			set { this.pictureFileName = value; }
+		}
+
+		public string BorderColor
+		{
+			get { return this.borderColor; }
+			set { this.borderColor = value; }
+		}
+
+		public int BorderThickness
+		{
+			get { return this.borderThickness; }
+			set { this.borderThickness = value; }
+		}
+
+		public double CornerRadius
+		{
+			get { return this.cornerRadius; }
+			set { this.cornerRadius = value; }
+		}
+
+		public double BorderPadding
+		{
+			get { return this.borderPadding; }
+			set { this.borderPadding = value; }
+		}
+
+		public bool BorderShadowEnabled
+		{
+			get { return this.borderShadowEnabled; }
+			set { this.borderShadowEnabled = value; }
+		}
+
+		public double BorderShadowDepth
+		{
+			get { return this.borderShadowDepth; }
+			set { this.borderShadowDepth = value; }
+		}
+
+		public double BorderShadowDirection
+		{
+			get { return this.borderShadowDirection; }
+			set { this.borderShadowDirection = value; }
+		}
+
+		public string BorderShadowColor
+		{
+			get { return this.borderShadowColor; }
+			set { this.borderShadowColor = value; }
+		}
+
+		public double BorderShadowOpacity
+		{
+			get { return this.borderShadowOpacity; }
+			set { this.borderShadowOpacity = value; }
+		}
+
+		public double BorderShadowBlurRadius
+		{
+			get { return this.borderShadowBlurRadius; }
+			set { this.borderShadowBlurRadius = value; }
+		}
+
+		public double FlashWidth
+		{
+			get { return this.flashWidth; }
+			set { this.flashWidth = value; }
+		}
+
+		public double FlashHeight
+		{
+			get { return this.flashHeight; }
+			set { this.flashHeight = value; }
+		}
+
+		public double FlashLeft
+		{
+			get { return this.flashLeft; }
+			set { this.flashLeft = value; }
+		}
+
+		public double FlashTop
+		{
+			get { return this.flashTop; }
+			set { this.flashTop = value; }
+		}
+
+		public double Angle
+		{
+			get { return this.angle; }
+			set { this.angle = value; }
+		}
+
+		public int TransitionID
+		{
+			get { return this.transitionId; }
+			set { this.transitionId = value; }
+		}
+
+		public void DeleteByPage(int pageId)
+		{
+			SQLiteCommand command = new SQLiteCommand(App.Connection);
+			string text = "DELETE FROM flash WHERE paid = @paid";
+			command.CommandText = text;
+			command.Parameters.AddWithValue("@paid", pageId);
+			this.reader = command.ExecuteReader();
+		}
+
+		public void DeleteFlash(int flashId, int pageId)
+		{
+			SQLiteCommand command = new SQLiteCommand(App.Connection);
+			string text = "DELETE FROM flash WHERE flid = @flid AND paid = @paid";
+			command.CommandText = text;
+			command.Parameters.AddWithValue("@flid", flashId);
+			command.Parameters.AddWithValue("@paid", pageId);
+			this.reader = command.ExecuteReader();
+		}
+
+		public bool TypeNameExists(string typeName)
+		{
+			int num = 0;
+			string text = "SELECT fltypenm FROM flash WHERE lower(Fltypenm)=@name;";
+			SQLiteCommand command = new SQLiteCommand(App.Connection);
+			command.CommandText = text;
+			command.Parameters.AddWithValue("@name", typeName.ToLower());
+			this.reader = command.ExecuteReader();
+			if (this.reader.Read())
+			{
+				int ordinal = this.reader.GetOrdinal("Fltypenm");
+				if (!this.reader.IsDBNull(ordinal))
+				{
+					num = this.reader.GetInt32(ordinal);
+				}
+			}
+			this.reader.Close();
+			return num > 0;
+		}
+
+		public bool NameExists(string name)
+		{
+			string text = "SELECT flname FROM flash WHERE lower(Flname)=@name;";
+			SQLiteCommand command = new SQLiteCommand(App.Connection);
+			command.CommandText = text;
+			command.Parameters.AddWithValue("@name", name.ToLower());
+			this.reader = command.ExecuteReader();
+			int num = 0;
+			if (this.reader.Read())
+			{
+				int ordinal = this.reader.GetOrdinal("Flname");
+				if (!this.reader.IsDBNull(ordinal))
+				{
+					num = this.reader.GetInt32(ordinal);
+				}
+			}
+			this.reader.Close();
+			return num > 0;
+		}
+
+		public int CountFlash(int flashId, int pageId)
+		{
+			string text = "SELECT flid, count(*) AS res FROM flash WHERE flid = @flid AND paid = @paid";
+			SQLiteCommand sqliteCommand = new SQLiteCommand(App.Connection);
+			sqliteCommand.CommandText = text;
+			sqliteCommand.Parameters.AddWithValue("@flid", flashId);
+			sqliteCommand.Parameters.AddWithValue("@paid", pageId);
+			return sqliteCommand.ExecuteNonQuery();
+		}
+
+		public int CountPages(int pageId)
+		{
+			string text = "SELECT paid, count(*) AS res FROM pages WHERE paid = @paid";
+			SQLiteCommand sqliteCommand = new SQLiteCommand(App.Connection);
+			sqliteCommand.CommandText = text;
+			sqliteCommand.Parameters.AddWithValue("@paid", pageId);
+			return sqliteCommand.ExecuteNonQuery();
+		}
+
+		public int GetMaxPageId()
+		{
+			SQLiteCommand sqliteCommand = new SQLiteCommand(App.Connection);
+			string text = "SELECT MAX(paid) AS res FROM pages WHERE Pagetype = 'flash';";
+			sqliteCommand.CommandText = text;
+			this.reader = sqliteCommand.ExecuteReader();
+			int result = 0;
+			if (this.reader.Read())
+			{
+				int ordinal = this.reader.GetOrdinal("res");
+				if (!this.reader.IsDBNull(ordinal))
+				{
+					result = this.reader.GetInt32(ordinal);
+				}
+			}
+			this.reader.Close();
+			return result;
+		}
+
+		public bool ReadNext()
+		{
+			if (!this.reader.Read())
+			{
+				return false;
+			}
+			int ordinal = this.reader.GetOrdinal("FLASHID");
+			this.flashId = this.reader.GetInt32(ordinal);
+			int ordinal2 = this.reader.GetOrdinal("FLASHNAME");
+			this.flashName = this.reader.GetString(ordinal2);
+			int ordinal3 = this.reader.GetOrdinal("PAGEID");
+			this.pageId = this.reader.GetInt32(ordinal3);
+			int ordinal4 = this.reader.GetOrdinal("FLASHFILENAME");
+			this.flashFileName = this.reader.GetString(ordinal4);
+			int ordinal5 = this.reader.GetOrdinal("BACKMODE");
+			this.backMode = this.reader.GetInt32(ordinal5);
+			int ordinal6 = this.reader.GetOrdinal("BACKCOLOR");
+			this.backColor = this.reader.GetString(ordinal6);
+			int ordinal7 = this.reader.GetOrdinal("BACKGROUNDCOLOR1");
+			this.gradientColor1 = this.reader.GetString(ordinal7);
+			int ordinal8 = this.reader.GetOrdinal("BACKGROUNDCOLOR2");
+			this.gradientColor2 = this.reader.GetString(ordinal8);
+			int ordinal9 = this.reader.GetOrdinal("BACKPICTURENAME");
+			this.pictureFileName = this.reader.GetString(ordinal9);
+			int ordinal10 = this.reader.GetOrdinal("BORDERCOLOR");
+			this.borderColor = this.reader.GetString(ordinal10);
+			int ordinal11 = this.reader.GetOrdinal("BORDERTHICKNESSX");
+			this.borderThickness = this.reader.GetInt32(ordinal11);
+			int ordinal12 = this.reader.GetOrdinal("BORDERRADIUS");
+			this.cornerRadius = this.reader.GetDouble(ordinal12);
+			int ordinal13 = this.reader.GetOrdinal("BORDERPADING");
+			this.borderPadding = this.reader.GetDouble(ordinal13);
+			int ordinal14 = this.reader.GetOrdinal("BORDERSHADOWENABLE");
+			this.borderShadowEnabled = (this.reader.GetInt32(ordinal14) == 1);
+			int ordinal15 = this.reader.GetOrdinal("BORDERSHADOWDEPTH");
+			this.borderShadowDepth = this.reader.GetDouble(ordinal15);
+			int ordinal16 = this.reader.GetOrdinal("BORDERSHADOWDIRECTION");
+			this.borderShadowDirection = this.reader.GetDouble(ordinal16);
+			int ordinal17 = this.reader.GetOrdinal("BORDERSHADOWCOLOR");
+			this.borderShadowColor = this.reader.GetString(ordinal17);
+			int ordinal18 = this.reader.GetOrdinal("BORDERSHADOWOPACITY");
+			this.borderShadowOpacity = this.reader.GetDouble(ordinal18);
+			int ordinal19 = this.reader.GetOrdinal("BORDERSHADOWBLURRADIUS");
+			this.borderShadowBlurRadius = this.reader.GetDouble(ordinal19);
+			int ordinal20 = this.reader.GetOrdinal("LEFT");
+			this.flashLeft = this.reader.GetInt32(ordinal20);
+			int ordinal21 = this.reader.GetOrdinal("TOP");
+			this.flashTop = this.reader.GetInt32(ordinal21);
+			int ordinal22 = this.reader.GetOrdinal("WIDTH");
+			this.flashWidth = this.reader.GetInt32(ordinal22);
+			int ordinal23 = this.reader.GetOrdinal("HEIGHT");
+			this.flashHeight = this.reader.GetInt32(ordinal23);
+			int ordinal24 = this.reader.GetOrdinal("FLAH");
+			this.angle = this.reader.GetDouble(ordinal24);
+			int ordinal25 = this.reader.GetOrdinal("TRANSITIONPLAYID");
+			this.transitionId = this.reader.GetInt32(ordinal25);
+			return true;
+		}
+
+		public bool Save()
+		{
+			string cmdText = "SELECT * FROM flash WHERE PageID = 0;";
+			SQLiteCommand sqliteCommand = new SQLiteCommand(App.Connection);
+			sqliteCommand.CommandText = cmdText;
+			SQLiteDataAdapter sqliteDataAdapter = new SQLiteDataAdapter(sqliteCommand);
+			sqliteDataAdapter.InsertCommand = new SQLiteCommand("INSERT INTO flash (FLASHID, FLASHNAME,        PAGEID,         FLASHFILENAME,            BACKMODE,         BACKCOLOR,      BACKGROUNDCOLOR1,      BACKGROUNDCOLOR2,      BACKPICTURENAME,      BORDERCOLOR,       BORDERTHICKNESSX,     BORDERRADIUS,       BORDERPADING,  BORDERSHADOWENABLE,       BORDERSHADOWDEPTH,     BORDERSHADOWDIRECTION,     BORDERSHADOWCOLOR,       BORDERSHADOWOPACITY,      BORDERSHADOWBLURRADIUS,        LEFT,         TOP,         WIDTH,        HEIGHT,          FLAH,          TRANSITIONPLAYID)  values " + "(@param18, @param19,       @param1,         @param21,               @param2,         @param22,       @param23,              @param24,              @param25,            @param26,          @param27,              @param28,             @param29,           @param30,           @param31,                @param32,              @param33,              @param34,                  @param35,                 @param9,     @param10,    @param11,      @param12,      @param13,         @param16)", App.Connection);
+			sqliteDataAdapter.InsertCommand.Parameters.Add("@param18", System.Data.DbType.Int32, 4, "FLASHID");
+			sqliteDataAdapter.InsertCommand.Parameters.Add("@param19", System.Data.DbType.String, 255, "FLASHNAME");
+			sqliteDataAdapter.InsertCommand.Parameters.Add("@param1", System.Data.DbType.Int32, 4, "PAGEID");
+			sqliteDataAdapter.InsertCommand.Parameters.Add("@param21", System.Data.DbType.String, 255, "FLASHFILENAME");
+			sqliteDataAdapter.InsertCommand.Parameters.Add("@param2", System.Data.DbType.Int32, 4, "BACKMODE");
+			sqliteDataAdapter.InsertCommand.Parameters.Add("@param22", System.Data.DbType.String, 16, "BACKCOLOR");
+			sqliteDataAdapter.InsertCommand.Parameters.Add("@param23", System.Data.DbType.String, 16, "BACKGROUNDCOLOR1");
+			sqliteDataAdapter.InsertCommand.Parameters.Add("@param24", System.Data.DbType.String, 16, "BACKGROUNDCOLOR2");
+			sqliteDataAdapter.InsertCommand.Parameters.Add("@param25", System.Data.DbType.String, 255, "BACKPICTURENAME");
+			sqliteDataAdapter.InsertCommand.Parameters.Add("@param26", System.Data.DbType.String, 16, "BORDERCOLOR");
+			sqliteDataAdapter.InsertCommand.Parameters.Add("@param27", System.Data.DbType.Int32, 4, "BORDERTHICKNESSX");
+			sqliteDataAdapter.InsertCommand.Parameters.Add("@param28", System.Data.DbType.Double, 8, "BORDERRADIUS");
+			sqliteDataAdapter.InsertCommand.Parameters.Add("@param29", System.Data.DbType.Double, 8, "BORDERPADING");
+			sqliteDataAdapter.InsertCommand.Parameters.Add("@param30", System.Data.DbType.Int32, 4, "BORDERSHADOWENABLE");
+			sqliteDataAdapter.InsertCommand.Parameters.Add("@param31", System.Data.DbType.Double, 8, "BORDERSHADOWDEPTH");
+			sqliteDataAdapter.InsertCommand.Parameters.Add("@param32", System.Data.DbType.Double, 8, "BORDERSHADOWDIRECTION");
+			sqliteDataAdapter.InsertCommand.Parameters.Add("@param33", System.Data.DbType.String, 16, "BORDERSHADOWCOLOR");
+			sqliteDataAdapter.InsertCommand.Parameters.Add("@param34", System.Data.DbType.Double, 8, "BORDERSHADOWOPACITY");
+			sqliteDataAdapter.InsertCommand.Parameters.Add("@param35", System.Data.DbType.Double, 8, "BORDERSHADOWBLURRADIUS");
+			sqliteDataAdapter.InsertCommand.Parameters.Add("@param9", System.Data.DbType.Int32, 4, "LEFT");
+			sqliteDataAdapter.InsertCommand.Parameters.Add("@param10", System.Data.DbType.Int32, 4, "TOP");
+			sqliteDataAdapter.InsertCommand.Parameters.Add("@param11", System.Data.DbType.Int32, 4, "WIDTH");
+			sqliteDataAdapter.InsertCommand.Parameters.Add("@param12", System.Data.DbType.Int32, 4, "HEIGHT");
+			sqliteDataAdapter.InsertCommand.Parameters.Add("@param13", System.Data.DbType.Double, 8, "FLAH");
+			sqliteDataAdapter.InsertCommand.Parameters.Add("@param16", System.Data.DbType.Int32, 4, "TRANSITIONPLAYID");
+			sqliteDataAdapter.UpdateCommand = new SQLiteCommand("UPDATE flash SET FLASHID=@param18, FLASHNAME=@param19,       PAGEID=@param1,         FLASHFILENAME=@param21,              BACKMODE=@param2,         BACKCOLOR=@param22,      BACKGROUNDCOLOR1=@param23,      BACKGROUNDCOLOR2=@param24,      BACKPICTURENAME=@param25,      BORDERCOLOR=@param26,       BORDERTHICKNESSX=@param27,     BORDERRADIUS=@param28,       BORDERPADING=@param29,   BORDERSHADOWENABLE=@param30,       BORDERSHADOWDEPTH=@param31,     BORDERSHADOWDIRECTION=@param32,     BORDERSHADOWCOLOR=@param33,       BORDERSHADOWOPACITY=@param34,      BORDERSHADOWBLURRADIUS=@param35,       LEFT=@param9,         TOP=@param10,         WIDTH=@param11,        HEIGHT=@param12,          FLAH=@param13,          TRANSITIONPLAYID=@param16 WHERE (PageID = @param1 AND FlashID = @param18);" + "select * from flash WHERE PageID = @param1 AND FlashID = @param18", App.Connection);
+			sqliteDataAdapter.UpdateCommand.Parameters.Add("@param18", System.Data.DbType.Int32, 4, "FLASHID");
+			sqliteDataAdapter.UpdateCommand.Parameters.Add("@param19", System.Data.DbType.String, 255, "FLASHNAME");
+			sqliteDataAdapter.UpdateCommand.Parameters.Add("@param1", System.Data.DbType.Int32, 4, "PAGEID");
+			sqliteDataAdapter.UpdateCommand.Parameters.Add("@param21", System.Data.DbType.String, 255, "FLASHFILENAME");
+			sqliteDataAdapter.UpdateCommand.Parameters.Add("@param2", System.Data.DbType.Int32, 4, "BACKMODE");
+			sqliteDataAdapter.UpdateCommand.Parameters.Add("@param22", System.Data.DbType.String, 16, "BACKCOLOR");
+			sqliteDataAdapter.UpdateCommand.Parameters.Add("@param23", System.Data.DbType.String, 16, "BACKGROUNDCOLOR1");
+			sqliteDataAdapter.UpdateCommand.Parameters.Add("@param24", System.Data.DbType.String, 16, "BACKGROUNDCOLOR2");
+			sqliteDataAdapter.UpdateCommand.Parameters.Add("@param25", System.Data.DbType.String, 255, "BACKPICTURENAME");
+			sqliteDataAdapter.UpdateCommand.Parameters.Add("@param26", System.Data.DbType.String, 16, "BORDERCOLOR");
+			sqliteDataAdapter.UpdateCommand.Parameters.Add("@param27", System.Data.DbType.Int32, 4, "BORDERTHICKNESSX");
+			sqliteDataAdapter.UpdateCommand.Parameters.Add("@param28", System.Data.DbType.Double, 8, "BORDERRADIUS");
+			sqliteDataAdapter.UpdateCommand.Parameters.Add("@param29", System.Data.DbType.Double, 8, "BORDERPADING");
+			sqliteDataAdapter.UpdateCommand.Parameters.Add("@param9", System.Data.DbType.Int32, 4, "LEFT");
+			sqliteDataAdapter.UpdateCommand.Parameters.Add("@param10", System.Data.DbType.Int32, 4, "TOP");
+			sqliteDataAdapter.UpdateCommand.Parameters.Add("@param11", System.Data.DbType.Int32, 4, "WIDTH");
+			sqliteDataAdapter.UpdateCommand.Parameters.Add("@param12", System.Data.DbType.Int32, 4, "HEIGHT");
+			sqliteDataAdapter.UpdateCommand.Parameters.Add("@param30", System.Data.DbType.Int32, 4, "BORDERSHADOWENABLE");
+			sqliteDataAdapter.UpdateCommand.Parameters.Add("@param31", System.Data.DbType.Double, 8, "BORDERSHADOWDEPTH");
+			sqliteDataAdapter.UpdateCommand.Parameters.Add("@param32", System.Data.DbType.Double, 8, "BORDERSHADOWDIRECTION");
+			sqliteDataAdapter.UpdateCommand.Parameters.Add("@param33", System.Data.DbType.String, 16, "BORDERSHADOWCOLOR");
+			sqliteDataAdapter.UpdateCommand.Parameters.Add("@param34", System.Data.DbType.Double, 8, "BORDERSHADOWOPACITY");
+			sqliteDataAdapter.UpdateCommand.Parameters.Add("@param35", System.Data.DbType.Double, 8, "BORDERSHADOWBLURRADIUS");
+			sqliteDataAdapter.UpdateCommand.Parameters.Add("@param13", System.Data.DbType.Double, 8, "FLAH");
+			sqliteDataAdapter.UpdateCommand.Parameters.Add("@param16", System.Data.DbType.Int32, 4, "TRANSITIONPLAYID");
+			DataSet dataSet = new DataSet("PictureTable");
+			sqliteDataAdapter.Fill(dataSet);
+			DataTable dataTable = dataSet.Tables[0];
+			DataRow dataRow;
+			if (this.isNew)
+			{
+				dataRow = dataTable.NewRow();
+				dataTable.Rows.Add(dataRow);
+			}
+			else
+			{
+				dataRow = dataTable.Rows[0];
+			}
+			dataRow["FLASHID"] = this.flashId;
+			dataRow["FLASHNAME"] = this.flashName;
+			dataRow["PAGEID"] = this.pageId;
+			dataRow["FLASHFILENAME"] = this.flashFileName;
+			dataRow["BACKMODE"] = this.backMode;
+			dataRow["BACKCOLOR"] = this.backColor;
+			dataRow["BACKGROUNDCOLOR1"] = this.gradientColor1;
+			dataRow["BACKGROUNDCOLOR2"] = this.gradientColor2;
+			dataRow["BACKPICTURENAME"] = this.pictureFileName;
+			dataRow["BORDERCOLOR"] = this.borderColor;
+			dataRow["BORDERTHICKNESSX"] = this.borderThickness;
+			dataRow["BORDERRADIUS"] = this.cornerRadius;
+			dataRow["BORDERPADING"] = this.borderPadding;
+			dataRow["BORDERSHADOWENABLE"] = this.borderShadowEnabled;
+			dataRow["BORDERSHADOWDEPTH"] = this.borderShadowDepth;
+			dataRow["BORDERSHADOWDIRECTION"] = this.borderShadowDirection;
+			dataRow["BORDERSHADOWCOLOR"] = this.borderShadowColor;
+			dataRow["BORDERSHADOWOPACITY"] = this.borderShadowOpacity;
+			dataRow["BORDERSHADOWBLURRADIUS"] = this.borderShadowBlurRadius;
+			dataRow["LEFT"] = this.flashLeft;
+			dataRow["TOP"] = this.flashTop;
+			dataRow["WIDTH"] = this.flashWidth;
+			dataRow["HEIGHT"] = this.flashHeight;
+			dataRow["FLAH"] = this.angle;
+			dataRow["TRANSITIONPLAYID"] = this.transitionId;
+			sqliteDataAdapter.Update(dataSet);
+			return true;
+		}
+
+		public void CloseReader()
+		{
+			if (this.reader != null)
+			{
+				if (!this.reader.IsClosed)
+				{
+					this.reader.Close();
+				}
+			}
+		}
+
+		public FlashPageRecord()
+		{
+			this.flashName = "";
+			this.flashFileName = "";
+			this.backColor = "";
+			this.gradientColor1 = "";
+			this.gradientColor2 = "";
+			this.pictureFileName = "";
+			this.borderColor = "";
+			this.borderShadowColor = "";
+			this.transitionId = -1;
+		}
+
+		public void Dispose()
+		{
+			if (this.reader != null)
+			{
+				this.reader.Dispose();
+				this.reader = null;
+			}
+		}
+	}
+}

@@ -1,0 +1,9 @@
+using System.Linq.Expressions;
+
+namespace torleRio
+{
+    public enum ButtonTypes
+    {
+        Link, Module
+    }
+}

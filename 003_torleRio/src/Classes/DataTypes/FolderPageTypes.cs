@@ -1,0 +1,9 @@
+namespace torleRio
+{
+    public enum FolderPageTypes
+    {
+        Project,
+        Folder,
+        Page
+    }
+}

@@ -1,0 +1,11 @@
+using System.Linq.Expressions;
+
+namespace torleRio
+{
+    public enum PdfDefaultSize
+    {
+        Default,
+        FitWidth,
+        WholePage
+    }
+}

@@ -1,0 +1,251 @@
+namespace torleRio
+{
+    using torleRio.DataClass;
+    using System;
+    using System.IO;
+    using System.Windows;
+    using System.Windows.Controls;
+    using System.Windows.Input;
+    using System.Windows.Media;
+    using System.Windows.Media.Effects;
+    using System.Windows.Media.Imaging;
+
+    /// <summary>
+    /// Interaction logic for frmPage.xaml
+    /// </summary>
+    public partial class frmPage : Window
+    {
+        private void BuildButtonElements()
+        {
+            for (int i = ButtonList.Count - 1; i >= 0; i--)
+            {
+                Border bdTemp = new Border();
+                bdTemp.Name = GetLocalizedText(66334) + ButtonList[i].ElementId.ToString();
+
+                TextBlock txtBlockTemp = new TextBlock();
+
+                ContentControl elementContent = new ContentControl();
+
+                string elementName = ButtonList[i].Name;
+
+                if (ButtonList[i].BackMode == ElementBackModes.Picture)
+                {
+                    // Inicia a imagem que ficara de fundo
+                    string _backgroundImagePath = (string)App.ResourceFolder + "files\\" + ButtonList[i].BackgroundPicture;
+
+                    if (File.Exists(_backgroundImagePath))
+                    {
+                        BitmapImage _bitMapImage = new BitmapImage();
+                        _bitMapImage.BeginInit();
+                        _bitMapImage.CacheOption = BitmapCacheOption.OnLoad;
+                        _bitMapImage.CreateOptions = BitmapCreateOptions.IgnoreImageCache;
+                        _bitMapImage.UriSource = new Uri(_backgroundImagePath, UriKind.Absolute);
+                        _bitMapImage.EndInit();
+
+                        bdTemp.Background = new ImageBrush(_bitMapImage);
+                    }
+                    else
+                    {
+                        bdTemp.Background = Brushes.White;
+                    }
+                }
+                else if (ButtonList[i].BackMode == ElementBackModes.SolidColor)
+                {
+                    bdTemp.Background = new SolidColorBrush(ButtonList[i].BackgroundColor);
+                }
+                else if (ButtonList[i].BackMode == ElementBackModes.GradientColor)
+                {
+                    bdTemp.Background = new LinearGradientBrush(ButtonList[i].StartColor, ButtonList[i].EndColor, 30);
+                }
+
+                bdTemp.CornerRadius = new CornerRadius(ButtonList[i].RoundedRadius);
+                bdTemp.BorderThickness = new Thickness(ButtonList[i].BorderWidth);
+                bdTemp.BorderBrush = new SolidColorBrush(ButtonList[i].BorderColor);
+
+                if (ButtonList[i].ShadowEnabled)
+                {
+                    DropShadowEffect shadow = new DropShadowEffect();
+
+                    shadow.BlurRadius = ButtonList[i].ShadowBlurRadius;
+                    shadow.ShadowDepth = ButtonList[i].ShadowDepth;
+                    shadow.Direction = ButtonList[i].ShadowDirection;
+                    shadow.Color = ButtonList[i].ShadowColor;
+                    shadow.Opacity = ButtonList[i].ShadowOpacity;
+
+                    bdTemp.Effect = shadow;
+                }
+
+                bdTemp.Child = txtBlockTemp;
+
+                txtBlockTemp.Text = ButtonList[i].Text;
+                txtBlockTemp.Name = GetLocalizedText(66362) + ButtonList[i].ElementId.ToString();
+                txtBlockTemp.VerticalAlignment = VerticalAlignment.Center;
+                txtBlockTemp.HorizontalAlignment = HorizontalAlignment.Center;
+                txtBlockTemp.FontSize = ButtonList[i].FontSize / App.DpiWidthFactor;
+                txtBlockTemp.FontFamily = new System.Windows.Media.FontFamily(ButtonList[i].FontName);
+                txtBlockTemp.Foreground = new SolidColorBrush(ButtonList[i].FontColor);
+
+                if (ButtonList[i].TextShadowEnabled)
+                {
+                    DropShadowEffect textShadow = new DropShadowEffect();
+
+                    textShadow.BlurRadius = ButtonList[i].TextShadowBlurRadius;
+                    textShadow.ShadowDepth = ButtonList[i].TextShadowDepth;
+                    textShadow.Direction = ButtonList[i].TextShadowDirection;
+                    textShadow.Color = ButtonList[i].TextShadowColor;
+                    textShadow.Opacity = ButtonList[i].TextShadowOpacity;
+
+                    txtBlockTemp.Effect = textShadow;
+                }
+
+                if (ButtonList[i].Angle != 0)
+                {
+                    RotateTransform transform = new RotateTransform();
+                    elementContent.RenderTransform = transform;
+                    transform.Angle = ButtonList[i].Angle;
+                }
+
+                elementContent.SnapsToDevicePixels = true;
+                elementContent.RenderTransformOrigin = new Point(0.5, 0.5);
+                elementContent.Width = ButtonList[i].Width / App.DpiWidthFactor;
+                elementContent.Height = ButtonList[i].Height / App.DpiHeightFactor;
+                elementContent.Name = GetLocalizedText(65940) + ButtonList[i].ElementId.ToString();
+                elementContent.Tag = ButtonList[i].ElementId;
+
+                elementContent.MouseLeftButtonDown += HandlePageMouseDown;
+                if (!((MainWindow)Owner).mProject.HideCursor)
+                {
+                    elementContent.Cursor = Cursors.Hand;
+                }
+
+                // Inicia o botão adicionado
+                elementContent.Content = bdTemp;
+
+                cvPage.Children.Add(elementContent);
+                cvPage.RegisterName(elementContent.Name, elementContent);
+                cvPage.RegisterName(bdTemp.Name, bdTemp);
+                cvPage.RegisterName(txtBlockTemp.Name, txtBlockTemp);
+
+                // Inclui todos os elementos na Tela de Execução
+                Canvas.SetLeft(elementContent, ButtonList[i].Left / App.DpiWidthFactor);
+                Canvas.SetTop(elementContent, ButtonList[i].Top / App.DpiHeightFactor);
+                Panel.SetZIndex(elementContent, 0);
+
+                // Adiciona cada componente novo à lista de elementos
+                ElementList.Add(new ElementData
+                {
+                    ElementType = ElementTypes.Button,
+                    ZOrder = ElementList.Count,
+                    ElementId = ButtonList[i].ElementId,
+                    ElementName = elementName,
+                    IsSelected = false
+                });
+            }
+        }
+
+        private void BuildPictureElements()
+        {
+            for (int i = PictureList.Count - 1; i >= 0; i--)
+            {
+                Border bdTemp = new Border();
+                bdTemp.Name = GetLocalizedText(66386) + PictureList[i].ElementId.ToString();
+
+                ContentControl elementContent = new ContentControl();
+
+                string elementName = PictureList[i].Name;
+
+                string _backgroundImagePath = (string)App.ResourceFolder + "files\\" + PictureList[i].PictureFile;
+
+                // Inicia a imagem que ficara de fundo
+                if (File.Exists(_backgroundImagePath))
+                {
+                    try
+                    {
+                        BitmapImage _bitMapImage = new BitmapImage();
+                        _bitMapImage.BeginInit();
+                        _bitMapImage.CacheOption = BitmapCacheOption.OnLoad;
+                        _bitMapImage.CreateOptions = BitmapCreateOptions.IgnoreImageCache;
+                        _bitMapImage.UriSource = new Uri(_backgroundImagePath, UriKind.Absolute);
+                        _bitMapImage.EndInit();
+
+                        bdTemp.Background = new ImageBrush(_bitMapImage);
+                    }
+                    catch (Exception ex)
+                    {
+                        bdTemp.Background = Brushes.White;
+                        MessageBox.Show("Erro: " + ex.Message, App.Title, MessageBoxButton.OK, MessageBoxImage.Hand);
+                    }
+                }
+                else
+                {
+                    bdTemp.Background = Brushes.White;
+                }
+                bdTemp.CornerRadius = new CornerRadius(PictureList[i].RoundedRadius);
+                bdTemp.BorderThickness = new Thickness(PictureList[i].BorderWidth);
+                bdTemp.BorderBrush = new SolidColorBrush(PictureList[i].BorderColor);
+
+                if (PictureList[i].ShadowEnabled)
+                {
+                    DropShadowEffect shadow = new DropShadowEffect();
+
+                    shadow.BlurRadius = PictureList[i].ShadowBlurRadius;
+                    shadow.ShadowDepth = PictureList[i].ShadowDepth;
+                    shadow.Direction = PictureList[i].ShadowDirection;
+                    shadow.Color = PictureList[i].ShadowColor;
+                    shadow.Opacity = PictureList[i].ShadowOpacity;
+
+                    bdTemp.Effect = shadow;
+                }
+
+                if (!PictureList[i].EnlargeEnabled)
+                {
+                    bdTemp.IsHitTestVisible = false;
+                }
+
+                if (PictureList[i].Angle != 0)
+                {
+                    RotateTransform transform = new RotateTransform();
+                    elementContent.RenderTransform = transform;
+                    transform.Angle = PictureList[i].Angle;
+                }
+
+                elementContent.SnapsToDevicePixels = true;
+                elementContent.RenderTransformOrigin = new Point(0.5, 0.5);
+
+                elementContent.Width = PictureList[i].Width / App.DpiWidthFactor;
+                elementContent.Height = PictureList[i].Height / App.DpiHeightFactor;
+
+                elementContent.Name = GetLocalizedText(65984) + PictureList[i].ElementId.ToString();
+                elementContent.Tag = PictureList[i].ElementId;
+
+                elementContent.MouseLeftButtonDown += PictureMouseDown;
+                if (!((MainWindow)Owner).mProject.HideCursor && PictureList[i].EnlargeEnabled)
+                {
+                    elementContent.Cursor = Cursors.Hand;
+                }
+
+                // Inicia o botão adicionado
+                elementContent.Content = bdTemp;
+
+                cvPage.Children.Add(elementContent);
+                cvPage.RegisterName(elementContent.Name, elementContent);
+                cvPage.RegisterName(bdTemp.Name, bdTemp);
+
+                // Inclui todos os elementos na Tela de Execução
+                Canvas.SetLeft(elementContent, PictureList[i].Left / App.DpiWidthFactor);
+                Canvas.SetTop(elementContent, PictureList[i].Top / App.DpiHeightFactor);
+                Panel.SetZIndex(elementContent, 0);
+
+                // Adiciona cada componente novo à lista de elementos
+                ElementList.Add(new ElementData
+                {
+                    ElementType = ElementTypes.Picture,
+                    ZOrder = ElementList.Count,
+                    ElementId = PictureList[i].ElementId,
+                    ElementName = elementName,
+                    IsSelected = false
+                });
+            }
+        }
+    }
+}

@@ -1,0 +1,208 @@
+using System;
+using System.IO;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Data;
+using System.Windows.Media;
+using System.Windows.Media.Effects;
+using System.Windows.Media.Imaging;
+using torleRio.DataClass;
+
+namespace torleRio
+{
+	public partial class frmPage : Window
+	{
+		private int FindElementIndex(ElementTypes ElementType, int Index)
+		{
+			int ReturnValue = 0;
+
+			for(int i1 = 0; i1 <= ElementList.Count - 1; i1++)
+			{
+				if(ElementList[i1].ElementType == ElementType & ElementList[i1].ID == Index)
+				{
+					ReturnValue = i1;
+					break;
+				}
+			}
+
+			return ReturnValue;
+		}
+
+		private void RenderVideoElements()
+		{
+			int i1 = VideoList.Count - 1;
+
+			Border bVideo = new Border();
+			bVideo.Name = GetLocalizedText(66650) + VideoList[i1].Index.ToString();
+			string ResourcePath = App.ResourceFolder + GetLocalizedText(66676) + VideoList[i1].FileName;
+			VideoList[i1].MediaPlayer = new MediaPlayer();
+			VideoList[i1].MediaPlayer.MediaEnded += OnVideoPlaybackTick;
+
+			if(File.Exists(ResourcePath))
+			{
+				VideoList[i1].MediaPlayer.Open(new Uri(ResourcePath));
+				VideoList[i1].MediaPlayer.Play();
+
+				DrawingVisual Dv = new DrawingVisual();
+				DrawingContext Dc = Dv.RenderOpen();
+				try
+				{
+					Dc.DrawVideo(VideoList[i1].MediaPlayer, new Rect(0, 0, VideoList[i1].Width / App.DpiWidthFactor, VideoList[i1].Height / App.DpiHeightFactor));
+				}
+				finally
+				{
+					Dc.Close();
+				}
+
+				bVideo.Background = new ImageBrush(new DrawingImage(Dv.Drawing));
+			}
+			else
+			{
+				bVideo.Background = Brushes.White;
+			}
+
+			bVideo.BorderBrush = new SolidColorBrush(VideoList[i1].BorderColor);
+			bVideo.BorderThickness = new Thickness(VideoList[i1].BorderWidth);
+			bVideo.CornerRadius = new CornerRadius(VideoList[i1].CornerRadius);
+			if(VideoList[i1].BorderShadowEnabled == true)
+			{
+				DropShadowEffect DropShadow1 = new DropShadowEffect();
+				DropShadow1.BlurRadius = VideoList[i1].Shadow;
+				DropShadow1.ShadowDepth = VideoList[i1].ShadowDepth;
+				DropShadow1.Direction = VideoList[i1].ShadowDirection;
+				DropShadow1.Color = VideoList[i1].ShadowColor;
+				DropShadow1.Opacity = VideoList[i1].ShadowOpacity;
+				bVideo.Effect = DropShadow1;
+			}
+			bVideo.IsHitTestVisible = false;
+
+			ContentControl cVideo = new ContentControl();
+			cVideo.SnapsToDevicePixels = true;
+			cVideo.RenderTransformOrigin = new Point(0.5, 0.5);
+			cVideo.Content = bVideo;
+			cVideo.Name = "bVideo" + VideoList[i1].Index;
+			cVideo.Width = VideoList[i1].Width / App.DpiWidthFactor;
+			cVideo.Height = VideoList[i1].Height / App.DpiHeightFactor;
+			if(VideoList[i1].Rotate != 0)
+			{
+				RotateTransform Ct = new RotateTransform();
+				Ct.Angle = VideoList[i1].Rotate;
+				cVideo.LayoutTransform = Ct;
+			}
+			cvPage.Children.Add(cVideo);
+			cvPage.RegisterName(cVideo.Name, cVideo);
+			cvPage.RegisterName(bVideo.Name, bVideo);
+			Canvas.SetLeft(cVideo, VideoList[i1].X / App.DpiWidthFactor);
+			Canvas.SetTop(cVideo, VideoList[i1].Y / App.DpiHeightFactor);
+			Canvas.SetZIndex(cVideo, 0);
+
+			string ItemName = VideoList[i1].Name;
+			ElementList.Add(new ElementData() { ElementType = ElementTypes.Video, ZOrder = ElementList.Count, ID = VideoList[i1].Index, ItemString = ItemName, IsSelected = false });
+		}
+
+		private void RenderTextBlockElements()
+		{
+			int i1 = TextBlockList.Count - 1;
+
+			Border bTextBlock = new Border();
+			bTextBlock.Name = GetLocalizedText(66694) + TextBlockList[i1].Index.ToString();
+
+			if(TextBlockList[i1].BackMode == ElementBackModes.SolidColor)
+			{
+				bTextBlock.Background = new SolidColorBrush(TextBlockList[i1].BackColor);
+			}
+			if(TextBlockList[i1].BackMode == ElementBackModes.GradientColor)
+			{
+				bTextBlock.Background = new LinearGradientBrush(TextBlockList[i1].GradientColor1, TextBlockList[i1].GradientColor2, 30);
+			}
+			else if(TextBlockList[i1].BackMode == ElementBackModes.Picture)
+			{
+				string ResourcePath = App.ResourceFolder + GetLocalizedText(65918) + TextBlockList[i1].PictureFileName;
+				if(File.Exists(ResourcePath))
+				{
+					BitmapImage Image = new BitmapImage();
+					Image.BeginInit();
+					Image.CacheOption = BitmapCacheOption.OnLoad;
+					Image.CreateOptions = BitmapCreateOptions.IgnoreImageCache;
+					Image.UriSource = new Uri(ResourcePath, UriKind.Absolute);
+					Image.EndInit();
+					bTextBlock.Background = new ImageBrush(Image);
+				}
+				else
+				{
+					bTextBlock.Background = Brushes.White;
+				}
+			}
+			bTextBlock.BorderBrush = new SolidColorBrush(TextBlockList[i1].BorderColor);
+			bTextBlock.BorderThickness = new Thickness(TextBlockList[i1].BorderWidth);
+			bTextBlock.CornerRadius = new CornerRadius(TextBlockList[i1].CornerRadius);
+			bTextBlock.Padding = new Thickness(TextBlockList[i1].BorderPadding);
+			if(TextBlockList[i1].BorderShadowEnabled == true)
+			{
+				DropShadowEffect DropShadow1 = new DropShadowEffect();
+				DropShadow1.BlurRadius = TextBlockList[i1].BorderShadowBlurRadius;
+				DropShadow1.ShadowDepth = TextBlockList[i1].BorderShadowDepth;
+				DropShadow1.Direction = TextBlockList[i1].BorderShadowDirection;
+				DropShadow1.Color = TextBlockList[i1].BorderShadowColor;
+				DropShadow1.Opacity = TextBlockList[i1].BorderShadowOpacity;
+				bTextBlock.Effect = DropShadow1;
+			}
+			bTextBlock.IsHitTestVisible = false;
+
+			RichTextBox tbTextBlock = new RichTextBox();
+			tbTextBlock.Document = LoadRtfDocument(TextBlockList[i1].RtfFileName, TextBlockList[i1].FontLineHeight);
+			tbTextBlock.Background = Brushes.Transparent;
+			tbTextBlock.BorderBrush = Brushes.Transparent;
+			tbTextBlock.ClipToBounds = true;
+			tbTextBlock.Name = "tbTextBlock" + TextBlockList[i1].Index;
+			if(TextBlockList[i1].TextShadowEnabled == true)
+			{
+				DropShadowEffect DropShadow2 = new DropShadowEffect();
+				DropShadow2.BlurRadius = TextBlockList[i1].TextShadowBlurRadius;
+				DropShadow2.ShadowDepth = TextBlockList[i1].TextShadowDepth;
+				DropShadow2.Direction = TextBlockList[i1].TextShadowDirection;
+				DropShadow2.Color = TextBlockList[i1].TextShadowColor;
+				DropShadow2.Opacity = TextBlockList[i1].TextShadowOpacity;
+				tbTextBlock.Effect = DropShadow2;
+			}
+			else
+			{
+				tbTextBlock.Effect = null;
+			}
+
+			MultiBinding mb = new MultiBinding();
+			mb.Converter = new BorderClipConverter();
+			mb.Bindings.Add(new Binding("ActualWidth") { Source = tbTextBlock });
+			mb.Bindings.Add(new Binding("ActualHeight") { Source = tbTextBlock });
+			mb.Bindings.Add(new Binding((string)GetLocalizedText(858)) { Source = bTextBlock });
+			mb.NotifyOnSourceUpdated = true;
+			tbTextBlock.SetBinding(UIElement.ClipProperty, mb);
+			tbTextBlock.IsHitTestVisible = false;
+			bTextBlock.Child = tbTextBlock;
+
+			ContentControl cTextBlock = new ContentControl();
+			cTextBlock.SnapsToDevicePixels = true;
+			cTextBlock.RenderTransformOrigin = new Point(0.5, 0.5);
+			cTextBlock.Content = bTextBlock;
+			cTextBlock.Name = "bTextBlock" + TextBlockList[i1].Index;
+			cTextBlock.Width = TextBlockList[i1].Width / App.DpiWidthFactor;
+			cTextBlock.Height = TextBlockList[i1].Height / App.DpiHeightFactor;
+			if(TextBlockList[i1].Rotate != 0)
+			{
+				RotateTransform Ct = new RotateTransform();
+				Ct.Angle = TextBlockList[i1].Rotate;
+				cTextBlock.LayoutTransform = Ct;
+			}
+			cvPage.Children.Add(cTextBlock);
+			cvPage.RegisterName(cTextBlock.Name, cTextBlock);
+			cvPage.RegisterName(bTextBlock.Name, bTextBlock);
+			cvPage.RegisterName(tbTextBlock.Name, tbTextBlock);
+			Canvas.SetLeft(cTextBlock, TextBlockList[i1].X / App.DpiWidthFactor);
+			Canvas.SetTop(cTextBlock, TextBlockList[i1].Y / App.DpiHeightFactor);
+			Canvas.SetZIndex(cTextBlock, 0);
+
+			string ItemName = TextBlockList[i1].Name;
+			ElementList.Add(new ElementData() { ElementType = ElementTypes.TextBlock, ZOrder = ElementList.Count, ID = TextBlockList[i1].Index, ItemString = ItemName, IsSelected = false });
+		}
+	}
+}

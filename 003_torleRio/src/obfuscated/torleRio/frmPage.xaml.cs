@@ -1,0 +1,282 @@
+using CefSharp;
+using CefSharp.Wpf;
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Data;
+using System.Windows.Documents;
+using System.Windows.Media;
+using System.Windows.Media.Animation;
+using System.Windows.Media.Effects;
+using System.Windows.Media.Imaging;
+using System.Windows.Threading;
+using WpfAnimatedGif;
+namespace torleRio
+{
+    /// <summary>
+    /// frmPage.xaml の相互作用ロジック
+    /// </summary>
+    public partial class frmPage : System.Windows.Window
+    {
+        private void BuildGifPage()
+        {
+            int i = 0;
+            string sFile;
+            Border border;
+            Image image;
+            MultiBinding BorderClipMultiBinding;
+            ContentControl content;
+            string gifName;
+            BitmapImage bitmapImage;
+            DropShadowEffect dse;
+            BitmapImage img;
+            RotateTransform objRotateTransform;
+            i = GifList.Count - 1;
+            sFile = "";
+            border = new Border();
+            border.Name = ("BackBorder" + GifList[i].PageIndex.ToString());
+            switch (GifList[i].BackMode)
+            {
+                case ElementBackModes.SolidColor:
+                    {
+                        border.Background = new SolidColorBrush(GifList[i].BackColor);
+                        break;
+                    }
+
+                case ElementBackModes.GradientColor:
+                    {
+                        border.Background = new LinearGradientBrush(GifList[i].Color1, GifList[i].Color2, 30d);
+                        break;
+                    }
+
+                case ElementBackModes.Picture:
+                    {
+                        sFile = (App.ResourceFolder + @"\" + GifList[i].BackFile);
+                        if (File.Exists(sFile))
+                        {
+                            bitmapImage = new BitmapImage();
+                            bitmapImage.BeginInit();
+                            bitmapImage.CacheOption = BitmapCacheOption.OnLoad;
+                            bitmapImage.CreateOptions = BitmapCreateOptions.IgnoreImageCache;
+                            bitmapImage.UriSource = new Uri(sFile, UriKind.Absolute);
+                            bitmapImage.EndInit();
+                            border.Background = new ImageBrush(bitmapImage);
+                        }
+                        else
+                        {
+                            border.Background = Brushes.White;
+                        }
+
+                        break;
+                    }
+            }
+
+            border.BorderBrush = new SolidColorBrush(GifList[i].BorderColor);
+            border.BorderThickness = new System.Windows.Thickness(GifList[i].BorderThickness);
+            border.CornerRadius = new CornerRadius(GifList[i].Radius);
+            border.Padding = new System.Windows.Thickness(GifList[i].MarginSize);
+            if (GifList[i].ShadowEnabled)
+            {
+                dse = new DropShadowEffect();
+                dse.BlurRadius = GifList[i].BlurRadius;
+                dse.ShadowDepth = GifList[i].ShadowDepth;
+                dse.Direction = GifList[i].ShadowDirection;
+                dse.Color = GifList[i].ShadowColor;
+                dse.Opacity = GifList[i].ShadowOpacity;
+                border.Effect = dse;
+            }
+
+            border.IsHitTestVisible = false;
+            image = new Image();
+            image.Name = ("ImgGif" + GifList[i].PageIndex.ToString());
+            sFile = (App.ResourceFolder + @"\" + GifList[i].FileName);
+            if (File.Exists(sFile))
+            {
+                img = new BitmapImage();
+                img.BeginInit();
+                img.CacheOption = BitmapCacheOption.OnLoad;
+                img.CreateOptions = BitmapCreateOptions.IgnoreImageCache;
+                img.UriSource = new Uri(sFile, UriKind.Absolute);
+                img.EndInit();
+                ImageBehavior.SetAnimatedSource(image, img);
+                ImageBehavior.SetRepeatBehavior(image, RepeatBehavior.Forever);
+            }
+
+            BorderClipMultiBinding = new MultiBinding();
+            BorderClipMultiBinding.Converter = new BorderClipConverter();
+            BorderClipMultiBinding.Bindings.Add(new Binding("Width") { Source = image });
+            BorderClipMultiBinding.Bindings.Add(new Binding("Height") { Source = image });
+            BorderClipMultiBinding.Bindings.Add(new Binding("CornerRadius") { Source = border });
+            BorderClipMultiBinding.NotifyOnSourceUpdated = true;
+            image.SetBinding(UIElement.ClipProperty, BorderClipMultiBinding);
+            image.IsHitTestVisible = false;
+            border.Child = image;
+
+            content = new ContentControl();
+            content.SnapsToDevicePixels = true;
+            content.RenderTransformOrigin = new Point(0.5, 0.5);
+            content.Content = border;
+            content.Name = ((string)GetLocalizedText(66240) + GifList[i].PageIndex.ToString());
+            content.Width = GifList[i].Width / App.DpiWidthFactor;
+            content.Height = GifList[i].Height / App.DpiHeightFactor;
+            if (GifList[i].RotateAngle != 0d)
+            {
+                objRotateTransform = new RotateTransform();
+                content.RenderTransform = (objRotateTransform);
+                objRotateTransform.Angle = GifList[i].RotateAngle;
+            }
+
+            cvPage.Children.Add(content);
+            cvPage.RegisterName(content.Name, content);
+            cvPage.RegisterName(border.Name, border);
+            cvPage.RegisterName(image.Name, image);
+            content.SetValue(System.Windows.Controls.Canvas.LeftProperty, GifList[i].X / App.DpiWidthFactor);
+            content.SetValue(System.Windows.Controls.Canvas.TopProperty, GifList[i].Y / App.DpiHeightFactor);
+            Panel.SetZIndex(content, 0);
+            gifName = GifList[i].WindowName;
+            DataClass.ElementData ele_data = new DataClass.ElementData
+            {
+                ElementType = ElementTypes.Gif,
+                ZOrder = ElementList.Count,
+                Id = GifList[i].PageIndex,
+                ItemString = gifName,
+                IsSelected = false
+            };
+            ElementList.Add(ele_data);
+        }
+
+        /// <summary>
+        /// Chromiumブラウザのロード終了イベント
+        /// </summary>
+        private void OnFrameLoadEnd(object sender, FrameLoadEndEventArgs e)
+        {
+            if (e.Frame.IsMain == true)
+            {
+                e.Browser.MainFrame.ExecuteJavaScriptAsync((string)GetLocalizedText(67190), (string)GetLocalizedText(67272), 1);
+            }
+        }
+
+        private string WriteHtmlTempFile(string text)
+        {
+            string resutlFile = default;
+            FileStream fs;
+            resutlFile = App.TempFolder + System.Guid.NewGuid().ToString() + (string)GetLocalizedText(67298);
+            fs = new FileStream(resutlFile, FileMode.Create);
+            try
+            {
+                var sw = new StreamWriter(fs, Encoding.UTF8);
+                try
+                {
+                    sw.WriteLine((string)GetLocalizedText(67310));
+                    sw.WriteLine((string)GetLocalizedText(67326));
+                    sw.WriteLine((string)GetLocalizedText(67342));
+                    sw.WriteLine((string)GetLocalizedText(67490));
+                    sw.WriteLine((string)GetLocalizedText(67540));
+                    sw.WriteLine((string)GetLocalizedText(67556));
+                    sw.WriteLine((string)GetLocalizedText(67622));
+                    sw.WriteLine((string)GetLocalizedText(67644));
+                    sw.WriteLine((string)GetLocalizedText(67650));
+                    sw.WriteLine((string)GetLocalizedText(67670));
+                    sw.WriteLine((string)GetLocalizedText(67688));
+                    sw.WriteLine((string)GetLocalizedText(67730));
+                    sw.WriteLine((string)GetLocalizedText(68104) + text + (string)GetLocalizedText(68162));
+                    sw.WriteLine((string)GetLocalizedText(68174));
+                    sw.WriteLine((string)GetLocalizedText(68252));
+                    sw.WriteLine((string)GetLocalizedText(68340));
+                    sw.WriteLine((string)GetLocalizedText(68422) + text + (string)GetLocalizedText(68450));
+                    sw.WriteLine((string)GetLocalizedText(68812));
+                    sw.WriteLine((string)GetLocalizedText(68834));
+                    sw.WriteLine((string)GetLocalizedText(68852));
+                }
+                finally
+                {
+                    if (sw != null)
+                        sw.Dispose();
+                }
+            }
+            finally
+            {
+                if (fs != null)
+                    fs.Dispose();
+            }
+
+            TempFileList.Add(resutlFile);
+            return resutlFile;
+        }
+
+        private FlowDocument LoadRtfDocument(string fileName, double lineHeight)
+        {
+            string sFile;
+            FlowDocument doc;
+            TextRange range;
+            FileStream fs;
+            sFile = App.ResourceFolder + (string)GetLocalizedText(68870) + fileName;
+            doc = new FlowDocument();
+            range = new TextRange(doc.ContentStart, doc.ContentEnd);
+            fs = null;
+            try
+            {
+                fs = File.Open(sFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                range.Load(fs, DataFormats.Rtf);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+            }
+            finally
+            {
+                if (fs != null)
+                {
+                    fs.Close();
+                    fs.Dispose();
+                }
+            }
+
+            doc.LineHeight = lineHeight;
+            return doc;
+        }
+
+        private void OnVideoPlaybackTick(object sender, EventArgs e)
+        {
+            var vPlayer = sender as System.Windows.Media.MediaPlayer;
+            int i;
+            TimeSpan position;
+            vPlayer.Stop();
+            position = new TimeSpan(0, 0, 0);
+            vPlayer.Position = position;
+            for (i = 0; i <= VideoList.Count - 1; i++)
+            {
+                if (VideoList[i].VideoPlayer is null == false)
+                {
+                    if (vPlayer.Source == VideoList[i].VideoPlayer.Source && VideoList[i].IsAutoReplay)
+                    {
+                        if (VideoList[i].VideoPlayer.Position == position)
+                        {
+                            VideoList[i].VideoPlayer.Position = new TimeSpan(0, 0, 0);
+                            VideoList[i].VideoPlayer.Play();
+                        }
+                    }
+                }
+            }
+        }
+
+        private void DeleteTempFiles()
+        {
+            int i;
+            for (i = TempFileList.Count - 1; i >= 0; i--)
+            {
+                if (File.Exists(TempFileList[i]))
+                {
+                    File.Delete(TempFileList[i]);
+                    if (File.Exists(TempFileList[i]) == false)
+                    {
+                        TempFileList.RemoveAt(i);
+                    }
+                }
+            }
+        }
+    }
+}

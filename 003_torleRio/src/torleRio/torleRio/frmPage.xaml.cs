@@ -1,0 +1,215 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Media.Animation;
+using System.Windows.Threading;
+using torleRio.DataClass;
+using torleRio.ModeClass;
+using torleRio.CommonClass;
+using torleRio.Extension;
+
+
+namespace torleRio
+{
+	/// <summary>
+	/// frmPage.xaml에 대한 상호 작용 논리
+	/// </summary>
+	public partial class frmPage : Window
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void PictureMouseDown(object sender, MouseButtonEventArgs e)
+		{
+			ContentControl CTRLSource = sender as ContentControl;
+			int pictureId = int.Parse(CTRLSource.Tag.ToString());
+			int pictureIdx = FindPictureIndex(pictureId);
+			if (!GetPictureEnlargeEnabled(PictureList[pictureIdx]))
+			{
+				return;
+			}
+			if (!GetPictureIsEnlarged(PictureList[pictureIdx]))
+			{
+				BuildPictureAnimations();
+			}
+			Panel.SetZIndex(CTRLSource, 10000);
+
+			Storyboard StoryboardPicture = new Storyboard();
+			Duration PictureDuration = new Duration(TimeSpan.FromMilliseconds(GetPictureEnlargeAnimationDuration2(PictureList[pictureIdx])));
+			DoubleAnimation PictureWidthAnimation = new DoubleAnimation();
+			DoubleAnimation PictureHeightAnimation = new DoubleAnimation();
+			DoubleAnimation PictureLeftAnimation = new DoubleAnimation();
+			DoubleAnimation PictureTopAnimation = new DoubleAnimation();
+			DoubleAnimation PictureAngleAnimation = new DoubleAnimation();
+			StoryboardPicture.Children.Add(PictureWidthAnimation);
+			StoryboardPicture.Children.Add(PictureHeightAnimation);
+			StoryboardPicture.Children.Add(PictureLeftAnimation);
+			StoryboardPicture.Children.Add(PictureTopAnimation);
+			StoryboardPicture.Children.Add(PictureAngleAnimation);
+
+			if (GetPictureIsEnlarged(PictureList[pictureIdx]))
+			{
+				PictureWidthAnimation.From = GetTargetWidth(CTRLSource);
+				PictureWidthAnimation.To = GetPictureWidth2(PictureList[pictureIdx]);
+				PictureWidthAnimation.Duration = PictureDuration;
+				PictureHeightAnimation.From = GetTargetHeight(CTRLSource);
+				PictureHeightAnimation.To = GetPictureHeight2(PictureList[pictureIdx]);
+				PictureHeightAnimation.Duration = PictureDuration;
+				PictureLeftAnimation.From = Canvas.GetLeft(CTRLSource);
+				PictureLeftAnimation.To = GetPictureLeft(PictureList[pictureIdx]);
+				PictureLeftAnimation.Duration = PictureDuration;
+				PictureTopAnimation.From = Canvas.GetTop(CTRLSource);
+				PictureTopAnimation.To = GetPictureTop2(PictureList[pictureIdx]);
+				PictureTopAnimation.Duration = PictureDuration;
+				PictureAngleAnimation.From = 0d;
+				PictureAngleAnimation.To = GetPictureAngle2(PictureList[pictureIdx]);
+				PictureAngleAnimation.Duration = PictureDuration;
+			}
+			else
+			{
+				PictureWidthAnimation.From = GetPictureWidth2(PictureList[pictureIdx]);
+				if (GetElementWidth(this) / GetElementHeight(this) < GetPictureWidth2(PictureList[pictureIdx]) / GetPictureHeight2(PictureList[pictureIdx]))
+				{
+					PictureWidthAnimation.To = GetElementWidth(this) * GetPictureEnlargeScale2(PictureList[pictureIdx]) / 100d;
+				}
+				else
+				{
+					PictureWidthAnimation.To = GetElementHeight(this) * GetPictureEnlargeScale2(PictureList[pictureIdx]) / 100d * GetPictureWidth2(PictureList[pictureIdx]) / GetPictureHeight2(PictureList[pictureIdx]);
+				}
+				PictureWidthAnimation.Duration = PictureDuration;
+				PictureHeightAnimation.From = GetPictureHeight2(PictureList[pictureIdx]);
+				PictureHeightAnimation.To = PictureWidthAnimation.To * GetPictureHeight2(PictureList[pictureIdx]) / GetPictureWidth2(PictureList[pictureIdx]);
+				PictureHeightAnimation.Duration = PictureDuration;
+				PictureLeftAnimation.From = Canvas.GetLeft(CTRLSource);
+				PictureLeftAnimation.To = (GetElementWidth(this) - PictureWidthAnimation.To) / 2;
+				PictureLeftAnimation.Duration = PictureDuration;
+				PictureTopAnimation.From = Canvas.GetTop(CTRLSource);
+				PictureTopAnimation.To = (GetElementHeight(this) - PictureWidthAnimation.To * GetPictureHeight2(PictureList[pictureIdx]) / GetPictureWidth2(PictureList[pictureIdx])) / 2;
+				PictureTopAnimation.Duration = PictureDuration;
+				PictureAngleAnimation.From = GetPictureAngle2(PictureList[pictureIdx]);
+				PictureAngleAnimation.To = 0d;
+				PictureAngleAnimation.Duration = PictureDuration;
+			}
+
+			Storyboard.SetTarget(PictureWidthAnimation, CTRLSource);
+			Storyboard.SetTarget(PictureHeightAnimation, CTRLSource);
+			Storyboard.SetTarget(PictureLeftAnimation, CTRLSource);
+			Storyboard.SetTarget(PictureTopAnimation, CTRLSource);
+			Storyboard.SetTarget(PictureAngleAnimation, CTRLSource);
+			Storyboard.SetTargetProperty(PictureWidthAnimation, new PropertyPath((string)GetLocalizedText(66446)));
+			Storyboard.SetTargetProperty(PictureHeightAnimation, new PropertyPath((string)GetLocalizedText(66460)));
+			Storyboard.SetTargetProperty(PictureLeftAnimation, new PropertyPath((string)GetLocalizedText(66476)));
+			Storyboard.SetTargetProperty(PictureTopAnimation, new PropertyPath((string)GetLocalizedText(66506)));
+			Storyboard.SetTargetProperty(PictureAngleAnimation, new PropertyPath((string)GetLocalizedText(66534)));
+			StoryboardPicture.Completed += OnStoryboardCompleted;
+			IsEnabled = false;
+			SetPictureIsEnlarged(PictureList[pictureIdx], !GetPictureIsEnlarged(PictureList[pictureIdx]));
+			StoryboardPicture.Begin(CTRLSource, true);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void OnStoryboardCompleted(object sender, EventArgs e)
+		{
+			IsEnabled = true;
+			bool pictureEnlarged = false;
+			for (int i = 0; i < PictureList.Count; i++)
+			{
+				if (GetPictureIsEnlarged(PictureList[i]))
+				{
+					pictureEnlarged = true;
+					break;
+				}
+			}
+			if (!pictureEnlarged)
+			{
+				RefreshElements();
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void RefreshElements()
+		{
+			int elementIdx;
+			string Code;
+			object element;
+
+			for (int i = 0; i < PictureList.Count; i++)
+			{
+				elementIdx = FindElementIndex(ElementTypes.Picture, GetPictureId(PictureList[i]));
+				Code = GetLocalizedText(65984) + GetPictureId(PictureList[i]).ToString();
+				element = FindName(Code);
+				if (element is ContentControl)
+				{
+					Panel.SetZIndex(element as ContentControl, GetElementZOrder(ElementList[elementIdx]));
+				}
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void BuildPictureAnimations()
+		{
+			int elementIdx;
+			string Code;
+			object element;
+
+			for (int i = 0; i < PictureList.Count; i++)
+			{
+				if (GetPictureIsEnlarged(PictureList[i]))
+				{
+					Code = GetLocalizedText(65984) + GetPictureId(PictureList[i]).ToString();
+					element = FindName(Code);
+					if (element is ContentControl)
+					{
+						ContentControl CTRLSource = element as ContentControl;
+						elementIdx = FindElementIndex(ElementTypes.Picture, GetPictureId(PictureList[i]));
+						Panel.SetZIndex(CTRLSource, GetElementZOrder(ElementList[elementIdx]));
+
+						Storyboard StoryboardPicture = new Storyboard();
+						Duration PictureDuration = new Duration(TimeSpan.FromMilliseconds(1d));
+						DoubleAnimation PictureWidthAnimation = new DoubleAnimation();
+						DoubleAnimation PictureHeightAnimation = new DoubleAnimation();
+						DoubleAnimation PictureLeftAnimation = new DoubleAnimation();
+						DoubleAnimation PictureTopAnimation = new DoubleAnimation();
+						DoubleAnimation PictureAngleAnimation = new DoubleAnimation();
+						StoryboardPicture.Children.Add(PictureWidthAnimation);
+						StoryboardPicture.Children.Add(PictureHeightAnimation);
+						StoryboardPicture.Children.Add(PictureLeftAnimation);
+						StoryboardPicture.Children.Add(PictureTopAnimation);
+						StoryboardPicture.Children.Add(PictureAngleAnimation);
+
+						PictureWidthAnimation.From = GetTargetWidth(CTRLSource);
+						PictureWidthAnimation.To = GetPictureWidth2(PictureList[i]);
+						PictureWidthAnimation.Duration = PictureDuration;
+						PictureHeightAnimation.From = GetTargetHeight(CTRLSource);
+						PictureHeightAnimation.To = GetPictureHeight2(PictureList[i]);
+						PictureHeightAnimation.Duration = PictureDuration;
+						PictureLeftAnimation.From = Canvas.GetLeft(CTRLSource);
+						PictureLeftAnimation.To = GetPictureLeft(PictureList[i]);
+						PictureLeftAnimation.Duration = PictureDuration;
+						PictureTopAnimation.From = Canvas.GetTop(CTRLSource);
+						PictureTopAnimation.To = GetPictureTop2(PictureList[i]);
+						PictureTopAnimation.Duration = PictureDuration;
+						PictureAngleAnimation.From = 0d;
+						PictureAngleAnimation.To = GetPictureAngle2(PictureList[i]);
+						PictureAngleAnimation.Duration = PictureDuration;
+
+						Storyboard.SetTarget(PictureWidthAnimation, CTRLSource);
+						Storyboard.SetTarget(PictureHeightAnimation, CTRLSource);
+						Storyboard.SetTarget(PictureLeftAnimation, CTRLSource);
+						Storyboard.SetTarget(PictureTopAnimation, CTRLSource);
+						Storyboard.SetTarget(PictureAngleAnimation, CTRLSource);
+						Storyboard.SetTargetProperty(PictureWidthAnimation, new PropertyPath((string)GetLocalizedText(66446)));
+						Storyboard.SetTargetProperty(PictureHeightAnimation, new PropertyPath((string)GetLocalizedText(66460)));
+						Storyboard.SetTargetProperty(PictureLeftAnimation, new PropertyPath((string)GetLocalizedText(66476)));
+						Storyboard.SetTargetProperty(PictureTopAnimation, new PropertyPath((string)GetLocalizedText(66506)));
+						Storyboard.SetTargetProperty(PictureAngleAnimation, new PropertyPath((string)GetLocalizedText(66534)));
+						StoryboardPicture.Begin(CTRLSource, true);
+						SetPictureIsEnlarged(PictureList[i], false);
+					}
+				}
+			}
+			RefreshElements();
+		}
+
+	}
+}
