@@ -7,6 +7,7 @@ using System.Windows;
 using System.Windows.Input;
 using meltaRo.DataClass;
 using CefSharp;
+using lOKwVoDDw3HeZdcgww;
 
 namespace meltaRo
 {

@@ -1,7 +1,6 @@
 namespace meltaRo {
-    using meltaRo.Common;
     using meltaRo.DataClass;
-    using meltaRo.Diagram;
+    using lOKwVoDDw3HeZdcgww;
     using DevExpress.Xpf.LayoutControl;
     using DevExpress.Xpf.Docking;
     using DevExpress.Xpf.PdfViewer;

@@ -109,7 +109,7 @@ namespace meltaRo
             }
 
             //  Check save
-            if (AskSaveChanges() == MessageBoxResult.Cancel)
+            if (ConfirmSaveChanges() == MessageBoxResult.Cancel)
                 return;
 
             mblnProjectDataChanged = false;
@@ -301,7 +301,7 @@ namespace meltaRo
         private void ConfirmClose(object sender, System.ComponentModel.CancelEventArgs e)
         {
             //  Check save
-            if (AskSaveChanges() == MessageBoxResult.Cancel)
+            if (ConfirmSaveChanges() == MessageBoxResult.Cancel)
             {
                 e.Cancel = true;
             }

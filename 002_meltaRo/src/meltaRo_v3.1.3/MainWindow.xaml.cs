@@ -304,7 +304,7 @@ namespace meltaRo
 
         internal static void SetElementID(object e, int o)
         {
-            ((lOKwVoDDw3HeZdcgww.ActivationState)e).ElementID = o;
+            ((lOKwVoDDw3HeZdcgww.ActivationState)e).ElementId = o;
         }
 
         internal static void SetClipboardHasData(object e, bool value)
@@ -324,7 +324,7 @@ namespace meltaRo
 
         internal static int GetElementID(object e)
         {
-            return ((lOKwVoDDw3HeZdcgww.ActivationState)e).ElementID;
+            return ((lOKwVoDDw3HeZdcgww.ActivationState)e).ElementId;
         }
 
         internal static void PlaceLayoutItem(object e, int o, int z)

@@ -192,7 +192,7 @@ namespace meltaRo
 
         private void OpenProjectFromDialog(object sender, ItemClickEventArgs o)
         {
-            if (AskSaveChanges() == MessageBoxResult.Cancel)
+            if (ConfirmSaveChanges() == MessageBoxResult.Cancel)
                 return;
 
             string _strInputFilePath = "";

@@ -98,7 +98,7 @@ namespace meltaRo
 
                 if (File.Exists(strFile))
                 {
-                    if (strFile.Substring(strFile.Length - 4, 4).ToUpper() == "")
+                    if (strFile.Substring(strFile.Length - 4, 4).ToUpper() == "SSMM")
                     {
                         ProjectFile = strFile;
                     }
@@ -187,7 +187,7 @@ namespace meltaRo
 
                 bytVal *= 3;
 
-                var strVal = bytVal.ToString("");
+                var strVal = bytVal.ToString("000");
 
                 strEncryptedData = strEncryptedData + strVal;
             }

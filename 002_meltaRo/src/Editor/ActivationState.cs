@@ -1,0 +1,27 @@
+using meltaRo;
+
+namespace lOKwVoDDw3HeZdcgww
+{
+    /// <summary>
+    /// The editor's element clipboard: the page (ElementKey), type and id of the element that Copy took; ElementKey is
+    /// -1 while nothing has been copied.
+    /// </summary>
+    public class ActivationState
+    {
+        public int ElementKey { get; private set; }
+
+        public ElementTypes ElementType { get; set; }
+
+        public int ElementId { get; set; }
+
+        public void SetProgress(int elementKey)
+        {
+            ElementKey = elementKey;
+        }
+
+        public int CalcNewID()
+        {
+            return ElementKey;
+        }
+    }
+}
