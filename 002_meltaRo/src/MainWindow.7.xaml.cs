@@ -47,7 +47,6 @@ using static meltaRo.CommonData.AboutData;
 using static meltaRo.CommonData.AppSettings;
 using static meltaRo.CommonData.MonitorCudLog;
 using static meltaRo.DataClass.DataBase;
-using static meltaRo.CefSharp.CefSharp;
 using static System.Drawing.Image;
 using Window = System.Windows.Window;
 using Rectangle = System.Windows.Shapes.Rectangle;
