@@ -175,11 +175,11 @@ namespace meltaRo {
         }
 
         internal static object CheckLicenseStatus(bool first, bool second, bool third, bool fourth) {
-            return License.Status.Check(first, second, third, fourth);
+            return License.Status.GetHardwareID(first, second, third, fourth);
         }
 
         internal static void ApplyLicenseFlag(bool value) {
-            License.Status.ApplyFlag(value);
+            License.Status.SetLicensed(value);
         }
 
         internal static void SetBarItemVisible(object item, bool visible) {
@@ -191,11 +191,11 @@ namespace meltaRo {
         }
 
         internal static int GetLicenseCountA() {
-            return License.Status.GetCountA();
+            return License.Status.GetTimeLimit();
         }
 
         internal static int GetLicenseCountB() {
-            return License.Status.GetCountB();
+            return License.Status.GetTimeUsed();
         }
 
         internal static object GetSpecialFolderPath(System.Environment.SpecialFolder folder) {

@@ -116,7 +116,7 @@ namespace meltaRo
             strActivationCode = txtActivationCode.Text.Trim().ToUpper();
             activationDate = DateTime.Now;
             createTime = activationDate.Ticks;
-            strDeviceID = License.Status.fCKFbh6K0m(true, true, false, false);
+            strDeviceID = License.Status.GetHardwareID(true, true, false, false);
             strVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
             strVersion = strVersion.Substring(0, strVersion.Length - 2);
             strRequestData = "ActivationCode=" + strActivationCode
@@ -175,7 +175,7 @@ namespace meltaRo
             strActivationCode = txtActivationCode.Text.Trim().ToUpper() + "|" + activationResponse;
             activationDate = DateTime.Now;
             createTime = activationDate.Ticks;
-            strDeviceID = License.Status.fCKFbh6K0m(true, true, false, false);
+            strDeviceID = License.Status.GetHardwareID(true, true, false, false);
             strVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
             strVersion = strVersion.Substring(0, strVersion.Length - 2);
             strRequestData = "ActivationCode=" + strActivationCode
@@ -321,7 +321,7 @@ namespace meltaRo
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
-            txtHardwareID.Text = License.Status.fCKFbh6K0m(true, true, false, false);
+            txtHardwareID.Text = License.Status.GetHardwareID(true, true, false, false);
         }
 
         private void Window_Closing(object sender, CancelEventArgs e)

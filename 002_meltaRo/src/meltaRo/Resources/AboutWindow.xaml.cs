@@ -47,8 +47,8 @@ namespace meltaRo
                 case License_Type.Hire:
                     flag = false;
 
-                    now = License.Status.now();
-                    month = License.Status.month();
+                    now = License.Status.GetTimeLimit();
+                    month = License.Status.GetTimeUsed();
                     dateStr = "\nExpiery: " + month.ToString() + " " + now.ToString();
 
                     if (month > now || month == 0)
@@ -57,7 +57,7 @@ namespace meltaRo
                     // look into activation license for the hire marker
                     if (App.ActivationLicense.Length > 30
                         && App.ActivationLicense.Substring(27, 1) == "H"
-                        && App.LicenseHardwareID == License.Status.encode(true, true, false, false)
+                        && App.LicenseHardwareID == License.Status.GetHardwareID(true, true, false, false)
                         && now >= month)
                         flag = true;
 

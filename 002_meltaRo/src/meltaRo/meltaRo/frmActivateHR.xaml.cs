@@ -124,7 +124,7 @@ namespace meltaRo
 
             fileInfo = null;
 
-            string baseLicence = License.Status.CryptoNew_Encrypt(true, true, false, false);
+            string baseLicence = License.Status.GetHardwareID(true, true, false, false);
             baseLicence = App.EncryptString(baseLicence);
 
             string generationDate = string.Format("{0:yyyyMMdd}", DateTime.Now);

@@ -297,16 +297,16 @@ namespace meltaRo
                 // We are offline
                 OfflineActivation = true;
 
-                License.Status.lvSFarmaEA(strOfflineFile);
+                License.Status.LoadLicense(strOfflineFile);
 
-                Registered = License.Status.CJ9FhTosNP();
+                Registered = License.Status.Licensed;
 
                 if (Registered)
                 {
                     // Check that this is the current PC
                     LicenseHardwareID = License.Status.License_HardwareID;
 
-                    if (LicenseHardwareID == License.Status.fCKFbh6K0m(true, true, false, false))
+                    if (LicenseHardwareID == License.Status.GetHardwareID(true, true, false, false))
                     {
 
                     }
@@ -402,12 +402,12 @@ namespace meltaRo
         {
             int i;
 
-            if (License.Status.CJ9FhTosNP() == false)
+            if (License.Status.Licensed == false)
             {
                 return;
             }
 
-            var srtLicense = (SortedList)License.Status.uULFj0HuAd();
+            var srtLicense = (SortedList)License.Status.KeyValueList;
             for (i = 0; i < srtLicense.Count; i++)
             {
                 var strKey = srtLicense.GetKey(i).ToString();
@@ -438,7 +438,7 @@ namespace meltaRo
 
                     LicenseHardwareID = "NOT_CONNECTED";
 
-                    License.Status.k4uFWMiV5h(false);
+                    License.Status.SetLicensed(false);
                 }
             }
         }
