@@ -65,8 +65,14 @@ namespace CefSharp.Wpf {
 			public void CloseDevTools() {
 			}
 			public void ExecuteJavaScriptAsync(string code, string scriptUrl, int startLine) {
-				if (webBrowser.Document != null)
+				// Runs without waiting for a result: as with a browser's console, a script error is not the caller's.
+				if (webBrowser.Document == null)
+					return;
+				try {
 					webBrowser.InvokeScript("eval", code);
+				}
+				catch (System.Runtime.InteropServices.COMException) {
+				}
 			}
 		}
 	}
