@@ -3,12 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.ComponentModel;
 using System.Data.SQLite;
-using DevExpress.Xpf.Bars;
-using DevExpress.Xpf.Docking;
-using DevExpress.Xpf.PropertyGrid;
-using DevExpress.Xpf.Grid;
-using DevExpress.Xpf.Docking.VisualElements;
-using DevExpress.Xpf.Editors;
 using meltaRo.DataClass;
 
 namespace meltaRo.DataClass

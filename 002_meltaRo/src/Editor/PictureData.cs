@@ -1,7 +1,3 @@
-using CefSharp.Wpf;
-using meltaRo.Common;
-using meltaRo.Database;
-using meltaRo.UndoRedo;
 using System;
 using System.ComponentModel;
 using System.Windows.Media;

@@ -16,12 +16,16 @@ namespace meltaRo {
         VideoGalleryModule,
         WebModule,
         MessageBoardModule,
-        PdfModule };
+        PdfModule,
+        None = Project,
+        Title = Project };
     public enum FolderPageTypes { Project = 0, 
         Folder, 
-        Page };
+        Page,
+        Root = Project };
     public enum ElementBackModes {
-        SingleColor, GradientColor, Picture
+        SingleColor, GradientColor, Picture, Nothing,
+        SolidColor = SingleColor, Color = SingleColor
     }
     public enum ButtonTypes {
         Link, Module

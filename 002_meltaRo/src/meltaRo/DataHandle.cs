@@ -238,7 +238,7 @@ namespace PdfModels
 
         public void OpenPageReader(int projectID)
         {
-            string strSQL = "SELECT * FROM tPages WHERE ProjectID = " + projectID.ToString();
+            string strSQL = "SELECT * FROM tPages WHERE PageID = " + projectID.ToString();
             SQLiteCommand sqlCommand = new SQLiteCommand(meltaRo.App.Connection);
             sqlCommand.CommandText = strSQL;
             m_data = sqlCommand.ExecuteReader();
@@ -246,7 +246,7 @@ namespace PdfModels
 
         public void OpenPageItemReader(int projectID, int orderid)
         {
-            string strSQL = "SELECT * FROM tPages WHERE ProjectID = " + projectID.ToString() + " AND OrderNumber >= " + orderid.ToString();
+            string strSQL = "SELECT * FROM tPages WHERE PageID = " + projectID.ToString() + " AND OrderNumber >= " + orderid.ToString();
             SQLiteCommand sqlCommand = new SQLiteCommand(meltaRo.App.Connection);
             sqlCommand.CommandText = strSQL;
             m_data = sqlCommand.ExecuteReader();
@@ -282,7 +282,7 @@ namespace PdfModels
 
         public int DeletePage(int id)
         {
-            string strSQL = "DELETE FROM tPage WHERE BookID=" + id.ToString();
+            string strSQL = "DELETE FROM tPages WHERE BookID=" + id.ToString();
             SQLiteCommand sqlCommand = new SQLiteCommand(meltaRo.App.Connection);
             sqlCommand.CommandText = strSQL;
             return sqlCommand.ExecuteNonQuery();

@@ -1,13 +1,12 @@
 using System;
 using System.Windows;
 using System.Windows.Media;
-using DevExpress.Xpf.LayoutControl;
-using DevExpress.Xpf.Core;
 using meltaRo;
 using SQLite = System.Data.SQLite;
 
 namespace ButtonBuilding
 {
+    using App = meltaRo.App;
 
     class ButtonRecord : IDisposable
     {
@@ -361,12 +360,12 @@ namespace ButtonBuilding
                      "INSERT INTO buttons (ButtonID, ButtonName, ButtonType, PageID, LinkToPageID, BackMode, " +
                      "BackColor, GradientColor1, GradientColor2, PictureFileName, BorderColor, BorderThickness, " +
                      "CornerRadius, BorderShadowEnabled, BorderShadowDepth, " +
-                     "BorderShadowDirection, BorderShadowColor, BorderShadowOpacity, BorderShadowBlurRadius, Text, TextColor, FontName, FontSize, " +
+                     "BorderShadowDirection, BorderShadowColor, BorderShadowOpacity, BorderShadowBlurRadius, Text, TextColor, FontName, FontSize, FontBold, FontItalic, " +
                      "TextShadowEnabled, TextShadowDepth, TextShadowDirection, TextShadowColor, " +
                      "TextShadowOpacity, TextShadowBlurRadius, ButtonLeft, ButtonTop, ButtonWidth, ButtonHeight, Angle, TransitionID)" +
                     "VALUES (@ButtonID, @ButtonName, @ButtonType, @PageID, @LinkToPageID, @BackMode, @BackColor, @GradientColor1, @GradientColor2, @PictureFileName, " +
                     "@BorderColor, @BorderThickness, @CornerRadius, @BorderShadowEnabled, @BorderShadowDepth, @BorderShadowDirection, @BorderShadowColor, @BorderShadowOpacity, @BorderShadowBlurRadius, @Text, " +
-                    "@TextColor, @FontName, @FontSize, @TextShadowEnabled, @TextShadowDepth, @TextShadowDirection, @TextShadowColor, " +
+                    "@TextColor, @FontName, @FontSize, @FontBold, @FontItalic, @TextShadowEnabled, @TextShadowDepth, @TextShadowDirection, @TextShadowColor, " +
                     "@TextShadowOpacity, @TextShadowBlurRadius, @ButtonLeft, @ButtonTop, @ButtonWidth, @ButtonHeight, @Angle, @TransitionID)",
                      App.Connection);
             adapter.InsertCommand.Parameters.Add("@ButtonID", System.Data.DbType.Int32, 4, "ButtonID");
@@ -415,7 +414,7 @@ namespace ButtonBuilding
                      "CornerRadius=@CornerRadius, BorderShadowEnabled=@BorderShadowEnabled, BorderShadowDepth=@BorderShadowDepth, " +
                      "BorderShadowDirection=@BorderShadowDirection, BorderShadowColor=@BorderShadowColor, BorderShadowOpacity=@BorderShadowOpacity, " +
                      "BorderShadowBlurRadius=@BorderShadowBlurRadius, Text=@Text, TextColor=@TextColor, FontName=@FontName, " +
-                     "FontSize=@FontSize, TextShadowEnabled=@TextShadowEnabled, TextShadowDepth=@TextShadowDepth, TextShadowDirection=@TextShadowDirection," +
+                     "FontSize=@FontSize, FontBold=@FontBold, FontItalic=@FontItalic, TextShadowEnabled=@TextShadowEnabled, TextShadowDepth=@TextShadowDepth, TextShadowDirection=@TextShadowDirection," +
                      "TextShadowColor=@TextShadowColor, TextShadowOpacity=@TextShadowOpacity, TextShadowBlurRadius=@TextShadowBlurRadius, " +
                      "ButtonLeft=@ButtonLeft, ButtonTop=@ButtonTop, ButtonWidth=@ButtonWidth, ButtonHeight=@ButtonHeight, " +
                      "Angle=@Angle, TransitionID=@TransitionID " +

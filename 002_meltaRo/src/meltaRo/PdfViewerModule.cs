@@ -5,6 +5,7 @@ using meltaRo;
 
 namespace PdfViewer.StateStore
 {
+    using App = meltaRo.App;
     class ViewerStateStore : IDisposable
     {
         private SQLiteDataReader rdr;

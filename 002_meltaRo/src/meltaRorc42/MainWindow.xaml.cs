@@ -176,7 +176,7 @@ namespace meltaRo
         {
             ClearWebModuleItems(WebModuleList);
 
-            ModuleRecord WebRecord = new ModuleRecord();
+            WebModuleStorage.WebModuleRecord WebRecord = new WebModuleStorage.WebModuleRecord();
             SetWebModuleTrigger(WebRecord, intPageDataValue);
 
             while (IsWebModuleRecordReady(WebRecord))

@@ -6,6 +6,7 @@ using System.Data;
 using meltaRo;
 namespace VideoGallery
 {
+    using App = meltaRo.App;
     class VideoGalleryEntry : IDisposable
     {
         bool insertNew;

@@ -20,7 +20,7 @@ namespace meltaRo
             int erreur = 0;
             string errstr = "";
             webModules.Clear();
-            ModuleRecord record = new ModuleRecord();
+            WebModuleStorage.WebModuleRecord record = new WebModuleStorage.WebModuleRecord();
             record.Load(numticket);
             while (record.Read())
             {

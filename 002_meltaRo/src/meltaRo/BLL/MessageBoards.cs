@@ -11,6 +11,7 @@ using meltaRo;
 
 namespace MessageBoardExport
 {
+    using App = meltaRo.App;
     class PageSettingsStore : IDisposable
     {
         private SQLiteDataReader dr;

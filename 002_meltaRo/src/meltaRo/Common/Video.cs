@@ -8,6 +8,7 @@ using meltaRo;
 
 namespace VideoPages
 {
+    using App = meltaRo.App;
     internal class VideoPageRecord : IDisposable
     {
         // Fields

@@ -43,5 +43,16 @@ namespace meltaRo.Properties
         internal Resources()
         {
         }
+
+        //
+        // 요약:
+        //     Looks up the query that reads the project preferences.
+        internal static string SQL_SELECT_PREFERENCES
+        {
+            get
+            {
+                return ResourceManager.GetString("SQL_SELECT_PREFERENCES", GetResourceCulture());
+            }
+        }
     }
 }

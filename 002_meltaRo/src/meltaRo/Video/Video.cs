@@ -8,6 +8,7 @@ using meltaRo;
 
 namespace VideoStore
 {
+    using App = meltaRo.App;
     class VideoRecord : IDisposable
     {
         public bool LoopPlay { get; set; }

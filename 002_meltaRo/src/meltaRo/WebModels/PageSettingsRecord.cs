@@ -60,7 +60,7 @@ namespace WebModels
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void UpdatePageRow(int orderId, int id)
         {
-            string sql = "Update WebImageCollection set OrderID=" + orderId + " where ID=" + id;
+            string sql = "Update tblweb set OrderID=" + orderId + " where ID=" + id;
             SQLiteCommand command = new SQLiteCommand(meltaRo.
                                                      App.Connection);
             command.CommandText = sql;
@@ -71,7 +71,7 @@ namespace WebModels
         public bool FindPageByName(string name) {
             int columnIndex = 0;
             int id  = 0;
-            String sql = "Select ID from WebImageCollection where Filename=@Filename";
+            String sql = "Select ID from tblweb where Filename=@Filename";
             SQLiteCommand command = new SQLiteCommand(meltaRo.
 App.Connection);
             command.CommandText = sql;
@@ -113,7 +113,7 @@ return false;
         {
             int result = 0;
             int columnIndex = 0;
-            String sql = "Select Max(ID) MaxID from WebImageCollection";
+            String sql = "Select Max(ID) MaxID from tblweb";
             SQLiteCommand command = new SQLiteCommand(meltaRo.
                                                    App.Connection);
             command.CommandText = sql;
@@ -190,11 +190,11 @@ return false;
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Boolean SavePageRecord()
         {
-            String sql = "Select * from WebImageCollection";
+            String sql = "Select * from tblweb";
             SQLiteCommand command = new SQLiteCommand(meltaRo.App.Connection);
             command.CommandText = sql;
             var adapter = new SQLiteDataAdapter(command);
-adapter.InsertCommand = new SQLiteCommand("Insert Into WebImageCollection (WebID,WebName,PageID,URL,BackMode,BackColor,GradientColor1,GradientColor2,PictureFileName,BorderColor,BorderThickness,BorderCornerRadius,BorderPadding,BorderShadowEnabled,BorderShadowDepth,BorderShadowDirection,BorderShadowColor,BorderShadowOpacity,BorderShadowBlurRadius,WebLeft,WebTop,WebWidth,WebHeight,Angle,TransitionID) Values (@WebID,@WebName,@PageID,@URL,@BackMode,@BackColor,@GradientColor1,@GradientColor2,@PictureFileName,@BorderColor,@BorderThickness,@BorderCornerRadius,@BorderPadding,@BorderShadowEnabled,@BorderShadowDepth,@BorderShadowDirection,@BorderShadowColor,@BorderShadowOpacity,@BorderShadowBlurRadius,@WebLeft,@WebTop,@WebWidth,@WebHeight,@Angle,@TransitionID)", meltaRo.App.Connection);
+adapter.InsertCommand = new SQLiteCommand("Insert Into tblweb (WebID,WebName,PageID,URL,BackMode,BackColor,GradientColor1,GradientColor2,PictureFileName,BorderColor,BorderThickness,BorderCornerRadius,BorderPadding,BorderShadowEnabled,BorderShadowDepth,BorderShadowDirection,BorderShadowColor,BorderShadowOpacity,BorderShadowBlurRadius,WebLeft,WebTop,WebWidth,WebHeight,Angle,TransitionID) Values (@WebID,@WebName,@PageID,@URL,@BackMode,@BackColor,@GradientColor1,@GradientColor2,@PictureFileName,@BorderColor,@BorderThickness,@BorderCornerRadius,@BorderPadding,@BorderShadowEnabled,@BorderShadowDepth,@BorderShadowDirection,@BorderShadowColor,@BorderShadowOpacity,@BorderShadowBlurRadius,@WebLeft,@WebTop,@WebWidth,@WebHeight,@Angle,@TransitionID)", meltaRo.App.Connection);
 
 adapter.InsertCommand.Parameters.Add("@WebID", System.Data.DbType.Int32, 4, "WebID");
 adapter.InsertCommand.Parameters.Add("@WebName", System.Data.DbType.String, 255, "WebName");
@@ -222,7 +222,7 @@ adapter.InsertCommand.Parameters.Add("@WebHeight", System.Data.DbType.Int32, 4, 
 adapter.InsertCommand.Parameters.Add("@Angle", System.Data.DbType.Double, 8, "Angle");
 adapter.InsertCommand.Parameters.Add("@TransitionID", System.Data.DbType.Int32, 4, "TransitionID");
 
-var updateCommand = new SQLiteCommand("Update WebImageCollection Set WebID=@WebID,WebName=@WebName,PageID=@PageID,URL=@URL,BackMode=@BackMode,BackColor=@BackColor,GradientColor1=@GradientColor1,GradientColor2=@GradientColor2,PictureFileName=@PictureFileName,BorderColor=@BorderColor,BorderThickness=@BorderThickness,BorderCornerRadius=@BorderCornerRadius,BorderPadding=@BorderPadding,BorderShadowEnabled=@BorderShadowEnabled,BorderShadowDepth=@BorderShadowDepth,BorderShadowDirection=@BorderShadowDirection,BorderShadowColor=@BorderShadowColor,BorderShadowOpacity=@BorderShadowOpacity,BorderShadowBlurRadius=@BorderShadowBlurRadius,WebLeft=@WebLeft,WebTop=@WebTop,WebWidth=@WebWidth,WebHeight=@WebHeight,Angle=@Angle,TransitionID=@TransitionID",meltaRo.App.Connection);
+var updateCommand = new SQLiteCommand("Update tblweb Set WebID=@WebID,WebName=@WebName,PageID=@PageID,URL=@URL,BackMode=@BackMode,BackColor=@BackColor,GradientColor1=@GradientColor1,GradientColor2=@GradientColor2,PictureFileName=@PictureFileName,BorderColor=@BorderColor,BorderThickness=@BorderThickness,BorderCornerRadius=@BorderCornerRadius,BorderPadding=@BorderPadding,BorderShadowEnabled=@BorderShadowEnabled,BorderShadowDepth=@BorderShadowDepth,BorderShadowDirection=@BorderShadowDirection,BorderShadowColor=@BorderShadowColor,BorderShadowOpacity=@BorderShadowOpacity,BorderShadowBlurRadius=@BorderShadowBlurRadius,WebLeft=@WebLeft,WebTop=@WebTop,WebWidth=@WebWidth,WebHeight=@WebHeight,Angle=@Angle,TransitionID=@TransitionID",meltaRo.App.Connection);
 adapter.UpdateCommand = updateCommand;
 adapter.UpdateCommand.Parameters.Add("@WebID", System.Data.DbType.Int32, 4, "WebID");
 adapter.UpdateCommand.Parameters.Add("@WebName", System.Data.DbType.String, 255, "WebName");

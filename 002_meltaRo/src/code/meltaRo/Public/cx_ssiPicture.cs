@@ -6,6 +6,7 @@ using meltaRo;
 
 namespace PictureBuilding
 {
+    using App = meltaRo.App;
     class PictureRecord : IDisposable
     {
         private SQLiteDataReader DbReader;

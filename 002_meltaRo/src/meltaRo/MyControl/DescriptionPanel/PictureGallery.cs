@@ -6,6 +6,7 @@ using meltaRo;
 
 namespace PictureGalleryData
 {
+  using App = meltaRo.App;
   class PictureGalleryItem : IDisposable
   {
     #region Members...

@@ -3,9 +3,10 @@ using System.Data;
 using System.Data.SQLite;
 using meltaRo;
 
-namespace FlashStorage
+namespace FlashPageStore
 {
-	class FlashPageRecord : IDisposable
+	using App = meltaRo.App;
+	class FlashPage : IDisposable
 	{
 		private bool isNew;
 		private int flashId;
@@ -194,7 +195,7 @@ namespace FlashStorage
 		public void DeleteByPage(int pageId)
 		{
 			SQLiteCommand command = new SQLiteCommand(App.Connection);
-			string text = "DELETE FROM flash WHERE paid = @paid";
+			string text = "DELETE FROM flash WHERE PAGEID = @paid";
 			command.CommandText = text;
 			command.Parameters.AddWithValue("@paid", pageId);
 			this.reader = command.ExecuteReader();
@@ -203,7 +204,7 @@ namespace FlashStorage
 		public void DeleteFlash(int flashId, int pageId)
 		{
 			SQLiteCommand command = new SQLiteCommand(App.Connection);
-			string text = "DELETE FROM flash WHERE flid = @flid AND paid = @paid";
+			string text = "DELETE FROM flash WHERE FLASHID = @flid AND PAGEID = @paid";
 			command.CommandText = text;
 			command.Parameters.AddWithValue("@flid", flashId);
 			command.Parameters.AddWithValue("@paid", pageId);
@@ -252,7 +253,7 @@ namespace FlashStorage
 
 		public int CountFlash(int flashId, int pageId)
 		{
-			string text = "SELECT flid, count(*) AS res FROM flash WHERE flid = @flid AND paid = @paid";
+			string text = "SELECT FLASHID, count(*) AS res FROM flash WHERE FLASHID = @flid AND PAGEID = @paid";
 			SQLiteCommand sqliteCommand = new SQLiteCommand(App.Connection);
 			sqliteCommand.CommandText = text;
 			sqliteCommand.Parameters.AddWithValue("@flid", flashId);
@@ -286,6 +287,16 @@ namespace FlashStorage
 			}
 			this.reader.Close();
 			return result;
+		}
+
+		public void OpenReaderForIdRange(int pageId, int flashId)
+		{
+			SQLiteCommand command = new SQLiteCommand(App.Connection);
+			string text = "SELECT * FROM flash WHERE PAGEID = @paid AND FLASHID >= @flid";
+			command.CommandText = text;
+			command.Parameters.AddWithValue("@paid", pageId);
+			command.Parameters.AddWithValue("@flid", flashId);
+			this.reader = command.ExecuteReader();
 		}
 
 		public bool ReadNext()
@@ -458,7 +469,7 @@ namespace FlashStorage
 			}
 		}
 
-		public FlashPageRecord()
+		public FlashPage()
 		{
 			this.flashName = "";
 			this.flashFileName = "";

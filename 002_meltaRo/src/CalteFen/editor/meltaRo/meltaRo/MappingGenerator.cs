@@ -8,6 +8,7 @@ using meltaRo;
 
 namespace VideoOverlay
 {
+    using App = meltaRo.App;
     internal class VideoOverlayRecord : IDisposable
     {
         private bool isNewRecord = false;
@@ -344,7 +345,7 @@ namespace VideoOverlay
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void OpenPageReader(int e)
         {
-            string currentCommandText = "DELETE FROM `TBL_VIDEO` WHERE (`ID`=" + e.ToString();
+            string currentCommandText = "DELETE FROM `TBL_VIDEO` WHERE (`ID`=" + e.ToString() + ")";
             SQLiteCommand cmdDel = new SQLiteCommand(App.Connection);
             cmdDel.CommandText = currentCommandText;
             this.reader = (object)cmdDel.ExecuteReader();
@@ -353,7 +354,7 @@ namespace VideoOverlay
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void OpenVideoPageReader(int e, int o)
         {
-            string currentCommandText = "DELETE FROM `TBL_PAGE_VIDEO` WHERE (`VIDEO_ID`=" + e.ToString() + " AND PAGE_ID=" + o.ToString();
+            string currentCommandText = "DELETE FROM `TBL_PAGE_VIDEO` WHERE (`VIDEO_ID`=" + e.ToString() + " AND PAGE_ID=" + o.ToString() + ")";
             SQLiteCommand cmdDel = new SQLiteCommand(App.Connection);
             cmdDel.CommandText = currentCommandText;
             this.reader = (object)cmdDel.ExecuteReader();
@@ -383,7 +384,7 @@ namespace VideoOverlay
         {
             return new SQLiteCommand(App.Connection)
             {
-                CommandText = ("SELECT VIDEO_ID FROM TBL_PAGE_VIDEO WHERE (VIDEO_ID=" + e.ToString() + " AND PAGE_ID=" + o.ToString())
+                CommandText = ("SELECT VIDEO_ID FROM TBL_PAGE_VIDEO WHERE (VIDEO_ID=" + e.ToString() + " AND PAGE_ID=" + o.ToString() + ")")
             }.ExecuteNonQuery();
         }
 
@@ -401,7 +402,7 @@ namespace VideoOverlay
         {
             int num1 = 0;
             SQLiteCommand cmd = new SQLiteCommand(App.Connection);
-            cmd.CommandText = "SELECT ID FROM TBL_VIDEO ORDER BY ID DESC , LIMIT 1";
+            cmd.CommandText = "SELECT ID FROM TBL_VIDEO ORDER BY ID DESC LIMIT 1";
             this.reader = (object)cmd.ExecuteReader();
             if ((this.reader as SQLiteDataReader).Read())
             {

@@ -53,7 +53,7 @@ namespace App.Kiosk
         public void OpenReader(SQLiteConnection mConn)
         {
             SQLiteCommand cmd = new SQLiteCommand(mConn);
-            cmd.CommandText = Properties.Resources.SQL_SELECT_PREFERENCES;
+            cmd.CommandText = meltaRo.Properties.Resources.SQL_SELECT_PREFERENCES;
             mReader = cmd.ExecuteReader();
         }
 
@@ -116,7 +116,7 @@ namespace App.Kiosk
 
         public bool SaveSettings(SQLiteConnection mConn)
         {
-            string commandText = Properties.Resources.SQL_SELECT_PREFERENCES;
+            string commandText = meltaRo.Properties.Resources.SQL_SELECT_PREFERENCES;
             SQLiteCommand selectCmd = new SQLiteCommand(commandText, mConn);
 
             SQLiteDataAdapter dataAdapter = new SQLiteDataAdapter(selectCmd);

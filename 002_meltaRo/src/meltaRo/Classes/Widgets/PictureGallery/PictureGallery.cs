@@ -148,7 +148,7 @@ namespace PictureGallerySettings
         public bool SaveRecord()
         {
             var cmd = new System.Data.SQLite.SQLiteCommand(meltaRo.App.Connection);
-            cmd.CommandText = "";
+            cmd.CommandText = "SELECT * FROM PictureGallery";
             System.Data.SQLite.SQLiteDataAdapter odaInsertCmds = new System.Data.SQLite.SQLiteDataAdapter(cmd);
             odaInsertCmds.InsertCommand = new System.Data.SQLite.SQLiteCommand("INSERT INTO PictureGallery (" +
                 "PictureGalleryID, " +

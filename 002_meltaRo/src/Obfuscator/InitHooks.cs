@@ -1,0 +1,79 @@
+// The obfuscator's start-up hooks that the data and store classes call from their constructors.
+// They did nothing the program relies on: empty methods.
+namespace meltaRo.DataClass
+{
+    public partial class FolderData
+    {
+        internal static void VgUVCLwV0pCRTSCrRf3o(object instance)
+        {
+        }
+    }
+
+    public partial class FolderPageData
+    {
+        internal static void jiMLgawVllsjModISPAE(object instance)
+        {
+        }
+    }
+
+    public partial class GalleryFileData
+    {
+        internal static void LhvuExwVhL2D6HF6uAD5(object instance)
+        {
+        }
+    }
+
+    public partial class PictureGalleryModuleData
+    {
+        internal static void InitValue(object instance)
+        {
+        }
+    }
+
+    public partial class VideoData
+    {
+        internal static void InitializeInstance(object instance)
+        {
+        }
+    }
+}
+
+namespace meltaRo
+{
+    internal static class Initializer
+    {
+        internal static void RegisterDisposable(object instance)
+        {
+        }
+    }
+}
+
+namespace ModuleButtons
+{
+    internal partial class ButtonModuleInfo
+    {
+        internal static void InitializeInstance(object instance)
+        {
+        }
+    }
+}
+
+namespace WebModuleStorage
+{
+    internal partial class WebModuleRecord
+    {
+        internal static void r5mwoYsE0Qk8T3mfHjk(object instance)
+        {
+        }
+    }
+}
+
+namespace ProviderBootstrap
+{
+    internal static class CacheCleaner
+    {
+        internal static void orTtNc8zUF131()
+        {
+        }
+    }
+}
