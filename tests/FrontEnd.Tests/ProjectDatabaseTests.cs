@@ -113,6 +113,20 @@ namespace FrontEnd.Tests
             }
         }
 
+        [Fact]
+        public void RenamingAFolderOrPageNotifiesItsNameProperty()
+        {
+            // the tree shows FolderPageName and FolderName; the names they notify come from the string table
+            var changed = new List<string>();
+            var folderPage = new meltaRo.DataClass.FolderPageData();
+            folderPage.PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
+            folderPage.FolderPageName = "Page 2";
+            var folder = new meltaRo.DataClass.FolderData();
+            folder.PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
+            folder.FolderName = "Folder 2";
+            Assert.Equal(new[] { "FolderPageName", "FolderName" }, changed);
+        }
+
         static bool IsStatement(string text)
         {
             return text != null && Regex.IsMatch(text.TrimStart(), @"^(select|insert|update|delete)[\s*]", RegexOptions.IgnoreCase);
