@@ -48,7 +48,7 @@ namespace DevExpress.Xpf.Bars {
 		public BarManager() {
 			Items = new ObservableCollection<BarItem>();
 		}
-		public ObservableCollection<BarItem> Items { get; private set; }
+		public ObservableCollection<BarItem> Items { get; }
 		public static BarPopupBase GetDXContextMenu(DependencyObject element) {
 			return (BarPopupBase)element.GetValue(DXContextMenuProperty);
 		}
@@ -76,7 +76,7 @@ namespace DevExpress.Xpf.Bars {
 		public PopupMenu() {
 			ItemLinks = new ObservableCollection<BarButtonItemLink>();
 		}
-		public ObservableCollection<BarButtonItemLink> ItemLinks { get; private set; }
+		public ObservableCollection<BarButtonItemLink> ItemLinks { get; }
 		protected override void OnOpened(RoutedEventArgs e) {
 			FrameworkElement target = PlacementTarget as FrameworkElement;
 			if (ItemLinks.Count > 0 && target != null) {

@@ -39,7 +39,7 @@ namespace DevExpress.Xpf.Editors.Settings {
 			Buttons = new Collection<ButtonInfo>();
 		}
 		public bool IsTextEditable { get; set; }
-		public Collection<ButtonInfo> Buttons { get; private set; }
+		public Collection<ButtonInfo> Buttons { get; }
 		public event RoutedEventHandler DefaultButtonClick;
 		internal override BaseEdit CreateEditor() {
 			ButtonEdit editor = new ButtonEdit();
@@ -81,7 +81,7 @@ namespace DevExpress.Xpf.Editors.Settings {
 		public object ItemsSource { get; set; }
 		public string DisplayMember { get; set; }
 		public string ValueMember { get; set; }
-		public Collection<object> Items { get; private set; }
+		public Collection<object> Items { get; }
 		internal override BaseEdit CreateEditor() {
 			ComboBoxEdit editor = new ComboBoxEdit();
 			editor.IsTextEditable = IsTextEditable;

@@ -268,7 +268,10 @@ namespace DevExpress.Xpf.Editors {
 			AddBeside(swatch);
 		}
 		public Color Color {
-			get { return EditValue is Color ? (Color)EditValue : Colors.Transparent; }
+			get {
+				object value = EditValue is string ? TextToValue((string)EditValue) : EditValue;
+				return value is Color ? (Color)value : Colors.Transparent;
+			}
 			set { EditValue = value; }
 		}
 		internal override object TextToValue(string text) {

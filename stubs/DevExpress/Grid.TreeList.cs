@@ -7,7 +7,7 @@ namespace DevExpress.Xpf.Grid.TreeList {
 		internal TreeListViewHitInfo(int rowHandle) {
 			RowHandle = rowHandle;
 		}
-		public int RowHandle { get; private set; }
+		public int RowHandle { get; }
 	}
 	public class TreeListRowData {
 		public object Row { get; internal set; }

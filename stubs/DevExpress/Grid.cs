@@ -27,12 +27,12 @@ namespace DevExpress.Xpf.Grid {
 			OldItem = oldItem;
 			NewItem = newItem;
 		}
-		public object OldItem { get; private set; }
-		public object NewItem { get; private set; }
+		public object OldItem { get; }
+		public object NewItem { get; }
 	}
 	public delegate void SelectedItemChangedEventHandler(object sender, SelectedItemChangedEventArgs e);
 	public class CurrentItemChangedEventArgs : RoutedEventArgs {
-		public object OldItem { get; private set; }
+		public object OldItem { get; }
 	}
 	// Raised before a view's context menu opens; Handled = true keeps it closed.
 	public class GridMenuEventArgs : RoutedEventArgs { }
@@ -60,7 +60,7 @@ namespace DevExpress.Xpf.Grid {
 		protected DataControlBase() {
 			Columns = new ObservableCollection<GridColumn>();
 		}
-		public ObservableCollection<GridColumn> Columns { get; private set; }
+		public ObservableCollection<GridColumn> Columns { get; }
 		public DataViewBase View {
 			get { return view; }
 			set {
@@ -198,7 +198,7 @@ namespace DevExpress.Xpf.Grid {
 		internal TreeListNode(TreeViewItem item) {
 			Item = item;
 		}
-		internal TreeViewItem Item { get; private set; }
+		internal TreeViewItem Item { get; }
 	}
 
 	public class TreeListView : DataViewBase {
@@ -220,7 +220,7 @@ namespace DevExpress.Xpf.Grid {
 		// The tree has a single column of text: the first column's value (or the row's own text).
 		public bool AutoWidth { get; set; }
 		// The top-level nodes; clearing them empties the tree.
-		public Collection<TreeListNode> Nodes { get; private set; }
+		public Collection<TreeListNode> Nodes { get; }
 		public override int FocusedRowHandle {
 			get { return rows.IndexOf(SelectedRow); }
 			set {

@@ -64,8 +64,8 @@ namespace DevExpress.Xpf.PdfViewer {
 				throw new FileNotFoundException(null, path);
 			DocumentSource = path;
 		}
-		public ICommand ScrollCommand { get; private set; }
-		public ICommand CloseDocumentCommand { get; private set; }
+		public ICommand ScrollCommand { get; }
+		public ICommand CloseDocumentCommand { get; }
 		public ZoomMode ZoomMode { get; set; }
 		public double ZoomFactor {
 			get { return zoomFactor; }

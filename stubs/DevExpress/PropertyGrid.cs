@@ -51,7 +51,7 @@ namespace DevExpress.Xpf.PropertyGrid {
 		internal RowInfo(string path) {
 			Path = path;
 		}
-		public string Path { get; private set; }
+		public string Path { get; }
 	}
 
 	public class CellValueChangedEventArgs : RoutedEventArgs {
@@ -60,9 +60,9 @@ namespace DevExpress.Xpf.PropertyGrid {
 			OldValue = oldValue;
 			NewValue = newValue;
 		}
-		public RowInfo Row { get; private set; }
-		public object OldValue { get; private set; }
-		public object NewValue { get; private set; }
+		public RowInfo Row { get; }
+		public object OldValue { get; }
+		public object NewValue { get; }
 	}
 	public class CellValueChangingEventArgs : CancelRoutedEventArgs {
 		internal CellValueChangingEventArgs(RowInfo row, object oldValue, object newValue) {
@@ -70,9 +70,9 @@ namespace DevExpress.Xpf.PropertyGrid {
 			OldValue = oldValue;
 			NewValue = newValue;
 		}
-		public RowInfo Row { get; private set; }
-		public object OldValue { get; private set; }
-		public object NewValue { get; private set; }
+		public RowInfo Row { get; }
+		public object OldValue { get; }
+		public object NewValue { get; }
 	}
 	public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
 	public delegate void CellValueChangingEventHandler(object sender, CellValueChangingEventArgs e);
@@ -90,7 +90,7 @@ namespace DevExpress.Xpf.PropertyGrid {
 			rows.ColumnDefinitions.Add(new ColumnDefinition());
 			Content = new ScrollViewer { Content = rows, VerticalScrollBarVisibility = ScrollBarVisibility.Auto };
 		}
-		public Collection<PropertyDefinitionBase> PropertyDefinitions { get; private set; }
+		public Collection<PropertyDefinitionBase> PropertyDefinitions { get; }
 		public object SelectedObject {
 			get { return selectedObject; }
 			set {
@@ -158,7 +158,8 @@ namespace DevExpress.Xpf.PropertyGrid {
 					Show(row);
 		}
 		void OnEdited(Row row) {
-			if (showing)
+			// Rows of an earlier SelectedObject (an editor that loses focus as it goes) change nothing.
+			if (showing || !shown.Contains(row))
 				return;
 			object target = selectedObject;
 			RowInfo info = new RowInfo(row.Definition.Path);
@@ -167,13 +168,17 @@ namespace DevExpress.Xpf.PropertyGrid {
 			CellValueChangingEventArgs changing = new CellValueChangingEventArgs(info, oldValue, newValue);
 			if (CellValueChanging != null)
 				CellValueChanging(this, changing);
+			object value = null;
 			if (!changing.Cancel) {
+				// A value the property's type cannot take is refused like a cancelled edit.
 				try {
-					row.Property.SetValue(target, ToPropertyType(newValue, row.Property.PropertyType));
-				} catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is OverflowException || ex is ArgumentException || ex is NotSupportedException) {
+					value = ToPropertyType(newValue, row.Property.PropertyType);
+				} catch (Exception) {
 					changing.Cancel = true;
 				}
 			}
+			if (!changing.Cancel)
+				row.Property.SetValue(target, value);
 			if (target != selectedObject)
 				return;
 			Show(row);
@@ -186,6 +191,8 @@ namespace DevExpress.Xpf.PropertyGrid {
 			Type plain = Nullable.GetUnderlyingType(type) ?? type;
 			if (value is string && ((string)value).Length == 0 && plain != type)
 				return null;
+			if (plain == typeof(string))
+				return Convert.ToString(value, CultureInfo.CurrentCulture);
 			if (plain.IsEnum)
 				return value is string ? Enum.Parse(plain, (string)value) : Enum.ToObject(plain, value);
 			TypeConverter converter = TypeDescriptor.GetConverter(plain);
