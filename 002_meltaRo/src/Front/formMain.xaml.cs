@@ -20,30 +20,30 @@ namespace meltaRo
     {
         private void ApplyPageBackground(int pageNumber)
         {
-            this.SetOverrideCursor(this.GetWaitCursor());
+            SetOverrideCursor(GetWaitCursor());
             FolderCounting.PageRecord pageRecord = new FolderCounting.PageRecord();
-            this.ApplyPageSelection(pageRecord, pageNumber);
+            ApplyPageSelection(pageRecord, pageNumber);
             if (this.PageHasContent(pageRecord))
             {
-                this.SetPageId2(this.currentPage, this.GetPageID(pageRecord));
-                this.SetPageName(this.currentPage, this.GetPageNameByNumber(this.GetPageID(pageRecord)));
-                this.SetPageBackMode(this.currentPage, (ElementBackModes)this.GetPageBackMode(pageRecord));
-                this.SetPageBackColor(this.currentPage, (Color)this.ConvertColorFromString(this.GetPageBackColor2(pageRecord)));
-                this.SetPageGradientColor1(this.currentPage, (Color)this.ConvertColorFromString(this.GetPageGradientColor12(pageRecord)));
-                this.SetPageGradientColor2(this.currentPage, (Color)this.ConvertColorFromString(this.GetPageGradientColor2(pageRecord)));
-                this.SetPagePictureFileName(this.currentPage, this.GetPagePictureFileName2(pageRecord));
-                if (this.GetPageBackMode2(this.currentPage) == ElementBackModes.Color)
+                SetPageId2(this.currentPage, GetPageID(pageRecord));
+                SetPageName(this.currentPage, this.GetPageNameByNumber(GetPageID(pageRecord)));
+                SetPageBackMode(this.currentPage, (ElementBackModes)GetPageBackMode(pageRecord));
+                SetPageBackColor(this.currentPage, (Color)ConvertColorFromString(GetPageBackColor2(pageRecord)));
+                SetPageGradientColor1(this.currentPage, (Color)ConvertColorFromString(GetPageGradientColor12(pageRecord)));
+                SetPageGradientColor2(this.currentPage, (Color)ConvertColorFromString(GetPageGradientColor2(pageRecord)));
+                SetPagePictureFileName2(this.currentPage, GetPagePictureFileName2(pageRecord));
+                if (GetPageBackMode2(this.currentPage) == ElementBackModes.Color)
                 {
-                    this.cvPage.Background = new SolidColorBrush(this.GetPageBackColor(this.currentPage));
+                    this.cvPage.Background = new SolidColorBrush(GetPageBackColor(this.currentPage));
                 }
-                if (this.GetPageBackMode2(this.currentPage) == ElementBackModes.GradientColor)
+                if (GetPageBackMode2(this.currentPage) == ElementBackModes.GradientColor)
                 {
-                    this.cvPage.Background = new LinearGradientBrush(this.GetPageColorGradient1(this.currentPage), this.GetPageColorGradient2(this.currentPage), 30.0);
+                    this.cvPage.Background = new LinearGradientBrush(GetPageColorGradient1(this.currentPage), GetPageColorGradient2(this.currentPage), 30.0);
                 }
-                if (this.GetPageBackMode2(this.currentPage) == ElementBackModes.Picture)
+                if (GetPageBackMode2(this.currentPage) == ElementBackModes.Picture)
                 {
-                    string path = (string)this.ConcatThreeStrings(App.ResourceFolder, this.LookupString(68832), this.GetPagePictureFileName2(pageRecord));
-                    if (this.FileExists(path))
+                    string path = (string)ConcatThreeStrings(App.ResourceFolder, LookupString(68832), GetPagePictureFileName2(pageRecord));
+                    if (FileExists(path))
                     {
                         BitmapImage bitmapImage = new BitmapImage();
                         bitmapImage.BeginInit();
@@ -59,17 +59,17 @@ namespace meltaRo
                     }
                 }
             }
-            string itemText = (string)this.ConcatStrings(this.GetPageNameByNumber(pageNumber), this.LookupString(113628));
+            string itemText = (string)ConcatStrings(this.GetPageNameByNumber(pageNumber), LookupString(113628));
             meltaRo.DataClass.ElementData elementData = new meltaRo.DataClass.ElementData();
-            this.SetElementDataType(elementData, ElementTypes.Page);
-            this.SetElementZOrder(elementData, 1);
-            this.SetElementDataId(elementData, pageNumber);
-            this.SetElementItemText(elementData, itemText);
-            this.SetElementSelected(elementData, true);
+            SetElementDataType(elementData, ElementTypes.Page);
+            SetElementZOrder(elementData, 1);
+            SetElementDataId(elementData, pageNumber);
+            SetElementItemText(elementData, itemText);
+            SetElementSelected(elementData, true);
             this.ElementList.Add(elementData);
             this.ActivatePage(pageRecord);
             pageRecord = null;
-            this.SetLookUpSelectedIndex(this.cmbElement, this.GetElementCount(this.ElementList) - 1);
+            SetLookUpSelectedIndex(this.cmbElement, GetElementCount(this.ElementList) - 1);
             this.UpdateElementDisplay(0);
             this.RebuildButtons(this.selectedIndex);
             this.RebuildPictures(this.selectedIndex);
@@ -86,25 +86,25 @@ namespace meltaRo
             this.RebuildPdfModuleItems(this.selectedIndex);
             this.RebuildMessageBoardItems(this.selectedIndex);
             this.RefreshElementBindings();
-            this.SetOverrideCursor(null);
+            SetOverrideCursor(null);
         }
 
         private void OnPasteFolderPage(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)
         {
-            if (this.GetSelectedItem(this.treePage) == null)
+            if (GetSelectedItem(this.treePage) == null)
             {
-                this.ShowMessageBox(this.LookupString(113488), App.Title, MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                ShowMessageBox(LookupString(113488), App.Title, MessageBoxButton.OK, MessageBoxImage.Asterisk);
                 return;
             }
-            meltaRo.DataClass.FolderPageData folderPageData = this.GetSelectedItem(this.treePage) as meltaRo.DataClass.FolderPageData;
-            FolderPageTypes type = this.GetFolderPageType(folderPageData);
-            int id = this.GetFolderPageID(folderPageData);
-            string parentId = (string)this.GetFolderParentId(folderPageData);
+            meltaRo.DataClass.FolderPageData folderPageData = GetSelectedItem(this.treePage) as meltaRo.DataClass.FolderPageData;
+            FolderPageTypes type = GetFolderPageType(folderPageData);
+            int id = GetFolderPageID(folderPageData);
+            string parentId = (string)GetFolderParentId(folderPageData);
             int currentIndex = 0;
             bool moved = false;
-            for (int i = 0; i < this.GetFolderPageCount(FolderPageList); i++)
+            for (int i = 0; i < GetFolderPageCount(FolderPageList); i++)
             {
-                if (this.GetFolderPageType(FolderPageList[i]) == type && this.GetFolderPageID(FolderPageList[i]) == id)
+                if (GetFolderPageType(FolderPageList[i]) == type && GetFolderPageID(FolderPageList[i]) == id)
                 {
                     currentIndex = i;
                     break;
@@ -114,7 +114,7 @@ namespace meltaRo
             {
                 for (int j = currentIndex - 1; j >= 0; j--)
                 {
-                    if (this.StringEquals(this.GetFolderParentId(FolderPageList[j]), parentId))
+                    if (StringEquals(GetFolderParentId(FolderPageList[j]), parentId))
                     {
                         meltaRo.DataClass.FolderPageData previousItem = FolderPageList[j];
                         this.RemoveFolderPageAt(FolderPageList, j);
@@ -132,40 +132,40 @@ namespace meltaRo
             }
             if (type == FolderPageTypes.Folder)
             {
-                this.ShowMessageBox(this.LookupString(113724), App.Title, MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                ShowMessageBox(LookupString(113724), App.Title, MessageBoxButton.OK, MessageBoxImage.Asterisk);
             }
             if (type == FolderPageTypes.Page)
             {
-                this.ShowMessageBox(this.LookupString(113742), App.Title, MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                ShowMessageBox(LookupString(113742), App.Title, MessageBoxButton.OK, MessageBoxImage.Asterisk);
             }
         }
 
         private void OnCutFolderPage(object sender, DevExpress.Xpf.Bars.ItemClickEventArgs e)
         {
-            if (this.GetSelectedItem(this.treePage) == null)
+            if (GetSelectedItem(this.treePage) == null)
             {
-                this.ShowMessageBox(this.LookupString(113488), App.Title, MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                ShowMessageBox(LookupString(113488), App.Title, MessageBoxButton.OK, MessageBoxImage.Asterisk);
                 return;
             }
-            meltaRo.DataClass.FolderPageData folderPageData = this.GetSelectedItem(this.treePage) as meltaRo.DataClass.FolderPageData;
-            FolderPageTypes type = this.GetFolderPageType(folderPageData);
-            int id = this.GetFolderPageID(folderPageData);
-            string parentId = (string)this.GetFolderParentId(folderPageData);
+            meltaRo.DataClass.FolderPageData folderPageData = GetSelectedItem(this.treePage) as meltaRo.DataClass.FolderPageData;
+            FolderPageTypes type = GetFolderPageType(folderPageData);
+            int id = GetFolderPageID(folderPageData);
+            string parentId = (string)GetFolderParentId(folderPageData);
             int currentIndex = 0;
             bool moved = false;
-            for (int i = 0; i < this.GetFolderPageCount(FolderPageList); i++)
+            for (int i = 0; i < GetFolderPageCount(FolderPageList); i++)
             {
-                if (this.GetFolderPageType(FolderPageList[i]) == type && this.GetFolderPageID(FolderPageList[i]) == id)
+                if (GetFolderPageType(FolderPageList[i]) == type && GetFolderPageID(FolderPageList[i]) == id)
                 {
                     currentIndex = i;
                     break;
                 }
             }
-            if (currentIndex != this.GetFolderPageCount(FolderPageList) - 1)
+            if (currentIndex != GetFolderPageCount(FolderPageList) - 1)
             {
-                for (int j = currentIndex + 1; j < this.GetFolderPageCount(FolderPageList); j++)
+                for (int j = currentIndex + 1; j < GetFolderPageCount(FolderPageList); j++)
                 {
-                    if (this.StringEquals(this.GetFolderParentId(FolderPageList[j]), parentId))
+                    if (StringEquals(GetFolderParentId(FolderPageList[j]), parentId))
                     {
                         meltaRo.DataClass.FolderPageData nextItem = FolderPageList[j];
                         this.RemoveFolderPageAt(FolderPageList, j);
@@ -183,27 +183,27 @@ namespace meltaRo
             }
             if (type == FolderPageTypes.Folder)
             {
-                this.ShowMessageBox(this.LookupString(113772), App.Title, MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                ShowMessageBox(LookupString(113772), App.Title, MessageBoxButton.OK, MessageBoxImage.Asterisk);
             }
             if (type == FolderPageTypes.Page)
             {
-                this.ShowMessageBox(this.LookupString(113792), App.Title, MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                ShowMessageBox(LookupString(113792), App.Title, MessageBoxButton.OK, MessageBoxImage.Asterisk);
             }
         }
 
         private void RebuildFolderPages()
         {
             bool found = false;
-            string folderName = (string)this.LookupString(113824);
+            string folderName = (string)LookupString(113824);
             int number = 1;
-            for (int i = 0; i < this.GetFolderPageCount(FolderPageList); i++)
+            for (int i = 0; i < GetFolderPageCount(FolderPageList); i++)
             {
                 number = i + 1;
-                folderName = (string)this.ConcatStrings(this.LookupString(113836), number.ToString());
+                folderName = (string)ConcatStrings(LookupString(113836), number.ToString());
                 found = false;
-                for (int j = 0; j < this.GetFolderPageCount(FolderPageList); j++)
+                for (int j = 0; j < GetFolderPageCount(FolderPageList); j++)
                 {
-                    if (this.GetFolderPageType(FolderPageList[j]) == FolderPageTypes.Folder && this.StringEquals(this.GetFolderPageName(FolderPageList[j]), folderName))
+                    if (GetFolderPageType(FolderPageList[j]) == FolderPageTypes.Folder && StringEquals(GetFolderPageName(FolderPageList[j]), folderName))
                     {
                         found = true;
                         break;
@@ -217,23 +217,23 @@ namespace meltaRo
             if (found)
             {
                 number++;
-                folderName = (string)this.ConcatStrings(this.LookupString(113836), number.ToString());
+                folderName = (string)ConcatStrings(LookupString(113836), number.ToString());
             }
             PageModels.Folder2 folder = new PageModels.Folder2();
-            int folderId = this.GetFolderSelectorValue(folder) + 1;
-            this.ApplyFolderFlag(folder, true);
-            this.SetFolderSelectorId(folder, folderId);
-            this.SetFolderName(folder, folderName);
+            int folderId = GetFolderSelectorValue(folder) + 1;
+            ApplyFolderFlag(folder, true);
+            SetFolderSelectorId(folder, folderId);
+            SetFolderName(folder, folderName);
             int order = this.FindMaxFolderPageOrder() + 1;
-            this.SetFolderOrder(folder, order);
-            this.IsFolderEntryReady(folder);
+            SetFolderOrder(folder, order);
+            IsFolderEntryReady(folder);
             meltaRo.DataClass.FolderPageData folderPageData = new meltaRo.DataClass.FolderPageData();
-            this.SetFolderPageKeyID(folderPageData, this.ConcatStrings(this.LookupString(84566), folderId.ToString()));
-            this.SetFolderPageParentID(folderPageData, this.LookupString(75920));
-            this.SetFolderPageType(folderPageData, FolderPageTypes.Folder);
-            this.SetFolderPageName(folderPageData, folderName);
-            this.SetFolderPageID(folderPageData, folderId);
-            this.SetFolderPageOrder(folderPageData, order);
+            SetFolderPageKeyID(folderPageData, ConcatStrings(LookupString(84566), folderId.ToString()));
+            SetFolderPageParentID(folderPageData, LookupString(75920));
+            SetFolderPageType(folderPageData, FolderPageTypes.Folder);
+            SetFolderPageName(folderPageData, folderName);
+            SetFolderPageID(folderPageData, folderId);
+            SetFolderPageOrder(folderPageData, order);
             FolderPageList.Add(folderPageData);
             this.RefreshGrid(this.treePage);
         }

@@ -472,7 +472,7 @@ namespace meltaRo
             return ((FolderCounting.PageRecord)e).PictureFileName;
         }
 
-        internal static void SetPagePictureFileName(object e, object o)
+        internal static void SetPagePictureFileName2(object e, object o)
         {
             ((PageData)e).PictureFileName = (string)o;
         }
