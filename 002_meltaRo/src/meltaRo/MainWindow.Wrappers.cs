@@ -268,7 +268,7 @@ namespace meltaRo
 
         internal static void SetDesignerElementId(object e, int o)
         {
-            ((DesignerItem)e).ElementId = o;
+            ((DesignerItem)e).ElementID = o;
         }
 
         internal static void SetDesignerElementType(object e, ElementTypes o)
