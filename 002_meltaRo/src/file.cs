@@ -10,9 +10,9 @@ namespace meltaRo
     {
 		public void DoElementSizeChanged(ElementTypes et, int intElementID)
 		{
-			if (IsSizeChangePending)
+			if (closeReason)
 			{
-				IsSizeChangePending = false;
+				closeReason = false;
 				ProcessUpdateElement p = ApplyElementData;
 				Dispatcher.Invoke(
 					System.Windows.Threading.DispatcherPriority.Background,

@@ -10,10 +10,13 @@ using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
+using System.Windows.Markup;
 using DevExpress.Utils.Localization;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Editors.Settings;
+
+[assembly: XmlnsDefinition("http://schemas.devexpress.com/winfx/2008/xaml/propertygrid", "DevExpress.Xpf.PropertyGrid")]
 
 namespace DevExpress.Xpf.PropertyGrid {
 	public enum PropertyGridControlStringID { EditorPropertyValueIsDefault }
@@ -26,6 +29,8 @@ namespace DevExpress.Xpf.PropertyGrid {
 			get { return (bool)GetValue(IsReadOnlyProperty); }
 			set { SetValue(IsReadOnlyProperty, value); }
 		}
+		// An edited value is written to the object as it changes; the stand-in's grid always does so.
+		public bool PostOnEditValueChanged { get; set; }
 	}
 
 	public class PropertyDefinition : PropertyDefinitionBase {

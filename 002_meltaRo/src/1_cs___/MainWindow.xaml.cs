@@ -1,7 +1,7 @@
 using DevExpress.Xpf.PropertyGrid;
 using System;
 using System.Windows;
-using static meltaRo.DataClass;
+using meltaRo.DataClass;
 
 namespace meltaRo
 {
@@ -211,7 +211,7 @@ namespace meltaRo
 				SetPropertyOption(PropertyDefinition, true);
 				PropertyElement.PropertyDefinitions.Add(PropertyDefinition);
 			}
-			PropertyElement.SelectedObject = S81XhMYOSY;
+			PropertyElement.SelectedObject = currentProject;
 			PropertyElement.SelectedPropertyPath = GetString(115134);
 		}
 

@@ -35,6 +35,26 @@ namespace meltaRo
             ((PropertyDefinitionBase)e).SetBinding(o, (BindingBase)z);
         }
 
+        internal static void SetPropertyFlag(object e, bool o)
+        {
+            ((PropertyDefinitionBase)e).PostOnEditValueChanged = o;
+        }
+
+        internal static void SetPropertyOption(object e, bool o)
+        {
+            ((PropertyDefinitionBase)e).PostOnEditValueChanged = o;
+        }
+
+        internal static void SetPropertyDefinitionFlag(object e, bool o)
+        {
+            ((PropertyDefinitionBase)e).PostOnEditValueChanged = o;
+        }
+
+        internal static void nX83JGwcElfx3C8qKgas(object e, bool o)
+        {
+            ((PropertyDefinitionBase)e).PostOnEditValueChanged = o;
+        }
+
         internal static void SetSelectedPropertyPath(object e, object o)
         {
             ((PropertyGridControl)e).SelectedPropertyPath = (string)o;

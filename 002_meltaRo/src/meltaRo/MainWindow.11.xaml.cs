@@ -1,29 +1,18 @@
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.PropertyGrid;
-using meltaRo.Control;
-using meltaRo.Logger;
-using meltaRo.Method;
-using meltaRo.Offline;
-using meltaRo.Tools;
-using meltaRo.Online;
 using System.IO;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using DevExpress.Xpf.Editors.Settings;
 using DevExpress.Xpf.Editors;
-using meltaRo.Converter;
 using CefSharp;
 using CefSharp.Wpf;
 using System.Data.SQLite;
-using meltaRo.ViewModel;
-using meltaRo.Interface;
 using DevExpress.Xpf.Docking;
 using WpfAnimatedGif;
 using Microsoft.Win32;
-using meltaRo.Model;
-using meltaRo.HaspKey;
 using System.Net.Http.Headers;
 using System.Net.Http;
 using DevExpress.Xpf.Bars;
@@ -31,10 +20,8 @@ using System.Windows.Automation;
 using System.Windows.Automation.Peers;
 using System.Windows.Media.Effects;//图片阴影效果
 using DevExpress.Xpf.Grid.Printing;
-using static meltaRo.Tools.ProcessTool;
 using DevExpress.Xpf.DocumentViewer;
 using System.Management;
-using meltaRo.Worker;
 
 namespace meltaRo
 {

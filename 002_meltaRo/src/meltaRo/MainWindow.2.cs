@@ -151,7 +151,7 @@ namespace meltaRo
                     break;
                 }
             }
-            OOIX9HyCrh = true;
+            closeReason = true;
         }
     }
 }

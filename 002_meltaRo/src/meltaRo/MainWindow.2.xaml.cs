@@ -129,14 +129,14 @@ namespace meltaRo
                 ApplyPageProperties();
 
                 // Check password
-                if (S81XhMYOSY.Password.Length > 0)
+                if (currentProject.Password.Length > 0)
                 {
                     frmPassword dlg = new frmPassword();
                     dlg.Owner = this;
                     bool? result = dlg.ShowDialog();
                     if (result == true)
                     {
-                        if (S81XhMYOSY.Password != S81XhMYOSY.PasswordEntered)
+                        if (currentProject.Password != currentProject.PasswordEntered)
                         {
                             Mouse.OverrideCursor = null;
                             MessageBox.Show(Functions.GetSSMMTextString(CONSTANTS.ERROR_WRONG_PASSWORD), App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
@@ -162,15 +162,15 @@ namespace meltaRo
 
                 treeviewPage.ExpandAllNodes();
 
-                oMyDataBinding.ProjectOpened = true;
+                oMyDataBinding.IsProjectOpened = true;
 
                 //  Resource folder
                 App.ResourceFolder = App.ProjectFile.Substring(0, App.ProjectFile.Length - 5);
                 CleanResourceFiles();
 
-                if (S81XhMYOSY.Spk.Length > 0)
+                if (currentProject.Spk.Length > 0)
                 {
-                    S81XhMYOSY.Spk = "";
+                    currentProject.Spk = "";
                     mblnProjectDataChanged = true;
                 }
             }
@@ -339,7 +339,7 @@ namespace meltaRo
             if (GetLicenseType() == License_Type.Shareware &&
                 (Settings.Default.Resource.Length < 7 || App.LicenseProductID == CONSTANTS.PRODUCT_ID_SHAREWARE))
             {
-                Settings.Default.Resource = EncryptPassword(DateTime.Now.ToString(CONSTANTS.DATE_FORMAT));
+                Settings.Default.Resource = (string)EncryptPassword(DateTime.Now.ToString(CONSTANTS.DATE_FORMAT));
             }
 
             Settings.Default.Save();

@@ -3,7 +3,6 @@ using FlashPageStore;
 using MessageBoardExport;
 using GifPageStore;
 using meltaRo.DataClass;
-using meltaRo.KeyValue;
 using System.Security.Cryptography;
 using DevExpress.Xpf.DocumentViewer;
 

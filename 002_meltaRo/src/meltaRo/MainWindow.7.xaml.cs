@@ -133,13 +133,13 @@ namespace meltaRo
 		
 		public void DoSetPassword(string strPassword)
 		{
-			SetProjectPassword2(S81XhMYOSY, strPassword);
+			SetProjectPassword2(currentProject, strPassword);
 			mblnProjectDataChanged = true;
 		}
 		
 		public void DoEnterPassword(string strPassword)
 		{
-			SetProjectPassword(S81XhMYOSY, strPassword);
+			SetProjectPassword(currentProject, strPassword);
 		}
 		
 		private void treePage_SelectedItemChanged(object sender, SelectedItemChangedEventArgs e)

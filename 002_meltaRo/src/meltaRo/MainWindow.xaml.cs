@@ -253,7 +253,7 @@ namespace meltaRo
         {
             if (treePage.SelectedItem == null)
                 e.CanExecute = false;
-            else if ((int)(treePage.SelectedItem as FolderPageData).Type != 0)
+            else if ((int)(treePage.SelectedItem as FolderPageData).FolderPageType != 0)
                 e.CanExecute = true;
             else
                 e.CanExecute = false;
@@ -262,7 +262,7 @@ namespace meltaRo
         {
             if (treePage.SelectedItem == null)
                 e.CanExecute = false;
-            else if ((int)(treePage.SelectedItem as FolderPageData).Type != 0)
+            else if ((int)(treePage.SelectedItem as FolderPageData).FolderPageType != 0)
                 e.CanExecute = true;
             else
                 e.CanExecute = false;
@@ -271,7 +271,7 @@ namespace meltaRo
         {
             if (treePage.SelectedItem == null)
                 e.CanExecute = false;
-            else if ((int)(treePage.SelectedItem as FolderPageData).Type != 0)
+            else if ((int)(treePage.SelectedItem as FolderPageData).FolderPageType != 0)
                 e.CanExecute = true;
             else
                 e.CanExecute = false;

@@ -1,7 +1,6 @@
 namespace meltaRo
 {
     using meltaRo.DataClass;
-    using meltaRo.ShareClass;
     using System;
     using System.Globalization;
     using System.Windows;

@@ -18,7 +18,6 @@ using CefSharp;
 using WpfAnimatedGif;
 using DevExpress.Xpf.LayoutControl;
 using meltaRo.DataClass;
-using meltaRo.SsiViewer;
 
 namespace meltaRo
 {

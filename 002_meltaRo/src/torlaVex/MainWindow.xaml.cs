@@ -29,8 +29,8 @@ namespace meltaRo
 
         public void DoSetProjectIdlePage(int intPageID, string strPageName)
         {
-            S81XhMYOSY.IdlePageID = intPageID;
-            S81XhMYOSY.IdlePageName = strPageName;
+            currentProject.IdlePageID = intPageID;
+            currentProject.IdlePageName = strPageName;
             mblnProjectDataChanged = true;
         }
 

@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Media;
 using meltaRo.DataClass;
-using meltaRo.RuntimeProcess;
 
 
 namespace meltaRo

@@ -3,8 +3,6 @@ using GifPageStore;
 using MessageBoard;
 using PdfViewer.StateStore;
 using meltaRo.DataClass;
-using meltaRo.Editor;
-using meltaRo.Utility;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Input;
-using meltaRo.Common;
 using meltaRo.DataClass;
 using App.Kiosk;
 using ButtonBuilding;
@@ -89,22 +88,22 @@ namespace meltaRo
 
             if (IsKioskReady(store)) {
                 SetKioskEnabled(store, false);
-                SetKioskVersion(store, GetProjectVersion(this._projectData));
-                SetKioskPassword(store, GetProjectPassword(this._projectData));
-                SetKioskHomePageId(store, GetHomePageId(this._projectData));
-                SetKioskFullScreen(store, GetProjectFullScreen(this._projectData));
-                SetKioskWindowWidth(store, GetProjectWindowWidth(this._projectData));
-                SetKioskWindowHeight(store, GetProjectWindowHeight(this._projectData));
-                SetKioskWindowLeft(store, GetProjectWindowLeft(this._projectData));
-                SetKioskWindowTop(store, GetProjectWindowTop(this._projectData));
-                SetProjectEnableIdlePage(store, GetProjectEnableIdlePage(this._projectData));
-                SetKioskIdlePageId(store, GetProjectIdlePageId(this._projectData));
-                SetKioskIdleSeconds(store, GetProjectIdleSeconds(this._projectData));
-                SetProjectAutoShutdown(store, GetProjectAutoShutdown(this._projectData));
-                SetKioskShutdownTime(store, GetProjectShutdownTime(this._projectData));
-                SetKioskHideCursor(store, GetProjectHideCursor(this._projectData));
-                SetKioskHideRightClickMenu(store, GetProjectHideRightClickMenu(this._projectData));
-                SetKioskSpk(store, GetProjectSpk(this._projectData));
+                SetKioskVersion(store, GetProjectVersion(this.currentProject));
+                SetKioskPassword(store, GetProjectPassword(this.currentProject));
+                SetKioskHomePageId(store, GetHomePageId(this.currentProject));
+                SetKioskFullScreen(store, GetProjectFullScreen(this.currentProject));
+                SetKioskWindowWidth(store, GetProjectWindowWidth(this.currentProject));
+                SetKioskWindowHeight(store, GetProjectWindowHeight(this.currentProject));
+                SetKioskWindowLeft(store, GetProjectWindowLeft(this.currentProject));
+                SetKioskWindowTop(store, GetProjectWindowTop(this.currentProject));
+                SetProjectEnableIdlePage(store, GetProjectEnableIdlePage(this.currentProject));
+                SetKioskIdlePageId(store, GetProjectIdlePageId(this.currentProject));
+                SetKioskIdleSeconds(store, GetProjectIdleSeconds(this.currentProject));
+                SetProjectAutoShutdown(store, GetProjectAutoShutdown(this.currentProject));
+                SetKioskShutdownTime(store, GetProjectShutdownTime(this.currentProject));
+                SetKioskHideCursor(store, GetProjectHideCursor(this.currentProject));
+                SetKioskHideRightClickMenu(store, GetProjectHideRightClickMenu(this.currentProject));
+                SetKioskSpk(store, GetProjectSpk(this.currentProject));
                 KioskCheckConnection(store, App.Connection);
             }
 

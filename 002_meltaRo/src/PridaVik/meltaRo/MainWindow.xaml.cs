@@ -1,11 +1,8 @@
-using EditorHelper;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Shapes;
 using System.Windows.Media;
-using EngineClassLibrary;
 using System.Windows.Threading;
-using static EngineClassLibrary.QuestionRuleData;
 using System.Xml.Linq;
 using System.Xml.Serialization;
 using System.IO;

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Management;
-using sscrypto;
 using System.Windows.Media;
 using FontFamily = System.Windows.Media.FontFamily;
 using System.Windows.Media.Animation;

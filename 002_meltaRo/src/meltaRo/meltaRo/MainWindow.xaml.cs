@@ -47,7 +47,7 @@ namespace meltaRo
             blnDialogResult = f.ShowDialog();
             if (blnDialogResult == true)
             {
-                (sender as DevExpress.Xpf.Editors.TextEdit).Text = S81XhMYOSY.strProjectHomePageName;
+                (sender as DevExpress.Xpf.Editors.TextEdit).Text = currentProject.strProjectHomePageName;
             }
         }
         private void OnSelectProjectIdlePageClick(object sender, RoutedEventArgs e)
@@ -63,13 +63,13 @@ namespace meltaRo
 
             if (blnDialogResult == true)
             {
-                (sender as DevExpress.Xpf.Editors.TextEdit).Text = S81XhMYOSY.strProjectIdlePageName;
+                (sender as DevExpress.Xpf.Editors.TextEdit).Text = currentProject.strProjectIdlePageName;
             }
         }
         public void DoSetProjectHomePage(int intPageID, string strPageName)
         {
-            S81XhMYOSY.intProjectHomePageID = intPageID;
-            S81XhMYOSY.strProjectHomePageName = strPageName;
+            currentProject.intProjectHomePageID = intPageID;
+            currentProject.strProjectHomePageName = strPageName;
             mblnProjectDataChanged = true;
         }
         #endregion

@@ -5,10 +5,8 @@ using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.PropertyGrid;
 using FolderCounting;
-using HASP_NET_WINDOWS;
 using Microsoft.Win32;
 using meltaRo.DataClass;
-using meltaRo.GraphicObject;
 using System;
 using System.Data;
 using System.Data.SQLite;
@@ -259,22 +257,22 @@ namespace meltaRo
                 cvPage.Height = GetKioskWindowHeight(settings);
             }
 
-            SetProjectVersion(S81XhMYOSY, GetKioskVersion(settings));
-            SetProjectPassword2(S81XhMYOSY, GetKioskPassword(settings));
-            SetProjectHomePageId(S81XhMYOSY, GetKioskHomePageId(settings));
-            SetProjectFullScreen(S81XhMYOSY, GetKioskFullScreen(settings));
-            SetProjectWindowWidth(S81XhMYOSY, GetKioskWindowWidth(settings));
-            SetProjectWindowHeight(S81XhMYOSY, GetKioskWindowHeight(settings));
-            SetProjectWindowLeft(S81XhMYOSY, GetKioskWindowLeft(settings));
-            SetWindowTop(S81XhMYOSY, GetWindowTop(settings));
-            SetEnableIdlePage(S81XhMYOSY, GetEnableIdlePage(settings));
-            SetIdlePageID(S81XhMYOSY, GetIdlePageID(settings));
-            SetIdleSeconds(S81XhMYOSY, GetIdleSeconds(settings));
-            SetAutoShutdown(S81XhMYOSY, GetAutoShutdown(settings));
-            SetShutdownTime(S81XhMYOSY, GetShutdownTime(settings));
-            SetHideCursor(S81XhMYOSY, GetHideCursor(settings));
-            SetHideRightClickMenu(S81XhMYOSY, GetHideRightClickMenu(settings));
-            SetProjectSpk(S81XhMYOSY, GetSessionPayload(settings));
+            SetProjectVersion(currentProject, GetKioskVersion(settings));
+            SetProjectPassword2(currentProject, GetKioskPassword(settings));
+            SetProjectHomePageId(currentProject, GetKioskHomePageId(settings));
+            SetProjectFullScreen(currentProject, GetKioskFullScreen(settings));
+            SetProjectWindowWidth(currentProject, GetKioskWindowWidth(settings));
+            SetProjectWindowHeight(currentProject, GetKioskWindowHeight(settings));
+            SetProjectWindowLeft(currentProject, GetKioskWindowLeft(settings));
+            SetWindowTop(currentProject, GetWindowTop(settings));
+            SetEnableIdlePage(currentProject, GetEnableIdlePage(settings));
+            SetIdlePageID(currentProject, GetIdlePageID(settings));
+            SetIdleSeconds(currentProject, GetIdleSeconds(settings));
+            SetAutoShutdown(currentProject, GetAutoShutdown(settings));
+            SetShutdownTime(currentProject, GetShutdownTime(settings));
+            SetHideCursor(currentProject, GetHideCursor(settings));
+            SetHideRightClickMenu(currentProject, GetHideRightClickMenu(settings));
+            SetProjectSpk(currentProject, GetSessionPayload(settings));
 
             InvokeReset(settings);
         }

@@ -42,7 +42,7 @@ namespace meltaRo
 
         internal static byte ReadByteAt(object manager, int index)
         {
-            return ((HaspLicenseManager)manager).GetByteAt(index);
+            return ((HaspLicenseManager)manager).ReadLicenseByte(index);
         }
 
         internal static bool GetStartPage(object settings)
@@ -347,7 +347,7 @@ namespace meltaRo
 
         internal static void SetKioskSpk(object kiosk, object value)
         {
-            ((SettingsStore)kiosk).CustomData = (string)value;
+            ((SettingsStore)kiosk).SPK = (string)value;
         }
 
         internal static bool KioskCheckConnection(object kiosk, object connection)

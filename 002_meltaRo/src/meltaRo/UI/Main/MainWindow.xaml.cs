@@ -1,4 +1,3 @@
-using meltaRo.Common;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Controls;
-using meltaRo.CommonWebPart;
 using meltaRo.DataClass;
 
 namespace meltaRo

@@ -1,6 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using static meltaRo.DataClass;
+using meltaRo.DataClass;
 
 
 namespace meltaRo
