@@ -15,7 +15,7 @@ namespace meltaRo
 			{
 				index = cmbElement.SelectedIndex;
 				ElementData element = ElementList[index];
-				int elementId = element.ElementItemId;
+				int elementId = element.ElementID;
 				if (element.ElementType == ElementTypes.None || element.ElementType == ElementTypes.Folder || element.ElementType == ElementTypes.Page)
 				{
 					MessageBox.Show("편집할 대상을 선택해 주십시오.", App.Title, MessageBoxButton.OK, MessageBoxImage.Asterisk);
@@ -174,9 +174,9 @@ namespace meltaRo
 				}
 				for (int i = 0; i < ElementList.Count; i++)
 				{
-					if (ElementList[i].ZIndex > element.ZIndex)
+					if (ElementList[i].ElementZOrder > element.ElementZOrder)
 					{
-						ElementList[i].ZIndex = ElementList[i].ZIndex - 1;
+						ElementList[i].ElementZOrder = ElementList[i].ElementZOrder - 1;
 					}
 				}
 				ElementList.RemoveAt(index);

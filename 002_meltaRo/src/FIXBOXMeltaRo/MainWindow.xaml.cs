@@ -44,7 +44,7 @@ namespace meltaRo
                 pflIsExist = false;
                 for (int pflJ = 0; pflJ < PdfModuleList.Count; pflJ++)
                 {
-                    if (PdfModuleList[pflJ].Name == Path)
+                    if (PdfModuleList[pflJ].PdfModuleName == Path)
                     {
                         pflIsExist = true;
                         break;
@@ -64,12 +64,12 @@ namespace meltaRo
             PdfModuleList.Add(new PdfModuleData()
             {
                 SortNumber = pflId,
-                Name = Path,
+                PdfModuleName = Path,
                 PageIndex = selectedIndex,
                 Width = 100,
                 Height = 100,
-                Left = -1,
-                Top = -1,
+                PdfModuleLeft = -1,
+                PdfModuleTop = -1,
                 Right = -1,
                 Bottom = -1,
                 DisplaySec = -1,
@@ -93,8 +93,8 @@ namespace meltaRo
             newDesignerItem.Content = newBorder;
             newDesignerItem.Width = 200;
             newDesignerItem.Height = 100;
-            newDesignerItem.Type = ElementTypes.PdfModule;
-            newDesignerItem.SortNumber = pflId;
+            newDesignerItem.ElementType = ElementTypes.PdfModule;
+            newDesignerItem.ElementID = pflId;
             newDesignerItem.Name = "PdfItem" + pflId.ToString();
             cvPage.Children.Add(newDesignerItem);
             Canvas.SetLeft(newDesignerItem, PdfModuleList[Age].X);
@@ -108,7 +108,7 @@ namespace meltaRo
             Name = Path + ".pdf";
             ElementList.Add(new ElementData()
             {
-                Type = ElementTypes.PdfModule,
+                ElementType = ElementTypes.PdfModule,
                 ParentID = ElementList.Count,
                 SortNumber = pflId,
                 ElementPath = Name,
@@ -144,7 +144,7 @@ namespace meltaRo
                 pflIsExist = false;
                 for (int pflJ = 0; pflJ < MessageBoardModuleList.Count; pflJ++)
                 {
-                    if (MessageBoardModuleList[pflJ].Name == Path)
+                    if (MessageBoardModuleList[pflJ].MessageBoardModuleName == Path)
                     {
                         pflIsExist = true;
                         break;
@@ -164,12 +164,12 @@ namespace meltaRo
             MessageBoardModuleList.Add(new MessageBoardModuleData()
             {
                 SortNumber = pflId,
-                Name = Path,
+                MessageBoardModuleName = Path,
                 PageIndex = selectedIndex,
                 Width = 100,
                 Height = 100,
-                Left = -1,
-                Top = -1,
+                MessageBoardModuleLeft = -1,
+                MessageBoardModuleTop = -1,
                 Right = -1,
                 Bottom = -1,
                 DisplaySec = -1,
@@ -188,8 +188,8 @@ namespace meltaRo
             newDesignerItem.Content = newBorder;
             newDesignerItem.Width = 200;
             newDesignerItem.Height = 100;
-            newDesignerItem.Type = ElementTypes.MessageBoardModule;
-            newDesignerItem.SortNumber = pflId;
+            newDesignerItem.ElementType = ElementTypes.MessageBoardModule;
+            newDesignerItem.ElementID = pflId;
             newDesignerItem.Name = "MsgItem" + pflId.ToString();
             cvPage.Children.Add(newDesignerItem);
             Canvas.SetLeft(newDesignerItem, MessageBoardModuleList[Age].X);
@@ -203,7 +203,7 @@ namespace meltaRo
             Name = Path + ".col";
             ElementList.Add(new ElementData()
             {
-                Type = ElementTypes.MessageBoardModule,
+                ElementType = ElementTypes.MessageBoardModule,
                 ParentID = ElementList.Count,
                 SortNumber = pflId,
                 ElementPath = Name,

@@ -23,7 +23,7 @@ namespace meltaRo
             SetOverrideCursor(GetWaitCursor());
             FolderCounting.PageRecord pageRecord = new FolderCounting.PageRecord();
             ApplyPageSelection(pageRecord, pageNumber);
-            if (this.PageHasContent(pageRecord))
+            if (PageHasContent(pageRecord))
             {
                 SetPageId2(this.currentPage, GetPageID(pageRecord));
                 SetPageName(this.currentPage, this.GetPageNameByNumber(GetPageID(pageRecord)));
@@ -55,7 +55,7 @@ namespace meltaRo
                     }
                     else
                     {
-                        this.cvPage.Background = this.GetDefaultPageBrush();
+                        this.cvPage.Background = GetDefaultPageBrush();
                     }
                 }
             }
@@ -67,20 +67,15 @@ namespace meltaRo
             SetElementItemText(elementData, itemText);
             SetElementSelected(elementData, true);
             this.ElementList.Add(elementData);
-            this.ActivatePage(pageRecord);
+            ActivatePage(pageRecord);
             pageRecord = null;
             SetLookUpSelectedIndex(this.cmbElement, GetElementCount(this.ElementList) - 1);
             this.UpdateElementDisplay(0);
             this.RebuildButtons(this.selectedIndex);
             this.RebuildPictures(this.selectedIndex);
             this.RebuildTextBlocks(this.selectedIndex);
-            this.RebuildShapeItems(this.selectedIndex);
-            this.RebuildLineItems(this.selectedIndex);
-            this.RebuildVideoItems(this.selectedIndex);
             this.RebuildFlashItems(this.selectedIndex);
             this.RebuildGifItems(this.selectedIndex);
-            this.RebuildSoundItems(this.selectedIndex);
-            this.RebuildSlideItems(this.selectedIndex);
             this.DrawVideoGalleryModules(this.selectedIndex);
             this.DrawWebModules(this.selectedIndex);
             this.RebuildPdfModuleItems(this.selectedIndex);
@@ -117,7 +112,7 @@ namespace meltaRo
                     if (StringEquals(GetFolderParentId(FolderPageList[j]), parentId))
                     {
                         meltaRo.DataClass.FolderPageData previousItem = FolderPageList[j];
-                        this.RemoveFolderPageAt(FolderPageList, j);
+                        RemoveFolderPageAt(FolderPageList, j);
                         FolderPageList.Insert(currentIndex, previousItem);
                         moved = true;
                         break;
@@ -168,7 +163,7 @@ namespace meltaRo
                     if (StringEquals(GetFolderParentId(FolderPageList[j]), parentId))
                     {
                         meltaRo.DataClass.FolderPageData nextItem = FolderPageList[j];
-                        this.RemoveFolderPageAt(FolderPageList, j);
+                        RemoveFolderPageAt(FolderPageList, j);
                         FolderPageList.Insert(currentIndex, nextItem);
                         moved = true;
                         break;
@@ -224,7 +219,7 @@ namespace meltaRo
             ApplyFolderFlag(folder, true);
             SetFolderSelectorId(folder, folderId);
             SetFolderName(folder, folderName);
-            int order = this.FindMaxFolderPageOrder() + 1;
+            int order = GetMaxFolderPageOrder() + 1;
             SetFolderOrder(folder, order);
             IsFolderEntryReady(folder);
             meltaRo.DataClass.FolderPageData folderPageData = new meltaRo.DataClass.FolderPageData();

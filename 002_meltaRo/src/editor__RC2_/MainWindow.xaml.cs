@@ -18,13 +18,13 @@ namespace meltaRo
             if (activationState.ElementType == ElementTypes.Button)
             {
                 int buttonId = GetMaxButtonValue() + 1;
-                if (activationState.ElementKey == currentPage.Id)
+                if (activationState.ElementKey == currentPage.PageID)
                 {
                     found = false;
                     ButtonData source = null;
                     for (int i = 0; i < ButtonList.Count; i++)
                     {
-                        if (ButtonList[i].Id == activationState.ElementId)
+                        if (ButtonList[i].ButtonID == activationState.ElementId)
                         {
                             source = ButtonList[i];
                             found = true;
@@ -35,11 +35,11 @@ namespace meltaRo
                     {
                         ButtonList.Add(new ButtonData()
                         {
-                            Id = buttonId,
-                            PageId = currentPage.Id,
+                            ButtonID = buttonId,
+                            PageID = currentPage.PageID,
                             ButtonName = source.ButtonName,
                             ButtonType = ButtonTypes.Link,
-                            LinkToPageId = source.LinkToPageId,
+                            LinkToPageID = source.LinkToPageID,
                             BackMode = source.BackMode,
                             BackColor = source.BackColor,
                             GradientColor1 = source.GradientColor1,
@@ -66,12 +66,12 @@ namespace meltaRo
                             TextShadowColor = source.TextShadowColor,
                             TextShadowOpacity = source.TextShadowOpacity,
                             TextShadowBlurRadius = source.TextShadowBlurRadius,
-                            Left = source.Left + 20d,
-                            Top = source.Top + 20d,
-                            Width = source.Width,
-                            Height = source.Height,
+                            ButtonLeft = source.ButtonLeft + 20d,
+                            ButtonTop = source.ButtonTop + 20d,
+                            ButtonWidth = source.ButtonWidth,
+                            ButtonHeight = source.ButtonHeight,
                             ZIndex = source.ZIndex,
-                            TransitionId = source.TransitionId,
+                            TransitionID = source.TransitionID,
                         });
                         BuildButtonElements();
                         mblnPageDataChanged = true;
@@ -86,11 +86,11 @@ namespace meltaRo
                     {
                         ButtonList.Add(new ButtonData()
                         {
-                            Id = buttonId,
-                            PageId = currentPage.Id,
+                            ButtonID = buttonId,
+                            PageID = currentPage.PageID,
                             ButtonName = record.ButtonName,
                             ButtonType = ButtonTypes.Link,
-                            LinkToPageId = record.LinkToPageId,
+                            LinkToPageID = record.LinkToPageId,
                             BackMode = (ElementBackModes)record.BackMode,
                             BackColor = (Color)ColorConverter.ConvertFromString(record.BackColor),
                             GradientColor1 = (Color)ColorConverter.ConvertFromString(record.GradientColor1),
@@ -117,12 +117,12 @@ namespace meltaRo
                             TextShadowColor = (Color)ColorConverter.ConvertFromString(record.TextShadowColor),
                             TextShadowOpacity = record.TextShadowOpacity,
                             TextShadowBlurRadius = record.TextShadowBlurRadius,
-                            Left = record.Left,
-                            Top = record.Top,
-                            Width = record.Width,
-                            Height = record.Height,
+                            ButtonLeft = record.Left,
+                            ButtonTop = record.Top,
+                            ButtonWidth = record.Width,
+                            ButtonHeight = record.Height,
                             ZIndex = record.ZIndex,
-                            TransitionId = record.TransitionId,
+                            TransitionID = record.TransitionID,
                         });
                         BuildButtonElements();
                         mblnPageDataChanged = true;
@@ -134,13 +134,13 @@ namespace meltaRo
             if (activationState.ElementType == ElementTypes.Picture)
             {
                 int pictureId = GetMaxPictureValue() + 1;
-                if (activationState.ElementKey == currentPage.Id)
+                if (activationState.ElementKey == currentPage.PageID)
                 {
                     found = false;
                     PictureData source = null;
                     for (int i = 0; i < PictureList.Count; i++)
                     {
-                        if (PictureList[i].Id == activationState.ElementId)
+                        if (PictureList[i].PictureID == activationState.ElementId)
                         {
                             source = PictureList[i];
                             found = true;
@@ -151,8 +151,8 @@ namespace meltaRo
                     {
                         PictureList.Add(new PictureData()
                         {
-                            Id = pictureId,
-                            PageId = currentPage.Id,
+                            PictureID = pictureId,
+                            PageID = currentPage.PageID,
                             PictureName = source.PictureName,
                             PictureFile = source.PictureFile,
                             BorderColor = source.BorderColor,
@@ -164,10 +164,10 @@ namespace meltaRo
                             BorderShadowColor = source.BorderShadowColor,
                             BorderShadowOpacity = source.BorderShadowOpacity,
                             BorderShadowBlurRadius = source.BorderShadowBlurRadius,
-                            Left = source.Left + 20d,
-                            Top = source.Top + 20d,
-                            Width = source.Width,
-                            Height = source.Height,
+                            PictureLeft = source.PictureLeft + 20d,
+                            PictureTop = source.PictureTop + 20d,
+                            PictureWidth = source.PictureWidth,
+                            PictureHeight = source.PictureHeight,
                             ZIndex = source.ZIndex,
                             EnlargeEnabled = source.EnlargeEnabled,
                             EnlargeScale = source.EnlargeScale,
@@ -187,8 +187,8 @@ namespace meltaRo
                     {
                         PictureList.Add(new PictureData()
                         {
-                            Id = pictureId,
-                            PageId = currentPage.Id,
+                            PictureID = pictureId,
+                            PageID = currentPage.PageID,
                             PictureName = record.PictureName,
                             PictureFile = record.PictureFile,
                             BorderColor = (Color)ColorConverter.ConvertFromString(record.BorderColor),
@@ -200,10 +200,10 @@ namespace meltaRo
                             BorderShadowColor = (Color)ColorConverter.ConvertFromString(record.BorderShadowColor),
                             BorderShadowOpacity = record.BorderShadowOpacity,
                             BorderShadowBlurRadius = record.BorderShadowBlurRadius,
-                            Left = record.Left,
-                            Top = record.Top,
-                            Width = record.Width,
-                            Height = record.Height,
+                            PictureLeft = record.Left,
+                            PictureTop = record.Top,
+                            PictureWidth = record.Width,
+                            PictureHeight = record.Height,
                             ZIndex = record.ZIndex,
                             TransitionID = record.TransitionID,
                         });
@@ -217,13 +217,13 @@ namespace meltaRo
             if (activationState.ElementType == ElementTypes.Video)
             {
                 int videoId = GetMaxVideoValue() + 1;
-                if (activationState.ElementKey == currentPage.Id)
+                if (activationState.ElementKey == currentPage.PageID)
                 {
                     found = false;
                     VideoData source = null;
                     for (int i = 0; i < VideoList.Count; i++)
                     {
-                        if (VideoList[i].Id == activationState.ElementId)
+                        if (VideoList[i].VideoID == activationState.ElementId)
                         {
                             source = VideoList[i];
                             found = true;
@@ -234,8 +234,8 @@ namespace meltaRo
                     {
                         VideoList.Add(new VideoData()
                         {
-                            Id = videoId,
-                            PageId = currentPage.Id,
+                            VideoID = videoId,
+                            PageID = currentPage.PageID,
                             VideoName = source.VideoName,
                             VideoFile = source.VideoFile,
                             LoopPlay = source.LoopPlay,
@@ -248,10 +248,10 @@ namespace meltaRo
                             BorderShadowColor = source.BorderShadowColor,
                             BorderShadowOpacity = source.BorderShadowOpacity,
                             BorderShadowBlurRadius = source.BorderShadowBlurRadius,
-                            Left = source.Left + 20d,
-                            Top = source.Top + 20d,
-                            Width = source.Width,
-                            Height = source.Height,
+                            VideoLeft = source.VideoLeft + 20d,
+                            VideoTop = source.VideoTop + 20d,
+                            VideoWidth = source.VideoWidth,
+                            VideoHeight = source.VideoHeight,
                             ZIndex = source.ZIndex,
                             TransitionID = source.TransitionID,
                         });
@@ -268,8 +268,8 @@ namespace meltaRo
                     {
                         VideoList.Add(new VideoData()
                         {
-                            Id = videoId,
-                            PageId = currentPage.Id,
+                            VideoID = videoId,
+                            PageID = currentPage.PageID,
                             VideoName = record.VideoName,
                             VideoFile = record.VideoFile,
                             LoopPlay = record.LoopPlay,
@@ -282,10 +282,10 @@ namespace meltaRo
                             BorderShadowColor = (Color)ColorConverter.ConvertFromString(record.BorderShadowColor),
                             BorderShadowOpacity = record.BorderShadowOpacity,
                             BorderShadowBlurRadius = record.BorderShadowBlurRadius,
-                            Left = record.Left,
-                            Top = record.Top,
-                            Width = record.Width,
-                            Height = record.Height,
+                            VideoLeft = record.Left,
+                            VideoTop = record.Top,
+                            VideoWidth = record.Width,
+                            VideoHeight = record.Height,
                             ZIndex = record.ZIndex,
                             TransitionID = record.TransitionID,
                         });
@@ -299,13 +299,13 @@ namespace meltaRo
             if (activationState.ElementType == ElementTypes.Gif)
             {
                 int gifId = GetMaxGifValue() + 1;
-                if (activationState.ElementKey == currentPage.Id)
+                if (activationState.ElementKey == currentPage.PageID)
                 {
                     found = false;
                     GifData source = null;
                     for (int i = 0; i < GifList.Count; i++)
                     {
-                        if (GifList[i].Id == activationState.ElementId)
+                        if (GifList[i].GifID == activationState.ElementId)
                         {
                             source = GifList[i];
                             found = true;
@@ -316,8 +316,8 @@ namespace meltaRo
                     {
                         GifList.Add(new GifData()
                         {
-                            Id = gifId,
-                            PageId = currentPage.Id,
+                            GifID = gifId,
+                            PageID = currentPage.PageID,
                             GifName = source.GifName,
                             GifFile = source.GifFile,
                             BackMode = source.BackMode,
@@ -335,12 +335,12 @@ namespace meltaRo
                             BorderShadowColor = source.BorderShadowColor,
                             BorderShadowOpacity = source.BorderShadowOpacity,
                             BorderShadowBlurRadius = source.BorderShadowBlurRadius,
-                            Left = source.Left + 20d,
-                            Top = source.Top + 20d,
-                            Width = source.Width,
-                            Height = source.Height,
+                            GifLeft = source.GifLeft + 20d,
+                            GifTop = source.GifTop + 20d,
+                            GifWidth = source.GifWidth,
+                            GifHeight = source.GifHeight,
                             ZIndex = source.ZIndex,
-                            TransitionId = source.TransitionId,
+                            TransitionID = source.TransitionID,
                         });
                         RebuildGifElements();
                         mblnPageDataChanged = true;
@@ -355,8 +355,8 @@ namespace meltaRo
                     {
                         GifList.Add(new GifData()
                         {
-                            Id = gifId,
-                            PageId = currentPage.Id,
+                            GifID = gifId,
+                            PageID = currentPage.PageID,
                             GifName = record.GifName,
                             GifFile = record.GifFile,
                             BackMode = (ElementBackModes)record.BackMode,
@@ -374,12 +374,12 @@ namespace meltaRo
                             BorderShadowColor = (Color)ColorConverter.ConvertFromString(record.BorderShadowColor),
                             BorderShadowOpacity = record.BorderShadowOpacity,
                             BorderShadowBlurRadius = record.BorderShadowBlurRadius,
-                            Left = record.Left,
-                            Top = record.Top,
-                            Width = record.Width,
-                            Height = record.Height,
+                            GifLeft = record.Left,
+                            GifTop = record.Top,
+                            GifWidth = record.Width,
+                            GifHeight = record.Height,
                             ZIndex = record.ZIndex,
-                            TransitionId = record.TransitionId,
+                            TransitionID = record.TransitionID,
                         });
                         RebuildGifElements();
                         mblnPageDataChanged = true;
@@ -391,13 +391,13 @@ namespace meltaRo
             if (activationState.ElementType == ElementTypes.TextBlock)
             {
                 int textBlockId = GetMaxTextBlockValue() + 1;
-                if (activationState.ElementKey == currentPage.Id)
+                if (activationState.ElementKey == currentPage.PageID)
                 {
                     found = false;
                     TextBlockData source = null;
                     for (int i = 0; i < TextBlockList.Count; i++)
                     {
-                        if (TextBlockList[i].Id == activationState.ElementId)
+                        if (TextBlockList[i].TextBlockID == activationState.ElementId)
                         {
                             source = TextBlockList[i];
                             found = true;
@@ -408,8 +408,8 @@ namespace meltaRo
                     {
                         TextBlockList.Add(new TextBlockData()
                         {
-                            Id = textBlockId,
-                            PageId = currentPage.Id,
+                            TextBlockID = textBlockId,
+                            PageID = currentPage.PageID,
                             TextBlockName = source.TextBlockName,
                             TextContent = source.TextContent,
                             TextFormat = source.TextFormat,
@@ -434,10 +434,10 @@ namespace meltaRo
                             TextShadowColor = source.TextShadowColor,
                             TextShadowOpacity = source.TextShadowOpacity,
                             TextShadowBlurRadius = source.TextShadowBlurRadius,
-                            Left = source.Left + 20d,
-                            Top = source.Top + 20d,
-                            Width = source.Width,
-                            Height = source.Height,
+                            TextBlockLeft = source.TextBlockLeft + 20d,
+                            TextBlockTop = source.TextBlockTop + 20d,
+                            TextBlockWidth = source.TextBlockWidth,
+                            TextBlockHeight = source.TextBlockHeight,
                             ZIndex = source.ZIndex,
                             TransitionID = source.TransitionID,
                         });
@@ -454,8 +454,8 @@ namespace meltaRo
                     {
                         TextBlockList.Add(new TextBlockData()
                         {
-                            Id = textBlockId,
-                            PageId = currentPage.Id,
+                            TextBlockID = textBlockId,
+                            PageID = currentPage.PageID,
                             TextBlockName = record.TextBlockName,
                             TextContent = record.TextContent,
                             TextFormat = record.TextFormat,
@@ -480,10 +480,10 @@ namespace meltaRo
                             TextShadowColor = (Color)ColorConverter.ConvertFromString(record.TextShadowColor),
                             TextShadowOpacity = record.TextShadowOpacity,
                             TextShadowBlurRadius = record.TextShadowBlurRadius,
-                            Left = record.Left,
-                            Top = record.Top,
-                            Width = record.Width,
-                            Height = record.Height,
+                            TextBlockLeft = record.Left,
+                            TextBlockTop = record.Top,
+                            TextBlockWidth = record.Width,
+                            TextBlockHeight = record.Height,
                             ZIndex = record.ZIndex,
                             TransitionID = record.TransitionID,
                         });
@@ -497,13 +497,13 @@ namespace meltaRo
             if (activationState.ElementType == ElementTypes.Web)
             {
                 int webId = GetMaxWebValue() + 1;
-                if (activationState.ElementKey == currentPage.Id)
+                if (activationState.ElementKey == currentPage.PageID)
                 {
                     found = false;
                     WebData source = null;
                     for (int i = 0; i < WebList.Count; i++)
                     {
-                        if (WebList[i].Id == activationState.ElementId)
+                        if (WebList[i].WebID == activationState.ElementId)
                         {
                             source = WebList[i];
                             found = true;
@@ -514,10 +514,10 @@ namespace meltaRo
                     {
                         WebList.Add(new WebData()
                         {
-                            Id = webId,
-                            PageId = currentPage.Id,
+                            WebID = webId,
+                            PageID = currentPage.PageID,
                             WebName = source.WebName,
-                            Url = source.Url,
+                            URL = source.URL,
                             BackMode = source.BackMode,
                             BackColor = source.BackColor,
                             GradientColor1 = source.GradientColor1,
@@ -533,10 +533,10 @@ namespace meltaRo
                             BorderShadowColor = source.BorderShadowColor,
                             BorderShadowOpacity = source.BorderShadowOpacity,
                             BorderShadowBlurRadius = source.BorderShadowBlurRadius,
-                            Left = source.Left + 20d,
-                            Top = source.Top + 20d,
-                            Width = source.Width,
-                            Height = source.Height,
+                            WebLeft = source.WebLeft + 20d,
+                            WebTop = source.WebTop + 20d,
+                            WebWidth = source.WebWidth,
+                            WebHeight = source.WebHeight,
                             ZIndex = source.ZIndex,
                             TransitionID = source.TransitionID,
                         });
@@ -553,10 +553,10 @@ namespace meltaRo
                     {
                         WebList.Add(new WebData()
                         {
-                            Id = webId,
-                            PageId = currentPage.Id,
+                            WebID = webId,
+                            PageID = currentPage.PageID,
                             WebName = record.WebName,
-                            Url = record.Url,
+                            URL = record.Url,
                             BackMode = (ElementBackModes)record.BackMode,
                             BackColor = (Color)ColorConverter.ConvertFromString(record.BackColor),
                             GradientColor1 = (Color)ColorConverter.ConvertFromString(record.GradientColor1),
@@ -572,10 +572,10 @@ namespace meltaRo
                             BorderShadowColor = (Color)ColorConverter.ConvertFromString(record.BorderShadowColor),
                             BorderShadowOpacity = record.BorderShadowOpacity,
                             BorderShadowBlurRadius = record.BorderShadowBlurRadius,
-                            Left = record.Left,
-                            Top = record.Top,
-                            Width = record.Width,
-                            Height = record.Height,
+                            WebLeft = record.Left,
+                            WebTop = record.Top,
+                            WebWidth = record.Width,
+                            WebHeight = record.Height,
                             ZIndex = record.ZIndex,
                             TransitionID = record.TransitionID,
                         });
@@ -589,13 +589,13 @@ namespace meltaRo
             if (activationState.ElementType == ElementTypes.Pdf)
             {
                 int pdfId = GetMaxPdfValue() + 1;
-                if (activationState.ElementKey == currentPage.Id)
+                if (activationState.ElementKey == currentPage.PageID)
                 {
                     found = false;
                     PdfData source = null;
                     for (int i = 0; i < PdfList.Count; i++)
                     {
-                        if (PdfList[i].Id == activationState.ElementId)
+                        if (PdfList[i].PdfID == activationState.ElementId)
                         {
                             source = PdfList[i];
                             found = true;
@@ -606,8 +606,8 @@ namespace meltaRo
                     {
                         PdfList.Add(new PdfData()
                         {
-                            Id = pdfId,
-                            PageId = currentPage.Id,
+                            PdfID = pdfId,
+                            PageID = currentPage.PageID,
                             PdfName = source.PdfName,
                             PdfFile = source.PdfFile,
                             DefaultSize = source.DefaultSize,
@@ -629,10 +629,10 @@ namespace meltaRo
                             BorderShadowColor = source.BorderShadowColor,
                             BorderShadowOpacity = source.BorderShadowOpacity,
                             BorderShadowBlurRadius = source.BorderShadowBlurRadius,
-                            Left = source.Left + 20d,
-                            Top = source.Top + 20d,
-                            Width = source.Width,
-                            Height = source.Height,
+                            PdfLeft = source.PdfLeft + 20d,
+                            PdfTop = source.PdfTop + 20d,
+                            PdfWidth = source.PdfWidth,
+                            PdfHeight = source.PdfHeight,
                             ZIndex = source.ZIndex,
                             TransitionID = source.TransitionID,
                         });
@@ -649,8 +649,8 @@ namespace meltaRo
                     {
                         PdfList.Add(new PdfData()
                         {
-                            Id = pdfId,
-                            PageId = currentPage.Id,
+                            PdfID = pdfId,
+                            PageID = currentPage.PageID,
                             PdfName = record.PdfName,
                             PdfFile = record.PdfFile,
                             DefaultSize = (PdfDefaultSize)record.DefaultSize,
@@ -672,10 +672,10 @@ namespace meltaRo
                             BorderShadowColor = (Color)ColorConverter.ConvertFromString(record.BorderShadowColor),
                             BorderShadowOpacity = record.BorderShadowOpacity,
                             BorderShadowBlurRadius = record.BorderShadowBlurRadius,
-                            Left = record.Left,
-                            Top = record.Top,
-                            Width = record.Width,
-                            Height = record.Height,
+                            PdfLeft = record.Left,
+                            PdfTop = record.Top,
+                            PdfWidth = record.Width,
+                            PdfHeight = record.Height,
                             ZIndex = record.ZIndex,
                             TransitionID = record.TransitionID,
                         });
@@ -689,13 +689,13 @@ namespace meltaRo
             if (activationState.ElementType == ElementTypes.Flash)
             {
                 int flashId = GetMaxFlashValue() + 1;
-                if (activationState.ElementKey == currentPage.Id)
+                if (activationState.ElementKey == currentPage.PageID)
                 {
                     found = false;
                     FlashData source = null;
                     for (int i = 0; i < FlashList.Count; i++)
                     {
-                        if (FlashList[i].Id == activationState.ElementId)
+                        if (FlashList[i].FlashID == activationState.ElementId)
                         {
                             source = FlashList[i];
                             found = true;
@@ -706,8 +706,8 @@ namespace meltaRo
                     {
                         FlashList.Add(new FlashData()
                         {
-                            Id = flashId,
-                            PageId = currentPage.Id,
+                            FlashID = flashId,
+                            PageID = currentPage.PageID,
                             FlashName = source.FlashName,
                             FlashFile = source.FlashFile,
                             BackMode = source.BackMode,
@@ -725,12 +725,12 @@ namespace meltaRo
                             BorderShadowColor = source.BorderShadowColor,
                             BorderShadowOpacity = source.BorderShadowOpacity,
                             BorderShadowBlurRadius = source.BorderShadowBlurRadius,
-                            Left = source.Left + 20d,
-                            Top = source.Top + 20d,
-                            Width = source.Width,
-                            Height = source.Height,
+                            FlashLeft = source.FlashLeft + 20d,
+                            FlashTop = source.FlashTop + 20d,
+                            FlashWidth = source.FlashWidth,
+                            FlashHeight = source.FlashHeight,
                             ZIndex = source.ZIndex,
-                            TransitionId = source.TransitionId,
+                            TransitionID = source.TransitionID,
                         });
                         RenderFlashElements();
                         mblnPageDataChanged = true;
@@ -745,8 +745,8 @@ namespace meltaRo
                     {
                         FlashList.Add(new FlashData()
                         {
-                            Id = flashId,
-                            PageId = currentPage.Id,
+                            FlashID = flashId,
+                            PageID = currentPage.PageID,
                             FlashName = record.FlashName,
                             FlashFile = record.FlashFile,
                             BackMode = (ElementBackModes)record.BackMode,
@@ -764,12 +764,12 @@ namespace meltaRo
                             BorderShadowColor = (Color)ColorConverter.ConvertFromString(record.BorderShadowColor),
                             BorderShadowOpacity = record.BorderShadowOpacity,
                             BorderShadowBlurRadius = record.BorderShadowBlurRadius,
-                            Left = record.Left,
-                            Top = record.Top,
-                            Width = record.Width,
-                            Height = record.Height,
+                            FlashLeft = record.Left,
+                            FlashTop = record.Top,
+                            FlashWidth = record.Width,
+                            FlashHeight = record.Height,
                             ZIndex = record.ZIndex,
-                            TransitionId = record.TransitionId,
+                            TransitionID = record.TransitionID,
                         });
                         RenderFlashElements();
                         mblnPageDataChanged = true;
@@ -781,13 +781,13 @@ namespace meltaRo
             if (activationState.ElementType == ElementTypes.MessageBoard)
             {
                 int messageBoardId = GetMaxMessageBoardValue() + 1;
-                if (activationState.ElementKey == currentPage.Id)
+                if (activationState.ElementKey == currentPage.PageID)
                 {
                     found = false;
                     MessageBoardData source = null;
                     for (int i = 0; i < MessageBoardList.Count; i++)
                     {
-                        if (MessageBoardList[i].Id == activationState.ElementId)
+                        if (MessageBoardList[i].MessageBoardID == activationState.ElementId)
                         {
                             source = MessageBoardList[i];
                             found = true;
@@ -798,8 +798,8 @@ namespace meltaRo
                     {
                         MessageBoardList.Add(new MessageBoardData()
                         {
-                            Id = messageBoardId,
-                            PageId = currentPage.Id,
+                            MessageBoardID = messageBoardId,
+                            PageID = currentPage.PageID,
                             MessageBoardName = source.MessageBoardName,
                             OutputFolder = source.OutputFolder,
                             BackMode = source.BackMode,
@@ -817,10 +817,10 @@ namespace meltaRo
                             BorderShadowColor = source.BorderShadowColor,
                             BorderShadowOpacity = source.BorderShadowOpacity,
                             BorderShadowBlurRadius = source.BorderShadowBlurRadius,
-                            Left = source.Left + 20d,
-                            Top = source.Top + 20d,
-                            Width = source.Width,
-                            Height = source.Height,
+                            MessageBoardLeft = source.MessageBoardLeft + 20d,
+                            MessageBoardTop = source.MessageBoardTop + 20d,
+                            MessageBoardWidth = source.MessageBoardWidth,
+                            MessageBoardHeight = source.MessageBoardHeight,
                             ZIndex = source.ZIndex,
                             UploadToFtpServer = source.UploadToFtpServer,
                             FtpServer = source.FtpServer,
@@ -841,7 +841,7 @@ namespace meltaRo
                             Subject = source.Subject,
                             InkColor = source.InkColor,
                             InkWidth = source.InkWidth,
-                            TransitionId = source.TransitionId,
+                            TransitionID = source.TransitionID,
                         });
                         BuildMessageBoardItems();
                         mblnPageDataChanged = true;
@@ -856,8 +856,8 @@ namespace meltaRo
                     {
                         MessageBoardList.Add(new MessageBoardData()
                         {
-                            Id = messageBoardId,
-                            PageId = currentPage.Id,
+                            MessageBoardID = messageBoardId,
+                            PageID = currentPage.PageID,
                             MessageBoardName = record.MessageBoardName,
                             OutputFolder = record.OutputFolder,
                             BackMode = (ElementBackModes)record.BackMode,
@@ -875,10 +875,10 @@ namespace meltaRo
                             BorderShadowColor = (Color)ColorConverter.ConvertFromString(record.BorderShadowColor),
                             BorderShadowOpacity = record.BorderShadowOpacity,
                             BorderShadowBlurRadius = record.BorderShadowBlurRadius,
-                            Left = record.Left,
-                            Top = record.Top,
-                            Width = record.Width,
-                            Height = record.Height,
+                            MessageBoardLeft = record.Left,
+                            MessageBoardTop = record.Top,
+                            MessageBoardWidth = record.Width,
+                            MessageBoardHeight = record.Height,
                             ZIndex = record.ZIndex,
                             UploadToFtpServer = record.UploadToFtpServer,
                             FtpServer = record.FtpServer,
@@ -899,7 +899,7 @@ namespace meltaRo
                             Subject = record.Subject,
                             InkColor = (Color)ColorConverter.ConvertFromString(record.InkColor),
                             InkWidth = record.InkWidth,
-                            TransitionId = record.TransitionId,
+                            TransitionID = record.TransitionID,
                         });
                         BuildMessageBoardItems();
                         mblnPageDataChanged = true;

@@ -22,7 +22,7 @@ namespace meltaRo
             int j = TextBlockList.Count - 1;
 
             Border o = new Border();
-            o.Name = "textBorderName" + TextBlockList[j].Id.ToString();
+            o.Name = "textBorderName" + TextBlockList[j].TextBlockID.ToString();
 
             if (TextBlockList[j].BackMode == ElementBackModes.Color)
             {
@@ -77,7 +77,7 @@ namespace meltaRo
             richText.Background = Brushes.Transparent;
             richText.BorderBrush = Brushes.Transparent;
             richText.IsReadOnly = true;
-            richText.Name = "textName" + TextBlockList[j].Id.ToString();
+            richText.Name = "textName" + TextBlockList[j].TextBlockID.ToString();
 
             if (TextBlockList[j].IsShowTextShadow)
             {
@@ -108,11 +108,11 @@ namespace meltaRo
 
             DesignerItem dItem = new DesignerItem();
             dItem.Content = o;
-            dItem.Name = "dItemName" + TextBlockList[j].Id.ToString();
+            dItem.Name = "dItemName" + TextBlockList[j].TextBlockID.ToString();
             dItem.ElementType = ElementTypes.TextBlock;
-            dItem.ElementId = TextBlockList[j].Id;
-            dItem.Width = TextBlockList[j].Width;
-            dItem.Height = TextBlockList[j].Height;
+            dItem.ElementID = TextBlockList[j].TextBlockID;
+            dItem.Width = TextBlockList[j].TextBlockWidth;
+            dItem.Height = TextBlockList[j].TextBlockHeight;
 
             if (TextBlockList[j].Angle != 0)
             {
@@ -128,18 +128,18 @@ namespace meltaRo
             cvPage.RegisterName(richText.Name, richText);
 
             #region 设置文本框位置
-            Canvas.SetLeft(dItem, TextBlockList[j].X);
-            Canvas.SetTop(dItem, TextBlockList[j].Y);
+            Canvas.SetLeft(dItem, TextBlockList[j].TextBlockLeft);
+            Canvas.SetTop(dItem, TextBlockList[j].TextBlockTop);
             Panel.SetZIndex(dItem, ElementList.Count);
             #endregion
 
-            string itemText = TextBlockList[j].Name + "(Text)";
+            string itemText = TextBlockList[j].TextBlockName + "(Text)";
 
             ElementData ed = new ElementData();
-            ed.Type = ElementTypes.TextBlock;
-            ed.ZOrder = ElementList.Count;
-            ed.Id = TextBlockList[j].Id;
-            ed.ItemText = itemText;
+            ed.ElementType = ElementTypes.TextBlock;
+            ed.ElementZOrder = ElementList.Count;
+            ed.ElementID = TextBlockList[j].TextBlockID;
+            ed.ElementItemString = itemText;
             ed.IsSelected = false;
             ElementList.Add(ed);
 
@@ -155,26 +155,26 @@ namespace meltaRo
             int j = VideoList.Count - 1;
 
             Border o = new Border();
-            o.Name = "BorderName" + VideoList[j].Id.ToString();
-            string z = $@"{App.ResourceFolder}\{VideoList[j].FileName}";
+            o.Name = "BorderName" + VideoList[j].VideoID.ToString();
+            string z = $@"{App.ResourceFolder}\{VideoList[j].VideoFileName}";
 
-            VideoList[j].Player = new MediaPlayer();
-            VideoList[j].Player.MediaEnded += PlayVideos;
-            VideoList[j].Player.MediaOpened += RefreshVideoList;
+            VideoList[j].VideoPlayer = new MediaPlayer();
+            VideoList[j].VideoPlayer.MediaEnded += PlayVideos;
+            VideoList[j].VideoPlayer.MediaOpened += RefreshVideoList;
 
             if (File.Exists(z))
             {
-                VideoList[j].Player.Open(new Uri(z));
-                VideoList[j].Player.Play();
-                VideoList[j].VideoWidth = VideoList[j].Player.NaturalVideoWidth;
-                VideoList[j].VideoHeight = VideoList[j].Player.NaturalVideoHeight;
-                VideoList[j].Duration = VideoList[j].Player.NaturalDuration;
+                VideoList[j].VideoPlayer.Open(new Uri(z));
+                VideoList[j].VideoPlayer.Play();
+                VideoList[j].VideoWidth = VideoList[j].VideoPlayer.NaturalVideoWidth;
+                VideoList[j].VideoHeight = VideoList[j].VideoPlayer.NaturalVideoHeight;
+                VideoList[j].Duration = VideoList[j].VideoPlayer.NaturalDuration;
 
                 DrawingVisual dv = new DrawingVisual();
                 using (DrawingContext dc = dv.RenderOpen())
                 {
-                    dc.DrawVideo(VideoList[j].Player,
-                        new Rect(0, 0, VideoList[j].Width, VideoList[j].Height));
+                    dc.DrawVideo(VideoList[j].VideoPlayer,
+                        new Rect(0, 0, VideoList[j].VideoWidth, VideoList[j].VideoHeight));
                 }
 
                 o.Background = new ImageBrush(new DrawingImage(dv.Drawing));
@@ -203,11 +203,11 @@ namespace meltaRo
 
             DesignerItem dItem = new DesignerItem();
             dItem.Content = o;
-            dItem.Name = "dItemName" + VideoList[j].Id.ToString();
+            dItem.Name = "dItemName" + VideoList[j].VideoID.ToString();
             dItem.ElementType = ElementTypes.Video;
-            dItem.ElementId = VideoList[j].Id;
-            dItem.Width = VideoList[j].Width;
-            dItem.Height = VideoList[j].Height;
+            dItem.ElementID = VideoList[j].VideoID;
+            dItem.Width = VideoList[j].VideoWidth;
+            dItem.Height = VideoList[j].VideoHeight;
 
             if (VideoList[j].Angle != 0)
             {
@@ -221,17 +221,17 @@ namespace meltaRo
             cvPage.RegisterName(dItem.Name, dItem);
             cvPage.RegisterName(o.Name, o);
 
-            Canvas.SetLeft(dItem, VideoList[j].X);
-            Canvas.SetTop(dItem, VideoList[j].Y);
+            Canvas.SetLeft(dItem, VideoList[j].VideoLeft);
+            Canvas.SetTop(dItem, VideoList[j].VideoTop);
             Panel.SetZIndex(dItem, ElementList.Count);
 
-            string itemText = VideoList[j].Name + "(Video)";
+            string itemText = VideoList[j].VideoName + "(Video)";
 
             ElementData ed = new ElementData();
-            ed.Type = ElementTypes.Video;
-            ed.ZOrder = ElementList.Count;
-            ed.Id = VideoList[j].Id;
-            ed.ItemText = itemText;
+            ed.ElementType = ElementTypes.Video;
+            ed.ElementZOrder = ElementList.Count;
+            ed.ElementID = VideoList[j].VideoID;
+            ed.ElementItemString = itemText;
             ed.IsSelected = false;
             ElementList.Add(ed);
 

@@ -126,7 +126,7 @@ namespace meltaRo
                 PictureBorderShadowOffset = 0d,
                 PictureBorderShadowVisible = false,
                 PictureBorderWidth = 5d,
-                PictureAngle = 315d,
+                Angle = 315d,
                 PictureBorderShadowColor = Colors.Black.ToString(),
                 PictureBorderShadowMediaColor = Colors.Black,
                 RoundRectRadius = 5d,
@@ -234,7 +234,7 @@ namespace meltaRo
                 TextBlockIndex = nTextBlockIndex,
                 TextBlockName = szTextBlockName,
                 CategoryGroupID = selectedIndex,
-                TextBlockFileName = szFileName,
+                RtfFileName = szFileName,
                 TextFontSize = 30d,
                 ElementBackColorMode = ElementBackModes.SingleColor,
                 ElementBackColor = Colors.White,
@@ -269,7 +269,7 @@ namespace meltaRo
             });
 
             BuildTextBlockItems();
-            LoadTextBlockContent(TextBlockList[TextBlockList.Count - 1].TextBlockFileName);
+            LoadTextBlockContent(TextBlockList[TextBlockList.Count - 1].RtfFileName);
 
             if (!ButtonDataChanged)
                 cmbElement.SelectedIndex = ElementList.Count - 1;

@@ -55,7 +55,7 @@ namespace meltaRo
                 SetPropertyDescription(o, OesurjrXCusgAUc763f(121134));
                 aa = new ButtonEditSettings();
                 aa.IsTextEditable = false;
-                AddDefaultButtonClickHandler(aa, new RoutedEventHandler(kWw67eAowe));
+                AddDefaultButtonClickHandler(aa, new RoutedEventHandler(ChooseFlashFile));
                 SetPropertyEditSettings(o, aa);
                 nX83JGwcElfx3C8qKgas(o, true);
                 definitions.Add(o);

@@ -34,16 +34,16 @@ namespace meltaRo
 				}
 
 				App.LatestVideoFolder = System.IO.Path.GetDirectoryName(dlg.FileName);
-				intVideoIndex = FindVideoIndex(ElementList[cmbElement.SelectedIndex].mintElementNo);
+				intVideoIndex = FindVideoIndex(ElementList[cmbElement.SelectedIndex].ElementID);
 				strOldFilename = dlg.FileName;
 				strNewFilename = System.Convert.ToString(App.ResourceFolder + "\\thumbnail\\" + dlg.SafeFileName);
 
 				if (!System.IO.File.Exists(strNewFilename))
 				{
-					if (VideoList[intVideoIndex].mclsMediaPlayer != null)
+					if (VideoList[intVideoIndex].VideoPlayer != null)
 					{
-						VideoList[intVideoIndex].mclsMediaPlayer.Stop();
-						VideoList[intVideoIndex].mclsMediaPlayer.Close();
+						VideoList[intVideoIndex].VideoPlayer.Stop();
+						VideoList[intVideoIndex].VideoPlayer.Close();
 					}
 
 					System.IO.File.Copy(strOldFilename, strNewFilename);
@@ -65,10 +65,10 @@ namespace meltaRo
 					{
 						if (VideoList[intCnt].mstrVideoFilename.ToLower() == dlg.SafeFileName.ToLower())
 						{
-							if (VideoList[intCnt].mclsMediaPlayer != null)
+							if (VideoList[intCnt].VideoPlayer != null)
 							{
-								VideoList[intCnt].mclsMediaPlayer.Stop();
-								VideoList[intCnt].mclsMediaPlayer.Close();
+								VideoList[intCnt].VideoPlayer.Stop();
+								VideoList[intCnt].VideoPlayer.Close();
 								blnPlayerClosed = true;
 							}
 						}
@@ -103,23 +103,23 @@ namespace meltaRo
 			DrawingVisual drawingVisual = new DrawingVisual();
 			using (DrawingContext drawingContext = drawingVisual.RenderOpen())
 			{
-				drawingContext.DrawVideo(VideoList[intVideoIndex].mclsMediaPlayer, new Rect(0, 0, VideoList[intVideoIndex].mintWidth, VideoList[intVideoIndex].mintHeight));
+				drawingContext.DrawVideo(VideoList[intVideoIndex].VideoPlayer, new Rect(0, 0, VideoList[intVideoIndex].mintWidth, VideoList[intVideoIndex].mintHeight));
 			}
 
-			if (VideoList[intVideoIndex].mclsMediaPlayer == null)
+			if (VideoList[intVideoIndex].VideoPlayer == null)
 			{
-				VideoList[intVideoIndex].mclsMediaPlayer = new MediaPlayer();
+				VideoList[intVideoIndex].VideoPlayer = new MediaPlayer();
 			}
 			else
 			{
-				VideoList[intVideoIndex].mclsMediaPlayer.Stop();
-				VideoList[intVideoIndex].mclsMediaPlayer.Close();
+				VideoList[intVideoIndex].VideoPlayer.Stop();
+				VideoList[intVideoIndex].VideoPlayer.Close();
 			}
 
-			VideoList[intVideoIndex].mclsMediaPlayer.Open(new System.Uri(strNewFilename));
-			VideoList[intVideoIndex].mclsMediaPlayer.Play();
+			VideoList[intVideoIndex].VideoPlayer.Open(new System.Uri(strNewFilename));
+			VideoList[intVideoIndex].VideoPlayer.Play();
 
-			Border brdVideo = FindName("brdVideo" + ElementList[cmbElement.SelectedIndex].mintElementNo.ToString()) as Border;
+			Border brdVideo = FindName("brdVideo" + ElementList[cmbElement.SelectedIndex].ElementID.ToString()) as Border;
 			if (brdVideo != null)
 			{
 				brdVideo.Background = new System.Windows.Media.ImageBrush(new System.Windows.Media.DrawingImage(drawingVisual.Drawing));
@@ -185,7 +185,7 @@ namespace meltaRo
 				}
 			}
 
-			intFlashIndex = FindFlashIndex(ElementList[cmbElement.SelectedIndex].mintElementNo);
+			intFlashIndex = FindFlashIndex(ElementList[cmbElement.SelectedIndex].ElementID);
 			FlashList[intFlashIndex].mstrFlashFilename = dlg.SafeFileName;
 			LoadFlashContent(dlg.SafeFileName);
 			mblnPageDataChanged = true;
@@ -246,7 +246,7 @@ namespace meltaRo
 				}
 			}
 
-			intGifIndex = FindGifIndex(ElementList[cmbElement.SelectedIndex].mintElementNo);
+			intGifIndex = FindGifIndex(ElementList[cmbElement.SelectedIndex].ElementID);
 			GifList[intGifIndex].mstrGifFilename = dlg.SafeFileName;
 			LoadGifImages(dlg.SafeFileName);
 			mblnPageDataChanged = true;
@@ -267,7 +267,7 @@ namespace meltaRo
 			strPath = (string)(dlg.SelectedPath);
 
 			((TextEdit)sender).Text = strPath;
-			intMessageBoardIndex = FindMessageBoardIndex(ElementList[cmbElement.SelectedIndex].mintElementNo);
+			intMessageBoardIndex = FindMessageBoardIndex(ElementList[cmbElement.SelectedIndex].ElementID);
 			MessageBoardList[intMessageBoardIndex].mstrPath = strPath;
 
 			mblnPageDataChanged = true;

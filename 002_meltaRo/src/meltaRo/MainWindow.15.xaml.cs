@@ -99,29 +99,29 @@ namespace meltaRo
             {
                 if (VideoList[i].VideoFileName.ToLower() == reqFileName.ToLower())
                 {
-                    if (VideoList[i].Player == null)
+                    if (VideoList[i].VideoPlayer == null)
                     {
-                        VideoList[i].Player = new MediaPlayer();
+                        VideoList[i].VideoPlayer = new MediaPlayer();
                     }
                     else
                     {
-                        VideoList[i].Player.Stop();
-                        VideoList[i].Player.Close();
+                        VideoList[i].VideoPlayer.Stop();
+                        VideoList[i].VideoPlayer.Close();
                     }
 
-                    VideoList[i].Player.Open(new System.Uri(tempVideo));
+                    VideoList[i].VideoPlayer.Open(new System.Uri(tempVideo));
 
-                    VideoList[i].Player.Play();
+                    VideoList[i].VideoPlayer.Play();
 
-                    VideoList[i].NaturalVideoWidth = VideoList[i].Player.NaturalVideoWidth;
-                    VideoList[i].NaturalVideoHeight = VideoList[i].Player.NaturalVideoHeight;
-                    VideoList[i].NaturalDuration = VideoList[i].Player.NaturalDuration;
+                    VideoList[i].NaturalVideoWidth = VideoList[i].VideoPlayer.NaturalVideoWidth;
+                    VideoList[i].NaturalVideoHeight = VideoList[i].VideoPlayer.NaturalVideoHeight;
+                    VideoList[i].NaturalDuration = VideoList[i].VideoPlayer.NaturalDuration;
 
                     DrawingVisual drawingVisual = new DrawingVisual();
 
                     using (DrawingContext drawingContext = drawingVisual.RenderOpen())
                     {
-                        drawingContext.DrawVideo(VideoList[i].Player, new System.Windows.Rect(0, 0, VideoList[i].Width, VideoList[i].Height));
+                        drawingContext.DrawVideo(VideoList[i].VideoPlayer, new System.Windows.Rect(0, 0, VideoList[i].VideoWidth, VideoList[i].VideoHeight));
                     }
 
                     tempId = "VK_VIDEO" + VideoList[i].ElementId.ToString();
@@ -229,9 +229,9 @@ namespace meltaRo
         {
             int i;
 
-            OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType, ElementList[cmbElement.SelectedIndex].ElementId, "VK_BUTTON");
+            OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType, ElementList[cmbElement.SelectedIndex].ElementID, "VK_BUTTON");
 
-            i = FindButtonIndex(ElementList[cmbElement.SelectedIndex].ElementId);
+            i = FindButtonIndex(ElementList[cmbElement.SelectedIndex].ElementID);
             (sender as TextEdit).Text = ButtonList[i].BorderShadowEnabled;
         }
 
@@ -239,9 +239,9 @@ namespace meltaRo
         {
             int i;
 
-            OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType, ElementList[cmbElement.SelectedIndex].ElementId, "VK_CONTENT");
+            OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType, ElementList[cmbElement.SelectedIndex].ElementID, "VK_CONTENT");
 
-            i = FindButtonIndex(ElementList[cmbElement.SelectedIndex].ElementId);
+            i = FindButtonIndex(ElementList[cmbElement.SelectedIndex].ElementID);
             (sender as TextEdit).Text = ButtonList[i].TextShadowEnabled;
         }
 
@@ -249,9 +249,9 @@ namespace meltaRo
         {
             int i;
 
-            OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType, ElementList[cmbElement.SelectedIndex].ElementId, "VK_IMAGE");
+            OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType, ElementList[cmbElement.SelectedIndex].ElementID, "VK_IMAGE");
 
-            i = FindPictureIndex(ElementList[cmbElement.SelectedIndex].ElementId);
+            i = FindPictureIndex(ElementList[cmbElement.SelectedIndex].ElementID);
             (sender as TextEdit).Text = PictureList[i].BorderShadowEnabled;
         }
 
@@ -259,9 +259,9 @@ namespace meltaRo
         {
             int i;
 
-            OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType, ElementList[cmbElement.SelectedIndex].ElementId, "VK_TEXTBLOCK");
+            OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType, ElementList[cmbElement.SelectedIndex].ElementID, "VK_TEXTBLOCK");
 
-            i = FindTextBlockIndex(ElementList[cmbElement.SelectedIndex].ElementId);
+            i = FindTextBlockIndex(ElementList[cmbElement.SelectedIndex].ElementID);
             (sender as TextEdit).Text = TextBlockList[i].BorderShadowEnabled;
         }
 
@@ -269,9 +269,9 @@ namespace meltaRo
         {
             int i;
 
-            OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType, ElementList[cmbElement.SelectedIndex].ElementId, "VK_TEXT");
+            OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType, ElementList[cmbElement.SelectedIndex].ElementID, "VK_TEXT");
 
-            i = FindTextBlockIndex(ElementList[cmbElement.SelectedIndex].ElementId);
+            i = FindTextBlockIndex(ElementList[cmbElement.SelectedIndex].ElementID);
             (sender as TextEdit).Text = TextBlockList[i].TextShadowEnabled;
         }
 
@@ -279,9 +279,9 @@ namespace meltaRo
         {
             int i;
 
-            OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType, ElementList[cmbElement.SelectedIndex].ElementId, "VK_VIDEO");
+            OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType, ElementList[cmbElement.SelectedIndex].ElementID, "VK_VIDEO");
 
-            i = FindVideoIndex(ElementList[cmbElement.SelectedIndex].ElementId);
+            i = FindVideoIndex(ElementList[cmbElement.SelectedIndex].ElementID);
             (sender as TextEdit).Text = VideoList[i].BorderShadowEnabled;
         }
 
@@ -289,9 +289,9 @@ namespace meltaRo
         {
             int i;
 
-            OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType, ElementList[cmbElement.SelectedIndex].ElementId, "VK_WEB");
+            OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType, ElementList[cmbElement.SelectedIndex].ElementID, "VK_WEB");
 
-            i = FindWebIndex(ElementList[cmbElement.SelectedIndex].ElementId);
+            i = FindWebIndex(ElementList[cmbElement.SelectedIndex].ElementID);
             (sender as TextEdit).Text = WebList[i].BorderShadowEnabled;
         }
         #endregion

@@ -10,7 +10,7 @@ namespace meltaRo
         {
             for (int i = 0; i < ButtonList.Count; i++)
             {
-                if (ButtonList[i].Id == id)
+                if (ButtonList[i].ButtonID == id)
                 {
                     return i;
                 }
@@ -22,7 +22,7 @@ namespace meltaRo
         {
             for (int i = 0; i < PictureList.Count; i++)
             {
-                if (PictureList[i].Id == id)
+                if (PictureList[i].PictureID == id)
                 {
                     return i;
                 }
@@ -34,7 +34,7 @@ namespace meltaRo
         {
             for (int i = 0; i < TextBlockList.Count; i++)
             {
-                if (TextBlockList[i].Id == id)
+                if (TextBlockList[i].TextBlockID == id)
                 {
                     return i;
                 }
@@ -46,7 +46,7 @@ namespace meltaRo
         {
             for (int i = 0; i < VideoList.Count; i++)
             {
-                if (VideoList[i].Id == id)
+                if (VideoList[i].VideoID == id)
                 {
                     return i;
                 }
@@ -58,7 +58,7 @@ namespace meltaRo
         {
             for (int i = 0; i < WebList.Count; i++)
             {
-                if (WebList[i].Id == id)
+                if (WebList[i].WebID == id)
                 {
                     return i;
                 }
@@ -70,7 +70,7 @@ namespace meltaRo
         {
             for (int i = 0; i < PdfList.Count; i++)
             {
-                if (PdfList[i].Id == id)
+                if (PdfList[i].PdfID == id)
                 {
                     return i;
                 }
@@ -82,7 +82,7 @@ namespace meltaRo
         {
             for (int i = 0; i < FlashList.Count; i++)
             {
-                if (FlashList[i].Id == id)
+                if (FlashList[i].FlashID == id)
                 {
                     return i;
                 }
@@ -94,7 +94,7 @@ namespace meltaRo
         {
             for (int i = 0; i < GifList.Count; i++)
             {
-                if (GifList[i].Id == id)
+                if (GifList[i].GifID == id)
                 {
                     return i;
                 }
@@ -106,7 +106,7 @@ namespace meltaRo
         {
             for (int i = 0; i < MessageBoardList.Count; i++)
             {
-                if (MessageBoardList[i].Id == id)
+                if (MessageBoardList[i].MessageBoardID == id)
                 {
                     return i;
                 }
@@ -118,7 +118,7 @@ namespace meltaRo
         {
             for (int i = 0; i < PictureGalleryModuleList.Count; i++)
             {
-                if (PictureGalleryModuleList[i].Id == id)
+                if (PictureGalleryModuleList[i].PictureGalleryModuleID == id)
                 {
                     return i;
                 }
@@ -130,7 +130,7 @@ namespace meltaRo
         {
             for (int i = 0; i < VideoGalleryModuleList.Count; i++)
             {
-                if (VideoGalleryModuleList[i].Id == id)
+                if (VideoGalleryModuleList[i].VideoGalleryModuleID == id)
                 {
                     return i;
                 }
@@ -142,7 +142,7 @@ namespace meltaRo
         {
             for (int i = 0; i < WebModuleList.Count; i++)
             {
-                if (WebModuleList[i].Id == id)
+                if (WebModuleList[i].WebModuleID == id)
                 {
                     return i;
                 }
@@ -154,7 +154,7 @@ namespace meltaRo
         {
             for (int i = 0; i < PdfModuleList.Count; i++)
             {
-                if (PdfModuleList[i].Id == id)
+                if (PdfModuleList[i].PdfModuleID == id)
                 {
                     return i;
                 }
@@ -166,7 +166,7 @@ namespace meltaRo
         {
             for (int i = 0; i < MessageBoardModuleList.Count; i++)
             {
-                if (MessageBoardModuleList[i].Id == id)
+                if (MessageBoardModuleList[i].MessageBoardModuleID == id)
                 {
                     return i;
                 }

@@ -168,9 +168,9 @@ namespace meltaRo
                 App.ResourceFolder = App.ProjectFile.Substring(0, App.ProjectFile.Length - 5);
                 CleanResourceFiles();
 
-                if (currentProject.Spk.Length > 0)
+                if (currentProject.ServerPassphrase.Length > 0)
                 {
-                    currentProject.Spk = "";
+                    currentProject.ServerPassphrase = "";
                     mblnProjectDataChanged = true;
                 }
             }

@@ -16,7 +16,7 @@ namespace meltaRo {
             int i = ButtonList.Count - 1;
 
             Border pageItem = new Border();
-            pageItem.Name = "pageItem" + ButtonList[i].ID;
+            pageItem.Name = "pageItem" + ButtonList[i].ButtonID;
             if (ButtonList[i].BackGroundMode == ElementBackModes.SolidColor) {
                 pageItem.Background = new SolidColorBrush(ButtonList[i].BackGroundGradientColor);
             }
@@ -60,7 +60,7 @@ namespace meltaRo {
             pageItemDesc.Foreground = new SolidColorBrush(ButtonList[i].FontColor);
             pageItemDesc.FontSize = ButtonList[i].FontSize;
             pageItemDesc.FontFamily = new FontFamily(ButtonList[i].FontFamily);
-            pageItemDesc.Name = "pageItemDesc" + ButtonList[i].ID;
+            pageItemDesc.Name = "pageItemDesc" + ButtonList[i].ButtonID;
             pageItemDesc.IsHitTestVisible = false;
             pageItemDesc.HorizontalAlignment = HorizontalAlignment.Center;
             pageItemDesc.VerticalAlignment = VerticalAlignment.Center;
@@ -79,33 +79,33 @@ namespace meltaRo {
 
             DesignerItem item = new DesignerItem();
             item.Content = pageItem;
-            item.Name = "PE" + ButtonList[i].ID;
+            item.Name = "PE" + ButtonList[i].ButtonID;
             item.Tag = ElementTypes.Button;
-            item.ElementID = ButtonList[i].ID;
-            item.Width = ButtonList[i].Width;
-            item.Height = ButtonList[i].Height;
-            if (ButtonList[i].RotateAngle != 0) {
+            item.ElementID = ButtonList[i].ButtonID;
+            item.Width = ButtonList[i].ButtonWidth;
+            item.Height = ButtonList[i].ButtonHeight;
+            if (ButtonList[i].Angle != 0) {
                 RotateTransform rotate = new RotateTransform();
                 item.RenderTransform = rotate;
-                rotate.Angle = ButtonList[i].RotateAngle;
-                item.RotateAngle = ButtonList[i].RotateAngle;
+                rotate.Angle = ButtonList[i].Angle;
+                item.RotateAngle = ButtonList[i].Angle;
             }
 
             cvPage.Children.Add(item);
             cvPage.RegisterName(item.Name, item);
             cvPage.RegisterName(pageItem.Name, pageItem);
             cvPage.RegisterName(pageItemDesc.Name, pageItemDesc);
-            Canvas.SetLeft(item, ButtonList[i].X);
-            Canvas.SetTop(item, ButtonList[i].Y);
+            Canvas.SetLeft(item, ButtonList[i].ButtonLeft);
+            Canvas.SetTop(item, ButtonList[i].ButtonTop);
             Panel.SetZIndex(item, ElementList.Count);
 
-            string itemText = ButtonList[i].Name + " - Button";
+            string itemText = ButtonList[i].ButtonName + " - Button";
 
             ElementList.Add(new ElementData() {
                 ElementType = ElementTypes.Button,
-                ZIndex = ElementList.Count,
-                ElementID = ButtonList[i].ID,
-                ItemText = itemText,
+                ElementZOrder = ElementList.Count,
+                ElementID = ButtonList[i].ButtonID,
+                ElementItemString = itemText,
                 IsSelected = false
             });
 
@@ -117,8 +117,8 @@ namespace meltaRo {
             int i = PictureList.Count - 1;
 
             Border pageItem = new Border();
-            pageItem.Name = "pageItem" + PictureList[i].ID;
-            string picturePath = System.IO.Path.Combine(App.ResourceFolder, "data", "bg", PictureList[i].PicturePath);
+            pageItem.Name = "pageItem" + PictureList[i].PictureID;
+            string picturePath = System.IO.Path.Combine(App.ResourceFolder, "data", "bg", PictureList[i].PictureFileName);
             if (File.Exists(picturePath)) {
                 BitmapImage bi3 = new BitmapImage();
                 bi3.BeginInit();
@@ -153,32 +153,32 @@ namespace meltaRo {
 
             DesignerItem item = new DesignerItem();
             item.Content = pageItem;
-            item.Width = PictureList[i].Width;
-            item.Height = PictureList[i].Height;
+            item.Width = PictureList[i].PictureWidth;
+            item.Height = PictureList[i].PictureHeight;
             item.Tag = ElementTypes.Picture;
-            item.ElementID = PictureList[i].ID;
-            item.Name = "PE" + PictureList[i].ID;
-            if (PictureList[i].RotateAngle != 0) {
+            item.ElementID = PictureList[i].PictureID;
+            item.Name = "PE" + PictureList[i].PictureID;
+            if (PictureList[i].Angle != 0) {
                 RotateTransform rotate = new RotateTransform();
                 item.RenderTransform = rotate;
-                rotate.Angle = PictureList[i].RotateAngle;
-                item.RotateAngle = PictureList[i].RotateAngle;
+                rotate.Angle = PictureList[i].Angle;
+                item.RotateAngle = PictureList[i].Angle;
             }
 
             cvPage.Children.Add(item);
             cvPage.RegisterName(item.Name, item);
             cvPage.RegisterName(pageItem.Name, pageItem);
-            Canvas.SetLeft(item, PictureList[i].X);
-            Canvas.SetTop(item, PictureList[i].Y);
+            Canvas.SetLeft(item, PictureList[i].PictureLeft);
+            Canvas.SetTop(item, PictureList[i].PictureTop);
             Panel.SetZIndex(item, ElementList.Count);
 
-            string itemText = PictureList[i].Name + " - Picture";
+            string itemText = PictureList[i].PictureName + " - Picture";
 
             ElementList.Add(new ElementData() {
                 ElementType = ElementTypes.Picture,
-                ZIndex = ElementList.Count,
-                ElementID = PictureList[i].ID,
-                ItemText = itemText,
+                ElementZOrder = ElementList.Count,
+                ElementID = PictureList[i].PictureID,
+                ElementItemString = itemText,
                 IsSelected = false
             });
 

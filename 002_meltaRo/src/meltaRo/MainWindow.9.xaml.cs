@@ -27,7 +27,7 @@ namespace meltaRo
 
                for (int index = 0; index < VideoList.Count; index++)
                {
-                    MediaPlayer player = VideoList[index].Player;
+                    MediaPlayer player = VideoList[index].VideoPlayer;
                     if (player == null)
                     {
                          continue;
@@ -101,12 +101,12 @@ namespace meltaRo
                               continue;
                          }
 
-                         if (ElementList[index].ElementId != editor.ElementId)
+                         if (ElementList[index].ElementID != editor.ElementId)
                          {
                               continue;
                          }
 
-                         ElementList[index].ZIndex = editor.ZIndex;
+                         ElementList[index].ElementZOrder = editor.ZIndex;
                          break;
                     }
                }
@@ -171,10 +171,10 @@ namespace meltaRo
                          return;
                }
 
-               ContentControl control = FindName(prefix + element.ElementId.ToString()) as ContentControl;
+               ContentControl control = FindName(prefix + element.ElementID.ToString()) as ContentControl;
                if (control != null)
                {
-                    Panel.SetZIndex(control, element.ZIndex);
+                    Panel.SetZIndex(control, element.ElementZOrder);
                }
           }
 

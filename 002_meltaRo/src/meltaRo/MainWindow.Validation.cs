@@ -18,16 +18,16 @@ namespace meltaRo
 
             for (int i = 0; i < ButtonList.Count; i++)
             {
-                if (ButtonList[i].Data == GetPdfModuleFirstButtonId(PdfModuleList[d]) ||
-                    ButtonList[i].Data == GetPdfModulePreviousButtonId(PdfModuleList[d]) ||
-                    ButtonList[i].Data == GetPdfModuleNextButtonId(PdfModuleList[d]) ||
-                    ButtonList[i].Data == GetPdfModuleLastButtonId(PdfModuleList[d]) ||
-                    ButtonList[i].Data == GetPdfScrollDownButtonId(PdfModuleList[d]) ||
-                    ButtonList[i].Data == GetPdfScrollUpButtonId(PdfModuleList[d]) ||
-                    ButtonList[i].Data == GetPdfZoomInButtonId(PdfModuleList[d]) ||
-                    ButtonList[i].Data == GetPdfZoomOutButtonId(PdfModuleList[d]) ||
-                    ButtonList[i].Data == GetPdfFitWidthButtonId(PdfModuleList[d]) ||
-                    ButtonList[i].Data == GetPdfWholePageButtonId(PdfModuleList[d]))
+                if (ButtonList[i].ButtonID == GetPdfModuleFirstButtonId(PdfModuleList[d]) ||
+                    ButtonList[i].ButtonID == GetPdfModulePreviousButtonId(PdfModuleList[d]) ||
+                    ButtonList[i].ButtonID == GetPdfModuleNextButtonId(PdfModuleList[d]) ||
+                    ButtonList[i].ButtonID == GetPdfModuleLastButtonId(PdfModuleList[d]) ||
+                    ButtonList[i].ButtonID == GetPdfScrollDownButtonId(PdfModuleList[d]) ||
+                    ButtonList[i].ButtonID == GetPdfScrollUpButtonId(PdfModuleList[d]) ||
+                    ButtonList[i].ButtonID == GetPdfZoomInButtonId(PdfModuleList[d]) ||
+                    ButtonList[i].ButtonID == GetPdfZoomOutButtonId(PdfModuleList[d]) ||
+                    ButtonList[i].ButtonID == GetPdfFitWidthButtonId(PdfModuleList[d]) ||
+                    ButtonList[i].ButtonID == GetPdfWholePageButtonId(PdfModuleList[d]))
                 {
                     SetButtonDataModuleName(ButtonList[i], m_title);
                     SetButtonType(ButtonList[i], ButtonTypes.Module);
@@ -41,11 +41,11 @@ namespace meltaRo
 
             for (int i = 0; i < ButtonList.Count; i++)
             {
-                if (ButtonList[i].Data == GetMessageBoardUndoButtonId(MessageBoardModuleList[d]) ||
-                    ButtonList[i].Data == GetMessageBoardRedoButtonId(MessageBoardModuleList[d]) ||
-                    ButtonList[i].Data == GetMessageBoardClearButtonId(MessageBoardModuleList[d]) ||
-                    ButtonList[i].Data == GetMessageBoardSaveButtonId(MessageBoardModuleList[d]) ||
-                    ButtonList[i].Data == GetMessageBoardColorButtonId(MessageBoardModuleList[d]))
+                if (ButtonList[i].ButtonID == GetMessageBoardUndoButtonId(MessageBoardModuleList[d]) ||
+                    ButtonList[i].ButtonID == GetMessageBoardRedoButtonId(MessageBoardModuleList[d]) ||
+                    ButtonList[i].ButtonID == GetMessageBoardClearButtonId(MessageBoardModuleList[d]) ||
+                    ButtonList[i].ButtonID == GetMessageBoardSaveButtonId(MessageBoardModuleList[d]) ||
+                    ButtonList[i].ButtonID == GetMessageBoardColorButtonId(MessageBoardModuleList[d]))
                 {
                     SetButtonDataModuleName(ButtonList[i], m_title);
                     SetButtonType(ButtonList[i], ButtonTypes.Module);

@@ -30,7 +30,7 @@ namespace meltaRo
                 bNameExist = false;
                 for (int j = 0; j < PictureGalleryModuleList.Count; j++)
                 {
-                    if (PictureGalleryModuleList[j].Name == strName)
+                    if (PictureGalleryModuleList[j].PictureGalleryModuleName == strName)
                     {
                         bNameExist = true;
                         break;
@@ -50,11 +50,11 @@ namespace meltaRo
             PictureGalleryModuleList.Add(new PictureGalleryModuleData
             {
                 PictureGalleryModuleID = nMaxID,
-                Name = strName,
+                PictureGalleryModuleName = strName,
                 PageID = selectedIndex,
                 Files = "",
-                Left = 100,
-                Top = 100,
+                PictureGalleryModuleLeft = 100,
+                PictureGalleryModuleTop = 100,
                 PictureID = -1,
                 FirstButtonID = -1,
                 NextButtonID = -1,
@@ -79,8 +79,8 @@ namespace meltaRo
             dragCanvas.ElementID = nMaxID;
             dragCanvas.Name = "PictureItem_" + nMaxID.ToString();
             cvPage.Children.Add(dragCanvas);
-            Canvas.SetLeft(dragCanvas, PictureGalleryModuleList[nPicID].Left);
-            Canvas.SetTop(dragCanvas, PictureGalleryModuleList[nPicID].Top);
+            Canvas.SetLeft(dragCanvas, PictureGalleryModuleList[nPicID].PictureGalleryModuleLeft);
+            Canvas.SetTop(dragCanvas, PictureGalleryModuleList[nPicID].PictureGalleryModuleTop);
             Panel.SetZIndex(dragCanvas, ElementList.Count);
             ClearCanvasSelection(cvPage);
             dragCanvas.IsSelected = true;
@@ -91,9 +91,9 @@ namespace meltaRo
             ElementList.Add(new ElementData
             {
                 ElementType = ElementTypes.PictureGalleryModule,
-                ZOrder = ElementList.Count,
+                ElementZOrder = ElementList.Count,
                 ElementID = nMaxID,
-                ItemText = strCaption,
+                ElementItemString = strCaption,
                 IsSelected = true
             });
 
@@ -126,7 +126,7 @@ namespace meltaRo
                 bNameExist = false;
                 for (int j = 0; j < VideoGalleryModuleList.Count; j++)
                 {
-                    if (VideoGalleryModuleList[j].Name == strName)
+                    if (VideoGalleryModuleList[j].VideoGalleryModuleName == strName)
                     {
                         bNameExist = true;
                         break;
@@ -146,11 +146,11 @@ namespace meltaRo
             VideoGalleryModuleList.Add(new VideoGalleryModuleData
             {
                 VideoGalleryModuleID = nMaxID,
-                Name = strName,
+                VideoGalleryModuleName = strName,
                 PageID = selectedIndex,
                 Files = "",
-                Left = 100,
-                Top = 100,
+                VideoGalleryModuleLeft = 100,
+                VideoGalleryModuleTop = 100,
                 VideoID = -1,
                 FirstButtonID = -1,
                 NextButtonID = -1,
@@ -175,8 +175,8 @@ namespace meltaRo
             dragCanvas.ElementID = nMaxID;
             dragCanvas.Name = "VideoItem_" + nMaxID.ToString();
             cvPage.Children.Add(dragCanvas);
-            Canvas.SetLeft(dragCanvas, VideoGalleryModuleList[nPicID].Left);
-            Canvas.SetTop(dragCanvas, VideoGalleryModuleList[nPicID].Top);
+            Canvas.SetLeft(dragCanvas, VideoGalleryModuleList[nPicID].VideoGalleryModuleLeft);
+            Canvas.SetTop(dragCanvas, VideoGalleryModuleList[nPicID].VideoGalleryModuleTop);
             Panel.SetZIndex(dragCanvas, ElementList.Count);
             ClearCanvasSelection(cvPage);
             dragCanvas.IsSelected = true;
@@ -187,9 +187,9 @@ namespace meltaRo
             ElementList.Add(new ElementData
             {
                 ElementType = ElementTypes.VideoGalleryModule,
-                ZOrder = ElementList.Count,
+                ElementZOrder = ElementList.Count,
                 ElementID = nMaxID,
-                ItemText = strCaption,
+                ElementItemString = strCaption,
                 IsSelected = true
             });
 
@@ -222,7 +222,7 @@ namespace meltaRo
                 bNameExist = false;
                 for (int j = 0; j < WebModuleList.Count; j++)
                 {
-                    if (WebModuleList[j].Name == strName)
+                    if (WebModuleList[j].WebModuleName == strName)
                     {
                         bNameExist = true;
                         break;
@@ -242,10 +242,10 @@ namespace meltaRo
             WebModuleList.Add(new WebModuleData
             {
                 WebModuleID = nMaxID,
-                Name = strName,
+                WebModuleName = strName,
                 PageID = selectedIndex,
-                Left = 100,
-                Top = 100,
+                WebModuleLeft = 100,
+                WebModuleTop = 100,
                 StartX = -1,
                 StartY = -1,
                 EndX = -1,
@@ -273,8 +273,8 @@ namespace meltaRo
             dragCanvas.ElementID = nMaxID;
             dragCanvas.Name = "WebItem_" + nMaxID.ToString();
             cvPage.Children.Add(dragCanvas);
-            Canvas.SetLeft(dragCanvas, WebModuleList[nPicID].Left);
-            Canvas.SetTop(dragCanvas, WebModuleList[nPicID].Top);
+            Canvas.SetLeft(dragCanvas, WebModuleList[nPicID].WebModuleLeft);
+            Canvas.SetTop(dragCanvas, WebModuleList[nPicID].WebModuleTop);
             Panel.SetZIndex(dragCanvas, ElementList.Count);
             ClearCanvasSelection(cvPage);
             dragCanvas.IsSelected = true;
@@ -285,9 +285,9 @@ namespace meltaRo
             ElementList.Add(new ElementData
             {
                 ElementType = ElementTypes.WebModule,
-                ZOrder = ElementList.Count,
+                ElementZOrder = ElementList.Count,
                 ElementID = nMaxID,
-                ItemText = strCaption,
+                ElementItemString = strCaption,
                 IsSelected = true
             });
 

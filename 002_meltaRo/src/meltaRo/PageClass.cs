@@ -185,6 +185,18 @@ namespace ButtonBuilding
         }
 
         /// <summary>
+        /// Delete the buttons of a page from the database
+        /// </summary>
+        /// <param name="PageID"></param>
+        public int DeletePageButtons(int PageID)
+        {
+            string sql = "delete from buttons where PageID =" + PageID.ToString();
+            SQLite.SQLiteCommand command = new SQLite.SQLiteCommand(App.Connection);
+            command.CommandText = sql;
+            return command.ExecuteNonQuery();
+        }
+
+        /// <summary>
         /// Obtain the next free button ID
         /// </summary>
         public int GetNextButtonId()

@@ -144,11 +144,11 @@ namespace meltaRo
 
             if (PropertyElement.SelectedObject is ButtonData)
             {
-                int buttonIndex = FindButtonIndex(ElementList[cmbElement.SelectedIndex].Id);
+                int buttonIndex = FindButtonIndex(ElementList[cmbElement.SelectedIndex].ElementID);
                 ButtonList[buttonIndex].BackgroundPicFile = "";
                 if (ButtonList[buttonIndex].BackElementType == ElementBackModes.Picture)
                 {
-                    Border container = this.FindName("Zone0Button" + ButtonList[buttonIndex].Id.ToString()) as Border;
+                    Border container = this.FindName("Zone0Button" + ButtonList[buttonIndex].ButtonID.ToString()) as Border;
                     if (container != null)
                         container.Background = Brushes.Transparent;
                 }
@@ -156,11 +156,11 @@ namespace meltaRo
 
             if (PropertyElement.SelectedObject is TextBlockData)
             {
-                int textBlockIndex = FindTextBlockIndex(ElementList[cmbElement.SelectedIndex].Id);
+                int textBlockIndex = FindTextBlockIndex(ElementList[cmbElement.SelectedIndex].ElementID);
                 TextBlockList[textBlockIndex].BackgroundPicFile = "";
                 if (TextBlockList[textBlockIndex].BackElementType == ElementBackModes.Picture)
                 {
-                    Border container = this.FindName("Zone0TextBlock" + TextBlockList[textBlockIndex].Id.ToString()) as Border;
+                    Border container = this.FindName("Zone0TextBlock" + TextBlockList[textBlockIndex].TextBlockID.ToString()) as Border;
                     if (container != null)
                         container.Background = Brushes.Transparent;
                 }
@@ -168,11 +168,11 @@ namespace meltaRo
 
             if (PropertyElement.SelectedObject is WebData)
             {
-                int webIndex = FindWebIndex(ElementList[cmbElement.SelectedIndex].Id);
+                int webIndex = FindWebIndex(ElementList[cmbElement.SelectedIndex].ElementID);
                 WebList[webIndex].BackgroundPicFile = "";
                 if (WebList[webIndex].BackElementType == ElementBackModes.Picture)
                 {
-                    Border container = this.FindName("Zone0Web" + WebList[webIndex].Id.ToString()) as Border;
+                    Border container = this.FindName("Zone0Web" + WebList[webIndex].WebID.ToString()) as Border;
                     if (container != null)
                         container.Background = Brushes.Transparent;
                 }
@@ -180,11 +180,11 @@ namespace meltaRo
 
             if (PropertyElement.SelectedObject is FlashData)
             {
-                int flashIndex = FindFlashIndex(ElementList[cmbElement.SelectedIndex].Id);
+                int flashIndex = FindFlashIndex(ElementList[cmbElement.SelectedIndex].ElementID);
                 FlashList[flashIndex].BackgroundPicFile = "";
                 if (FlashList[flashIndex].BackElementType == ElementBackModes.Picture)
                 {
-                    Border container = this.FindName("Zone0Flash" + FlashList[flashIndex].Id.ToString()) as Border;
+                    Border container = this.FindName("Zone0Flash" + FlashList[flashIndex].FlashID.ToString()) as Border;
                     if (container != null)
                         container.Background = Brushes.Transparent;
                 }
@@ -192,11 +192,11 @@ namespace meltaRo
 
             if (PropertyElement.SelectedObject is GifData)
             {
-                int gifIndex = FindGifIndex(ElementList[cmbElement.SelectedIndex].Id);
+                int gifIndex = FindGifIndex(ElementList[cmbElement.SelectedIndex].ElementID);
                 GifList[gifIndex].BackgroundPicFile = "";
                 if (GifList[gifIndex].BackElementType == ElementBackModes.Picture)
                 {
-                    Border container = this.FindName("Zone0Gif" + GifList[gifIndex].Id.ToString()) as Border;
+                    Border container = this.FindName("Zone0Gif" + GifList[gifIndex].GifID.ToString()) as Border;
                     if (container != null)
                         container.Background = Brushes.Transparent;
                 }
@@ -204,11 +204,11 @@ namespace meltaRo
 
             if (PropertyElement.SelectedObject is MessageBoardData)
             {
-                int messageBoardIndex = FindMessageBoardIndex(ElementList[cmbElement.SelectedIndex].Id);
+                int messageBoardIndex = FindMessageBoardIndex(ElementList[cmbElement.SelectedIndex].ElementID);
                 MessageBoardList[messageBoardIndex].BackgroundPicFile = "";
                 if (MessageBoardList[messageBoardIndex].BackElementType == ElementBackModes.Picture)
                 {
-                    Border container = this.FindName("Zone0MessageBoard" + MessageBoardList[messageBoardIndex].Id.ToString()) as Border;
+                    Border container = this.FindName("Zone0MessageBoard" + MessageBoardList[messageBoardIndex].MessageBoardID.ToString()) as Border;
                     if (container != null)
                         container.Background = Brushes.Transparent;
                 }

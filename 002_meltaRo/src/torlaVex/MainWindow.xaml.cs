@@ -105,42 +105,42 @@ namespace meltaRo
                     }
                     if (PropertyElement.SelectedObject is ButtonData)
                     {
-                        int intButtonIndex = FindButtonIndex(ElementList[cmbElement.SelectedIndex].ID);
+                        int intButtonIndex = FindButtonIndex(ElementList[cmbElement.SelectedIndex].ElementID);
                         ButtonList[intButtonIndex].PictureFileName = ofd.SafeFileName;
                     }
                     if (PropertyElement.SelectedObject is PictureData)
                     {
-                        int intPictureIndex = FindPictureIndex(ElementList[cmbElement.SelectedIndex].ID);
+                        int intPictureIndex = FindPictureIndex(ElementList[cmbElement.SelectedIndex].ElementID);
                         PictureList[intPictureIndex].PictureFileName = ofd.SafeFileName;
                     }
                     if (PropertyElement.SelectedObject is TextBlockData)
                     {
-                        int intTextBlockIndex = FindTextBlockIndex(ElementList[cmbElement.SelectedIndex].ID);
+                        int intTextBlockIndex = FindTextBlockIndex(ElementList[cmbElement.SelectedIndex].ElementID);
                         TextBlockList[intTextBlockIndex].PictureFileName = ofd.SafeFileName;
                     }
                     if (PropertyElement.SelectedObject is WebData)
                     {
-                        int intWebIndex = FindWebIndex(ElementList[cmbElement.SelectedIndex].ID);
+                        int intWebIndex = FindWebIndex(ElementList[cmbElement.SelectedIndex].ElementID);
                         WebList[intWebIndex].PictureFileName = ofd.SafeFileName;
                     }
                     if (PropertyElement.SelectedObject is PdfData)
                     {
-                        int intPdfIndex = FindPdfIndex(ElementList[cmbElement.SelectedIndex].ID);
+                        int intPdfIndex = FindPdfIndex(ElementList[cmbElement.SelectedIndex].ElementID);
                         PdfList[intPdfIndex].PictureFileName = ofd.SafeFileName;
                     }
                     if (PropertyElement.SelectedObject is FlashData)
                     {
-                        int intFlashIndex = FindFlashIndex(ElementList[cmbElement.SelectedIndex].ID);
+                        int intFlashIndex = FindFlashIndex(ElementList[cmbElement.SelectedIndex].ElementID);
                         FlashList[intFlashIndex].PictureFileName = ofd.SafeFileName;
                     }
                     if (PropertyElement.SelectedObject is GifData)
                     {
-                        int intGifIndex = FindGifIndex(ElementList[cmbElement.SelectedIndex].ID);
+                        int intGifIndex = FindGifIndex(ElementList[cmbElement.SelectedIndex].ElementID);
                         GifList[intGifIndex].PictureFileName = ofd.SafeFileName;
                     }
                     if (PropertyElement.SelectedObject is MessageBoardData)
                     {
-                        int intMessageBoardIndex = FindMessageBoardIndex(ElementList[cmbElement.SelectedIndex].ID);
+                        int intMessageBoardIndex = FindMessageBoardIndex(ElementList[cmbElement.SelectedIndex].ElementID);
                         MessageBoardList[intMessageBoardIndex].PictureFileName = ofd.SafeFileName;
                     }
                     ApplyElementBackgrounds(ofd.SafeFileName);
@@ -203,7 +203,7 @@ namespace meltaRo
                     ((DevExpress.Xpf.Editors.TextEdit)sender).Text = ofd.SafeFileName;
                 }
 
-                int intTextBlockIndex = FindTextBlockIndex(ElementList[cmbElement.SelectedIndex].ID);
+                int intTextBlockIndex = FindTextBlockIndex(ElementList[cmbElement.SelectedIndex].ElementID);
                 TextBlockList[intTextBlockIndex].Resource = ofd.SafeFileName;
                 LoadTextBlockContent(ofd.SafeFileName);
                 mblnPageDataChanged = true;
@@ -262,7 +262,7 @@ namespace meltaRo
                     ((DevExpress.Xpf.Editors.TextEdit)sender).Text = ofd.SafeFileName;
                 }
 
-                int intPdfIndex = FindPdfIndex(ElementList[cmbElement.SelectedIndex].ID);
+                int intPdfIndex = FindPdfIndex(ElementList[cmbElement.SelectedIndex].ElementID);
                 PdfList[intPdfIndex].Resource = ofd.SafeFileName;
                 ProcessUpdatePdf pfn = new ProcessUpdatePdf(RefreshPdfViewer);
                 Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Background, pfn, ofd.SafeFileName);

@@ -112,9 +112,9 @@ namespace meltaRo
 
                 if (!ElementList[i].IsSelected) continue;
 
-                if (ElementList[i].Type == ElementTypes.Button)
+                if (ElementList[i].ElementType == ElementTypes.Button)
                 {
-                    ObjectName = "Button" + ElementList[i].Id;
+                    ObjectName = "Button" + ElementList[i].ElementID;
                     Object original = GetArtWork(ObjectName);
                     if (original is System.Windows.Controls.ContentControl)
                     {
@@ -123,9 +123,9 @@ namespace meltaRo
                     }
                 }
 
-                if (ElementList[i].Type == ElementTypes.Picture)
+                if (ElementList[i].ElementType == ElementTypes.Picture)
                 {
-                    ObjectName = "Picture" + ElementList[i].Id;
+                    ObjectName = "Picture" + ElementList[i].ElementID;
                     Object original = GetArtWork(ObjectName);
                     if (original is System.Windows.Controls.ContentControl)
                     {
@@ -134,9 +134,9 @@ namespace meltaRo
                     }
                 }
 
-                if (ElementList[i].Type == ElementTypes.TextBlock)
+                if (ElementList[i].ElementType == ElementTypes.TextBlock)
                 {
-                    ObjectName = "TextBlock" + ElementList[i].Id;
+                    ObjectName = "TextBlock" + ElementList[i].ElementID;
                     Object original = GetArtWork(ObjectName);
                     if (original is System.Windows.Controls.ContentControl)
                     {
@@ -145,9 +145,9 @@ namespace meltaRo
                     }
                 }
 
-                if (ElementList[i].Type == ElementTypes.Video)
+                if (ElementList[i].ElementType == ElementTypes.Video)
                 {
-                    ObjectName = "Video" + ElementList[i].Id;
+                    ObjectName = "Video" + ElementList[i].ElementID;
                     Object original = GetArtWork(ObjectName);
                     if (original is System.Windows.Controls.ContentControl)
                     {
@@ -156,9 +156,9 @@ namespace meltaRo
                     }
                 }
 
-                if (ElementList[i].Type == ElementTypes.Web)
+                if (ElementList[i].ElementType == ElementTypes.Web)
                 {
-                    ObjectName = "Web" + ElementList[i].Id;
+                    ObjectName = "Web" + ElementList[i].ElementID;
                     Object original = GetArtWork(ObjectName);
                     if (original is System.Windows.Controls.ContentControl)
                     {
@@ -167,9 +167,9 @@ namespace meltaRo
                     }
                 }
 
-                if (ElementList[i].Type == ElementTypes.Pdf)
+                if (ElementList[i].ElementType == ElementTypes.Pdf)
                 {
-                    ObjectName = "Pdf" + ElementList[i].Id;
+                    ObjectName = "Pdf" + ElementList[i].ElementID;
                     Object original = GetArtWork(ObjectName);
                     if (original is System.Windows.Controls.ContentControl)
                     {
@@ -178,9 +178,9 @@ namespace meltaRo
                     }
                 }
 
-                if (ElementList[i].Type == ElementTypes.Flash)
+                if (ElementList[i].ElementType == ElementTypes.Flash)
                 {
-                    ObjectName = "Flash" + ElementList[i].Id;
+                    ObjectName = "Flash" + ElementList[i].ElementID;
                     Object original = GetArtWork(ObjectName);
                     if (original is System.Windows.Controls.ContentControl)
                     {
@@ -189,9 +189,9 @@ namespace meltaRo
                     }
                 }
 
-                if (ElementList[i].Type == ElementTypes.Gif)
+                if (ElementList[i].ElementType == ElementTypes.Gif)
                 {
-                    ObjectName = "Gif" + ElementList[i].Id;
+                    ObjectName = "Gif" + ElementList[i].ElementID;
                     Object original = GetArtWork(ObjectName);
                     if (original is System.Windows.Controls.ContentControl)
                     {
@@ -200,9 +200,9 @@ namespace meltaRo
                     }
                 }
 
-                if (ElementList[i].Type == ElementTypes.MessageBoard)
+                if (ElementList[i].ElementType == ElementTypes.MessageBoard)
                 {
-                    ObjectName = "MessageBoard" + ElementList[i].Id;
+                    ObjectName = "MessageBoard" + ElementList[i].ElementID;
                     Object original = GetArtWork(ObjectName);
                     if (original is System.Windows.Controls.ContentControl)
                     {
@@ -211,9 +211,9 @@ namespace meltaRo
                     }
                 }
 
-                if (ElementList[i].Type == ElementTypes.PictureGalleryModule)
+                if (ElementList[i].ElementType == ElementTypes.PictureGalleryModule)
                 {
-                    ObjectName = "PictureGalleryModule" + ElementList[i].Id;
+                    ObjectName = "PictureGalleryModule" + ElementList[i].ElementID;
                     Object original = GetArtWork(ObjectName);
                     if (original is System.Windows.Controls.ContentControl)
                     {
@@ -222,9 +222,9 @@ namespace meltaRo
                     }
                 }
 
-                if (ElementList[i].Type == ElementTypes.VideoGalleryModule)
+                if (ElementList[i].ElementType == ElementTypes.VideoGalleryModule)
                 {
-                    ObjectName = "VideoGalleryModule" + ElementList[i].Id;
+                    ObjectName = "VideoGalleryModule" + ElementList[i].ElementID;
                     Object original = GetArtWork(ObjectName);
                     if (original is System.Windows.Controls.ContentControl)
                     {
@@ -233,9 +233,9 @@ namespace meltaRo
                     }
                 }
 
-                if (ElementList[i].Type == ElementTypes.WebModule)
+                if (ElementList[i].ElementType == ElementTypes.WebModule)
                 {
-                    ObjectName = "WebModule" + ElementList[i].Id;
+                    ObjectName = "WebModule" + ElementList[i].ElementID;
                     Object original = GetArtWork(ObjectName);
                     if (original is System.Windows.Controls.ContentControl)
                     {
@@ -244,9 +244,9 @@ namespace meltaRo
                     }
                 }
 
-                if (ElementList[i].Type == ElementTypes.PdfModule)
+                if (ElementList[i].ElementType == ElementTypes.PdfModule)
                 {
-                    ObjectName = "PdfModule" + ElementList[i].Id;
+                    ObjectName = "PdfModule" + ElementList[i].ElementID;
                     Object original = GetArtWork(ObjectName);
                     if (original is System.Windows.Controls.ContentControl)
                     {
@@ -255,9 +255,9 @@ namespace meltaRo
                     }
                 }
 
-                if (ElementList[i].Type == ElementTypes.MessageBoardModule)
+                if (ElementList[i].ElementType == ElementTypes.MessageBoardModule)
                 {
-                    ObjectName = "MessageBoardModule" + ElementList[i].Id;
+                    ObjectName = "MessageBoardModule" + ElementList[i].ElementID;
                     Object original = GetArtWork(ObjectName);
                     if (original is System.Windows.Controls.ContentControl)
                     {
@@ -276,10 +276,10 @@ namespace meltaRo
             int moduleIndex = FindPictureGalleryModuleIndex(elementId);
             for (int i = 0; i < ButtonList.Count; i++)
             {
-                if (ButtonList[i].ButtonID == PictureGalleryModuleList[moduleIndex].FirstButtonId || ButtonList[i].ButtonID == PictureGalleryModuleList[moduleIndex].PreviousButtonId || ButtonList[i].ButtonID == PictureGalleryModuleList[moduleIndex].NextButtonId || ButtonList[i].ButtonID == PictureGalleryModuleList[moduleIndex].LastButtonId)
+                if (ButtonList[i].ButtonID == PictureGalleryModuleList[moduleIndex].FirstButtonID || ButtonList[i].ButtonID == PictureGalleryModuleList[moduleIndex].PreviousButtonID || ButtonList[i].ButtonID == PictureGalleryModuleList[moduleIndex].NextButtonID || ButtonList[i].ButtonID == PictureGalleryModuleList[moduleIndex].LastButtonID)
                 {
                     ButtonList[i].ModuleName = moduleName;
-                    ButtonList[i].Type = ButtonTypes.Module;
+                    ButtonList[i].ButtonType = ButtonTypes.Module;
                 }
             }
         }
@@ -289,10 +289,10 @@ namespace meltaRo
             int moduleIndex = FindVideoGalleryModuleIndex(elementId);
             for (int i = 0; i < ButtonList.Count; i++)
             {
-                if (ButtonList[i].ButtonID == VideoGalleryModuleList[moduleIndex].FirstButtonId || ButtonList[i].ButtonID == VideoGalleryModuleList[moduleIndex].PreviousButtonId || ButtonList[i].ButtonID == VideoGalleryModuleList[moduleIndex].NextButtonId || ButtonList[i].ButtonID == VideoGalleryModuleList[moduleIndex].LastButtonId)
+                if (ButtonList[i].ButtonID == VideoGalleryModuleList[moduleIndex].FirstButtonID || ButtonList[i].ButtonID == VideoGalleryModuleList[moduleIndex].PreviousButtonID || ButtonList[i].ButtonID == VideoGalleryModuleList[moduleIndex].NextButtonID || ButtonList[i].ButtonID == VideoGalleryModuleList[moduleIndex].LastButtonID)
                 {
                     ButtonList[i].ModuleName = moduleName;
-                    ButtonList[i].Type = ButtonTypes.Module;
+                    ButtonList[i].ButtonType = ButtonTypes.Module;
                 }
             }
         }
@@ -302,10 +302,10 @@ namespace meltaRo
             int moduleIndex = FindWebModuleIndex(elementId);
             for (int i = 0; i < ButtonList.Count; i++)
             {
-                if (ButtonList[i].ButtonID == WebModuleList[moduleIndex].HomeButtonId || ButtonList[i].ButtonID == WebModuleList[moduleIndex].GoBackButtonId || ButtonList[i].ButtonID == WebModuleList[moduleIndex].GoForwardButtonId || ButtonList[i].ButtonID == WebModuleList[moduleIndex].RefreshButtonId || ButtonList[i].ButtonID == WebModuleList[moduleIndex].ScrollDownButtonId || ButtonList[i].ButtonID == WebModuleList[moduleIndex].ScrollUpButtonId || ButtonList[i].ButtonID == WebModuleList[moduleIndex].KeyboardButtonId)
+                if (ButtonList[i].ButtonID == WebModuleList[moduleIndex].HomeButtonID || ButtonList[i].ButtonID == WebModuleList[moduleIndex].GoBackButtonID || ButtonList[i].ButtonID == WebModuleList[moduleIndex].GoForwardButtonID || ButtonList[i].ButtonID == WebModuleList[moduleIndex].RefreshButtonID || ButtonList[i].ButtonID == WebModuleList[moduleIndex].ScrollDownButtonID || ButtonList[i].ButtonID == WebModuleList[moduleIndex].ScrollUpButtonID || ButtonList[i].ButtonID == WebModuleList[moduleIndex].KeyboardButtonID)
                 {
                     ButtonList[i].ModuleName = moduleName;
-                    ButtonList[i].Type = ButtonTypes.Module;
+                    ButtonList[i].ButtonType = ButtonTypes.Module;
                 }
             }
         }

@@ -87,7 +87,7 @@ namespace meltaRo
                 blnNameExists = false;
                 for (int j = 0; j < VideoList.Count; j++)
                 {
-                    if (VideoList[j].Name == strName)
+                    if (VideoList[j].VideoName == strName)
                     {
                         blnNameExists = true;
                         break;
@@ -108,14 +108,14 @@ namespace meltaRo
 
             VideoList.Add(new VideoData()
             {
-                ID = intVideoID,
-                Name = strName,
+                VideoID = intVideoID,
+                VideoName = strName,
                 DataID = selectedIndex,
-                FileName = strFile,
-                Left = dblLeft,
-                Top = dblTop,
-                Width = 560,
-                Height = 360,
+                VideoFileName = strFile,
+                VideoLeft = dblLeft,
+                VideoTop = dblTop,
+                VideoWidth = 560,
+                VideoHeight = 360,
                 Visibility = true,
                 RenderTransform = (Color)(ColorConverter.ConvertFromString("#FF2E5AAE")),
                 ZIndex = 0,
@@ -134,7 +134,7 @@ namespace meltaRo
             });
 
             BuildVideoItems();
-            RenderVideoThumbnails(VideoList[VideoList.Count - 1].FileName);
+            RenderVideoThumbnails(VideoList[VideoList.Count - 1].VideoFileName);
 
             if (!ButtonDataChanged)
             {
@@ -165,7 +165,7 @@ namespace meltaRo
                 blnNameExists = false;
                 for (int j = 0; j < WebList.Count; j++)
                 {
-                    if (WebList[j].Name == strName)
+                    if (WebList[j].WebName == strName)
                     {
                         blnNameExists = true;
                         break;
@@ -186,8 +186,8 @@ namespace meltaRo
 
             WebList.Add(new WebData()
             {
-                ID = intWebID,
-                Name = strName,
+                WebID = intWebID,
+                WebName = strName,
                 DataID = selectedIndex,
                 FileName = "http://",
                 BackMode = ElementBackModes.SingleColor,
@@ -195,10 +195,10 @@ namespace meltaRo
                 BackColor2 = Colors.Azure,
                 ForeColor = Colors.CadetBlue,
                 Href = "",
-                Left = dblLeft,
-                Top = dblTop,
-                Width = 560,
-                Height = 360,
+                WebLeft = dblLeft,
+                WebTop = dblTop,
+                WebWidth = 560,
+                WebHeight = 360,
                 RenderTransform = (Color)(ColorConverter.ConvertFromString("#FF2E5AAE")),
                 ZIndex = 0,
                 RenderTransformOrigin = 0,
@@ -247,7 +247,7 @@ namespace meltaRo
                 blnNameExists = false;
                 for (int j = 0; j < PdfList.Count; j++)
                 {
-                    if (PdfList[j].Name == strName)
+                    if (PdfList[j].PdfName == strName)
                     {
                         blnNameExists = true;
                         break;
@@ -268,10 +268,10 @@ namespace meltaRo
 
             PdfList.Add(new PdfData()
             {
-                ID = intPdfID,
-                Name = strName,
+                PdfID = intPdfID,
+                PdfName = strName,
                 DataID = selectedIndex,
-                FileName = "",
+                PdfFileName = "",
                 DefaultSize = PdfDefaultSize.FitWidth,
                 CanDownload = false,
                 CanHighlight = false,
@@ -281,10 +281,10 @@ namespace meltaRo
                 BackColor2 = Colors.Azure,
                 ForeColor = Colors.CadetBlue,
                 ImgFileName = "",
-                Left = dblLeft,
-                Top = dblTop,
-                Width = 560,
-                Height = 360,
+                PdfLeft = dblLeft,
+                PdfTop = dblTop,
+                PdfWidth = 560,
+                PdfHeight = 360,
                 RenderTransform = (Color)(ColorConverter.ConvertFromString("#FF2E5AAE")),
                 ZIndex = 0,
                 RenderTransformOrigin = 0,

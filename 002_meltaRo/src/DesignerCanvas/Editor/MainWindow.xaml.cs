@@ -26,7 +26,7 @@ namespace meltaRo
             {
                 PdfModuleList.Add(new PdfModuleData
                 {
-                    Id = store.Id,
+                    PdfModuleID = store.Id,
                     Moduleurialias = store.Moduleurialias,
                     XmlName = store.XmlName,
                     XmlStartX = store.XmlStartX,
@@ -47,7 +47,7 @@ namespace meltaRo
                 var index = PdfModuleList.Count - 1;
 
                 var textblock = new Border();
-                textblock.Name = "" + PdfModuleList[index].Id.ToString();
+                textblock.Name = "" + PdfModuleList[index].PdfModuleID.ToString();
                 textblock.BorderBrush = Brushes.Black;
                 textblock.BorderThickness = new Thickness(1);
                 textblock.IsHitTestVisible = false;
@@ -55,8 +55,8 @@ namespace meltaRo
                 var designerItem = new DesignerItem();
                 designerItem.Content = textblock;
                 designerItem.Name = "" + store.Id.ToString();
-                designerItem.LaunchType = ElementTypes.PdfModule;
-                designerItem.ElementId = store.Id;
+                designerItem.ElementType = ElementTypes.PdfModule;
+                designerItem.ElementID = store.Id;
                 designerItem.Width = 200;
                 designerItem.Height = 100;
                 cvPage.Children.Add(designerItem);
@@ -70,7 +70,7 @@ namespace meltaRo
                 {
                     LaunchType = ElementTypes.PdfModule,
                     StartPage = 0,
-                    LaunchEvent = PdfModuleList[index].Id,
+                    LaunchEvent = PdfModuleList[index].PdfModuleID,
                     Url = itemText,
                     IsWeb = false
                 };
@@ -78,7 +78,7 @@ namespace meltaRo
                 ElementList.Add(data);
 
                 RenderModuleThumbnail(textblock.Name, "", store.Moduleurialias);
-                LinkPdfModuleButtons(PdfModuleList[index].Id, PdfModuleList[index].LinkedButtons);
+                LinkPdfModuleButtons(PdfModuleList[index].PdfModuleID, PdfModuleList[index].LinkedButtons);
             }
 
             store.Close();
@@ -95,7 +95,7 @@ namespace meltaRo
             {
                 MessageBoardModuleList.Add(new MessageBoardModuleData
                 {
-                    Id = store.Id,
+                    MessageBoardModuleID = store.Id,
                     XmlPath = store.XmlPath,
                     URL = store.URL,
                     Page = store.Page,
@@ -111,7 +111,7 @@ namespace meltaRo
                 var index = MessageBoardModuleList.Count - 1;
 
                 var textblock = new Border();
-                textblock.Name = "" + MessageBoardModuleList[index].Id.ToString();
+                textblock.Name = "" + MessageBoardModuleList[index].MessageBoardModuleID.ToString();
                 textblock.BorderBrush = Brushes.Black;
                 textblock.BorderThickness = new Thickness(1);
                 textblock.IsHitTestVisible = false;
@@ -119,8 +119,8 @@ namespace meltaRo
                 var designerItem = new DesignerItem();
                 designerItem.Content = textblock;
                 designerItem.Name = "" + store.Id.ToString();
-                designerItem.LaunchType = ElementTypes.MessageBoardModule;
-                designerItem.ElementId = store.Id;
+                designerItem.ElementType = ElementTypes.MessageBoardModule;
+                designerItem.ElementID = store.Id;
                 designerItem.Width = 200;
                 designerItem.Height = 100;
                 cvPage.Children.Add(designerItem);
@@ -130,12 +130,12 @@ namespace meltaRo
                 Canvas.SetTop(designerItem, MessageBoardModuleList[index].XmlStartY);
 
                 var itemText = store.XmlPath + "";
-                var data = new ElementData { LaunchType = ElementTypes.MessageBoardModule, StartPage = 0, LaunchEvent = MessageBoardModuleList[index].Id, Url = itemText, IsWeb = false };
+                var data = new ElementData { LaunchType = ElementTypes.MessageBoardModule, StartPage = 0, LaunchEvent = MessageBoardModuleList[index].MessageBoardModuleID, Url = itemText, IsWeb = false };
 
                 ElementList.Add(data);
 
                 RenderModuleThumbnail(textblock.Name, "", store.XmlPath);
-                LinkMessageBoardButtons(MessageBoardModuleList[index].Id, MessageBoardModuleList[index].LinkedButtons);
+                LinkMessageBoardButtons(MessageBoardModuleList[index].MessageBoardModuleID, MessageBoardModuleList[index].LinkedButtons);
             }
 
             store.Close();
@@ -152,7 +152,7 @@ namespace meltaRo
             {
                 FlashList.Add(new FlashData
                 {
-                    Id = flashPage.Id,
+                    FlashID = flashPage.Id,
                     XmlPath = flashPage.XmlPath,
                     FlashXmlName = flashPage.FlashXmlName,
                     FlashXmlBackgroundMode = (ElementBackModes)flashPage.FlashXmlBackgroundMode,
@@ -196,7 +196,7 @@ namespace meltaRo
             {
                 GifList.Add(new GifData
                 {
-                    Id = gifPage.Id,
+                    GifID = gifPage.Id,
                     XmlPath = gifPage.XmlPath,
                     GifXmlName = gifPage.GifXmlName,
                     GifXmlBackgroundMode = (ElementBackModes)gifPage.GifXmlBackgroundMode,

@@ -68,7 +68,7 @@ namespace meltaRo
                 isExist = false;
                 foreach (var data in FlashList)
                 {
-                    if (data.Name == strName)
+                    if (data.FlashName == strName)
                     {
                         isExist = true;
                         break;
@@ -85,7 +85,7 @@ namespace meltaRo
             FlashList.Add(new FlashData     //添加本地文件项到项目中
             {
                 Index = index,
-                Name = strName,
+                FlashName = strName,
                 Parent = selectedIndex,
                 FlashSource = flashFile.SafeFileName,
                 BackgroundType = ElementBackModes.SingleColor,
@@ -93,10 +93,10 @@ namespace meltaRo
                 ForegroundColor = Colors.Azure,
                 BorderColor = Colors.CadetBlue,
                 BackgroundImage = string.Empty,
-                Left = 100d,
-                Top = 100d,
-                Width = 560d,
-                Height = 360d,
+                FlashLeft = 100d,
+                FlashTop = 100d,
+                FlashWidth = 560d,
+                FlashHeight = 360d,
                 MaterialColor =
                     (Color)ColorConverter.ConvertFromString(AppAttributes.StrDefaultMaterialFColor),
                 Animation = FlashAnimations.None,
@@ -182,7 +182,7 @@ namespace meltaRo
                 isExist = false;
                 foreach (var data in GifList)
                 {
-                    if (data.Name == strName)
+                    if (data.GifName == strName)
                     {
                         isExist = true;
                         break;
@@ -199,7 +199,7 @@ namespace meltaRo
             GifList.Add(new GifData
             {
                 Index = intIndex,
-                Name = strName,
+                GifName = strName,
                 Parent = selectedIndex,
                 GifSource = gifFile.SafeFileName,
                 BackgroundType = ElementBackModes.SingleColor,
@@ -207,10 +207,10 @@ namespace meltaRo
                 ForegroundColor = Colors.Azure,
                 BorderColor = Colors.CadetBlue,
                 BackgroundImage = string.Empty,
-                Left = 100d,
-                Top = 100d,
-                Width = 560d,
-                Height = 360d,
+                GifLeft = 100d,
+                GifTop = 100d,
+                GifWidth = 560d,
+                GifHeight = 360d,
                 MaterialColor =
                     (Color)ColorConverter.ConvertFromString(AppAttributes.StrDefaultMaterialFColor),
                 Animation = GifAnimations.None,
@@ -256,7 +256,7 @@ namespace meltaRo
 
                 foreach (var data in MessageBoardList)
                 {
-                    if (data.Name == name)
+                    if (data.MessageBoardName == name)
                     {
                         booIsExist = true;
                         break;
@@ -273,7 +273,7 @@ namespace meltaRo
             MessageBoardList.Add(new MessageBoardData
             {
                 Index = intIndex,
-                Name = name,
+                MessageBoardName = name,
                 Parent = selectedIndex,
                 SaveFolder = string.Empty,
                 BackgroundType = ElementBackModes.SingleColor,
@@ -281,10 +281,10 @@ namespace meltaRo
                 ForegroundColor = Colors.Azure,
                 BorderColor = Colors.LightBlue,
                 BackgroundImage = string.Empty,
-                Left = dblLeft,
-                Top = dblTop,
-                Width = 560d,
-                Height = 360d,
+                MessageBoardLeft = dblLeft,
+                MessageBoardTop = dblTop,
+                MessageBoardWidth = 560d,
+                MessageBoardHeight = 360d,
                 MaterialColor =
                     (Color)ColorConverter.ConvertFromString(AppAttributes.StrDefaultMaterialFColor),
                 Animation = MessageBoardAnimations.UpperScroll,

@@ -27,166 +27,166 @@ namespace meltaRo
             }
 
             string text = "";
-            int id = ElementList[index].ID;
+            int id = ElementList[index].ElementID;
 
-            if (ElementList[index].Type == ElementTypes.Page)
+            if (ElementList[index].ElementType == ElementTypes.Page)
             {
-                text = currentPage.Name;
+                text = currentPage.PageName;
             }
-            else if (ElementList[index].Type == ElementTypes.Folder)
+            else if (ElementList[index].ElementType == ElementTypes.Folder)
             {
-                text = currentFolder.Name;
+                text = currentFolder.FolderName;
             }
-            else if (ElementList[index].Type == ElementTypes.Button)
+            else if (ElementList[index].ElementType == ElementTypes.Button)
             {
                 for (int j = 0; j < ButtonList.Count; j++)
                 {
-                    if (ButtonList[j].ID == id)
+                    if (ButtonList[j].ButtonID == id)
                     {
-                        text = ButtonList[j].Name;
+                        text = ButtonList[j].ButtonName;
                         break;
                     }
                 }
             }
-            else if (ElementList[index].Type == ElementTypes.Picture)
+            else if (ElementList[index].ElementType == ElementTypes.Picture)
             {
                 for (int j = 0; j < PictureList.Count; j++)
                 {
-                    if (PictureList[j].ID == id)
+                    if (PictureList[j].PictureID == id)
                     {
-                        text = PictureList[j].Name;
+                        text = PictureList[j].PictureName;
                         break;
                     }
                 }
             }
-            else if (ElementList[index].Type == ElementTypes.TextBlock)
+            else if (ElementList[index].ElementType == ElementTypes.TextBlock)
             {
                 for (int j = 0; j < TextBlockList.Count; j++)
                 {
-                    if (TextBlockList[j].ID == id)
+                    if (TextBlockList[j].TextBlockID == id)
                     {
-                        text = TextBlockList[j].Name;
+                        text = TextBlockList[j].TextBlockName;
                         break;
                     }
                 }
             }
-            else if (ElementList[index].Type == ElementTypes.Video)
+            else if (ElementList[index].ElementType == ElementTypes.Video)
             {
                 for (int j = 0; j < VideoList.Count; j++)
                 {
-                    if (VideoList[j].ID == id)
+                    if (VideoList[j].VideoID == id)
                     {
-                        text = VideoList[j].Name;
+                        text = VideoList[j].VideoName;
                         break;
                     }
                 }
             }
-            else if (ElementList[index].Type == ElementTypes.Web)
+            else if (ElementList[index].ElementType == ElementTypes.Web)
             {
                 for (int j = 0; j < WebList.Count; j++)
                 {
-                    if (WebList[j].ID == id)
+                    if (WebList[j].WebID == id)
                     {
-                        text = WebList[j].Name;
+                        text = WebList[j].WebName;
                         break;
                     }
                 }
             }
-            else if (ElementList[index].Type == ElementTypes.Pdf)
+            else if (ElementList[index].ElementType == ElementTypes.Pdf)
             {
                 for (int j = 0; j < PdfList.Count; j++)
                 {
-                    if (PdfList[j].ID == id)
+                    if (PdfList[j].PdfID == id)
                     {
-                        text = PdfList[j].Name;
+                        text = PdfList[j].PdfName;
                         break;
                     }
                 }
             }
-            else if (ElementList[index].Type == ElementTypes.Flash)
+            else if (ElementList[index].ElementType == ElementTypes.Flash)
             {
                 for (int j = 0; j < FlashList.Count; j++)
                 {
-                    if (FlashList[j].ID == id)
+                    if (FlashList[j].FlashID == id)
                     {
-                        text = FlashList[j].Name;
+                        text = FlashList[j].FlashName;
                         break;
                     }
                 }
             }
-            else if (ElementList[index].Type == ElementTypes.Gif)
+            else if (ElementList[index].ElementType == ElementTypes.Gif)
             {
                 for (int j = 0; j < GifList.Count; j++)
                 {
-                    if (GifList[j].ID == id)
+                    if (GifList[j].GifID == id)
                     {
-                        text = GifList[j].Name;
+                        text = GifList[j].GifName;
                         break;
                     }
                 }
             }
-            else if (ElementList[index].Type == ElementTypes.MessageBoard)
+            else if (ElementList[index].ElementType == ElementTypes.MessageBoard)
             {
                 for (int j = 0; j < MessageBoardList.Count; j++)
                 {
-                    if (MessageBoardList[j].ID == id)
+                    if (MessageBoardList[j].MessageBoardID == id)
                     {
-                        text = MessageBoardList[j].Name;
+                        text = MessageBoardList[j].MessageBoardName;
                         break;
                     }
                 }
             }
-            else if (ElementList[index].Type == ElementTypes.PictureGalleryModule)
+            else if (ElementList[index].ElementType == ElementTypes.PictureGalleryModule)
             {
                 for (int j = 0; j < PictureGalleryModuleList.Count; j++)
                 {
-                    if (PictureGalleryModuleList[j].ID == id)
+                    if (PictureGalleryModuleList[j].PictureGalleryModuleID == id)
                     {
-                        text = PictureGalleryModuleList[j].Name;
+                        text = PictureGalleryModuleList[j].PictureGalleryModuleName;
                         break;
                     }
                 }
             }
-            else if (ElementList[index].Type == ElementTypes.VideoGalleryModule)
+            else if (ElementList[index].ElementType == ElementTypes.VideoGalleryModule)
             {
                 for (int j = 0; j < VideoGalleryModuleList.Count; j++)
                 {
-                    if (VideoGalleryModuleList[j].ID == id)
+                    if (VideoGalleryModuleList[j].VideoGalleryModuleID == id)
                     {
-                        text = VideoGalleryModuleList[j].Name;
+                        text = VideoGalleryModuleList[j].VideoGalleryModuleName;
                         break;
                     }
                 }
             }
-            else if (ElementList[index].Type == ElementTypes.WebModule)
+            else if (ElementList[index].ElementType == ElementTypes.WebModule)
             {
                 for (int j = 0; j < WebModuleList.Count; j++)
                 {
-                    if (WebModuleList[j].ID == id)
+                    if (WebModuleList[j].WebModuleID == id)
                     {
-                        text = WebModuleList[j].Name;
+                        text = WebModuleList[j].WebModuleName;
                         break;
                     }
                 }
             }
-            else if (ElementList[index].Type == ElementTypes.PdfModule)
+            else if (ElementList[index].ElementType == ElementTypes.PdfModule)
             {
                 for (int j = 0; j < PdfModuleList.Count; j++)
                 {
-                    if (PdfModuleList[j].ID == id)
+                    if (PdfModuleList[j].PdfModuleID == id)
                     {
-                        text = PdfModuleList[j].Name;
+                        text = PdfModuleList[j].PdfModuleName;
                         break;
                     }
                 }
             }
-            else if (ElementList[index].Type == ElementTypes.MessageBoardModule)
+            else if (ElementList[index].ElementType == ElementTypes.MessageBoardModule)
             {
                 for (int j = 0; j < MessageBoardModuleList.Count; j++)
                 {
-                    if (MessageBoardModuleList[j].ID == id)
+                    if (MessageBoardModuleList[j].MessageBoardModuleID == id)
                     {
-                        text = MessageBoardModuleList[j].Name;
+                        text = MessageBoardModuleList[j].MessageBoardModuleName;
                         break;
                     }
                 }

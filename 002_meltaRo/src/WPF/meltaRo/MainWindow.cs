@@ -127,15 +127,15 @@ namespace meltaRo
 			designerItem.Name = OesurjrXCusgAUc763f(85994) + pdf.Index.ToString();
 			designerItem.ElementType = ElementTypes.Pdf;
 			designerItem.ElementKey = pdf.Index;
-			designerItem.Width = pdf.Width;
-			designerItem.Height = pdf.Height;
+			designerItem.Width = pdf.PdfWidth;
+			designerItem.Height = pdf.PdfHeight;
 
-			if (pdf.Rotation != 0)
+			if (pdf.Angle != 0)
 			{
 				RotateTransform rotation = new RotateTransform();
 				designerItem.RenderTransform = rotation;
-				rotation.Angle = pdf.Rotation;
-				designerItem.Rotation = pdf.Rotation;
+				rotation.Angle = pdf.Angle;
+				designerItem.Rotation = pdf.Angle;
 			}
 
 			cvPage.Children.Add(designerItem);
@@ -143,8 +143,8 @@ namespace meltaRo
 			cvPage.RegisterName(border.Name, border);
 			cvPage.RegisterName(viewer.Name, viewer);
 
-			Canvas.SetLeft(designerItem, pdf.Left);
-			Canvas.SetTop(designerItem, pdf.Top);
+			Canvas.SetLeft(designerItem, pdf.PdfLeft);
+			Canvas.SetTop(designerItem, pdf.PdfTop);
 			designerItem.Z = ElementList.Count;
 
 			if (pdf.DefaultSize == PdfDefaultSize.FitWidth) viewer.ZoomMode = global::DevExpress.Xpf.DocumentViewer.ZoomMode.FitToWidth;
@@ -154,9 +154,9 @@ namespace meltaRo
 			ElementList.Add(new ElementData()
 			{
 				ElementType = ElementTypes.Pdf,
-				ZIndex = ElementList.Count,
+				ElementZOrder = ElementList.Count,
 				ElementKey = pdf.Index,
-				Name = pdf.Name + OesurjrXCusgAUc763f(86032),
+				Name = pdf.PdfName + OesurjrXCusgAUc763f(86032),
 				IsPopup = false
 			});
 

@@ -97,18 +97,18 @@ namespace meltaRo {
 
       item.Content = brd;
       item.Name = "FlashItem" + Convert.ToString(FlashList[i].RowIndex);
-      item.Type = ElementTypes.Flash;
+      item.ElementType = ElementTypes.Flash;
       item.RowIndex = FlashList[i].RowIndex;
 
-      item.Width = FlashList[i].Width;
-      item.Height = FlashList[i].Height;
+      item.Width = FlashList[i].FlashWidth;
+      item.Height = FlashList[i].FlashHeight;
 
-      if(FlashList[i].RotateAngle != 0){
+      if(FlashList[i].Angle != 0){
         System.Windows.Media.RotateTransform rt = new System.Windows.Media.RotateTransform();
 
         item.RenderTransform = rt;
-        rt.Angle = FlashList[i].RotateAngle;
-        item.RotateAngle = FlashList[i].RotateAngle;
+        rt.Angle = FlashList[i].Angle;
+        item.RotateAngle = FlashList[i].Angle;
       }
 
       cvPage.Children.Add(item);
@@ -124,10 +124,10 @@ namespace meltaRo {
       string itemText = FlashList[i].Title + " (Flash)";
 
       this.ElementList.Add(new DataClass.ElementData{
-            Type = ElementTypes.Flash,
-            ZIndex = ElementList.Count,
+            ElementType = ElementTypes.Flash,
+            ElementZOrder = ElementList.Count,
             RowIndex = FlashList[i].RowIndex,
-            ItemText = itemText,
+            ElementItemString = itemText,
             IsPlay = false
           });
 

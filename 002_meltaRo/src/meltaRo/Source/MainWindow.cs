@@ -131,15 +131,15 @@ namespace meltaRo
             gifItem.Content = gifBorder;
             gifItem.Name = "gifItem" + GifList[index].Eid.ToString();
             gifItem.ElementType = ElementTypes.Gif;
-            gifItem.ElementId = GifList[index].Eid;
-            gifItem.Width = GifList[index].Width;
-            gifItem.Height = GifList[index].Height;
-            if (GifList[index].Rotation != 0)
+            gifItem.ElementID = GifList[index].Eid;
+            gifItem.Width = GifList[index].GifWidth;
+            gifItem.Height = GifList[index].GifHeight;
+            if (GifList[index].Angle != 0)
             {
                 RotateTransform gifTransfrom = new RotateTransform();
                 gifItem.RenderTransform = gifTransfrom;
-                gifTransfrom.Angle = GifList[index].Rotation;
-                gifItem.RotateAngle = GifList[index].Rotation;
+                gifTransfrom.Angle = GifList[index].Angle;
+                gifItem.RotateAngle = GifList[index].Angle;
             }
 
             // add the Gif item on Designer canvas
@@ -152,11 +152,11 @@ namespace meltaRo
             Panel.SetZIndex(gifItem, ElementList.Count);
 
             // Add the Gif element to the element list
-            string gifText = GifList[index].Name + "GIF_ITEM_SUFFIX";
+            string gifText = GifList[index].GifName + "GIF_ITEM_SUFFIX";
             ElementList.Add(new ElementData()
             {
                 ElementType = ElementTypes.Gif,
-                ZOrder = ElementList.Count,
+                ElementZOrder = ElementList.Count,
                 Eid = GifList[index].Eid,
                 Name = gifText,
                 IsSelected = false

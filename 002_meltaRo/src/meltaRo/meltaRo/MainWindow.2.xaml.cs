@@ -47,7 +47,7 @@ namespace meltaRo
             {
                 if (button.BackgroundMode == ElementBackModes.Picture)
                 {
-                    var foundButtonControl = FindName("bdButton" + ElementList[cmbElement.SelectedIndex].Id) as Border;
+                    var foundButtonControl = FindName("bdButton" + ElementList[cmbElement.SelectedIndex].ElementID) as Border;
                     if (foundButtonControl != null)
                     {
                         foundButtonControl.Background = new ImageBrush(imagelogo);
@@ -56,15 +56,15 @@ namespace meltaRo
                 }
             }
 
-            foreach (var picture in PictureList.Where(picture => picture.FileName.ToLower().Equals(fullpath.ToLower())))
+            foreach (var picture in PictureList.Where(picture => picture.PictureFileName.ToLower().Equals(fullpath.ToLower())))
             {
-                var foundPictureControl = FindName("bdPicture" + picture.Id) as Border;
+                var foundPictureControl = FindName("bdPicture" + picture.PictureID) as Border;
                 if (foundPictureControl != null)
                 {
                     foundPictureControl.Background = new ImageBrush(imagelogo);
                 }
-                picture.Width = imagelogo.PixelWidth;
-                picture.Height = imagelogo.PixelHeight;
+                picture.PictureWidth = imagelogo.PixelWidth;
+                picture.PictureHeight = imagelogo.PixelHeight;
                 mblnPageDataChanged = true;
             }
 
@@ -73,7 +73,7 @@ namespace meltaRo
                 if (TextBlockList[tntIndex].BackgroundMode != ElementBackModes.Picture) continue;
                 if (!TextBlockList[tntIndex].BackgroundImageFileName.ToLower().Equals(fullpath.ToLower())) continue;
 
-                var foundTntControl = FindName("bdTextBlock" + ElementList[cmbElement.SelectedIndex].Id) as Border;
+                var foundTntControl = FindName("bdTextBlock" + ElementList[cmbElement.SelectedIndex].ElementID) as Border;
                 if (foundTntControl != null)
                 {
                     foundTntControl.Background = new ImageBrush(imagelogo);
@@ -86,7 +86,7 @@ namespace meltaRo
                 if (WebList[wevIndex].BackgroundMode != ElementBackModes.Picture) continue;
                 if (!WebList[wevIndex].BackgroundImageFileName.ToLower().Equals(fullpath.ToLower())) continue;
 
-                var foundWeblControl = FindName("bdWeb" + ElementList[cmbElement.SelectedIndex].Id) as Border;
+                var foundWeblControl = FindName("bdWeb" + ElementList[cmbElement.SelectedIndex].ElementID) as Border;
                 if (foundWeblControl != null)
                 {
                     foundWeblControl.Background = new ImageBrush(imagelogo);
@@ -99,7 +99,7 @@ namespace meltaRo
                 if (PdfList[pdlIndex].BackgroundMode != ElementBackModes.Picture) continue;
                 if (!PdfList[pdlIndex].BackgroundImageFileName.ToLower().Equals(fullpath.ToLower())) continue;
 
-                var foundPdfControl = FindName("bdPdf" + ElementList[cmbElement.SelectedIndex].Id) as Border;
+                var foundPdfControl = FindName("bdPdf" + ElementList[cmbElement.SelectedIndex].ElementID) as Border;
                 if (foundPdfControl != null)
                 {
                     foundPdfControl.Background = new ImageBrush(imagelogo);
@@ -112,7 +112,7 @@ namespace meltaRo
                 if (FlashList[flaIndex].BackgroundMode != ElementBackModes.Picture) continue;
                 if (!FlashList[flaIndex].BackgroundImageFileName.ToLower().Equals(fullpath.ToLower())) continue;
 
-                var foundFlaControl = FindName("bdFlash" + ElementList[cmbElement.SelectedIndex].Id) as Border;
+                var foundFlaControl = FindName("bdFlash" + ElementList[cmbElement.SelectedIndex].ElementID) as Border;
                 if (foundFlaControl != null)
                 {
                     foundFlaControl.Background = new ImageBrush(imagelogo);
@@ -125,7 +125,7 @@ namespace meltaRo
                 if (GifList[gifIndex].BackgroundMode != ElementBackModes.Picture) continue;
                 if (!GifList[gifIndex].BackgroundImageFileName.ToLower().Equals(fullpath.ToLower())) continue;
 
-                var foungGifControl = FindName("bdGif" + ElementList[cmbElement.SelectedIndex].Id) as Border;
+                var foungGifControl = FindName("bdGif" + ElementList[cmbElement.SelectedIndex].ElementID) as Border;
                 if (foungGifControl != null)
                 {
                     foungGifControl.Background = new ImageBrush(imagelogo);
@@ -137,7 +137,7 @@ namespace meltaRo
             {
                 if (messageBoard.BackgroundMode == ElementBackModes.Picture)
                 {
-                    var foundGifControl = FindName("bdMessageBoard" + ElementList[cmbElement.SelectedIndex].Id) as Border;
+                    var foundGifControl = FindName("bdMessageBoard" + ElementList[cmbElement.SelectedIndex].ElementID) as Border;
                     if (foundGifControl != null)
                     {
                         foundGifControl.Background = new ImageBrush(imagelogo);
@@ -158,12 +158,12 @@ namespace meltaRo
                 return;
             }
 
-            foreach (var textBlock in TextBlockList.Where(textblock => textblock.FileName.ToLower().Equals(fullpath.ToLower())))
+            foreach (var textBlock in TextBlockList.Where(textblock => textblock.RtfFileName.ToLower().Equals(fullpath.ToLower())))
             {
-                var foundTntControl = FindName("rtbTextBlock" + textBlock.Id) as RichTextBox;
+                var foundTntControl = FindName("rtbTextBlock" + textBlock.TextBlockID) as RichTextBox;
                 if (foundTntControl != null)
                 {
-                    foundTntControl.Document = LoadRtfDocument(textBlock.FileName, textBlock.FontSize);
+                    foundTntControl.Document = LoadRtfDocument(textBlock.RtfFileName, textBlock.FontSize);
                 }
                 mblnPageDataChanged = true;
             }
@@ -173,9 +173,9 @@ namespace meltaRo
 
         private void RefreshPdfViewers(string fullpath)
         {
-            foreach (var pdfControl in PdfList.Where(pdfControl => pdfControl.FileName.ToLower().Equals(fullpath.ToLower())))
+            foreach (var pdfControl in PdfList.Where(pdfControl => pdfControl.PdfFileName.ToLower().Equals(fullpath.ToLower())))
             {
-                var foundPdfControl = FindName("pdfViewer" + pdfControl.Id) as DevExpress.Xpf.PdfViewer.PdfViewerControl;
+                var foundPdfControl = FindName("pdfViewer" + pdfControl.PdfID) as DevExpress.Xpf.PdfViewer.PdfViewerControl;
                 if (foundPdfControl != null)
                 {
                     foundPdfControl.DocumentSource = null;

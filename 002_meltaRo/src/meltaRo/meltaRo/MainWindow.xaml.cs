@@ -10,7 +10,7 @@ namespace meltaRo
         {
             int intIndex;
 
-            intIndex = FindButtonIndex(ElementList[cmbElement.SelectedIndex].intElementID);
+            intIndex = FindButtonIndex(ElementList[cmbElement.SelectedIndex].ElementID);
             ButtonList[intIndex].intLinkToPageID = intLinkToPageID;
             ButtonList[intIndex].strLinkToPageName = strLinkToPageName;
 
@@ -29,7 +29,7 @@ namespace meltaRo
             blnDialogResult = f.ShowDialog();
             if (blnDialogResult == true)
             {
-                intIndex = FindButtonIndex(ElementList[cmbElement.SelectedIndex].intElementID);
+                intIndex = FindButtonIndex(ElementList[cmbElement.SelectedIndex].ElementID);
                 (sender as DevExpress.Xpf.Editors.TextEdit).Text = ButtonList[intIndex].strLinkToPageName;
             }
         }

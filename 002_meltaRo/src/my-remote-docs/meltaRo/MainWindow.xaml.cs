@@ -110,7 +110,7 @@ namespace meltaRo
                 App.Connection = new SQLiteConnection(Strings._72284 + prjFile);
                 App.Connection.Open();
 
-                RunSqlScripts();
+                CreateTablesIfMissing();
 
                 SettingsStore settings = new SettingsStore();
                 SetKioskEnabled(settings, true);

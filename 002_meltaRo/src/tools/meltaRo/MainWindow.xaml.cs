@@ -68,7 +68,7 @@ namespace meltaRo
             SetPageVisible(page, true);
             SetPageId(page, pageId);
             SetPageName2(page, pageName);
-            pageOrder = FindMaxFolderPageOrder() + 1;
+            pageOrder = GetMaxFolderPageOrder() + 1;
             SetPageOrder(page, pageOrder);
             SetPageBackMode(page, 0);
             Color color = GetWhiteColor();

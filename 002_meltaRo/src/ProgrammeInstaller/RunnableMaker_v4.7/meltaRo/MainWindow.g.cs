@@ -22,7 +22,7 @@ namespace meltaRo {
             int r = (MessageBoardList.Count-1);
 
             Border border = new Border();
-            border.Name = "BoardBorder" + MessageBoardList[r].Id;
+            border.Name = "BoardBorder" + MessageBoardList[r].MessageBoardID;
             border.BorderBrush = new SolidColorBrush(MessageBoardList[r].BorderColor);
             border.BorderThickness = new Thickness(MessageBoardList[r].BorderWidth);
             border.CornerRadius = new CornerRadius(MessageBoardList[r].CornerRadius);
@@ -41,7 +41,7 @@ namespace meltaRo {
             border.IsHitTestVisible = false;
 
             InkCanvas ink = new InkCanvas();
-            ink.Name = "BoardCanvas" + MessageBoardList[r].Id;
+            ink.Name = "BoardCanvas" + MessageBoardList[r].MessageBoardID;
 
             switch(MessageBoardList[r].BackMode)
             {
@@ -71,7 +71,7 @@ namespace meltaRo {
             }
 
             TextBlock tb = new TextBlock();
-            string textName = /*222*/"TextBoard" + MessageBoardList[r].Id;
+            string textName = /*222*/"TextBoard" + MessageBoardList[r].MessageBoardID;
             UnregisterElementName(textName);
             tb.Name = textName;
             tb.Text = /*224*/"Message";
@@ -91,11 +91,11 @@ namespace meltaRo {
 
             DesignerItem boardItem = new DesignerItem();
             boardItem.Content = border;
-            boardItem.Name = /*219*/"Board" + MessageBoardList[r].Id;
+            boardItem.Name = /*219*/"Board" + MessageBoardList[r].MessageBoardID;
             boardItem.ElementType = ElementTypes.MessageBoard;
-            boardItem.ID = MessageBoardList[r].Id;
-            boardItem.Width = MessageBoardList[r].Width;
-            boardItem.Height = MessageBoardList[r].Height;
+            boardItem.ElementID = MessageBoardList[r].MessageBoardID;
+            boardItem.Width = MessageBoardList[r].MessageBoardWidth;
+            boardItem.Height = MessageBoardList[r].MessageBoardHeight;
 
             if(MessageBoardList[r].Angle != 0){
                 RotateTransform myRotateTransform = new RotateTransform();
@@ -110,13 +110,13 @@ namespace meltaRo {
             cvPage.RegisterName(ink.Name, ink);
             cvPage.RegisterName(tb.Name, tb);
 
-            Canvas.SetLeft(boardItem, MessageBoardList[r].Left);
-            Canvas.SetTop(boardItem, MessageBoardList[r].Top);
+            Canvas.SetLeft(boardItem, MessageBoardList[r].MessageBoardLeft);
+            Canvas.SetTop(boardItem, MessageBoardList[r].MessageBoardTop);
             Panel.SetZIndex(boardItem, ElementList.Count);
-            CenterTextBlock(MessageBoardList[r].Id);
+            CenterTextBlock(MessageBoardList[r].MessageBoardID);
 
             string itemText = MessageBoardList[r].Title + " Board";
-            ElementList.Add(new DataClass.ElementData(){ Name = ElementTypes.MessageBoard, ZOrder = ElementList.Count, Id = MessageBoardList[r].Id, Text = itemText, Enabled = false });
+            ElementList.Add(new DataClass.ElementData(){ Name = ElementTypes.MessageBoard, ElementZOrder = ElementList.Count, ElementID = MessageBoardList[r].MessageBoardID, Text = itemText, Enabled = false });
 
             IsElementSelectionSuppressed = true;
         }

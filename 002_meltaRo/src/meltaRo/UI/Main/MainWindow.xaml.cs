@@ -14,9 +14,9 @@ namespace meltaRo
 		{
 			for (int i = 0; i < this.ButtonList.Count; i++)
 			{
-				if ((this.ButtonList[i].ButtonId == this.PictureGalleryModuleList[moduleIndex].FirstButtonId || this.ButtonList[i].ButtonId == this.PictureGalleryModuleList[moduleIndex].PreviousButtonId || this.ButtonList[i].ButtonId == this.PictureGalleryModuleList[moduleIndex].NextButtonId || this.ButtonList[i].ButtonId == this.PictureGalleryModuleList[moduleIndex].LastButtonId) && this.FindModuleIndex(this.ButtonList[i].ButtonId) < 2)
+				if ((this.ButtonList[i].ButtonID == this.PictureGalleryModuleList[moduleIndex].FirstButtonID || this.ButtonList[i].ButtonID == this.PictureGalleryModuleList[moduleIndex].PreviousButtonID || this.ButtonList[i].ButtonID == this.PictureGalleryModuleList[moduleIndex].NextButtonID || this.ButtonList[i].ButtonID == this.PictureGalleryModuleList[moduleIndex].LastButtonID) && this.FindModuleIndex(this.ButtonList[i].ButtonID) < 2)
 				{
-					this.ButtonList[i].TypeId = ButtonTypes.Link;
+					this.ButtonList[i].ButtonType = ButtonTypes.Link;
 					this.ButtonList[i].ModuleName = "";
 				}
 			}
@@ -26,9 +26,9 @@ namespace meltaRo
 		{
 			for (int i = 0; i < this.ButtonList.Count; i++)
 			{
-				if ((this.ButtonList[i].ButtonId == this.VideoGalleryModuleList[moduleIndex].FirstButtonId || this.ButtonList[i].ButtonId == this.VideoGalleryModuleList[moduleIndex].PreviousButtonId || this.ButtonList[i].ButtonId == this.VideoGalleryModuleList[moduleIndex].NextButtonId || this.ButtonList[i].ButtonId == this.VideoGalleryModuleList[moduleIndex].LastButtonId) && this.FindModuleIndex(this.ButtonList[i].ButtonId) < 2)
+				if ((this.ButtonList[i].ButtonID == this.VideoGalleryModuleList[moduleIndex].FirstButtonID || this.ButtonList[i].ButtonID == this.VideoGalleryModuleList[moduleIndex].PreviousButtonID || this.ButtonList[i].ButtonID == this.VideoGalleryModuleList[moduleIndex].NextButtonID || this.ButtonList[i].ButtonID == this.VideoGalleryModuleList[moduleIndex].LastButtonID) && this.FindModuleIndex(this.ButtonList[i].ButtonID) < 2)
 				{
-					this.ButtonList[i].TypeId = ButtonTypes.Link;
+					this.ButtonList[i].ButtonType = ButtonTypes.Link;
 					this.ButtonList[i].ModuleName = "";
 				}
 			}
@@ -38,9 +38,9 @@ namespace meltaRo
 		{
 			for (int i = 0; i < this.ButtonList.Count; i++)
 			{
-				if ((this.ButtonList[i].ButtonId == this.WebModuleList[moduleIndex].HomeButtonId || this.ButtonList[i].ButtonId == this.WebModuleList[moduleIndex].GoBackButtonId || this.ButtonList[i].ButtonId == this.WebModuleList[moduleIndex].GoForwardButtonId || this.ButtonList[i].ButtonId == this.WebModuleList[moduleIndex].RefreshButtonId || this.ButtonList[i].ButtonId == this.WebModuleList[moduleIndex].ScrollDownButtonId || this.ButtonList[i].ButtonId == this.WebModuleList[moduleIndex].ScrollUpButtonId || this.ButtonList[i].ButtonId == this.WebModuleList[moduleIndex].KeyboardButtonId) && this.FindModuleIndex(this.ButtonList[i].ButtonId) < 2)
+				if ((this.ButtonList[i].ButtonID == this.WebModuleList[moduleIndex].HomeButtonID || this.ButtonList[i].ButtonID == this.WebModuleList[moduleIndex].GoBackButtonID || this.ButtonList[i].ButtonID == this.WebModuleList[moduleIndex].GoForwardButtonID || this.ButtonList[i].ButtonID == this.WebModuleList[moduleIndex].RefreshButtonID || this.ButtonList[i].ButtonID == this.WebModuleList[moduleIndex].ScrollDownButtonID || this.ButtonList[i].ButtonID == this.WebModuleList[moduleIndex].ScrollUpButtonID || this.ButtonList[i].ButtonID == this.WebModuleList[moduleIndex].KeyboardButtonID) && this.FindModuleIndex(this.ButtonList[i].ButtonID) < 2)
 				{
-					this.ButtonList[i].TypeId = ButtonTypes.Link;
+					this.ButtonList[i].ButtonType = ButtonTypes.Link;
 					this.ButtonList[i].ModuleName = "";
 				}
 			}
@@ -50,9 +50,9 @@ namespace meltaRo
 		{
 			for (int i = 0; i < this.ButtonList.Count; i++)
 			{
-				if ((this.ButtonList[i].ButtonId == this.PdfModuleList[moduleIndex].FirstButtonId || this.ButtonList[i].ButtonId == this.PdfModuleList[moduleIndex].PreviousButtonId || this.ButtonList[i].ButtonId == this.PdfModuleList[moduleIndex].NextButtonId || this.ButtonList[i].ButtonId == this.PdfModuleList[moduleIndex].LastButtonId || this.ButtonList[i].ButtonId == this.PdfModuleList[moduleIndex].ScrollDownButtonId || this.ButtonList[i].ButtonId == this.PdfModuleList[moduleIndex].ScrollUpButtonId || this.ButtonList[i].ButtonId == this.PdfModuleList[moduleIndex].ZoomInButtonId || this.ButtonList[i].ButtonId == this.PdfModuleList[moduleIndex].ZoomOutButtonId || this.ButtonList[i].ButtonId == this.PdfModuleList[moduleIndex].FitWidthButtonId || this.ButtonList[i].ButtonId == this.PdfModuleList[moduleIndex].WholePageButtonId) && this.FindModuleIndex(this.ButtonList[i].ButtonId) < 2)
+				if ((this.ButtonList[i].ButtonID == this.PdfModuleList[moduleIndex].FirstButtonId || this.ButtonList[i].ButtonID == this.PdfModuleList[moduleIndex].PreviousButtonId || this.ButtonList[i].ButtonID == this.PdfModuleList[moduleIndex].NextButtonId || this.ButtonList[i].ButtonID == this.PdfModuleList[moduleIndex].LastButtonId || this.ButtonList[i].ButtonID == this.PdfModuleList[moduleIndex].ScrollDownButtonId || this.ButtonList[i].ButtonID == this.PdfModuleList[moduleIndex].ScrollUpButtonId || this.ButtonList[i].ButtonID == this.PdfModuleList[moduleIndex].ZoomInButtonId || this.ButtonList[i].ButtonID == this.PdfModuleList[moduleIndex].ZoomOutButtonId || this.ButtonList[i].ButtonID == this.PdfModuleList[moduleIndex].FitWidthButtonId || this.ButtonList[i].ButtonID == this.PdfModuleList[moduleIndex].WholePageButtonId) && this.FindModuleIndex(this.ButtonList[i].ButtonID) < 2)
 				{
-					this.ButtonList[i].TypeId = ButtonTypes.Link;
+					this.ButtonList[i].ButtonType = ButtonTypes.Link;
 					this.ButtonList[i].ModuleName = "";
 				}
 			}
@@ -62,9 +62,9 @@ namespace meltaRo
 		{
 			for (int i = 0; i < this.ButtonList.Count; i++)
 			{
-				if ((this.ButtonList[i].ButtonId == this.MessageBoardModuleList[moduleIndex].UndoButtonId || this.ButtonList[i].ButtonId == this.MessageBoardModuleList[moduleIndex].RedoButtonId || this.ButtonList[i].ButtonId == this.MessageBoardModuleList[moduleIndex].ClearButtonId || this.ButtonList[i].ButtonId == this.MessageBoardModuleList[moduleIndex].SaveButtonId || this.ButtonList[i].ButtonId == this.MessageBoardModuleList[moduleIndex].ColorButtonId) && this.FindModuleIndex(this.ButtonList[i].ButtonId) < 2)
+				if ((this.ButtonList[i].ButtonID == this.MessageBoardModuleList[moduleIndex].UndoButtonId || this.ButtonList[i].ButtonID == this.MessageBoardModuleList[moduleIndex].RedoButtonId || this.ButtonList[i].ButtonID == this.MessageBoardModuleList[moduleIndex].ClearButtonId || this.ButtonList[i].ButtonID == this.MessageBoardModuleList[moduleIndex].SaveButtonId || this.ButtonList[i].ButtonID == this.MessageBoardModuleList[moduleIndex].ColorButtonId) && this.FindModuleIndex(this.ButtonList[i].ButtonID) < 2)
 				{
-					this.ButtonList[i].TypeId = ButtonTypes.Link;
+					this.ButtonList[i].ButtonType = ButtonTypes.Link;
 					this.ButtonList[i].ModuleName = "";
 				}
 			}
@@ -74,7 +74,7 @@ namespace meltaRo
 		{
 			this.IsElementSelectionSuppressed = false;
 			this.ButtonDataChanged = true;
-			ElementTypes elementType = this.ElementList[this.cmbElement.SelectedIndex].TypeId;
+			ElementTypes elementType = this.ElementList[this.cmbElement.SelectedIndex].ElementType;
 			if (elementType == ElementTypes.None || elementType == ElementTypes.Folder)
 			{
 				e.Cancel = true;
@@ -102,7 +102,7 @@ namespace meltaRo
 		{
 			Mouse.OverrideCursor = Cursors.Wait;
 			this.RebuildPageTree();
-			int pageId = FolderPageList[FolderPageList.Count - 1].PageId;
+			int pageId = FolderPageList[FolderPageList.Count - 1].PageID;
 			this.SavePageData(pageId);
 			this.SaveButtons(pageId);
 			this.SavePictures(pageId);
@@ -139,28 +139,28 @@ namespace meltaRo
 		private void OnEditVideoClick(object sender, ItemClickEventArgs e)
 		{
 			int elementIndex = this.cmbElement.SelectedIndex;
-			if (this.ElementList[elementIndex].TypeId != ElementTypes.Video)
+			if (this.ElementList[elementIndex].ElementType != ElementTypes.Video)
 			{
 				return;
 			}
-			int videoIndex = this.FindVideoIndex(this.ElementList[elementIndex].ElementId);
-			if (this.VideoList[videoIndex].MediaPlayer != null)
+			int videoIndex = this.FindVideoIndex(this.ElementList[elementIndex].ElementID);
+			if (this.VideoList[videoIndex].VideoPlayer != null)
 			{
-				this.VideoList[videoIndex].MediaPlayer.Pause();
+				this.VideoList[videoIndex].VideoPlayer.Pause();
 			}
 		}
 
 		private void OnRemoveVideoClick(object sender, ItemClickEventArgs e)
 		{
 			int elementIndex = this.cmbElement.SelectedIndex;
-			if (this.ElementList[elementIndex].TypeId != ElementTypes.Video)
+			if (this.ElementList[elementIndex].ElementType != ElementTypes.Video)
 			{
 				return;
 			}
-			int videoIndex = this.FindVideoIndex(this.ElementList[elementIndex].ElementId);
-			if (this.VideoList[videoIndex].MediaPlayer != null)
+			int videoIndex = this.FindVideoIndex(this.ElementList[elementIndex].ElementID);
+			if (this.VideoList[videoIndex].VideoPlayer != null)
 			{
-				this.VideoList[videoIndex].MediaPlayer.Stop();
+				this.VideoList[videoIndex].VideoPlayer.Stop();
 			}
 		}
 

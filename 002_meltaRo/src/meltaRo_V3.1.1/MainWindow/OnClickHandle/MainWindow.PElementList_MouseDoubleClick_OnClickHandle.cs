@@ -12,9 +12,9 @@ namespace meltaRo
 
             var strDesignItem = "";
 
-            if (ElementList[e].Type == ElementTypes.Page)
+            if (ElementList[e].ElementType == ElementTypes.Page)
             {
-                BuildElementProperties2(ElementList[e].Id);
+                BuildElementProperties2(ElementList[e].ElementID);
                 SetPageSelected(oMyDataBinding, true);
             }
             else
@@ -22,105 +22,105 @@ namespace meltaRo
                 SetPageSelected(oMyDataBinding, false);
             }
 
-            switch (ElementList[e].Type)
+            switch (ElementList[e].ElementType)
             {
                 case ElementTypes.Button:
-                    strDesignItem = "designerItemButton" + ElementList[e].Id;
+                    strDesignItem = "designerItemButton" + ElementList[e].ElementID;
                     var frameButton = FindName(strDesignItem);
                     if (frameButton is ContentControl)
                         SetItemSelected(frameButton as DesignerItem, true);
-                    BuildPropertyGrid(ElementList[e].Id);
+                    BuildPropertyGrid(ElementList[e].ElementID);
                     break;
                 case ElementTypes.TextBlock:
-                    strDesignItem = "designerItemTextBlock" + ElementList[e].Id;
+                    strDesignItem = "designerItemTextBlock" + ElementList[e].ElementID;
                     var frameTextBlock = FindName(strDesignItem);
                     if (frameTextBlock is ContentControl)
                         SetItemSelected(frameTextBlock as DesignerItem, true);
-                    BuildPropertyItems(ElementList[e].Id);
+                    BuildPropertyItems(ElementList[e].ElementID);
                     break;
                 case ElementTypes.Pdf:
-                    strDesignItem = "designerItemPdf" + ElementList[e].Id;
+                    strDesignItem = "designerItemPdf" + ElementList[e].ElementID;
                     var frame = FindName(strDesignItem);
                     if (frame is ContentControl)
                         SetItemSelected(frame as DesignerItem, true);
-                    BuildPropertyDefinitions3(ElementList[e].Id);
+                    BuildPropertyDefinitions3(ElementList[e].ElementID);
                     break;
                 case ElementTypes.Picture:
-                    strDesignItem = "designerItemPicture" + ElementList[e].Id;
+                    strDesignItem = "designerItemPicture" + ElementList[e].ElementID;
                     var framePicture = FindName(strDesignItem);
                     if (framePicture is ContentControl)
                         SetItemSelected(framePicture as DesignerItem, true);
-                    BuildPropertyGrid2(ElementList[e].Id);
+                    BuildPropertyGrid2(ElementList[e].ElementID);
                     break;
                 case ElementTypes.Gif:
-                    strDesignItem = "designerItemGif" + ElementList[e].Id;
+                    strDesignItem = "designerItemGif" + ElementList[e].ElementID;
                     var frameGif = FindName(strDesignItem);
                     if (frameGif is ContentControl)
                         SetItemSelected(frameGif as DesignerItem, true);
-                    BuildPropertyGrid3(ElementList[e].Id);
+                    BuildPropertyGrid3(ElementList[e].ElementID);
                     break;
                 case ElementTypes.WebModule:
-                    strDesignItem = "designerItemWebModule" + ElementList[e].Id;
+                    strDesignItem = "designerItemWebModule" + ElementList[e].ElementID;
                     var frameWebModule = FindName(strDesignItem);
                     if (frameWebModule is ContentControl)
                         SetItemSelected(frameWebModule as DesignerItem, true);
-                    PopulatePropertyGrid(ElementList[e].Id);
+                    PopulatePropertyGrid(ElementList[e].ElementID);
                     break;
                 case ElementTypes.VideoGalleryModule:
-                    strDesignItem = "designerItemVideoGalleryModule" + ElementList[e].Id;
+                    strDesignItem = "designerItemVideoGalleryModule" + ElementList[e].ElementID;
                     var frameVideoGalleryModule = FindName(strDesignItem);
                     if (frameVideoGalleryModule is ContentControl)
                         SetItemSelected(frameVideoGalleryModule as DesignerItem, true);
-                    PopulatePropertyGrid3(ElementList[e].Id);
+                    PopulatePropertyGrid3(ElementList[e].ElementID);
                     break;
                 case ElementTypes.PictureGalleryModule:
-                    strDesignItem = "designerItemPictureGalleryModule" + ElementList[e].Id;
+                    strDesignItem = "designerItemPictureGalleryModule" + ElementList[e].ElementID;
                     var framePictureGalleryModule = FindName(strDesignItem);
                     if (framePictureGalleryModule is ContentControl)
                         SetItemSelected(framePictureGalleryModule as DesignerItem, true);
-                    PopulatePropertyGrid4(ElementList[e].Id);
+                    PopulatePropertyGrid4(ElementList[e].ElementID);
                     break;
                 case ElementTypes.MessageBoardModule:
-                    strDesignItem = "designerItemMessageBoardModule" + ElementList[e].Id;
+                    strDesignItem = "designerItemMessageBoardModule" + ElementList[e].ElementID;
                     var frameMessageBoardModule = FindName(strDesignItem);
                     if (frameMessageBoardModule is ContentControl)
                         SetItemSelected(frameMessageBoardModule as DesignerItem, true);
-                    BuildElementProperties(ElementList[e].Id);
+                    BuildElementProperties(ElementList[e].ElementID);
                     break;
                 case ElementTypes.MessageBoard:
-                    strDesignItem = "designerItemMessageBoard" + ElementList[e].Id;
+                    strDesignItem = "designerItemMessageBoard" + ElementList[e].ElementID;
                     var frameMessageBoard = FindName(strDesignItem);
                     if (frameMessageBoard is ContentControl)
                         SetItemSelected(frameMessageBoard as DesignerItem, true);
-                    BuildPropertyDefinitions(ElementList[e].Id);
+                    BuildPropertyDefinitions(ElementList[e].ElementID);
                     break;
                 case ElementTypes.Video:
-                    strDesignItem = "designerItemVideo" + ElementList[e].Id;
+                    strDesignItem = "designerItemVideo" + ElementList[e].ElementID;
                     var frameVideo = FindName(strDesignItem);
                     if (frameVideo is ContentControl)
                         SetItemSelected(frameVideo as DesignerItem, true);
-                    ShowVideoProperties(ElementList[e].Id);
+                    ShowVideoProperties(ElementList[e].ElementID);
                     break;
                 case ElementTypes.Flash:
-                    strDesignItem = "designerItemFlash" + ElementList[e].Id;
+                    strDesignItem = "designerItemFlash" + ElementList[e].ElementID;
                     var frameFlash = FindName(strDesignItem);
                     if (frameFlash is ContentControl)
                         SetItemSelected(frameFlash as DesignerItem, true);
-                    PopulatePropertyGrid2(ElementList[e].Id);
+                    PopulatePropertyGrid2(ElementList[e].ElementID);
                     break;
                 case ElementTypes.PdfModule:
-                    strDesignItem = "designerItemPdfModule" + ElementList[e].Id;
+                    strDesignItem = "designerItemPdfModule" + ElementList[e].ElementID;
                     var framePdfModule = FindName(strDesignItem);
                     if (framePdfModule is ContentControl)
                         SetItemSelected(framePdfModule as DesignerItem, true);
-                    BuildPropertyDefinitions2(ElementList[e].Id);
+                    BuildPropertyDefinitions2(ElementList[e].ElementID);
                     break;
                 case ElementTypes.Web:
-                    strDesignItem = "designerItemWeb" + ElementList[e].Id;
+                    strDesignItem = "designerItemWeb" + ElementList[e].ElementID;
                     var frameWeb = FindName(strDesignItem);
                     if (frameWeb is ContentControl)
                         SetItemSelected(frameWeb as DesignerItem, true);
-                    BuildPropertyGridItems(ElementList[e].Id);
+                    BuildPropertyGridItems(ElementList[e].ElementID);
                     break;
                 default:
                     break;

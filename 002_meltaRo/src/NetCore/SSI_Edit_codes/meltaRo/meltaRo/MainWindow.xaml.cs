@@ -62,10 +62,10 @@ namespace meltaRo
 
             for (int e = 0; e < VideoList.Count; e++)
             {
-                if (VideoList[e].Player != null)
+                if (VideoList[e].VideoPlayer != null)
                 {
-                    StopMediaPlayer(VideoList[e].Player);
-                    CloseMediaPlayer(VideoList[e].Player);
+                    StopMediaPlayer(VideoList[e].VideoPlayer);
+                    CloseMediaPlayer(VideoList[e].VideoPlayer);
                 }
             }
         }
@@ -76,27 +76,27 @@ namespace meltaRo
 
             for (int e = 0; e < ButtonList.Count; e++)
             {
-                ShowCanvasDimensions(ButtonList[e].Id);
+                ShowCanvasDimensions(ButtonList[e].ButtonID);
             }
 
             for (int o = 0; o < PictureList.Count; o++)
             {
-                ShowCanvasOffsets(PictureList[o].Id);
+                ShowCanvasOffsets(PictureList[o].PictureID);
             }
 
             for (int z = 0; z < TextBlockList.Count; z++)
             {
-                ShowCanvasAlignment(TextBlockList[z].Id);
+                ShowCanvasAlignment(TextBlockList[z].TextBlockID);
             }
 
             for (int aa = 0; aa < VideoList.Count; aa++)
             {
-                ShowCanvasPosition(VideoList[aa].Id);
+                ShowCanvasPosition(VideoList[aa].VideoID);
             }
 
             for (int ab = 0; ab < WebList.Count; ab++)
             {
-                string webName = DecryptString(85838) + WebList[ab].Id.ToString();
+                string webName = DecryptString(85838) + WebList[ab].WebID.ToString();
                 object web = FindName(webName);
                 if (web is ChromiumWebBrowser)
                 {
@@ -108,17 +108,17 @@ namespace meltaRo
                     {
                     }
                 }
-                ShowCanvasBounds(WebList[ab].Id);
+                ShowCanvasBounds(WebList[ab].WebID);
             }
 
             for (int af = 0; af < PdfList.Count; af++)
             {
-                ShowCanvasScale(PdfList[af].Id);
+                ShowCanvasScale(PdfList[af].PdfID);
             }
 
             for (int ag = 0; ag < FlashList.Count; ag++)
             {
-                string flashName = DecryptString(86074) + FlashList[ag].Id.ToString();
+                string flashName = DecryptString(86074) + FlashList[ag].FlashID.ToString();
                 object flash = FindName(flashName);
                 if (flash is ChromiumWebBrowser)
                 {
@@ -130,23 +130,23 @@ namespace meltaRo
                     {
                     }
                 }
-                ShowCanvasRotation(FlashList[ag].Id);
+                ShowCanvasRotation(FlashList[ag].FlashID);
             }
 
             for (int aj = 0; aj < GifList.Count; aj++)
             {
-                string gifName = DecryptString(86390) + GifList[aj].Id.ToString();
+                string gifName = DecryptString(86390) + GifList[aj].GifID.ToString();
                 object gif = FindName(gifName);
                 if (gif is Image)
                 {
                     ImageBehavior.SetAnimatedSource(gif as Image, null);
                 }
-                DrawGifItem(GifList[aj].Id);
+                DrawGifItem(GifList[aj].GifID);
             }
 
             for (int am = 0; am < MessageBoardList.Count; am++)
             {
-                DrawMessageBoardItem(MessageBoardList[am].Id);
+                DrawMessageBoardItem(MessageBoardList[am].MessageBoardID);
             }
 
             for (int an = 0; an < PictureGalleryModuleList.Count; an++)
@@ -161,17 +161,17 @@ namespace meltaRo
 
             for (int ap = 0; ap < WebModuleList.Count; ap++)
             {
-                DrawWebModule(WebModuleList[ap].Id);
+                DrawWebModule(WebModuleList[ap].WebModuleID);
             }
 
             for (int aq = 0; aq < PdfModuleList.Count; aq++)
             {
-                DrawPdfModule(PdfModuleList[aq].Id);
+                DrawPdfModule(PdfModuleList[aq].PdfModuleID);
             }
 
             for (int ar = 0; ar < MessageBoardModuleList.Count; ar++)
             {
-                DrawMessageBoardModule(MessageBoardModuleList[ar].Id);
+                DrawMessageBoardModule(MessageBoardModuleList[ar].MessageBoardModuleID);
             }
 
             cvPage.Children.Clear();

@@ -72,7 +72,7 @@ namespace meltaRo
 
             ChromiumWebBrowser web_b = new ChromiumWebBrowser();
             web_b.Name = "web_b_" + WebList[i].Index;
-            web_b.Address = WebList[i].Url;
+            web_b.Address = WebList[i].URL;
 
             MultiBinding binding = new MultiBinding();
             binding.Converter = new BorderClipConverter();
@@ -102,10 +102,10 @@ namespace meltaRo
             DesignerItem web = new DesignerItem();
             web.Content = br;
             web.Name = "web_" + WebList[i].Index;
-            web.type = ElementTypes.Web;
+            web.ElementType = ElementTypes.Web;
             web.index = WebList[i].Index;
-            web.Width = WebList[i].Width;
-            web.Height = WebList[i].Height;
+            web.Width = WebList[i].WebWidth;
+            web.Height = WebList[i].WebHeight;
 
             if (WebList[i].Angle != 0)
             {
@@ -130,8 +130,8 @@ namespace meltaRo
 
             ElementList.Add(new DataClass.ElementData()
             {
-                type = ElementTypes.Web,
-                zIndex = ElementList.Count,
+                ElementType = ElementTypes.Web,
+                ElementZOrder = ElementList.Count,
                 web_index = WebList[i].Index,
                 name = name,
                 generateCS = false
