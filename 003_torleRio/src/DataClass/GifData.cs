@@ -1,4 +1,3 @@
-using torleRio.Resource;
 using System.Windows.Media;
 
 namespace torleRio.DataClass

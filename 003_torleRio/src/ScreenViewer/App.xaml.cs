@@ -18,6 +18,7 @@ namespace torleRio
         public static SQLiteConnection Connection;
         public static string ProjectFile;
         public static string ResourceFolder;
+        public static string TempFolder;
 
         public static double DpiWidthFactor;
         public static double DpiHeightFactor;
@@ -38,7 +39,7 @@ namespace torleRio
                 nChar = (int)Char.Parse(((string)strData).Substring(i, 1));
                 nChar *= 3;
 
-                strIndex = (nChar).ToString("D5");
+                strIndex = (nChar).ToString("D3");
                 strValue += strIndex;
             }
             return strValue;
@@ -71,6 +72,7 @@ namespace torleRio
             Theme = "";
             ProjectFile = "";
             ResourceFolder = "";
+            TempFolder = System.IO.Path.GetTempPath();
             DpiWidthFactor = 1.0;
             DpiHeightFactor = 1.0;
         }

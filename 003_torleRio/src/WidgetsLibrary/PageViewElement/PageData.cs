@@ -32,7 +32,7 @@ namespace torleRio
         
         public PageData()
         {
-            _BackMode = ElementBackModes.SolidColor;
+            _BackMode = ElementBackModes.SingleColor;
             BackColor = Colors.White;
         }
     }
