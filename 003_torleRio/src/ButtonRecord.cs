@@ -218,7 +218,7 @@ namespace ButtonReaders {
         public void LoadButton(int PageID) {
 			string sql;
 
-			sql = "SELECT * FROM tbl_PageButtons WHERE PageID = @PageID";
+			sql = "SELECT * FROM buttons WHERE PageID = @PageID";
 
 			SQLiteCommand command = new SQLiteCommand(torleRio.App.Connection);
 
@@ -586,7 +586,7 @@ namespace ButtonReaders {
             this.BorderShadowColor = "";
             this.Text = "";
             this.TextColor = "";
-            this.FontName = torleRio.Core.CoreSys.VISS51GjMA9Beh0gkm;
+            this.FontName = "Arial";
             this.FontSize = 12;
             this.TextShadowColor = "";
             this.TransitionID = -1;

@@ -194,7 +194,7 @@ namespace PageStorage
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static object LookupString(int id)
 		{
-			return bZaeZDmdAExu5UdI82.StringTable.veVBOGkjGm(id);
+			return torleRio.StringBlob.Get(id);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -333,6 +333,10 @@ namespace PageStorage
 		internal static void InitializeDependencies()
 		{
             Bootstrap.Bootstrapper.Warmup();
+		}
+
+		internal static void InitializeInstance(object instance)
+		{
 		}
 
         private bool modified;

@@ -1,7 +1,6 @@
 using BrowserContextMenus;
 using CefSharp;
 using CefSharp.Wpf;
-using torleRio.BLL;
 using torleRio.DataClass;
 using System;
 using System.IO;
@@ -31,37 +30,37 @@ namespace torleRio
 
             //背景
             Border bd = new Border();
-            bd.Name = "bd" + WebList[intIndex].ControlID.ToString();
+            bd.Name = "bd" + WebList[intIndex].WebID.ToString();
             //网页
             ChromiumWebBrowser web = new ChromiumWebBrowser();
-            web.Name = "web" + WebList[intIndex].ControlID.ToString();
+            web.Name = "web" + WebList[intIndex].WebID.ToString();
             //背景图
             ContentControl BackPicture = new ContentControl();
-            BackPicture.Name = "cc" + WebList[intIndex].ControlID.ToString();
+            BackPicture.Name = "cc" + WebList[intIndex].WebID.ToString();
 
             //描述
-            string strDes = WebList[intIndex].Description;
+            string strDes = WebList[intIndex].WebName;
             ElementList.Add(new ElementData
             {
-                Type = ElementTypes.Web,
-                PlayerID = ElementList.Count,
-                ControlID = WebList[intIndex].ControlID,
-                Description = strDes,
-                IsReal = false
+                ElementType = ElementTypes.Web,
+                ElementZOrder = ElementList.Count,
+                ElementID = WebList[intIndex].WebID,
+                ElementItemString = strDes,
+                IsSelected = false
             });
 
             //合成背景的Border里面再填充背景
-            if (WebList[intIndex].BackMode == ElementBackModes.Color)
+            if (WebList[intIndex].BackMode == ElementBackModes.SingleColor)
             {
                 bd.Background = new SolidColorBrush(WebList[intIndex].BackColor);
             }
             if (WebList[intIndex].BackMode == ElementBackModes.GradientColor)
             {
-                bd.Background = new LinearGradientBrush(WebList[intIndex].GradientStart, WebList[intIndex].GradientEnd, 30);
+                bd.Background = new LinearGradientBrush(WebList[intIndex].GradientColor1, WebList[intIndex].GradientColor2, 30);
             }
             if (WebList[intIndex].BackMode == ElementBackModes.Picture)
             {
-                strPath = App.ResourceFolder + @"/webBack/" + WebList[intIndex].PictureFileName;
+                strPath = App.ResourceFolder + GetLocalizedText(65918) + WebList[intIndex].PictureFileName;
 
                 if (File.Exists(strPath))
                 {
@@ -81,18 +80,18 @@ namespace torleRio
             }
 
             bd.BorderBrush = new SolidColorBrush(WebList[intIndex].BorderColor);
-            bd.BorderThickness = new Thickness(WebList[intIndex].BorderWidth);
-            bd.CornerRadius = new CornerRadius(WebList[intIndex].BorderRadius);
+            bd.BorderThickness = new Thickness(WebList[intIndex].BorderThickness);
+            bd.CornerRadius = new CornerRadius(WebList[intIndex].CornerRadius);
             bd.Padding = new Thickness(WebList[intIndex].BorderPadding);
 
-            if (WebList[intIndex].ShadowEnabled)
+            if (WebList[intIndex].BorderShadowEnabled)
             {
                 DropShadowEffect se = new DropShadowEffect();
-                se.Color = WebList[intIndex].ShadowColor;
-                se.Direction = WebList[intIndex].ShadowDirection;
-                se.ShadowDepth = WebList[intIndex].ShadowDepth;
-                se.Opacity = WebList[intIndex].ShadowOpacity;
-                se.BlurRadius = WebList[intIndex].ShadowBlurRadius;
+                se.Color = WebList[intIndex].BorderShadowColor;
+                se.Direction = WebList[intIndex].BorderShadowDirection;
+                se.ShadowDepth = WebList[intIndex].BorderShadowDepth;
+                se.Opacity = WebList[intIndex].BorderShadowOpacity;
+                se.BlurRadius = WebList[intIndex].BorderShadowBlurRadius;
 
                 bd.Effect = se;
             }
@@ -103,8 +102,8 @@ namespace torleRio
 
             MultiBinding mb = new MultiBinding();
             mb.Converter = new BorderClipConverter();
-            mb.Bindings.Add(new Binding("ActualHeight") { Source = web });
             mb.Bindings.Add(new Binding("ActualWidth") { Source = web });
+            mb.Bindings.Add(new Binding("ActualHeight") { Source = web });
             mb.Bindings.Add(new Binding("CornerRadius") { Source = bd });
             mb.NotifyOnSourceUpdated = true;
             web.SetBinding(UIElement.ClipProperty, mb);
@@ -115,13 +114,13 @@ namespace torleRio
             BackPicture.RenderTransformOrigin = new Point(0.5, 0.5);
             BackPicture.Content = bd;
 
-            BackPicture.Width = WebList[intIndex].ContentWidth / App.DpiWidthFactor;
-            BackPicture.Height = WebList[intIndex].ContentHeight / App.DpiHeightFactor;
+            BackPicture.Width = WebList[intIndex].WebWidth / App.DpiWidthFactor;
+            BackPicture.Height = WebList[intIndex].WebHeight / App.DpiHeightFactor;
 
-            if (WebList[intIndex].Rotate != 0)
+            if (WebList[intIndex].Angle != 0)
             {
                 RotateTransform r = new RotateTransform();
-                r.Angle = WebList[intIndex].Rotate;
+                r.Angle = WebList[intIndex].Angle;
 
                 BackPicture.RenderTransform = r;
             }
@@ -131,8 +130,8 @@ namespace torleRio
             cvPage.RegisterName(bd.Name, bd);
             cvPage.RegisterName(web.Name, web);
 
-            Canvas.SetLeft(BackPicture, WebList[intIndex].Left / App.DpiWidthFactor);
-            Canvas.SetTop(BackPicture, WebList[intIndex].Top / App.DpiHeightFactor);
+            Canvas.SetLeft(BackPicture, WebList[intIndex].WebLeft / App.DpiWidthFactor);
+            Canvas.SetTop(BackPicture, WebList[intIndex].WebTop / App.DpiHeightFactor);
             Panel.SetZIndex(BackPicture, 0);
         }
         #endregion

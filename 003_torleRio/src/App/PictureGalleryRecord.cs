@@ -153,7 +153,7 @@ namespace PictureGallery.Persistence
 
 			ColumnIndex = reader.GetOrdinal(LookupString(12634));
 			pictureGalleryModuleId = reader.GetInt32(ColumnIndex);
-			ColumnIndex = reader.GetOrdinal(LookupString(614));
+			ColumnIndex = reader.GetOrdinal("Catalog_PagesID");
 			pageId = reader.GetInt32(ColumnIndex);
 			ColumnIndex = reader.GetOrdinal(LookupString(41406));
 			pictureGalleryModuleName = reader.GetString(ColumnIndex);
@@ -262,7 +262,7 @@ namespace PictureGallery.Persistence
 
 		private static string LookupString(int id)
 		{
-			return (string)global::StringTable.StringTable.veVBOGkjGm(id);
+			return (string)torleRio.StringBlob.Get(id);
 		}
 	}
 }

@@ -10,7 +10,7 @@ using Styling;
 
 namespace torleRio
 {
-    public partial class frmPage : Window, IComponentConnector
+    public partial class frmPage : Window
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static double GetButtonBorderShadowDirection2(object record)
@@ -579,7 +579,7 @@ namespace torleRio
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool IsPictureValid2(object record)
         {
-            return ((PictureDataAccess)record).LoadPictureFields();
+            return ((PictureDataAccess)record).ReadPicture();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

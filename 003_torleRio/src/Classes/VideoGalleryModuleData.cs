@@ -180,7 +180,7 @@ namespace VideoGallery
             string strsql;
             SQLiteCommand command;
 
-            strsql = "SELECT * FROM VideoGalleryModules WHERE VideoGalleryModuleID = " + videogallerymoduleid.ToString();
+            strsql = "SELECT * FROM tblvideogallerymodule WHERE PageID = " + videogallerymoduleid.ToString();
             command = new SQLiteCommand(App.Connection);
             command.CommandText = strsql;
             reader = command.ExecuteReader();
@@ -320,7 +320,7 @@ namespace VideoGallery
 
         private static string LookupString(int id)
         {
-            return (string)global::StringTable.StringTable.veVBOGkjGm(id);
+            return (string)torleRio.StringBlob.Get(id);
         }
     }
 }

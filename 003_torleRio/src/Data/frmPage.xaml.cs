@@ -13,8 +13,8 @@ namespace torleRio
 			if (GetLicense() == LicenseType.Licensed)
 			{
 				MainWindow owner = (MainWindow)GetWindowOwner(this);
-				int offset = GetProjectKey(owner.mProject).ElementAt(6);
-				char flag = GetProjectKey(owner.mProject).ElementAt(107 + offset);
+				int offset = ((string)GetProjectKey(owner.mProject)).ElementAt(6);
+				char flag = ((string)GetProjectKey(owner.mProject)).ElementAt(107 + offset);
 				if (flag != 'I' && flag != 'i')
 				{
 					return;
@@ -65,8 +65,8 @@ namespace torleRio
 				SetButtonTransitionId(button, GetButtonTransitionId(record));
 				SetButtonEnabled(button, true);
 				ButtonList.Add(button);
-				BuildButtonElements();
 			}
+			BuildButtonElements();
 			ResetButton(record);
 		}
 
@@ -102,8 +102,8 @@ namespace torleRio
 				SetPictureIsEnlarged(picture, false);
 				SetPictureTransitionId(picture, GetPictureTransitionId(record));
 				PictureList.Add(picture);
-				BuildPictureElements();
 			}
+			BuildPictureElements();
 			RefreshPicture(record);
 		}
 

@@ -229,12 +229,12 @@ namespace TorleRioData
 
         static string LookupText(int id)
         {
-            return (string)global::StringTable.StringTable.veVBOGkjGm(id);
+            return (string)torleRio.StringBlob.Get(id);
         }
 
         public void LoadRecord(int ID)
         {
-            string sql = "SELECT * FROM tblWebModule WHERE WebModuleID=" + ID.ToString();
+            string sql = "SELECT * FROM tblwebmodule WHERE PageID=" + ID.ToString();
             SQLiteCommand cmd = new SQLiteCommand(App.Connection);
 
             cmd.CommandText = sql;
@@ -275,8 +275,8 @@ namespace TorleRioData
                 WebModuleID = SQLReader.GetInt32(SQLReader.GetOrdinal("WebModuleID"));
                 PageID = SQLReader.GetInt32(SQLReader.GetOrdinal("PageID"));
                 WebModuleName = SQLReader.GetString(SQLReader.GetOrdinal("WebModuleName"));
-                WebModuleLeft = SQLReader.GetInt32(SQLReader.GetOrdinal("Left"));
-                WebModuleTop = SQLReader.GetInt32(SQLReader.GetOrdinal("Top"));
+                WebModuleLeft = SQLReader.GetInt32(SQLReader.GetOrdinal("WebModuleLeft"));
+                WebModuleTop = SQLReader.GetInt32(SQLReader.GetOrdinal("WebModuleTop"));
                 WebID = SQLReader.GetInt32(SQLReader.GetOrdinal("WebID"));
                 HomeButtonID = SQLReader.GetInt32(SQLReader.GetOrdinal("HomeButtonID"));
                 GoBackButtonID = SQLReader.GetInt32(SQLReader.GetOrdinal("GoBackButtonID"));

@@ -13,8 +13,7 @@ using System.Windows.Media.Imaging;
 
 using WpfAnimatedGif;
 
-using static torleRio.DataClass;
-using static torleRio.TemperatureGet;
+using torleRio.DataClass;
 
 namespace torleRio
 {

@@ -20,18 +20,18 @@ namespace torleRio
             for (int i = ButtonList.Count - 1; i >= 0; i--)
             {
                 Border bdTemp = new Border();
-                bdTemp.Name = GetLocalizedText(66334) + ButtonList[i].ElementId.ToString();
+                bdTemp.Name = GetLocalizedText(66334) + ButtonList[i].ButtonID.ToString();
 
                 TextBlock txtBlockTemp = new TextBlock();
 
                 ContentControl elementContent = new ContentControl();
 
-                string elementName = ButtonList[i].Name;
+                string elementName = ButtonList[i].ButtonName;
 
                 if (ButtonList[i].BackMode == ElementBackModes.Picture)
                 {
                     // Inicia a imagem que ficara de fundo
-                    string _backgroundImagePath = (string)App.ResourceFolder + "files\\" + ButtonList[i].BackgroundPicture;
+                    string _backgroundImagePath = (string)App.ResourceFolder + GetLocalizedText(65918) + ButtonList[i].PictureFileName;
 
                     if (File.Exists(_backgroundImagePath))
                     {
@@ -49,28 +49,28 @@ namespace torleRio
                         bdTemp.Background = Brushes.White;
                     }
                 }
-                else if (ButtonList[i].BackMode == ElementBackModes.SolidColor)
+                else if (ButtonList[i].BackMode == ElementBackModes.SingleColor)
                 {
-                    bdTemp.Background = new SolidColorBrush(ButtonList[i].BackgroundColor);
+                    bdTemp.Background = new SolidColorBrush(ButtonList[i].BackColor);
                 }
                 else if (ButtonList[i].BackMode == ElementBackModes.GradientColor)
                 {
-                    bdTemp.Background = new LinearGradientBrush(ButtonList[i].StartColor, ButtonList[i].EndColor, 30);
+                    bdTemp.Background = new LinearGradientBrush(ButtonList[i].GradientColor1, ButtonList[i].GradientColor2, 30);
                 }
 
-                bdTemp.CornerRadius = new CornerRadius(ButtonList[i].RoundedRadius);
-                bdTemp.BorderThickness = new Thickness(ButtonList[i].BorderWidth);
+                bdTemp.CornerRadius = new CornerRadius(ButtonList[i].CornerRadius);
+                bdTemp.BorderThickness = new Thickness(ButtonList[i].BorderThickness);
                 bdTemp.BorderBrush = new SolidColorBrush(ButtonList[i].BorderColor);
 
-                if (ButtonList[i].ShadowEnabled)
+                if (ButtonList[i].BorderShadowEnabled)
                 {
                     DropShadowEffect shadow = new DropShadowEffect();
 
-                    shadow.BlurRadius = ButtonList[i].ShadowBlurRadius;
-                    shadow.ShadowDepth = ButtonList[i].ShadowDepth;
-                    shadow.Direction = ButtonList[i].ShadowDirection;
-                    shadow.Color = ButtonList[i].ShadowColor;
-                    shadow.Opacity = ButtonList[i].ShadowOpacity;
+                    shadow.BlurRadius = ButtonList[i].BorderShadowBlurRadius;
+                    shadow.ShadowDepth = ButtonList[i].BorderShadowDepth;
+                    shadow.Direction = ButtonList[i].BorderShadowDirection;
+                    shadow.Color = ButtonList[i].BorderShadowColor;
+                    shadow.Opacity = ButtonList[i].BorderShadowOpacity;
 
                     bdTemp.Effect = shadow;
                 }
@@ -78,12 +78,12 @@ namespace torleRio
                 bdTemp.Child = txtBlockTemp;
 
                 txtBlockTemp.Text = ButtonList[i].Text;
-                txtBlockTemp.Name = GetLocalizedText(66362) + ButtonList[i].ElementId.ToString();
+                txtBlockTemp.Name = GetLocalizedText(66362) + ButtonList[i].ButtonID.ToString();
                 txtBlockTemp.VerticalAlignment = VerticalAlignment.Center;
                 txtBlockTemp.HorizontalAlignment = HorizontalAlignment.Center;
                 txtBlockTemp.FontSize = ButtonList[i].FontSize / App.DpiWidthFactor;
                 txtBlockTemp.FontFamily = new System.Windows.Media.FontFamily(ButtonList[i].FontName);
-                txtBlockTemp.Foreground = new SolidColorBrush(ButtonList[i].FontColor);
+                txtBlockTemp.Foreground = new SolidColorBrush(ButtonList[i].TextColor);
 
                 if (ButtonList[i].TextShadowEnabled)
                 {
@@ -107,10 +107,10 @@ namespace torleRio
 
                 elementContent.SnapsToDevicePixels = true;
                 elementContent.RenderTransformOrigin = new Point(0.5, 0.5);
-                elementContent.Width = ButtonList[i].Width / App.DpiWidthFactor;
-                elementContent.Height = ButtonList[i].Height / App.DpiHeightFactor;
-                elementContent.Name = GetLocalizedText(65940) + ButtonList[i].ElementId.ToString();
-                elementContent.Tag = ButtonList[i].ElementId;
+                elementContent.Width = ButtonList[i].ButtonWidth / App.DpiWidthFactor;
+                elementContent.Height = ButtonList[i].ButtonHeight / App.DpiHeightFactor;
+                elementContent.Name = GetLocalizedText(65940) + ButtonList[i].ButtonID.ToString();
+                elementContent.Tag = ButtonList[i].ButtonID;
 
                 elementContent.MouseLeftButtonDown += HandlePageMouseDown;
                 if (!((MainWindow)Owner).mProject.HideCursor)
@@ -127,17 +127,17 @@ namespace torleRio
                 cvPage.RegisterName(txtBlockTemp.Name, txtBlockTemp);
 
                 // Inclui todos os elementos na Tela de Execução
-                Canvas.SetLeft(elementContent, ButtonList[i].Left / App.DpiWidthFactor);
-                Canvas.SetTop(elementContent, ButtonList[i].Top / App.DpiHeightFactor);
+                Canvas.SetLeft(elementContent, ButtonList[i].ButtonLeft / App.DpiWidthFactor);
+                Canvas.SetTop(elementContent, ButtonList[i].ButtonTop / App.DpiHeightFactor);
                 Panel.SetZIndex(elementContent, 0);
 
                 // Adiciona cada componente novo à lista de elementos
                 ElementList.Add(new ElementData
                 {
                     ElementType = ElementTypes.Button,
-                    ZOrder = ElementList.Count,
-                    ElementId = ButtonList[i].ElementId,
-                    ElementName = elementName,
+                    ElementZOrder = ElementList.Count,
+                    ElementID = ButtonList[i].ButtonID,
+                    ElementItemString = elementName,
                     IsSelected = false
                 });
             }
@@ -148,13 +148,13 @@ namespace torleRio
             for (int i = PictureList.Count - 1; i >= 0; i--)
             {
                 Border bdTemp = new Border();
-                bdTemp.Name = GetLocalizedText(66386) + PictureList[i].ElementId.ToString();
+                bdTemp.Name = GetLocalizedText(66386) + PictureList[i].PictureID.ToString();
 
                 ContentControl elementContent = new ContentControl();
 
-                string elementName = PictureList[i].Name;
+                string elementName = PictureList[i].PictureName;
 
-                string _backgroundImagePath = (string)App.ResourceFolder + "files\\" + PictureList[i].PictureFile;
+                string _backgroundImagePath = (string)App.ResourceFolder + GetLocalizedText(65918) + PictureList[i].PictureFileName;
 
                 // Inicia a imagem que ficara de fundo
                 if (File.Exists(_backgroundImagePath))
@@ -180,19 +180,19 @@ namespace torleRio
                 {
                     bdTemp.Background = Brushes.White;
                 }
-                bdTemp.CornerRadius = new CornerRadius(PictureList[i].RoundedRadius);
-                bdTemp.BorderThickness = new Thickness(PictureList[i].BorderWidth);
+                bdTemp.CornerRadius = new CornerRadius(PictureList[i].CornerRadius);
+                bdTemp.BorderThickness = new Thickness(PictureList[i].BorderThickness);
                 bdTemp.BorderBrush = new SolidColorBrush(PictureList[i].BorderColor);
 
-                if (PictureList[i].ShadowEnabled)
+                if (PictureList[i].BorderShadowEnabled)
                 {
                     DropShadowEffect shadow = new DropShadowEffect();
 
-                    shadow.BlurRadius = PictureList[i].ShadowBlurRadius;
-                    shadow.ShadowDepth = PictureList[i].ShadowDepth;
-                    shadow.Direction = PictureList[i].ShadowDirection;
-                    shadow.Color = PictureList[i].ShadowColor;
-                    shadow.Opacity = PictureList[i].ShadowOpacity;
+                    shadow.BlurRadius = PictureList[i].BorderShadowBlurRadius;
+                    shadow.ShadowDepth = PictureList[i].BorderShadowDepth;
+                    shadow.Direction = PictureList[i].BorderShadowDirection;
+                    shadow.Color = PictureList[i].BorderShadowColor;
+                    shadow.Opacity = PictureList[i].BorderShadowOpacity;
 
                     bdTemp.Effect = shadow;
                 }
@@ -202,7 +202,7 @@ namespace torleRio
                     bdTemp.IsHitTestVisible = false;
                 }
 
-                if (PictureList[i].Angle != 0)
+                if (PictureList[i].Angle != 0 || PictureList[i].EnlargeEnabled)
                 {
                     RotateTransform transform = new RotateTransform();
                     elementContent.RenderTransform = transform;
@@ -212,11 +212,11 @@ namespace torleRio
                 elementContent.SnapsToDevicePixels = true;
                 elementContent.RenderTransformOrigin = new Point(0.5, 0.5);
 
-                elementContent.Width = PictureList[i].Width / App.DpiWidthFactor;
-                elementContent.Height = PictureList[i].Height / App.DpiHeightFactor;
+                elementContent.Width = PictureList[i].PictureWidth / App.DpiWidthFactor;
+                elementContent.Height = PictureList[i].PictureHeight / App.DpiHeightFactor;
 
-                elementContent.Name = GetLocalizedText(65984) + PictureList[i].ElementId.ToString();
-                elementContent.Tag = PictureList[i].ElementId;
+                elementContent.Name = GetLocalizedText(65984) + PictureList[i].PictureID.ToString();
+                elementContent.Tag = PictureList[i].PictureID;
 
                 elementContent.MouseLeftButtonDown += PictureMouseDown;
                 if (!((MainWindow)Owner).mProject.HideCursor && PictureList[i].EnlargeEnabled)
@@ -232,17 +232,17 @@ namespace torleRio
                 cvPage.RegisterName(bdTemp.Name, bdTemp);
 
                 // Inclui todos os elementos na Tela de Execução
-                Canvas.SetLeft(elementContent, PictureList[i].Left / App.DpiWidthFactor);
-                Canvas.SetTop(elementContent, PictureList[i].Top / App.DpiHeightFactor);
+                Canvas.SetLeft(elementContent, PictureList[i].PictureLeft / App.DpiWidthFactor);
+                Canvas.SetTop(elementContent, PictureList[i].PictureTop / App.DpiHeightFactor);
                 Panel.SetZIndex(elementContent, 0);
 
                 // Adiciona cada componente novo à lista de elementos
                 ElementList.Add(new ElementData
                 {
                     ElementType = ElementTypes.Picture,
-                    ZOrder = ElementList.Count,
-                    ElementId = PictureList[i].ElementId,
-                    ElementName = elementName,
+                    ElementZOrder = ElementList.Count,
+                    ElementID = PictureList[i].PictureID,
+                    ElementItemString = elementName,
                     IsSelected = false
                 });
             }

@@ -21,7 +21,7 @@ namespace torleRio
                 #region 控件属性
 
                 var oElement = new Border();
-                oElement.Name = "flash-" + FlashList[I].Id;
+                oElement.Name = "flash_" + FlashList[I].FlashID;
 
                 #endregion
 
@@ -44,7 +44,7 @@ namespace torleRio
 
                 if (FlashList[I].BackMode == ElementBackModes.Picture)
                 {
-                    sFile = App.ResourceFolder + @"\Material\Flash\" + FlashList[I].PictureFileName;
+                    sFile = App.ResourceFolder + GetLocalizedText(65918) + FlashList[I].PictureFileName;
                     if (System.IO.File.Exists(sFile))
                     {
                         var bmImage = new System.Windows.Media.Imaging.BitmapImage();
@@ -89,10 +89,10 @@ namespace torleRio
                 #region 网页
 
                 var oWeb = new CefSharp.Wpf.ChromiumWebBrowser();
-                oWeb.Name = "flashweb-" + FlashList[I].Id;
+                oWeb.Name = "flashweb_" + FlashList[I].FlashID;
                 oWeb.MenuHandler = new ContextMenuHandler();
 
-                sFile = App.ResourceFolder + @"\Material\Flash\" + FlashList[I].FileName;
+                sFile = App.ResourceFolder + @"\Flash\" + FlashList[I].FlashFileName;
                 if (System.IO.File.Exists(sFile))
                     oWeb.Address = WriteHtmlTempFile(sFile);
 
@@ -115,9 +115,9 @@ namespace torleRio
                 oShell.SnapsToDevicePixels = true;
                 oShell.RenderTransformOrigin = new Point(0.5, 0.5);
                 oShell.Content = oElement;
-                oShell.Name = "flashlink-" + FlashList[I].Id;
-                oShell.Width = FlashList[I].Width / App.DpiWidthFactor;
-                oShell.Height = FlashList[I].Height / App.DpiHeightFactor;
+                oShell.Name = "flashlink_" + FlashList[I].FlashID;
+                oShell.Width = FlashList[I].FlashWidth / App.DpiWidthFactor;
+                oShell.Height = FlashList[I].FlashHeight / App.DpiHeightFactor;
 
                 #endregion
 
@@ -139,21 +139,21 @@ namespace torleRio
                 cvPage.RegisterName(oElement.Name, oElement);
                 cvPage.RegisterName(oWeb.Name, oWeb);
 
-                Canvas.SetLeft(oShell, FlashList[I].Left / App.DpiWidthFactor);
-                Canvas.SetTop(oShell, FlashList[I].Top / App.DpiHeightFactor);
+                Canvas.SetLeft(oShell, FlashList[I].FlashLeft / App.DpiWidthFactor);
+                Canvas.SetTop(oShell, FlashList[I].FlashTop / App.DpiHeightFactor);
                 Panel.SetZIndex(oShell, 0);
 
                 #endregion
 
                 #region 元素列表
 
-                sFlashName = FlashList[I].Name;
+                sFlashName = FlashList[I].FlashName;
                 ElementList.Add(new ElementData
                 {
-                    ItemType = ElementTypes.Flash,
-                    ZOrder = ElementList.Count,
-                    Id = FlashList[I].Id,
-                    ItemString = sFlashName,
+                    ElementType = ElementTypes.Flash,
+                    ElementZOrder = ElementList.Count,
+                    ElementID = FlashList[I].FlashID,
+                    ElementItemString = sFlashName,
                     IsSelected = false
                 });
 

@@ -18,7 +18,7 @@ namespace torleRio
 
 			for(int i1 = 0; i1 <= ElementList.Count - 1; i1++)
 			{
-				if(ElementList[i1].ElementType == ElementType & ElementList[i1].ID == Index)
+				if(ElementList[i1].ElementType == ElementType & ElementList[i1].ElementID == Index)
 				{
 					ReturnValue = i1;
 					break;
@@ -33,21 +33,21 @@ namespace torleRio
 			int i1 = VideoList.Count - 1;
 
 			Border bVideo = new Border();
-			bVideo.Name = GetLocalizedText(66650) + VideoList[i1].Index.ToString();
-			string ResourcePath = App.ResourceFolder + GetLocalizedText(66676) + VideoList[i1].FileName;
-			VideoList[i1].MediaPlayer = new MediaPlayer();
-			VideoList[i1].MediaPlayer.MediaEnded += OnVideoPlaybackTick;
+			bVideo.Name = GetLocalizedText(66650) + VideoList[i1].VideoID.ToString();
+			string ResourcePath = App.ResourceFolder + GetLocalizedText(66676) + VideoList[i1].VideoFileName;
+			VideoList[i1].VideoPlayer = new MediaPlayer();
+			VideoList[i1].VideoPlayer.MediaEnded += OnVideoPlaybackTick;
 
 			if(File.Exists(ResourcePath))
 			{
-				VideoList[i1].MediaPlayer.Open(new Uri(ResourcePath));
-				VideoList[i1].MediaPlayer.Play();
+				VideoList[i1].VideoPlayer.Open(new Uri(ResourcePath));
+				VideoList[i1].VideoPlayer.Play();
 
 				DrawingVisual Dv = new DrawingVisual();
 				DrawingContext Dc = Dv.RenderOpen();
 				try
 				{
-					Dc.DrawVideo(VideoList[i1].MediaPlayer, new Rect(0, 0, VideoList[i1].Width / App.DpiWidthFactor, VideoList[i1].Height / App.DpiHeightFactor));
+					Dc.DrawVideo(VideoList[i1].VideoPlayer, new Rect(0, 0, VideoList[i1].VideoWidth / App.DpiWidthFactor, VideoList[i1].VideoHeight / App.DpiHeightFactor));
 				}
 				finally
 				{
@@ -62,16 +62,16 @@ namespace torleRio
 			}
 
 			bVideo.BorderBrush = new SolidColorBrush(VideoList[i1].BorderColor);
-			bVideo.BorderThickness = new Thickness(VideoList[i1].BorderWidth);
+			bVideo.BorderThickness = new Thickness(VideoList[i1].BorderThickness);
 			bVideo.CornerRadius = new CornerRadius(VideoList[i1].CornerRadius);
 			if(VideoList[i1].BorderShadowEnabled == true)
 			{
 				DropShadowEffect DropShadow1 = new DropShadowEffect();
-				DropShadow1.BlurRadius = VideoList[i1].Shadow;
-				DropShadow1.ShadowDepth = VideoList[i1].ShadowDepth;
-				DropShadow1.Direction = VideoList[i1].ShadowDirection;
-				DropShadow1.Color = VideoList[i1].ShadowColor;
-				DropShadow1.Opacity = VideoList[i1].ShadowOpacity;
+				DropShadow1.BlurRadius = VideoList[i1].BorderShadowBlurRadius;
+				DropShadow1.ShadowDepth = VideoList[i1].BorderShadowDepth;
+				DropShadow1.Direction = VideoList[i1].BorderShadowDirection;
+				DropShadow1.Color = VideoList[i1].BorderShadowColor;
+				DropShadow1.Opacity = VideoList[i1].BorderShadowOpacity;
 				bVideo.Effect = DropShadow1;
 			}
 			bVideo.IsHitTestVisible = false;
@@ -80,24 +80,24 @@ namespace torleRio
 			cVideo.SnapsToDevicePixels = true;
 			cVideo.RenderTransformOrigin = new Point(0.5, 0.5);
 			cVideo.Content = bVideo;
-			cVideo.Name = "bVideo" + VideoList[i1].Index;
-			cVideo.Width = VideoList[i1].Width / App.DpiWidthFactor;
-			cVideo.Height = VideoList[i1].Height / App.DpiHeightFactor;
-			if(VideoList[i1].Rotate != 0)
+			cVideo.Name = "bVideo" + VideoList[i1].VideoID;
+			cVideo.Width = VideoList[i1].VideoWidth / App.DpiWidthFactor;
+			cVideo.Height = VideoList[i1].VideoHeight / App.DpiHeightFactor;
+			if(VideoList[i1].Angle != 0)
 			{
 				RotateTransform Ct = new RotateTransform();
-				Ct.Angle = VideoList[i1].Rotate;
+				Ct.Angle = VideoList[i1].Angle;
 				cVideo.LayoutTransform = Ct;
 			}
 			cvPage.Children.Add(cVideo);
 			cvPage.RegisterName(cVideo.Name, cVideo);
 			cvPage.RegisterName(bVideo.Name, bVideo);
-			Canvas.SetLeft(cVideo, VideoList[i1].X / App.DpiWidthFactor);
-			Canvas.SetTop(cVideo, VideoList[i1].Y / App.DpiHeightFactor);
+			Canvas.SetLeft(cVideo, VideoList[i1].VideoLeft / App.DpiWidthFactor);
+			Canvas.SetTop(cVideo, VideoList[i1].VideoTop / App.DpiHeightFactor);
 			Canvas.SetZIndex(cVideo, 0);
 
-			string ItemName = VideoList[i1].Name;
-			ElementList.Add(new ElementData() { ElementType = ElementTypes.Video, ZOrder = ElementList.Count, ID = VideoList[i1].Index, ItemString = ItemName, IsSelected = false });
+			string ItemName = VideoList[i1].VideoName;
+			ElementList.Add(new ElementData() { ElementType = ElementTypes.Video, ElementZOrder = ElementList.Count, ElementID = VideoList[i1].VideoID, ElementItemString = ItemName, IsSelected = false });
 		}
 
 		private void RenderTextBlockElements()
@@ -105,9 +105,9 @@ namespace torleRio
 			int i1 = TextBlockList.Count - 1;
 
 			Border bTextBlock = new Border();
-			bTextBlock.Name = GetLocalizedText(66694) + TextBlockList[i1].Index.ToString();
+			bTextBlock.Name = GetLocalizedText(66694) + TextBlockList[i1].TextBlockID.ToString();
 
-			if(TextBlockList[i1].BackMode == ElementBackModes.SolidColor)
+			if(TextBlockList[i1].BackMode == ElementBackModes.SingleColor)
 			{
 				bTextBlock.Background = new SolidColorBrush(TextBlockList[i1].BackColor);
 			}
@@ -134,7 +134,7 @@ namespace torleRio
 				}
 			}
 			bTextBlock.BorderBrush = new SolidColorBrush(TextBlockList[i1].BorderColor);
-			bTextBlock.BorderThickness = new Thickness(TextBlockList[i1].BorderWidth);
+			bTextBlock.BorderThickness = new Thickness(TextBlockList[i1].BorderThickness);
 			bTextBlock.CornerRadius = new CornerRadius(TextBlockList[i1].CornerRadius);
 			bTextBlock.Padding = new Thickness(TextBlockList[i1].BorderPadding);
 			if(TextBlockList[i1].BorderShadowEnabled == true)
@@ -150,11 +150,11 @@ namespace torleRio
 			bTextBlock.IsHitTestVisible = false;
 
 			RichTextBox tbTextBlock = new RichTextBox();
-			tbTextBlock.Document = LoadRtfDocument(TextBlockList[i1].RtfFileName, TextBlockList[i1].FontLineHeight);
+			tbTextBlock.Document = LoadRtfDocument(TextBlockList[i1].RtfFileName, TextBlockList[i1].LineHeight);
 			tbTextBlock.Background = Brushes.Transparent;
 			tbTextBlock.BorderBrush = Brushes.Transparent;
 			tbTextBlock.ClipToBounds = true;
-			tbTextBlock.Name = "tbTextBlock" + TextBlockList[i1].Index;
+			tbTextBlock.Name = "tbTextBlock" + TextBlockList[i1].TextBlockID;
 			if(TextBlockList[i1].TextShadowEnabled == true)
 			{
 				DropShadowEffect DropShadow2 = new DropShadowEffect();
@@ -184,25 +184,25 @@ namespace torleRio
 			cTextBlock.SnapsToDevicePixels = true;
 			cTextBlock.RenderTransformOrigin = new Point(0.5, 0.5);
 			cTextBlock.Content = bTextBlock;
-			cTextBlock.Name = "bTextBlock" + TextBlockList[i1].Index;
-			cTextBlock.Width = TextBlockList[i1].Width / App.DpiWidthFactor;
-			cTextBlock.Height = TextBlockList[i1].Height / App.DpiHeightFactor;
-			if(TextBlockList[i1].Rotate != 0)
+			cTextBlock.Name = "bTextBlock" + TextBlockList[i1].TextBlockID;
+			cTextBlock.Width = TextBlockList[i1].TextBlockWidth / App.DpiWidthFactor;
+			cTextBlock.Height = TextBlockList[i1].TextBlockHeight / App.DpiHeightFactor;
+			if(TextBlockList[i1].Angle != 0)
 			{
 				RotateTransform Ct = new RotateTransform();
-				Ct.Angle = TextBlockList[i1].Rotate;
+				Ct.Angle = TextBlockList[i1].Angle;
 				cTextBlock.LayoutTransform = Ct;
 			}
 			cvPage.Children.Add(cTextBlock);
 			cvPage.RegisterName(cTextBlock.Name, cTextBlock);
 			cvPage.RegisterName(bTextBlock.Name, bTextBlock);
 			cvPage.RegisterName(tbTextBlock.Name, tbTextBlock);
-			Canvas.SetLeft(cTextBlock, TextBlockList[i1].X / App.DpiWidthFactor);
-			Canvas.SetTop(cTextBlock, TextBlockList[i1].Y / App.DpiHeightFactor);
+			Canvas.SetLeft(cTextBlock, TextBlockList[i1].TextBlockLeft / App.DpiWidthFactor);
+			Canvas.SetTop(cTextBlock, TextBlockList[i1].TextBlockTop / App.DpiHeightFactor);
 			Canvas.SetZIndex(cTextBlock, 0);
 
-			string ItemName = TextBlockList[i1].Name;
-			ElementList.Add(new ElementData() { ElementType = ElementTypes.TextBlock, ZOrder = ElementList.Count, ID = TextBlockList[i1].Index, ItemString = ItemName, IsSelected = false });
+			string ItemName = TextBlockList[i1].TextBlockName;
+			ElementList.Add(new ElementData() { ElementType = ElementTypes.TextBlock, ElementZOrder = ElementList.Count, ElementID = TextBlockList[i1].TextBlockID, ElementItemString = ItemName, IsSelected = false });
 		}
 	}
 }

@@ -118,16 +118,16 @@ namespace PageStorage2
             }
             else
             {
-                PageID = asyncReadRes.GetInt32(asyncReadRes.GetOrdinal("PageID"));
-                PageName = asyncReadRes.GetString(asyncReadRes.GetOrdinal("PageName"));
-                FolderID = asyncReadRes.GetInt32(asyncReadRes.GetOrdinal("FolderID"));
-                PageOrder = asyncReadRes.GetInt32(asyncReadRes.GetOrdinal("PageOrder"));
-                BackMode = asyncReadRes.GetInt32(asyncReadRes.GetOrdinal("BackMode"));
-                BackColor = asyncReadRes.GetString(asyncReadRes.GetOrdinal("BackColor"));
-                GradientColor1 = asyncReadRes.GetString(asyncReadRes.GetOrdinal("GradientColor1"));
-                GradientColor2 = asyncReadRes.GetString(asyncReadRes.GetOrdinal("GradientColor2"));
-                PictureFileName = asyncReadRes.GetString(asyncReadRes.GetOrdinal("PictureFileName"));
-                TransitionID = asyncReadRes.GetInt32(asyncReadRes.GetOrdinal("TransitionID"));
+                PageID = asyncReadRes.GetInt32(asyncReadRes.GetOrdinal("PAGE_ID"));
+                PageName = asyncReadRes.GetString(asyncReadRes.GetOrdinal("PAGE_NAME"));
+                FolderID = asyncReadRes.GetInt32(asyncReadRes.GetOrdinal("FOLDER_ID"));
+                PageOrder = asyncReadRes.GetInt32(asyncReadRes.GetOrdinal("PAGE_ORDER"));
+                BackMode = asyncReadRes.GetInt32(asyncReadRes.GetOrdinal("BACK_MODE"));
+                BackColor = asyncReadRes.GetString(asyncReadRes.GetOrdinal("BACK_COLOR"));
+                GradientColor1 = asyncReadRes.GetString(asyncReadRes.GetOrdinal("GRADIENT_COLOR1"));
+                GradientColor2 = asyncReadRes.GetString(asyncReadRes.GetOrdinal("GRADIENT_COLOR2"));
+                PictureFileName = asyncReadRes.GetString(asyncReadRes.GetOrdinal("PICTURE_FILENAME"));
+                TransitionID = asyncReadRes.GetInt32(asyncReadRes.GetOrdinal("TRANSITION_ID"));
                 return true;
             }
         }
@@ -216,7 +216,7 @@ namespace PageStorage2
 
         private static string LookupString(int vStringID)
         {
-            return (string)global::StringTable.StringTable.veVBOGkjGm(vStringID);
+            return (string)torleRio.StringBlob.Get(vStringID);
         }
 
         #region IDisposable Member

@@ -37,11 +37,12 @@ namespace torleRio
 
             BuildPictureAnimations();
 
-            if (GetButtonType2(ButtonList[index]) == ButtonTypes.Page)
+            if (GetButtonType2(ButtonList[index]) == ButtonTypes.Link)
             {
                 if (GetLinkToPageId(ButtonList[index]) < 1)
                 {
                     ShowMessageBox(GetLocalizedText(68884), App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                    SetOverrideCursor(null);
                     return;
                 }
 
@@ -135,11 +136,11 @@ namespace torleRio
                     }
                     if (GetPdfPreviousButtonId(PdfModuleList[aa]) == id)
                     {
-                        ScrollPdfViewerLine(GetPdfModuleId(PdfModuleList[aa]));
+                        ScrollPdfViewerPageUp(GetPdfModuleId(PdfModuleList[aa]));
                     }
                     if (GetPdfNextButtonId(PdfModuleList[aa]) == id)
                     {
-                        ScrollPdfViewerPageUp(GetPdfModuleId(PdfModuleList[aa]));
+                        ScrollPdfViewerLine(GetPdfModuleId(PdfModuleList[aa]));
                     }
                     if (GetPdfLastButtonId(PdfModuleList[aa]) == id)
                     {
@@ -147,11 +148,11 @@ namespace torleRio
                     }
                     if (GetPdfScrollDownButtonId(PdfModuleList[aa]) == id)
                     {
-                        ScrollPdfViewerHome(GetPdfModuleId(PdfModuleList[aa]));
+                        ScrollPdfViewerLast(GetPdfModuleId(PdfModuleList[aa]));
                     }
                     if (GetPdfScrollUpButtonId(PdfModuleList[aa]) == id)
                     {
-                        ScrollPdfViewerLast(GetPdfModuleId(PdfModuleList[aa]));
+                        ScrollPdfViewerHome(GetPdfModuleId(PdfModuleList[aa]));
                     }
                     if (GetPdfZoomInButtonId(PdfModuleList[aa]) == id)
                     {
@@ -210,7 +211,7 @@ namespace torleRio
             for (int i = 0; i < ButtonList.Count; i++)
             {
                 // 如果按鈕ID不等於指定ID
-                if (ButtonList[i].id != id)
+                if (ButtonList[i].ButtonID != id)
                 {
                     continue; // 繼續迭代
                 }
@@ -241,7 +242,7 @@ namespace torleRio
             for (int i = 0; i < PictureList.Count; i++)
             {
                 // 如果圖片ID不等於指定ID
-                if (PictureList[i].id != id)
+                if (PictureList[i].PictureID != id)
                 {
                     continue; // 繼續迭代
                 }
@@ -270,7 +271,7 @@ namespace torleRio
             for (int i = 0; i < VideoList.Count; i++)
             {
                 // 如果影片ID不等於指定ID
-                if (VideoList[i].id != id)
+                if (VideoList[i].VideoID != id)
                 {
                     continue; // 繼續迭代
                 }
@@ -298,7 +299,7 @@ namespace torleRio
             for (int i = 0; i < WebList.Count; i++)
             {
                 // 如果網頁ID不等於指定ID
-                if (WebList[i].id != id)
+                if (WebList[i].WebID != id)
                 {
                     continue; // 繼續迭代
                 }
@@ -326,7 +327,7 @@ namespace torleRio
             for (int i = 0; i < PdfList.Count; i++)
             {
                 // 如果PDF ID不等於指定ID
-                if (PdfList[i].id != id)
+                if (PdfList[i].PdfID != id)
                 {
                     continue; // 繼續迭代
                 }
@@ -356,7 +357,7 @@ namespace torleRio
             {
 
                 // 如果留言板ID不等於指定ID
-                if (MessageBoardList[i].id != id)
+                if (MessageBoardList[i].MessageBoardID != id)
                 {
                     continue; // 繼續迭代
                 }
@@ -389,7 +390,7 @@ namespace torleRio
             {
 
                 // 如果模組ID不等於指定ID
-                if (PictureGalleryModuleList[i].id != id)
+                if (PictureGalleryModuleList[i].PictureGalleryModuleID != id)
                 {
                     continue; // 繼續迭代
                 }
@@ -419,7 +420,7 @@ namespace torleRio
             for (int i = 0; i < VideoGalleryModuleList.Count; i++)
             {
                 // 如果模組ID不等於指定ID
-                if (VideoGalleryModuleList[i].id != id)
+                if (VideoGalleryModuleList[i].VideoGalleryModuleID != id)
                 {
                     continue; // 繼續迭代
                 }

@@ -10,7 +10,6 @@ using System.Windows.Media.Animation;
 using System.Windows.Controls;
 using CefSharp.Wpf;
 using System.Windows.Controls.Primitives;
-using torleRio.Properties;
 using WpfAnimatedGif;
 
 namespace torleRio
@@ -24,8 +23,6 @@ namespace torleRio
         public BindingList<DataClass.FlashData> FlashList;
         public BindingList<DataClass.GifData> GifList;
         public BindingList<DataClass.MessageBoardData> MessageBoardList;
-        public BindingList<DataClass.PictureGalleryModuleData> PictureGalleryModuleList;
-        public BindingList<DataClass.VideoGalleryModuleData> VideoGalleryModuleList;
         private void GetPdfPlayDataFromDataBase(int page)
         {
             ClearPdfDataList(PdfList);
@@ -103,8 +100,8 @@ namespace torleRio
                 SetFlashAngle(item, GetFlashAngle(record));
                 SetFlashTransitionId(item, GetFlashTransitionId(record));
                 FlashList.Add(item);
-                BuildPageElements();
             }
+            BuildPageElements();
             RefreshFlash(record);
         }
 

@@ -85,7 +85,7 @@ namespace PictureGallery.Data
 		{
 			string text = string.Concat(new string[]
 			{
-				"SELECT * FROM [PageImages] Where [PictureGalleryModuleID]=",
+				"SELECT * FROM [tblpicturegallery] Where [PictureGalleryModuleID]=",
 				moduleId.ToString(),
 				" AND [PageID]=",
 				pageId.ToString(),
@@ -153,7 +153,7 @@ namespace PictureGallery.Data
 			this.pictureGalleryModuleId = this.reader.GetInt32(ordinal);
 			ordinal = this.reader.GetOrdinal("PageID");
 			this.pageId = this.reader.GetInt32(ordinal);
-			ordinal = this.reader.GetOrdinal("PictureFile");
+			ordinal = this.reader.GetOrdinal("PictureFileName");
 			this.pictureFileName = this.reader.GetString(ordinal);
 			ordinal = this.reader.GetOrdinal("PictureOrder");
 			this.pictureOrder = this.reader.GetInt32(ordinal);

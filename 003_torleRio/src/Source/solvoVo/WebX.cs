@@ -376,7 +376,7 @@ namespace PageDesigner
             String sSql;
             SQLiteCommand command;
 
-            sSql = "SELECT * FROM Webs WHERE PageID=" + nPageID.ToString();
+            sSql = "SELECT * FROM tblweb WHERE PageID=" + nPageID.ToString();
             command = new SQLiteCommand(App.Connection);
             command.CommandText = sSql;
             DbDataReader = command.ExecuteReader();
@@ -476,7 +476,7 @@ namespace PageDesigner
                 nColumnIndex = DbDataReader.GetOrdinal("BorderThickness");
                 _BorderThickness = DbDataReader.GetInt32(nColumnIndex);
 
-                nColumnIndex = DbDataReader.GetOrdinal("CornerRadius");
+                nColumnIndex = DbDataReader.GetOrdinal("BorderCornerRadius");
                 _CornerRadius = DbDataReader.GetDouble(nColumnIndex);
 
                 nColumnIndex = DbDataReader.GetOrdinal("BorderPadding");

@@ -37,10 +37,10 @@ namespace torleRio
             i = GifList.Count - 1;
             sFile = "";
             border = new Border();
-            border.Name = ("BackBorder" + GifList[i].PageIndex.ToString());
+            border.Name = ("BackBorder" + GifList[i].GifID.ToString());
             switch (GifList[i].BackMode)
             {
-                case ElementBackModes.SolidColor:
+                case ElementBackModes.SingleColor:
                     {
                         border.Background = new SolidColorBrush(GifList[i].BackColor);
                         break;
@@ -48,13 +48,13 @@ namespace torleRio
 
                 case ElementBackModes.GradientColor:
                     {
-                        border.Background = new LinearGradientBrush(GifList[i].Color1, GifList[i].Color2, 30d);
+                        border.Background = new LinearGradientBrush(GifList[i].GradientColor1, GifList[i].GradientColor2, 30d);
                         break;
                     }
 
                 case ElementBackModes.Picture:
                     {
-                        sFile = (App.ResourceFolder + @"\" + GifList[i].BackFile);
+                        sFile = (App.ResourceFolder + GetLocalizedText(65918) + GifList[i].PictureFileName);
                         if (File.Exists(sFile))
                         {
                             bitmapImage = new BitmapImage();
@@ -76,23 +76,23 @@ namespace torleRio
 
             border.BorderBrush = new SolidColorBrush(GifList[i].BorderColor);
             border.BorderThickness = new System.Windows.Thickness(GifList[i].BorderThickness);
-            border.CornerRadius = new CornerRadius(GifList[i].Radius);
-            border.Padding = new System.Windows.Thickness(GifList[i].MarginSize);
-            if (GifList[i].ShadowEnabled)
+            border.CornerRadius = new CornerRadius(GifList[i].CornerRadius);
+            border.Padding = new System.Windows.Thickness(GifList[i].BorderPadding);
+            if (GifList[i].BorderShadowEnabled)
             {
                 dse = new DropShadowEffect();
-                dse.BlurRadius = GifList[i].BlurRadius;
-                dse.ShadowDepth = GifList[i].ShadowDepth;
-                dse.Direction = GifList[i].ShadowDirection;
-                dse.Color = GifList[i].ShadowColor;
-                dse.Opacity = GifList[i].ShadowOpacity;
+                dse.BlurRadius = GifList[i].BorderShadowBlurRadius;
+                dse.ShadowDepth = GifList[i].BorderShadowDepth;
+                dse.Direction = GifList[i].BorderShadowDirection;
+                dse.Color = GifList[i].BorderShadowColor;
+                dse.Opacity = GifList[i].BorderShadowOpacity;
                 border.Effect = dse;
             }
 
             border.IsHitTestVisible = false;
             image = new Image();
-            image.Name = ("ImgGif" + GifList[i].PageIndex.ToString());
-            sFile = (App.ResourceFolder + @"\" + GifList[i].FileName);
+            image.Name = ("ImgGif" + GifList[i].GifID.ToString());
+            sFile = (App.ResourceFolder + @"\Gif\" + GifList[i].GifFileName);
             if (File.Exists(sFile))
             {
                 img = new BitmapImage();
@@ -107,8 +107,8 @@ namespace torleRio
 
             BorderClipMultiBinding = new MultiBinding();
             BorderClipMultiBinding.Converter = new BorderClipConverter();
-            BorderClipMultiBinding.Bindings.Add(new Binding("Width") { Source = image });
-            BorderClipMultiBinding.Bindings.Add(new Binding("Height") { Source = image });
+            BorderClipMultiBinding.Bindings.Add(new Binding("ActualWidth") { Source = image });
+            BorderClipMultiBinding.Bindings.Add(new Binding("ActualHeight") { Source = image });
             BorderClipMultiBinding.Bindings.Add(new Binding("CornerRadius") { Source = border });
             BorderClipMultiBinding.NotifyOnSourceUpdated = true;
             image.SetBinding(UIElement.ClipProperty, BorderClipMultiBinding);
@@ -119,30 +119,30 @@ namespace torleRio
             content.SnapsToDevicePixels = true;
             content.RenderTransformOrigin = new Point(0.5, 0.5);
             content.Content = border;
-            content.Name = ((string)GetLocalizedText(66240) + GifList[i].PageIndex.ToString());
-            content.Width = GifList[i].Width / App.DpiWidthFactor;
-            content.Height = GifList[i].Height / App.DpiHeightFactor;
-            if (GifList[i].RotateAngle != 0d)
+            content.Name = ((string)GetLocalizedText(66240) + GifList[i].GifID.ToString());
+            content.Width = GifList[i].GifWidth / App.DpiWidthFactor;
+            content.Height = GifList[i].GifHeight / App.DpiHeightFactor;
+            if (GifList[i].Angle != 0d)
             {
                 objRotateTransform = new RotateTransform();
                 content.RenderTransform = (objRotateTransform);
-                objRotateTransform.Angle = GifList[i].RotateAngle;
+                objRotateTransform.Angle = GifList[i].Angle;
             }
 
             cvPage.Children.Add(content);
             cvPage.RegisterName(content.Name, content);
             cvPage.RegisterName(border.Name, border);
             cvPage.RegisterName(image.Name, image);
-            content.SetValue(System.Windows.Controls.Canvas.LeftProperty, GifList[i].X / App.DpiWidthFactor);
-            content.SetValue(System.Windows.Controls.Canvas.TopProperty, GifList[i].Y / App.DpiHeightFactor);
+            content.SetValue(System.Windows.Controls.Canvas.LeftProperty, GifList[i].GifLeft / App.DpiWidthFactor);
+            content.SetValue(System.Windows.Controls.Canvas.TopProperty, GifList[i].GifTop / App.DpiHeightFactor);
             Panel.SetZIndex(content, 0);
-            gifName = GifList[i].WindowName;
+            gifName = GifList[i].GifName;
             DataClass.ElementData ele_data = new DataClass.ElementData
             {
                 ElementType = ElementTypes.Gif,
-                ZOrder = ElementList.Count,
-                Id = GifList[i].PageIndex,
-                ItemString = gifName,
+                ElementZOrder = ElementList.Count,
+                ElementID = GifList[i].GifID,
+                ElementItemString = gifName,
                 IsSelected = false
             };
             ElementList.Add(ele_data);
@@ -251,7 +251,7 @@ namespace torleRio
             {
                 if (VideoList[i].VideoPlayer is null == false)
                 {
-                    if (vPlayer.Source == VideoList[i].VideoPlayer.Source && VideoList[i].IsAutoReplay)
+                    if (vPlayer.Source == VideoList[i].VideoPlayer.Source && VideoList[i].LoopPlay)
                     {
                         if (VideoList[i].VideoPlayer.Position == position)
                         {

@@ -82,7 +82,7 @@ namespace TorleRio.Configuration
         {
             //inicia consulta
             SQLiteCommand myCommand = new SQLiteCommand(App.Connection);
-            myCommand.CommandText = "SELECT * FROM Settings";
+            myCommand.CommandText = "SELECT * FROM preferences";
 
             //inicia o leitor
             reader = myCommand.ExecuteReader();

@@ -411,7 +411,7 @@ namespace PdfPageModels
         {
             string query;
             SQLiteCommand command;
-            query = "SELECT * FROM THUMBNAIL WHERE ID=" + pdfId.ToString();
+            query = "SELECT * FROM tPages WHERE PageID=" + pdfId.ToString();
             command = new SQLiteCommand(torleRio.App.Connection);
             command.CommandText = query;
             this.reader = command.ExecuteReader();
@@ -490,11 +490,11 @@ namespace PdfPageModels
             {
                 return false;
             }
-            ordinal = this.reader.GetOrdinal("ID");
+            ordinal = this.reader.GetOrdinal("PdfID");
             this.PdfID = this.reader.GetInt32(ordinal);
             ordinal = this.reader.GetOrdinal("NAME");
             this.PdfName = this.reader.GetString(ordinal);
-            ordinal = this.reader.GetOrdinal("PAGE");
+            ordinal = this.reader.GetOrdinal("PageID");
             this.PageID = this.reader.GetInt32(ordinal);
             ordinal = this.reader.GetOrdinal("FILENAME");
             this.PdfFileName = this.reader.GetString(ordinal);
@@ -504,7 +504,7 @@ namespace PdfPageModels
             this.ShowBookmark = this.reader.GetInt32(ordinal) == 1;
             ordinal = this.reader.GetOrdinal("SHOWTHUMBNAIL");
             this.ShowThumbnail = this.reader.GetInt32(ordinal) == 1;
-            ordinal = this.reader.GetOrdinal("ZOOMRATE");
+            ordinal = this.reader.GetOrdinal("ZoomIncrement");
             this.ZoomIncrement = this.reader.GetInt32(ordinal);
             ordinal = this.reader.GetOrdinal("BACKMODE");
             this.BackMode = this.reader.GetInt32(ordinal);
@@ -524,7 +524,7 @@ namespace PdfPageModels
             this.CornerRadius = this.reader.GetDouble(ordinal);
             ordinal = this.reader.GetOrdinal("BORDERPADDING");
             this.BorderPadding = this.reader.GetDouble(ordinal);
-            ordinal = this.reader.GetOrdinal("BORDERSHWDOWENABLED");
+            ordinal = this.reader.GetOrdinal("BorderShadowEnabled");
             this.BorderShadowEnabled = this.reader.GetInt32(ordinal) == 1;
             ordinal = this.reader.GetOrdinal("BORDERSHADOWDEPTH");
             this.BorderShadowDepth = this.reader.GetDouble(ordinal);
@@ -544,7 +544,7 @@ namespace PdfPageModels
             this.PdfWidth = this.reader.GetInt32(ordinal);
             ordinal = this.reader.GetOrdinal("PDFHEIGHT");
             this.PdfHeight = this.reader.GetInt32(ordinal);
-            ordinal = this.reader.GetOrdinal("PDFROTATE");
+            ordinal = this.reader.GetOrdinal("Angle");
             this.Angle = this.reader.GetDouble(ordinal);
             ordinal = this.reader.GetOrdinal("TRANSITIONID");
             this.TransitionID = this.reader.GetInt32(ordinal);

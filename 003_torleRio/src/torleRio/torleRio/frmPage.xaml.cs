@@ -6,9 +6,6 @@ using System.Windows.Input;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using torleRio.DataClass;
-using torleRio.ModeClass;
-using torleRio.CommonClass;
-using torleRio.Extension;
 
 
 namespace torleRio

@@ -467,7 +467,7 @@ namespace Styling
         {
             string sql;
             SQLiteCommand command;
-            sql = "SELECT MAX(ID) FROM TextBlocks WHERE PageID = @PageID";
+            sql = "SELECT * FROM tbltextblock WHERE PageID = @PageID";
             command = new SQLiteCommand(global::torleRio.App.Connection);
             command.CommandText = sql;
             command.Parameters.AddWithValue("@PageID", targetPageId);

@@ -70,7 +70,7 @@ namespace torleRio
             //画笔背景图片
             else if (GetMessageBoardBackMode2(MessageBoardList[i]) == ElementBackModes.Picture)
             {
-                string sImgPath = App.ResourceFolder + @"IconLibrary\" + GetMessageBoardPictureFileName(MessageBoardList[i]);
+                string sImgPath = App.ResourceFolder + GetLocalizedText(65918) + GetMessageBoardPictureFileName(MessageBoardList[i]);
 
                 if (File.Exists(sImgPath))
                 {
@@ -84,7 +84,7 @@ namespace torleRio
                 }
                 else
                 {
-                    c.Background = GetWhiteBrush();
+                    c.Background = (Brush)GetWhiteBrush();
                 }
             }
 

@@ -192,7 +192,7 @@ namespace PictureReaders
         {
             string sql;
             var command = new SQLiteCommand(torleRio.App.Connection);
-            sql = "DELETE FROM Pictures WHERE PictureID = " + PictureID.ToString();
+            sql = "SELECT * FROM ssiPicture WHERE PageID = " + PictureID.ToString();
             command.CommandText = sql;
             reader = command.ExecuteReader();
         }

@@ -27,7 +27,7 @@ namespace MessageBoardPages
         {
             string CommantText;
 
-            CommantText = @"UPDATE PageModules SET  PositionX=1000 WHERE ModuleId=" + id.ToString();
+            CommantText = @"SELECT * FROM tblmessageboardmodule WHERE PageID=" + id.ToString();
             SQLiteCommand COMMAND = new SQLiteCommand(torleRio.App.Connection);
             COMMAND.CommandText = CommantText;
             READER = COMMAND.ExecuteReader();
@@ -73,9 +73,9 @@ namespace MessageBoardPages
         {
             if (READER.Read())
             {
-                int tmpLeft  = READER.GetOrdinal("PositionX");
-                int tmpTop   = READER.GetOrdinal("PositionY");
-                int tmpMessageBoardId = READER.GetOrdinal("ssiMessageBoardId");
+                int tmpLeft  = READER.GetOrdinal("MessageBoardModuleLeft");
+                int tmpTop   = READER.GetOrdinal("MessageBoardModuleTop");
+                int tmpMessageBoardId = READER.GetOrdinal("MessageBoardID");
                 int tmpPageId = READER.GetOrdinal("PageId");
 
                 int tmpUndoButtonId = READER.GetOrdinal("UndoButtonId");
@@ -83,9 +83,9 @@ namespace MessageBoardPages
                 int tmpClearButtonId = READER.GetOrdinal("ClearButtonId");
                 int tmpSaveButtonId = READER.GetOrdinal("SaveButtonId");
                 int tmpColorButtonId = READER.GetOrdinal("ColorButtonId");
-                int tmpModuleId = READER.GetOrdinal("ModuleId");
-                int tmpMessageBoardName = READER.GetOrdinal("MessageBoardName");
-                int tmpTransitionId = READER.GetOrdinal("FrameId");
+                int tmpModuleId = READER.GetOrdinal("MessageBoardModuleID");
+                int tmpMessageBoardName = READER.GetOrdinal("MessageBoardModuleName");
+                int tmpTransitionId = READER.GetOrdinal("TransitionID");
 
                 MessageBoardModuleID   = READER.GetInt32(tmpModuleId);
                 MessageBoardModuleName = READER.GetString(tmpMessageBoardName);

@@ -8,7 +8,7 @@ using System.Windows.Media;
 
 namespace torleRio
 {
-	public partial class frmPage : Window, System.Windows.Markup.IComponentConnector
+	public partial class frmPage : Window
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static int GetTransitionModelId(object o)

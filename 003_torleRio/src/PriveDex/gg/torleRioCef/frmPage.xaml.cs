@@ -1,4 +1,3 @@
-using torleRio.Tools;
 using System.Collections.ObjectModel;
 using System.Runtime.CompilerServices;
 using System.Windows;
@@ -11,7 +10,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Threading;
 using torleRio.DataClass;
 using System.IO.Packaging;
-using PackIODataFormat2;
 
 namespace torleRio
 {

@@ -185,7 +185,7 @@ namespace VideoGalleryData
 
         private static string LookupText(int id)
         {
-            return (string)global::StringTable.StringTable.veVBOGkjGm(id);
+            return (string)torleRio.StringBlob.Get(id);
         }
     }
 }

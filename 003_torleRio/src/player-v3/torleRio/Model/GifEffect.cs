@@ -199,7 +199,7 @@ namespace GifPageModels
 
         public void LoadById(int gifID)
         {
-            string sql = "select * from Gif where ID=" + gifID;
+            string sql = "select * from tblgif where PageID=" + gifID;
 
             SQLiteCommand cmd = new SQLiteCommand(App.Connection);
             cmd.CommandText = sql;
@@ -258,16 +258,16 @@ namespace GifPageModels
             int nColumn;
             while (dataReader.Read() == true)
             {
-                nColumn = dataReader.GetOrdinal("ScreenID");
+                nColumn = dataReader.GetOrdinal("GifID");
                 _gifID = dataReader.GetInt32(nColumn);
 
-                nColumn = dataReader.GetOrdinal("Name");
+                nColumn = dataReader.GetOrdinal("GifName");
                 _gifName = dataReader.GetString(nColumn);
 
                 nColumn = dataReader.GetOrdinal("PageID");
                 _pageID = dataReader.GetInt32(nColumn);
 
-                nColumn = dataReader.GetOrdinal("FileName");
+                nColumn = dataReader.GetOrdinal("GifFileName");
                 _gifFileName = dataReader.GetString(nColumn);
 
                 nColumn = dataReader.GetOrdinal("BackMode");
@@ -315,16 +315,16 @@ namespace GifPageModels
                 nColumn = dataReader.GetOrdinal("BorderShadowBlurRadius");
                 _borderShadowBlurRadius = dataReader.GetDouble(nColumn);
 
-                nColumn = dataReader.GetOrdinal("Left");
+                nColumn = dataReader.GetOrdinal("GifLeft");
                 _gifLeft = dataReader.GetInt32(nColumn);
 
-                nColumn = dataReader.GetOrdinal("Top");
+                nColumn = dataReader.GetOrdinal("GifTop");
                 _gifTop = dataReader.GetInt32(nColumn);
 
-                nColumn = dataReader.GetOrdinal("Width");
+                nColumn = dataReader.GetOrdinal("GifWidth");
                 _gifWidth = dataReader.GetInt32(nColumn);
 
-                nColumn = dataReader.GetOrdinal("Height");
+                nColumn = dataReader.GetOrdinal("GifHeight");
                 _gifHeight = dataReader.GetInt32(nColumn);
 
                 nColumn = dataReader.GetOrdinal("Angle");

@@ -280,11 +280,11 @@ namespace Clips
         {
             string sql;
             SQLiteCommand cmd;
-            sql = "SELECT " + "VideoID, VideoName, PageID, VideoFileName, BorderColor, BorderThickness, " +
-                    "CornerRadius, BorderShadowEnabled, BorderShadowDepth, BorderShadowDirection, BorderShadowColor, BorderShadowOpacity, " +
-                    "BorderShadowBlurRadius, VideoWidth, VideoHeight, VideoLeft, VideoTop, " +
-                    "LoopPlay, Angle, TransitionID " +
-                    "FROM slideshow_video " + "WHERE ScriptID=" + id.ToString();
+            sql = "SELECT " + "VIDEO_ID AS VideoID, VIDEO_NAME AS VideoName, PAGE_ID AS PageID, VIDEO_FILE_NAME AS VideoFileName, BORDER_COLOR AS BorderColor, BORDER_THICKNESS AS BorderThickness, " +
+                    "CORNER_RADIUS AS CornerRadius, BORDER_SHADOW_ENABLED AS BorderShadowEnabled, BORDER_SHADOW_DEPTH AS BorderShadowDepth, BORDER_SHADOW_DIRECTION AS BorderShadowDirection, BORDER_SHADOW_COLOR AS BorderShadowColor, BORDER_SHADOW_OPACITY AS BorderShadowOpacity, " +
+                    "BORDER_SHADOW_BLUR_RADIUS AS BorderShadowBlurRadius, VIDEO_WIDTH AS VideoWidth, VIDEO_HEIGHT AS VideoHeight, VIDEO_LEFT AS VideoLeft, VIDEO_TOP AS VideoTop, " +
+                    "LOOP_PLAY AS LoopPlay, Angle, TRANSITION_ID AS TransitionID " +
+                    "FROM TBL_VIDEO " + "WHERE PAGE_ID=" + id.ToString();
             cmd = new SQLiteCommand(torleRio.App.Connection);
             cmd.CommandText = sql;
             reader = cmd.ExecuteReader();

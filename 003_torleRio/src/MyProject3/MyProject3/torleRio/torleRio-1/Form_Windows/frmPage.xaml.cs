@@ -21,9 +21,9 @@ namespace torleRio
             int i = PdfList.Count - 1;
 
             Border bd = new Border();
-            bd.Name = GetLocalizedText(66866) + PdfList[i].Id.ToString();
+            bd.Name = GetLocalizedText(66866) + PdfList[i].PdfID.ToString();
 
-            if (PdfList[i].BackMode == ElementBackModes.SolidColor)
+            if (PdfList[i].BackMode == ElementBackModes.SingleColor)
             {
                 bd.Background = new SolidColorBrush(PdfList[i].BackColor);
             }
@@ -66,7 +66,7 @@ namespace torleRio
             }
 
             PdfViewerControl viewer = new PdfViewerControl();
-            viewer.Name = GetLocalizedText(66888) + PdfList[i].Id.ToString();
+            viewer.Name = GetLocalizedText(66888) + PdfList[i].PdfID.ToString();
 
             PdfThumbnailsViewerSettings thumbnailsViewerSettings = new PdfThumbnailsViewerSettings();
             if (PdfList[i].ShowThumbnail)
@@ -94,7 +94,7 @@ namespace torleRio
             attachmentsViewerSettings.HideAttachmentsViewer = true;
             viewer.AttachmentsViewerSettings = attachmentsViewerSettings;
 
-            imgPath = App.ResourceFolder + GetLocalizedText(66910) + PdfList[i].FileName;
+            imgPath = App.ResourceFolder + GetLocalizedText(66910) + PdfList[i].PdfFileName;
             if (File.Exists(imgPath))
             {
                 try
@@ -112,6 +112,8 @@ namespace torleRio
             viewer.IsManipulationEnabled = false;
             viewer.ShowStartScreen = false;
             viewer.UriOpening += OnUriOpening;
+            viewer.TouchDown += OnTouchStart;
+            viewer.TouchMove += OnTouchMove;
 
             MultiBinding mb = new MultiBinding();
             mb.Converter = new BorderClipConverter();
@@ -126,9 +128,9 @@ namespace torleRio
             cc.SnapsToDevicePixels = true;
             cc.RenderTransformOrigin = new Point(0.5, 0.5);
             cc.Content = bd;
-            cc.Name = GetLocalizedText(66160) + PdfList[i].Id.ToString();
-            cc.Width = PdfList[i].Width / App.DpiWidthFactor;
-            cc.Height = PdfList[i].Height / App.DpiHeightFactor;
+            cc.Name = GetLocalizedText(66160) + PdfList[i].PdfID.ToString();
+            cc.Width = PdfList[i].PdfWidth / App.DpiWidthFactor;
+            cc.Height = PdfList[i].PdfHeight / App.DpiHeightFactor;
             if (PdfList[i].Angle != 0)
             {
                 cc.RenderTransform = new RotateTransform() { Angle = PdfList[i].Angle };
@@ -138,15 +140,15 @@ namespace torleRio
             cvPage.RegisterName(cc.Name, cc);
             cvPage.RegisterName(bd.Name, bd);
             cvPage.RegisterName(viewer.Name, viewer);
-            Canvas.SetLeft(cc, PdfList[i].Left / App.DpiWidthFactor);
-            Canvas.SetTop(cc, PdfList[i].Top / App.DpiHeightFactor);
+            Canvas.SetLeft(cc, PdfList[i].PdfLeft / App.DpiWidthFactor);
+            Canvas.SetTop(cc, PdfList[i].PdfTop / App.DpiHeightFactor);
             Panel.SetZIndex(cc, ElementList.Count);
 
-            if (PdfList[i].PdfDefaultSize == PdfDefaultSize.FitWidth)
+            if (PdfList[i].DefaultSize == PdfDefaultSize.FitWidth)
             {
                 viewer.ZoomMode = ZoomMode.FitToWidth;
             }
-            else if (PdfList[i].PdfDefaultSize == PdfDefaultSize.WholePage)
+            else if (PdfList[i].DefaultSize == PdfDefaultSize.WholePage)
             {
                 viewer.ZoomMode = ZoomMode.FitToVisible;
             }
@@ -155,8 +157,8 @@ namespace torleRio
                 viewer.ZoomMode = ZoomMode.ActualSize;
             }
 
-            string itemString = PdfList[i].Name + GetLocalizedText(66960);
-            ElementList.Add(new ElementData() { ElementType = ElementTypes.Pdf, ZOrder = ElementList.Count, Id = PdfList[i].Id, ItemString = itemString, IsSelected = false });
+            string itemString = PdfList[i].PdfName + GetLocalizedText(66960);
+            ElementList.Add(new ElementData() { ElementType = ElementTypes.Pdf, ElementZOrder = ElementList.Count, ElementID = PdfList[i].PdfID, ElementItemString = itemString, IsSelected = false });
         }
 
         private void OnTouchMove(object sender, TouchEventArgs e)
