@@ -92,7 +92,7 @@ namespace torleRio
                 oWeb.Name = "flashweb_" + FlashList[I].FlashID;
                 oWeb.MenuHandler = new ContextMenuHandler();
 
-                sFile = App.ResourceFolder + @"\Flash\" + FlashList[I].FlashFileName;
+                sFile = App.ResourceFolder + @"\flash\" + FlashList[I].FlashFileName;
                 if (System.IO.File.Exists(sFile))
                     oWeb.Address = WriteHtmlTempFile(sFile);
 

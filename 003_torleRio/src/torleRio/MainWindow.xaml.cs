@@ -57,8 +57,6 @@ namespace torleRio
             settings.OpenReader();
             settings.LoadSettings();
             settings.CloseReader();
-            mProject.Version = settings.Version;
-            mProject.Password = settings.Password;
             mProject.SPK = settings.SPK;
             mProject.HomePageID = settings.HomePageID;
             mProject.HideCursor = settings.HideCursor;
@@ -68,8 +66,6 @@ namespace torleRio
             mProject.WindowHeight = settings.WindowHeight;
             mProject.WindowLeft = settings.WindowLeft;
             mProject.WindowTop = settings.WindowTop;
-            mProject.AutoShutdown = settings.AutoShutdown;
-            mProject.ShutdownTime = settings.ShutdownTime;
             mProject.EnableIdlePage = settings.EnableIdlePage;
             mProject.IdlePageID = settings.IdlePageID;
             mProject.IdleSeconds = settings.IdleSeconds;

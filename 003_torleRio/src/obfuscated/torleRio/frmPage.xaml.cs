@@ -92,7 +92,7 @@ namespace torleRio
             border.IsHitTestVisible = false;
             image = new Image();
             image.Name = ("ImgGif" + GifList[i].GifID.ToString());
-            sFile = (App.ResourceFolder + @"\Gif\" + GifList[i].GifFileName);
+            sFile = (App.ResourceFolder + @"\gif\" + GifList[i].GifFileName);
             if (File.Exists(sFile))
             {
                 img = new BitmapImage();
