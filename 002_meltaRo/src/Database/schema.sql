@@ -60,17 +60,17 @@ CREATE TABLE IF NOT EXISTS tblweb (ID INTEGER PRIMARY KEY, OrderID INTEGER, File
 -- PDF documents (PdfModels.PageSettingsStore)
 CREATE TABLE IF NOT EXISTS tPages (PdfID INTEGER, Name TEXT, PageID INTEGER, FileName TEXT, BackMode INTEGER, BackColor TEXT,
   GradientColor1 TEXT, GradientColor2 TEXT, PictureFileName TEXT, DefaultSize INTEGER, ShowBookmark INTEGER,
-  ShowThumbnail INTEGER, ZoomIncrement INTEGER, BorderColor TEXT, BorderThickness INTEGER, CornorRadius REAL,
+  ShowThumbnail INTEGER, ZoomIncrement INTEGER, BorderColor TEXT, BorderThickness INTEGER, CornerRadius REAL,
   BorderPadding REAL, BorderShadowEnabled INTEGER, BorderShadowDepth REAL, BorderShadowDirection REAL, BorderShadowColor TEXT,
   BorderShadowOpacity REAL, BorderShadowBlurRadius REAL, PdfLeft INTEGER, PdfTop INTEGER, PdfWidth INTEGER, PdfHeight INTEGER,
   Angle REAL, TransitionID INTEGER, OrderNumber INTEGER, BookID INTEGER);
 
 -- Flash movies (FlashPageStore.FlashPage)
-CREATE TABLE IF NOT EXISTS flash (FLASHID INTEGER, FLASHNAME TEXT, PAGEID INTEGER, FLASHFILENAME TEXT, BACKMODE INTEGER,
-  BACKCOLOR TEXT, BACKGROUNDCOLOR1 TEXT, BACKGROUNDCOLOR2 TEXT, BACKPICTURENAME TEXT, BORDERCOLOR TEXT,
-  BORDERTHICKNESSX INTEGER, BORDERRADIUS REAL, BORDERPADING REAL, BORDERSHADOWENABLE INTEGER, BORDERSHADOWDEPTH REAL,
-  BORDERSHADOWDIRECTION REAL, BORDERSHADOWCOLOR TEXT, BORDERSHADOWOPACITY REAL, BORDERSHADOWBLURRADIUS REAL,
-  LEFT INTEGER, TOP INTEGER, WIDTH INTEGER, HEIGHT INTEGER, FLAH REAL, TRANSITIONPLAYID INTEGER, fltypenm TEXT, flname TEXT);
+CREATE TABLE IF NOT EXISTS flash (FlashID INTEGER, FlashName TEXT, PageID INTEGER, FlashFileName TEXT, BackMode INTEGER,
+  BackColor TEXT, GradientColor1 TEXT, GradientColor2 TEXT, PictureFileName TEXT, BorderColor TEXT,
+  BorderThickness INTEGER, CornerRadius REAL, BorderPadding REAL, BorderShadowEnabled INTEGER, BorderShadowDepth REAL,
+  BorderShadowDirection REAL, BorderShadowColor TEXT, BorderShadowOpacity REAL, BorderShadowBlurRadius REAL,
+  FlashLeft INTEGER, FlashTop INTEGER, FlashWidth INTEGER, FlashHeight INTEGER, Angle REAL, TransitionID INTEGER, fltypenm TEXT, flname TEXT);
 
 CREATE TABLE IF NOT EXISTS pages (paid INTEGER, Pagetype TEXT);
 
@@ -127,3 +127,6 @@ CREATE TABLE IF NOT EXISTS PdfModule (PdfModuleID INTEGER, PageID INTEGER, PdfMo
   PdfModuleTop INTEGER, PdfID INTEGER, FirstButtonID INTEGER, NextButtonID INTEGER, PreviousButtonID INTEGER,
   LastButtonID INTEGER, ScrollUpButtonID INTEGER, ScrollDownButtonID INTEGER, ZoomInButtonID INTEGER, ZoomOutButtonID INTEGER,
   FitWidthButtonID INTEGER, WholePageButtonID INTEGER, TransitionID INTEGER, PageNumber INTEGER, PageOID INTEGER);
+
+-- the z-order of each element on its page (ElementEditing.ElementEditor in the editor, PageStorage.ElementStore in the player)
+CREATE TABLE IF NOT EXISTS tblelementzorder (PageID INTEGER, ElementType INTEGER, ElementID INTEGER, ElementZOrder INTEGER);

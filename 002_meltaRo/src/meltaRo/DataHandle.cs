@@ -371,7 +371,7 @@ namespace PdfModels
             index = ((System.Data.Common.DbDataReader)m_data).GetOrdinal("BorderThickness");
             BorderThickness = ((System.Data.Common.DbDataReader)m_data).GetInt32(index);
 
-            index = ((System.Data.Common.DbDataReader)m_data).GetOrdinal("CornorRadius");
+            index = ((System.Data.Common.DbDataReader)m_data).GetOrdinal("CornerRadius");
             CornerRadius = ((System.Data.Common.DbDataReader)m_data).GetDouble(index);
 
             index = ((System.Data.Common.DbDataReader)m_data).GetOrdinal("BorderPadding");
@@ -419,10 +419,10 @@ namespace PdfModels
             SQLiteDataAdapter updateData = new SQLiteDataAdapter(sqlCommand);
 
             updateData.InsertCommand = new SQLiteCommand("INSERT INTO tPages(PdfID,Name,PageID,FileName,BackMode,BackColor,GradientColor1,GradientColor2,"
-                +"PictureFileName,DefaultSize,ShowBookmark,ShowThumbnail,ZoomIncrement,BorderColor,BorderThickness,CornorRadius,BorderPadding,BorderShadowEnabled,BorderShadowDepth,"
+                +"PictureFileName,DefaultSize,ShowBookmark,ShowThumbnail,ZoomIncrement,BorderColor,BorderThickness,CornerRadius,BorderPadding,BorderShadowEnabled,BorderShadowDepth,"
                 +"BorderShadowDirection,BorderShadowColor,BorderShadowOpacity,BorderShadowBlurRadius,PdfLeft,PdfTop,PdfWidth,PdfHeight,Angle,TransitionID) VALUES "
                 + "(@PdfID,@Name,@PageID,@FileName,@BackMode,@BackColor,@GradientColor1,@GradientColor2,@PictureFileName,@DefaultSize,"
-                +"@ShowBookmark,@ShowThumbnail,@ZoomIncrement,@BorderColor,@BorderThickness,@CornorRadius,@BorderPadding,"
+                +"@ShowBookmark,@ShowThumbnail,@ZoomIncrement,@BorderColor,@BorderThickness,@CornerRadius,@BorderPadding,"
                 +"@BorderShadowEnabled,@BorderShadowDepth,@BorderShadowDirection,@BorderShadowColor,@BorderShadowOpacity,"
                 +"@BorderShadowBlurRadius,@PdfLeft,@PdfTop,@PdfWidth,@PdfHeight,@Angle,@TransitionID)", meltaRo.App.Connection);
             updateData.InsertCommand.Parameters.Add("@PdfID", DbType.Int32, 4, "PdfID");
@@ -440,7 +440,7 @@ namespace PdfModels
             updateData.InsertCommand.Parameters.Add("@ZoomIncrement", DbType.Int32, 4, "ZoomIncrement");
             updateData.InsertCommand.Parameters.Add("@BorderColor", DbType.String, 16, "BorderColor");
             updateData.InsertCommand.Parameters.Add("@BorderThickness", DbType.Int32, 4, "BorderThickness");
-            updateData.InsertCommand.Parameters.Add("@CornorRadius", DbType.Double, 8, "CornorRadius");
+            updateData.InsertCommand.Parameters.Add("@CornerRadius", DbType.Double, 8, "CornerRadius");
             updateData.InsertCommand.Parameters.Add("@BorderPadding", DbType.Double, 8, "BorderPadding");
             updateData.InsertCommand.Parameters.Add("@BorderShadowEnabled", DbType.Int32, 4, "BorderShadowEnabled");
             updateData.InsertCommand.Parameters.Add("@BorderShadowDepth", DbType.Double, 8, "BorderShadowDepth");
@@ -459,7 +459,7 @@ namespace PdfModels
             updateData.UpdateCommand = new SQLiteCommand("UPDATE tPages SET PdfID=@PdfID,Name=@Name,PageID = @PageID,FileName = @FileName,"
                 +"BackMode = @BackMode,BackColor = @BackColor,GradientColor1 = @GradientColor1,"
                 +"GradientColor2 = @GradientColor2,PictureFileName = @PictureFileName,DefaultSize = @DefaultSize,ShowBookmark = @ShowBookmark,ShowThumbnail = @ShowThumbnail,"
-                +"ZoomIncrement = @ZoomIncrement,BorderColor = @BorderColor,BorderThickness = @BorderThickness,CornorRadius = @CornorRadius,BorderPadding = @BorderPadding,"
+                +"ZoomIncrement = @ZoomIncrement,BorderColor = @BorderColor,BorderThickness = @BorderThickness,CornerRadius = @CornerRadius,BorderPadding = @BorderPadding,"
                 +"BorderShadowEnabled = @BorderShadowEnabled,BorderShadowDepth = @BorderShadowDepth,BorderShadowDirection = @BorderShadowDirection,BorderShadowColor = @BorderShadowColor,"
                 +"BorderShadowOpacity = @BorderShadowOpacity,BorderShadowBlurRadius = @BorderShadowBlurRadius,PdfLeft=@PdfLeft,PdfTop=@PdfTop,PdfWidth=@PdfWidth,PdfHeight=@PdfHeight,Angle=@Angle,TransitionID=@TransitionID "
                 +" WHERE BookID=@BookID", meltaRo.App.Connection);
@@ -478,7 +478,7 @@ namespace PdfModels
             updateData.UpdateCommand.Parameters.Add("@ZoomIncrement", DbType.Int32, 4, "ZoomIncrement");
             updateData.UpdateCommand.Parameters.Add("@BorderColor", DbType.String, 16, "BorderColor");
             updateData.UpdateCommand.Parameters.Add("@BorderThickness", DbType.Int32, 4, "BorderThickness");
-            updateData.UpdateCommand.Parameters.Add("@CornorRadius", DbType.Double, 8, "CornorRadius");
+            updateData.UpdateCommand.Parameters.Add("@CornerRadius", DbType.Double, 8, "CornerRadius");
             updateData.UpdateCommand.Parameters.Add("@BorderPadding", DbType.Double, 8, "BorderPadding");
             updateData.UpdateCommand.Parameters.Add("@BorderShadowEnabled", DbType.Int32, 4, "BorderShadowEnabled");
             updateData.UpdateCommand.Parameters.Add("@BorderShadowDepth", DbType.Double, 8, "BorderShadowDepth");
@@ -521,7 +521,7 @@ namespace PdfModels
             dtRow["ZoomIncrement"] = ZoomIncrement;
             dtRow["BorderColor"] = BorderColor;
             dtRow["BorderThickness"] = BorderThickness;
-            dtRow["CornorRadius"] = CornerRadius;
+            dtRow["CornerRadius"] = CornerRadius;
             dtRow["BorderPadding"] = BorderPadding;
             dtRow["BorderShadowEnabled"] = BorderShadowEnabled;
             dtRow["BorderShadowDepth"] = BorderShadowDepth;
