@@ -9,6 +9,36 @@ namespace meltaRo.DataClass
 {
     public class GifData : torleRio.DataClass.GifData
     {
+        // The colours as the project database stores them and the shadow switch as text, as the editor's other data classes give them.
+        public string BackColorString
+        {
+            get { return BackColor.ToString(); }
+        }
+
+        public string GradientColorString1
+        {
+            get { return GradientColor1.ToString(); }
+        }
+
+        public string GradientColorString2
+        {
+            get { return GradientColor2.ToString(); }
+        }
+
+        public string BorderColorString
+        {
+            get { return BorderColor.ToString(); }
+        }
+
+        public string BorderShadowEnabledString
+        {
+            get { if (BorderShadowEnabled) return "是"; else return "否"; }
+        }
+
+        // The size of the animation's pictures, taken when it is loaded.
+        public int PixelWidth { get; set; }
+
+        public int PixelHeight { get; set; }
     }
 
     public class ElementData : torleRio.DataClass.ElementData

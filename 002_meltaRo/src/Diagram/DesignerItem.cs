@@ -29,6 +29,8 @@ namespace meltaRo
 
         public int ElementID { get; set; }
 
+        public double RotateAngle { get; set; }
+
         internal MainWindow Owner
         {
             get { return Window.GetWindow(this) as MainWindow; }

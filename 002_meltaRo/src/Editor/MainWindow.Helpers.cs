@@ -102,7 +102,7 @@ namespace meltaRo
             ((BarPopupBase)e).IsOpen = !o;
         }
 
-        internal static object GetDefaultPageBrush()
+        internal static Brush GetDefaultPageBrush()
         {
             return Brushes.White;
         }

@@ -120,7 +120,7 @@ namespace meltaRo
                 }
                 if (moved)
                 {
-                    this.RefreshGrid(this.treePage);
+                    RefreshGrid(this.treePage);
                     this.mblnProjectDataChanged = true;
                     return;
                 }
@@ -171,7 +171,7 @@ namespace meltaRo
                 }
                 if (moved)
                 {
-                    this.RefreshGrid(this.treePage);
+                    RefreshGrid(this.treePage);
                     this.mblnProjectDataChanged = true;
                     return;
                 }
@@ -230,7 +230,7 @@ namespace meltaRo
             SetFolderPageID(folderPageData, folderId);
             SetFolderPageOrder(folderPageData, order);
             FolderPageList.Add(folderPageData);
-            this.RefreshGrid(this.treePage);
+            RefreshGrid(this.treePage);
         }
     }
 }

@@ -247,7 +247,7 @@ namespace meltaRo
 			}
 
 			intGifIndex = FindGifIndex(ElementList[cmbElement.SelectedIndex].ElementID);
-			GifList[intGifIndex].mstrGifFilename = dlg.SafeFileName;
+			GifList[intGifIndex].GifFileName = dlg.SafeFileName;
 			LoadGifImages(dlg.SafeFileName);
 			mblnPageDataChanged = true;
 		}

@@ -201,7 +201,7 @@ namespace meltaRo
             {
                 if (GifList[i].GifFileName.ToLower() == reqFileName.ToLower())
                 {
-                    tempId = "VK_GIF" + GifList[i].ElementId.ToString();
+                    tempId = "VK_GIF" + GifList[i].GifID.ToString();
 
                     var resource = FindName(tempId);
 

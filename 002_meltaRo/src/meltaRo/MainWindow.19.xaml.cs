@@ -395,7 +395,7 @@ namespace meltaRo
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static int ConvertVideoValue(object element, int value)
         {
-            return ((VideoOverlayRecord)element).ConvertValue(value);
+            return ((VideoOverlayRecord)element).DeleteVideoPages(value);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

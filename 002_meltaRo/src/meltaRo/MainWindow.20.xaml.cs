@@ -25,7 +25,7 @@ namespace meltaRo
 
         internal static bool IsSharedItemReady(object item)
         {
-            return ((FlashPage)item).SaveFlash();
+            return ((FlashPage)item).Save();
         }
 
         internal static int TranslateGifIndex(object item, int value)

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Windows;
 using ModuleButtons;
+using ElementEditing;
 
 namespace meltaRo
 {

@@ -10,6 +10,7 @@ using System.Windows.Threading;
 using System.Windows.Documents;
 using System.IO;
 using meltaRo.DataClass;
+using ElementEditing;
 using System.Runtime.CompilerServices;
 
 namespace meltaRo
@@ -101,12 +102,12 @@ namespace meltaRo
                               continue;
                          }
 
-                         if (ElementList[index].ElementID != editor.ElementId)
+                         if (ElementList[index].ElementID != editor.ElementID)
                          {
                               continue;
                          }
 
-                         ElementList[index].ElementZOrder = editor.ZIndex;
+                         ElementList[index].ElementZOrder = editor.ElementZOrder;
                          break;
                     }
                }
@@ -185,9 +186,9 @@ namespace meltaRo
                int num = 0;
                for (int index = 0; index < ButtonList.Count; index++)
                {
-                    if (ButtonList[index].Element > num)
+                    if (ButtonList[index].ButtonID > num)
                     {
-                         num = ButtonList[index].Element;
+                         num = ButtonList[index].ButtonID;
                     }
                }
                return num;
@@ -199,9 +200,9 @@ namespace meltaRo
                int Lmt = 0;
                for (int index = 0; index < PictureList.Count; index++)
                {
-                    if (int.Parse(PictureList[index].Element.ToString()) > Lmt)
+                    if (int.Parse(PictureList[index].PictureID.ToString()) > Lmt)
                     {
-                         Lmt = int.Parse(PictureList[index].Element.ToString());
+                         Lmt = int.Parse(PictureList[index].PictureID.ToString());
                     }
                }
                return Lmt;
@@ -213,9 +214,9 @@ namespace meltaRo
                int num = 0;
                for (int index = 0; index < TextBlockList.Count; index++)
                {
-                    if (TextBlockList[index].Element > num)
+                    if (TextBlockList[index].TextBlockID > num)
                     {
-                         num = TextBlockList[index].Element;
+                         num = TextBlockList[index].TextBlockID;
                     }
                }
                return num;

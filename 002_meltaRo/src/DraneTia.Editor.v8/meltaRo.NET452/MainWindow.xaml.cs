@@ -36,7 +36,7 @@ namespace meltaRo
                 return;
             }
 
-            if (this.ValidateMessageBoardModules()) {
+            if (this.VerifyMessageBoardButtonIds()) {
                 return;
             }
 

@@ -14,6 +14,7 @@ using System.Globalization;
 using System.Windows.Media.Imaging;
 using meltaRo.DataClass;
 using WpfAnimatedGif;
+using torleRio;
 
 namespace meltaRo
 {
@@ -47,7 +48,7 @@ namespace meltaRo
             int index = GifList.Count - 1;
             string gifUri = "";
             Border gifBorder = new Border();
-            gifBorder.Name = "gifBorder" + GifList[index].Eid.ToString();
+            gifBorder.Name = "gifBorder" + GifList[index].GifID.ToString();
 
             // Background of the gif border
             if (GifList[index].BackMode == ElementBackModes.Color)
@@ -56,13 +57,13 @@ namespace meltaRo
             }
             else if (GifList[index].BackMode == ElementBackModes.GradientColor)
             {
-                gifBorder.Background = new LinearGradientBrush(GifList[index].BackColor1,
-                                                                GifList[index].BackColor2,
+                gifBorder.Background = new LinearGradientBrush(GifList[index].GradientColor1,
+                                                                GifList[index].GradientColor2,
                                                                 30);
             }
             else if (GifList[index].BackMode == ElementBackModes.Picture)
             {
-                gifUri = App.ResourceFolder + "\\Pictures\\" + GifList[index].BackPictureFileName;
+                gifUri = App.ResourceFolder + "\\Pictures\\" + GifList[index].PictureFileName;
                 if (File.Exists(gifUri))
                 {
                     var backBitmapImage = new BitmapImage();
@@ -81,26 +82,26 @@ namespace meltaRo
 
             // Border, corner and margin of the gif border
             gifBorder.BorderBrush = new SolidColorBrush(GifList[index].BorderColor);
-            gifBorder.BorderThickness = new Thickness(GifList[index].BorderWidth);
+            gifBorder.BorderThickness = new Thickness(GifList[index].BorderThickness);
             gifBorder.CornerRadius = new CornerRadius(GifList[index].CornerRadius);
-            gifBorder.Margin = new Thickness(GifList[index].BorderMargin);
+            gifBorder.Margin = new Thickness(GifList[index].BorderPadding);
 
             // Shadow of the gif border
-            if (GifList[index].HasShadow)
+            if (GifList[index].BorderShadowEnabled)
             {
                 DropShadowEffect gifShadow = new DropShadowEffect();
-                gifShadow.Color = GifList[index].ShadowColor;
-                gifShadow.Direction = GifList[index].ShadowDirection;
-                gifShadow.ShadowDepth = GifList[index].ShadowDepth;
-                gifShadow.Opacity = GifList[index].ShadowOpacity;
-                gifShadow.BlurRadius = GifList[index].ShadowBlurRadius;
+                gifShadow.Color = GifList[index].BorderShadowColor;
+                gifShadow.Direction = GifList[index].BorderShadowDirection;
+                gifShadow.ShadowDepth = GifList[index].BorderShadowDepth;
+                gifShadow.Opacity = GifList[index].BorderShadowOpacity;
+                gifShadow.BlurRadius = GifList[index].BorderShadowBlurRadius;
                 gifBorder.Effect = gifShadow;
             }
             gifBorder.IsHitTestVisible = false;
 
             // Create Image showing the gif animation
             Image gifImage = new Image();
-            gifImage.Name = "gifImage" + GifList[index].Eid.ToString();
+            gifImage.Name = "gifImage" + GifList[index].GifID.ToString();
             gifUri = App.ResourceFolder + "\\Pictures\\" + GifList[index].GifFileName;
             if (File.Exists(gifUri))
             {
@@ -129,9 +130,9 @@ namespace meltaRo
 
             DesignerItem gifItem = new DesignerItem();
             gifItem.Content = gifBorder;
-            gifItem.Name = "gifItem" + GifList[index].Eid.ToString();
+            gifItem.Name = "gifItem" + GifList[index].GifID.ToString();
             gifItem.ElementType = ElementTypes.Gif;
-            gifItem.ElementID = GifList[index].Eid;
+            gifItem.ElementID = GifList[index].GifID;
             gifItem.Width = GifList[index].GifWidth;
             gifItem.Height = GifList[index].GifHeight;
             if (GifList[index].Angle != 0)
@@ -147,8 +148,8 @@ namespace meltaRo
             cvPage.RegisterName(gifItem.Name, gifItem);
             cvPage.RegisterName(gifBorder.Name, gifBorder);
             cvPage.RegisterName(gifImage.Name, gifImage);
-            Canvas.SetLeft(gifItem, GifList[index].X);
-            Canvas.SetTop(gifItem, GifList[index].Y);
+            Canvas.SetLeft(gifItem, GifList[index].GifLeft);
+            Canvas.SetTop(gifItem, GifList[index].GifTop);
             Panel.SetZIndex(gifItem, ElementList.Count);
 
             // Add the Gif element to the element list
@@ -157,8 +158,8 @@ namespace meltaRo
             {
                 ElementType = ElementTypes.Gif,
                 ElementZOrder = ElementList.Count,
-                Eid = GifList[index].Eid,
-                Name = gifText,
+                ElementID = GifList[index].GifID,
+                ElementItemString = gifText,
                 IsSelected = false
             });
             IsElementSelectionSuppressed = true;

@@ -11,8 +11,8 @@ namespace meltaRo
             int intIndex;
 
             intIndex = FindButtonIndex(ElementList[cmbElement.SelectedIndex].ElementID);
-            ButtonList[intIndex].intLinkToPageID = intLinkToPageID;
-            ButtonList[intIndex].strLinkToPageName = strLinkToPageName;
+            ButtonList[intIndex].LinkToPageID = intLinkToPageID;
+            ButtonList[intIndex].LinkToPageName = strLinkToPageName;
 
             mblnPageDataChanged = true;
         }
@@ -25,12 +25,12 @@ namespace meltaRo
             f = new frmSelectPage();
             f.Owner = this;
             f.blnSelectButtonLinkPage = true;
-            f.mintPageID = currentPage.intPageID;
+            f.mintPageID = currentPage.PageID;
             blnDialogResult = f.ShowDialog();
             if (blnDialogResult == true)
             {
                 intIndex = FindButtonIndex(ElementList[cmbElement.SelectedIndex].ElementID);
-                (sender as DevExpress.Xpf.Editors.TextEdit).Text = ButtonList[intIndex].strLinkToPageName;
+                (sender as DevExpress.Xpf.Editors.TextEdit).Text = ButtonList[intIndex].LinkToPageName;
             }
         }
         #endregion
@@ -47,7 +47,7 @@ namespace meltaRo
             blnDialogResult = f.ShowDialog();
             if (blnDialogResult == true)
             {
-                (sender as DevExpress.Xpf.Editors.TextEdit).Text = currentProject.strProjectHomePageName;
+                (sender as DevExpress.Xpf.Editors.TextEdit).Text = currentProject.HomePageName;
             }
         }
         private void OnSelectProjectIdlePageClick(object sender, RoutedEventArgs e)
@@ -63,13 +63,13 @@ namespace meltaRo
 
             if (blnDialogResult == true)
             {
-                (sender as DevExpress.Xpf.Editors.TextEdit).Text = currentProject.strProjectIdlePageName;
+                (sender as DevExpress.Xpf.Editors.TextEdit).Text = currentProject.IdlePageName;
             }
         }
         public void DoSetProjectHomePage(int intPageID, string strPageName)
         {
-            currentProject.intProjectHomePageID = intPageID;
-            currentProject.strProjectHomePageName = strPageName;
+            currentProject.HomePageID = intPageID;
+            currentProject.HomePageName = strPageName;
             mblnProjectDataChanged = true;
         }
         #endregion
