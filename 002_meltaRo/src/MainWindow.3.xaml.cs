@@ -14,6 +14,7 @@ using System.Net.Http;
 using System.Security;
 using DevExpress.Xpf.DocumentViewer;
 using DevExpress.Xpf.PropertyGrid;
+using PropertyDefinition = DevExpress.Xpf.PropertyGrid.PropertyDefinition;
 using WpfAnimatedGif;
 using System.Management;
 
