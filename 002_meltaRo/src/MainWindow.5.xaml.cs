@@ -66,7 +66,7 @@ namespace meltaRo
                 ElementTypes mType = GetElementType2(ElementList[GetLookUpSelectedIndex(cmbElement)]);
                 if (mType == ElementTypes.Folder)
                 {
-                    if (StringEquals(ss, "FolderPropFileID-1"))
+                    if (StringEquals(ss, "FolderName"))
                     {
                         if (GetCellChangingNewValue(e) == null)
                         {
@@ -85,7 +85,7 @@ namespace meltaRo
                 }
                 else if (mType == ElementTypes.Page)
                 {
-                    if (StringEquals(ss, "PageID_9"))
+                    if (StringEquals(ss, "PageName"))
                     {
                         if (GetCellChangingNewValue(e) == null)
                         {
@@ -104,7 +104,7 @@ namespace meltaRo
                 }
                 else if (mType == ElementTypes.Button)
                 {
-                    if (StringEquals(ss, "ButtonPropButtonFileID"))
+                    if (StringEquals(ss, "ButtonName"))
                     {
                         if (GetCellChangingNewValue(e) == null)
                         {
@@ -120,7 +120,7 @@ namespace meltaRo
                             }
                         }
                     }
-                    if (StringEquals(ss, "ButtonPropWidth"))
+                    if (StringEquals(ss, "ButtonWidth"))
                     {
                         double wid = 0;
                         if (GetCellChangingNewValue(e) != null && double.TryParse(GetCellChangingNewValue(e).ToString(), out wid))
@@ -140,7 +140,7 @@ namespace meltaRo
                 }
                 else if (mType == ElementTypes.Picture)
                 {
-                    if (StringEquals(ss, "PicturePropPictureFileID"))
+                    if (StringEquals(ss, "PictureName"))
                     {
                         if (GetCellChangingNewValue(e) == null)
                         {
@@ -160,7 +160,7 @@ namespace meltaRo
                 }
                 else if (mType == ElementTypes.TextBlock)
                 {
-                    if (StringEquals(ss, "TextBlockPropTextFileID"))
+                    if (StringEquals(ss, "TextBlockName"))
                     {
                         if (GetCellChangingNewValue(e) == null)
                         {
@@ -180,7 +180,7 @@ namespace meltaRo
                 }
                 else if (mType == ElementTypes.Video)
                 {
-                    if (StringEquals(ss, "VideoPropVideoFileID"))
+                    if (StringEquals(ss, "VideoName"))
                     {
                         if (GetCellChangingNewValue(e) == null)
                         {
@@ -200,7 +200,7 @@ namespace meltaRo
                 }
                 else if (mType == ElementTypes.Web)
                 {
-                    if (StringEquals(ss, "WebPropWebSiteID"))
+                    if (StringEquals(ss, "WebName"))
                     {
                         if (GetCellChangingNewValue(e) == null)
                         {
@@ -219,7 +219,7 @@ namespace meltaRo
                 }
                 else if (mType == ElementTypes.Pdf)
                 {
-                    if (StringEquals(ss, "PdfPropPdfFileID"))
+                    if (StringEquals(ss, "PdfName"))
                     {
                         if (GetCellChangingNewValue(e) == null)
                         {
@@ -238,7 +238,7 @@ namespace meltaRo
                 }
                 else if (mType == ElementTypes.Flash)
                 {
-                    if (StringEquals(ss, "FlashPropFlashFileID"))
+                    if (StringEquals(ss, "FlashName"))
                     {
                         if (GetCellChangingNewValue(e) == null)
                         {
@@ -257,7 +257,7 @@ namespace meltaRo
                 }
                 else if (mType == ElementTypes.Gif)
                 {
-                    if (StringEquals(ss, "GifPropGifFileID"))
+                    if (StringEquals(ss, "GifName"))
                     {
                         if (GetCellChangingNewValue(e) == null)
                         {
@@ -276,7 +276,7 @@ namespace meltaRo
                 }
                 else if (mType == ElementTypes.MessageBoard)
                 {
-                    if (StringEquals(ss, "MsgBrdPropMsgBrdID"))
+                    if (StringEquals(ss, "MessageBoardName"))
                     {
                         if (GetCellChangingNewValue(e) == null)
                         {
@@ -295,7 +295,7 @@ namespace meltaRo
                 }
                 else if (mType == ElementTypes.PictureGalleryModule)
                 {
-                    if (StringEquals(ss, "PicGalleryPropPicGalleryModuleID"))
+                    if (StringEquals(ss, "PictureGalleryModuleName"))
                     {
                         if (GetCellChangingNewValue(e) == null)
                         {
@@ -314,7 +314,7 @@ namespace meltaRo
                 }
                 else if (mType == ElementTypes.VideoGalleryModule)
                 {
-                    if (StringEquals(ss, "VidGalleryPropVidGalleryModuleID"))
+                    if (StringEquals(ss, "VideoGalleryModuleName"))
                     {
                         if (GetCellChangingNewValue(e) == null)
                         {
@@ -333,7 +333,7 @@ namespace meltaRo
                 }
                 else if (mType == ElementTypes.WebModule)
                 {
-                    if (StringEquals(ss, "WebModulePropWebSiteID"))
+                    if (StringEquals(ss, "WebModuleName"))
                     {
                         if (GetCellChangingNewValue(e) == null)
                         {
@@ -352,7 +352,7 @@ namespace meltaRo
                 }
                 else if (mType == ElementTypes.PdfModule)
                 {
-                    if (StringEquals(ss, "PdfModulePropPdfFileID"))
+                    if (StringEquals(ss, "PdfModuleName"))
                     {
                         if (GetCellChangingNewValue(e) == null)
                         {
@@ -371,7 +371,7 @@ namespace meltaRo
                 }
                 else if (mType == ElementTypes.MessageBoardModule)
                 {
-                    if (StringEquals(ss, "ElementName"))
+                    if (StringEquals(ss, "MessageBoardModuleName"))
                     {
                         if (GetCellChangingNewValue(e) == null)
                         {

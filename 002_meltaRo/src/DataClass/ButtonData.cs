@@ -87,9 +87,9 @@ namespace meltaRo.DataClass
 
             switch(_backMode)
             {
-                case ElementBackModes.SingleColor: strMode = @"单一颜色"; break;
-                case ElementBackModes.GradientColor: strMode = @"渐变色"; break;
-                case ElementBackModes.Picture: strMode = @"图片"; break;
+                case ElementBackModes.SingleColor: strMode = @"SingleColor"; break;
+                case ElementBackModes.GradientColor: strMode = @"GradientColor"; break;
+                case ElementBackModes.Picture: strMode = @"Picture"; break;
             }
 
             return strMode;
@@ -99,15 +99,15 @@ namespace meltaRo.DataClass
         {
             ElementBackModes mode = ElementBackModes.SingleColor;
 
-            if(strMode == @"单一颜色")
+            if(strMode == @"SingleColor")
             {
                 mode = ElementBackModes.SingleColor;
             }
-            else if(strMode == @"渐变色")
+            else if(strMode == @"GradientColor")
             {
                 mode = ElementBackModes.GradientColor;
             }
-            else if(strMode == @"图片")
+            else if(strMode == @"Picture")
             {
                 mode = ElementBackModes.Picture;
             }

@@ -80,22 +80,22 @@ namespace meltaRo.DataClass
                 switch (_backmode)
                 {
                     case ElementBackModes.Picture:
-                        return "图像";
+                        return "Picture";
                     case ElementBackModes.GradientColor:
-                        return "渐变色";
+                        return "GradientColor";
                     case ElementBackModes.SingleColor:
-                        return "单色";
+                        return "SingleColor";
                     default:
                         return "";
                 }
             }
             set
             {
-                if (value == "图像")
+                if (value == "Picture")
                 {
                     _backmode = ElementBackModes.Picture;
                 }
-                else if (value == "渐变色")
+                else if (value == "GradientColor")
                 {
                     _backmode = ElementBackModes.GradientColor;
                 }

@@ -35,6 +35,23 @@ namespace meltaRo.DataClass
             get { if (BorderShadowEnabled) return "是"; else return "否"; }
         }
 
+        // The background mode as the property grid's list (SizeList) names it.
+        public string BackModeString
+        {
+            get
+            {
+                if (BackMode == ElementBackModes.GradientColor) return "GradientColor";
+                if (BackMode == ElementBackModes.Picture) return "Picture";
+                return "SingleColor";
+            }
+            set
+            {
+                if (value == "GradientColor") BackMode = ElementBackModes.GradientColor;
+                else if (value == "Picture") BackMode = ElementBackModes.Picture;
+                else BackMode = ElementBackModes.SingleColor;
+            }
+        }
+
         // The size of the animation's pictures, taken when it is loaded.
         public int PixelWidth { get; set; }
 

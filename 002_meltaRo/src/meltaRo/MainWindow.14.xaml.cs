@@ -36,7 +36,7 @@ namespace meltaRo
 				App.LatestVideoFolder = System.IO.Path.GetDirectoryName(dlg.FileName);
 				intVideoIndex = FindVideoIndex(ElementList[cmbElement.SelectedIndex].ElementID);
 				strOldFilename = dlg.FileName;
-				strNewFilename = System.Convert.ToString(App.ResourceFolder + "\\thumbnail\\" + dlg.SafeFileName);
+				strNewFilename = System.Convert.ToString(App.ResourceFolder + "\\video\\" + dlg.SafeFileName);
 
 				if (!System.IO.File.Exists(strNewFilename))
 				{
@@ -63,7 +63,7 @@ namespace meltaRo
 					blnPlayerClosed = false;
 					for (intCnt = 0; intCnt <= (VideoList.Count - 1); intCnt++)
 					{
-						if (VideoList[intCnt].mstrVideoFilename.ToLower() == dlg.SafeFileName.ToLower())
+						if (VideoList[intCnt].VideoFileName.ToLower() == dlg.SafeFileName.ToLower())
 						{
 							if (VideoList[intCnt].VideoPlayer != null)
 							{
@@ -103,7 +103,7 @@ namespace meltaRo
 			DrawingVisual drawingVisual = new DrawingVisual();
 			using (DrawingContext drawingContext = drawingVisual.RenderOpen())
 			{
-				drawingContext.DrawVideo(VideoList[intVideoIndex].VideoPlayer, new Rect(0, 0, VideoList[intVideoIndex].mintWidth, VideoList[intVideoIndex].mintHeight));
+				drawingContext.DrawVideo(VideoList[intVideoIndex].VideoPlayer, new Rect(0, 0, VideoList[intVideoIndex].VideoWidth, VideoList[intVideoIndex].VideoHeight));
 			}
 
 			if (VideoList[intVideoIndex].VideoPlayer == null)
@@ -119,7 +119,7 @@ namespace meltaRo
 			VideoList[intVideoIndex].VideoPlayer.Open(new System.Uri(strNewFilename));
 			VideoList[intVideoIndex].VideoPlayer.Play();
 
-			Border brdVideo = FindName("brdVideo" + ElementList[cmbElement.SelectedIndex].ElementID.ToString()) as Border;
+			Border brdVideo = FindName(GetString(85542) + ElementList[cmbElement.SelectedIndex].ElementID.ToString()) as Border;
 			if (brdVideo != null)
 			{
 				brdVideo.Background = new System.Windows.Media.ImageBrush(new System.Windows.Media.DrawingImage(drawingVisual.Drawing));
@@ -186,7 +186,7 @@ namespace meltaRo
 			}
 
 			intFlashIndex = FindFlashIndex(ElementList[cmbElement.SelectedIndex].ElementID);
-			FlashList[intFlashIndex].mstrFlashFilename = dlg.SafeFileName;
+			FlashList[intFlashIndex].FlashFileName = dlg.SafeFileName;
 			LoadFlashContent(dlg.SafeFileName);
 			mblnPageDataChanged = true;
 		}
@@ -268,7 +268,7 @@ namespace meltaRo
 
 			((TextEdit)sender).Text = strPath;
 			intMessageBoardIndex = FindMessageBoardIndex(ElementList[cmbElement.SelectedIndex].ElementID);
-			MessageBoardList[intMessageBoardIndex].mstrPath = strPath;
+			MessageBoardList[intMessageBoardIndex].OutputFolder = strPath;
 
 			mblnPageDataChanged = true;
 		}
@@ -279,7 +279,7 @@ namespace meltaRo
 			frmPictureGalleryFiles frmDialog;
 
 			var pictureGalleryModuleData = PropertyElement.SelectedObject as PictureGalleryModuleData;
-			intIndex = FindPictureGalleryModuleIndex(pictureGalleryModuleData.mintPictureGalleryModuleIndex);
+			intIndex = FindPictureGalleryModuleIndex(pictureGalleryModuleData.PictureGalleryModuleID);
 			frmDialog = new frmPictureGalleryFiles();
 			frmDialog.mintPictureGalleryModuleIndex = intIndex;
 			frmDialog.DoSetGalleryFiles(PictureGalleryModuleList[intIndex].GalleryFileList);
@@ -296,7 +296,7 @@ namespace meltaRo
 			frmVideoGalleryFiles frmDialog;
 
 			var videoGalleryModuleData = PropertyElement.SelectedObject as VideoGalleryModuleData;
-			intIndex = FindVideoGalleryModuleIndex(videoGalleryModuleData.mintVideoGalleryModuleIndex);
+			intIndex = FindVideoGalleryModuleIndex(videoGalleryModuleData.VideoGalleryModuleID);
 			frmDialog = new frmVideoGalleryFiles();
 			frmDialog.mintVideoGalleryModuleIndex = intIndex;
 			frmDialog.DoSetGalleryFiles(VideoGalleryModuleList[intIndex].GalleryFileList);

@@ -22,7 +22,7 @@ namespace meltaRo
 
         private void RefreshPdfViewer(string reqFileName)
         {
-            string resourcePath = "/Resource/Pdf/";
+            string resourcePath = @"\pdf\";
             string tempId;
             string tempFile;
 
@@ -39,7 +39,7 @@ namespace meltaRo
             {
                 if (PdfList[i].PdfFileName.ToLower() == reqFileName.ToLower())
                 {
-                    tempId = "VK_PDF" + PdfList[i].ElementId.ToString();
+                    tempId = GetString(85936) + PdfList[i].PdfID.ToString();
 
                     var resource = FindName(tempId);
 
@@ -51,11 +51,11 @@ namespace meltaRo
                         {
                             pdfview.DocumentSource = tempFile;
 
-                            if (PdfList[i].ItemSize == PdfDefaultSize.FitWidth)
+                            if (PdfList[i].DefaultSize == PdfDefaultSize.FitWidth)
                             {
                                 pdfview.ZoomMode = DevExpress.Xpf.DocumentViewer.ZoomMode.FitToWidth;
                             }
-                            else if (PdfList[i].ItemSize == PdfDefaultSize.WholePage)
+                            else if (PdfList[i].DefaultSize == PdfDefaultSize.WholePage)
                             {
                                 pdfview.ZoomMode = DevExpress.Xpf.DocumentViewer.ZoomMode.PageLevel;
                             }
@@ -83,7 +83,7 @@ namespace meltaRo
 
         private void RenderVideoThumbnails(string reqFileName)
         {
-            string resourcePath = "/Resource/Video/";
+            string resourcePath = @"\video\";
             string tempId;
             string tempVideo;
 
@@ -113,9 +113,9 @@ namespace meltaRo
 
                     VideoList[i].VideoPlayer.Play();
 
-                    VideoList[i].NaturalVideoWidth = VideoList[i].VideoPlayer.NaturalVideoWidth;
-                    VideoList[i].NaturalVideoHeight = VideoList[i].VideoPlayer.NaturalVideoHeight;
-                    VideoList[i].NaturalDuration = VideoList[i].VideoPlayer.NaturalDuration;
+                    VideoList[i].OriginalWidth = VideoList[i].VideoPlayer.NaturalVideoWidth;
+                    VideoList[i].OriginalHeight = VideoList[i].VideoPlayer.NaturalVideoHeight;
+                    VideoList[i].OriginalDuration = VideoList[i].VideoPlayer.NaturalDuration;
 
                     DrawingVisual drawingVisual = new DrawingVisual();
 
@@ -124,7 +124,7 @@ namespace meltaRo
                         drawingContext.DrawVideo(VideoList[i].VideoPlayer, new System.Windows.Rect(0, 0, VideoList[i].VideoWidth, VideoList[i].VideoHeight));
                     }
 
-                    tempId = "VK_VIDEO" + VideoList[i].ElementId.ToString();
+                    tempId = GetString(85542) + VideoList[i].VideoID.ToString();
 
                     var resource = FindName(tempId);
                     if (resource is Border)
@@ -141,7 +141,7 @@ namespace meltaRo
 
         private void LoadFlashContent(string reqFileName)
         {
-            string resourcePath = "/Resource/Flash/";
+            string resourcePath = @"\flash\";
             string tempId;
             string tempWeb;
 
@@ -157,7 +157,7 @@ namespace meltaRo
             {
                 if (FlashList[i].FlashFileName.ToLower() == reqFileName.ToLower())
                 {
-                    tempId = "VK_FLASH" + FlashList[i].ElementId.ToString();
+                    tempId = GetString(86074) + FlashList[i].FlashID.ToString();
 
                     var resource = FindName(tempId);
 
@@ -175,7 +175,7 @@ namespace meltaRo
 
         private void LoadGifImages(string reqFileName)
         {
-            string resourcePath = "/Resource/GIF/";
+            string resourcePath = @"\gif\";
             string tempId;
             string tempGif;
 
@@ -201,7 +201,7 @@ namespace meltaRo
             {
                 if (GifList[i].GifFileName.ToLower() == reqFileName.ToLower())
                 {
-                    tempId = "VK_GIF" + GifList[i].GifID.ToString();
+                    tempId = GetString(86390) + GifList[i].GifID.ToString();
 
                     var resource = FindName(tempId);
 
@@ -229,70 +229,70 @@ namespace meltaRo
         {
             int i;
 
-            OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType, ElementList[cmbElement.SelectedIndex].ElementID, "VK_BUTTON");
+            OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType, ElementList[cmbElement.SelectedIndex].ElementID, ButtonBorderShadowTarget);
 
             i = FindButtonIndex(ElementList[cmbElement.SelectedIndex].ElementID);
-            (sender as TextEdit).Text = ButtonList[i].BorderShadowEnabled;
+            (sender as TextEdit).Text = ButtonList[i].BorderShadowEnabledString;
         }
 
         private void OnButtonTextChanged(object sender, RoutedEventArgs e)
         {
             int i;
 
-            OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType, ElementList[cmbElement.SelectedIndex].ElementID, "VK_CONTENT");
+            OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType, ElementList[cmbElement.SelectedIndex].ElementID, ButtonTextShadowTarget);
 
             i = FindButtonIndex(ElementList[cmbElement.SelectedIndex].ElementID);
-            (sender as TextEdit).Text = ButtonList[i].TextShadowEnabled;
+            (sender as TextEdit).Text = ButtonList[i].TextShadowEnabledString;
         }
 
         private void OnPictureEditValueChanged(object sender, RoutedEventArgs e)
         {
             int i;
 
-            OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType, ElementList[cmbElement.SelectedIndex].ElementID, "VK_IMAGE");
+            OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType, ElementList[cmbElement.SelectedIndex].ElementID, PictureShadowTarget);
 
             i = FindPictureIndex(ElementList[cmbElement.SelectedIndex].ElementID);
-            (sender as TextEdit).Text = PictureList[i].BorderShadowEnabled;
+            (sender as TextEdit).Text = PictureList[i].BorderShadowEnabledString;
         }
 
         private void OnTextBlockEditValueChanged(object sender, RoutedEventArgs e)
         {
             int i;
 
-            OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType, ElementList[cmbElement.SelectedIndex].ElementID, "VK_TEXTBLOCK");
+            OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType, ElementList[cmbElement.SelectedIndex].ElementID, TextBlockBorderShadowTarget);
 
             i = FindTextBlockIndex(ElementList[cmbElement.SelectedIndex].ElementID);
-            (sender as TextEdit).Text = TextBlockList[i].BorderShadowEnabled;
+            (sender as TextEdit).Text = TextBlockList[i].BorderShadowEnabledString;
         }
 
         private void OnTextBlockTextChanged(object sender, RoutedEventArgs e)
         {
             int i;
 
-            OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType, ElementList[cmbElement.SelectedIndex].ElementID, "VK_TEXT");
+            OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType, ElementList[cmbElement.SelectedIndex].ElementID, TextBlockTextShadowTarget);
 
             i = FindTextBlockIndex(ElementList[cmbElement.SelectedIndex].ElementID);
-            (sender as TextEdit).Text = TextBlockList[i].TextShadowEnabled;
+            (sender as TextEdit).Text = TextBlockList[i].TextShadowEnabledString;
         }
 
         private void OnVideoEditValueChanged(object sender, RoutedEventArgs e)
         {
             int i;
 
-            OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType, ElementList[cmbElement.SelectedIndex].ElementID, "VK_VIDEO");
+            OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType, ElementList[cmbElement.SelectedIndex].ElementID, VideoShadowTarget);
 
             i = FindVideoIndex(ElementList[cmbElement.SelectedIndex].ElementID);
-            (sender as TextEdit).Text = VideoList[i].BorderShadowEnabled;
+            (sender as TextEdit).Text = VideoList[i].BorderShadowEnabledString;
         }
 
         private void OnWebEditValueChanged(object sender, RoutedEventArgs e)
         {
             int i;
 
-            OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType, ElementList[cmbElement.SelectedIndex].ElementID, "VK_WEB");
+            OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType, ElementList[cmbElement.SelectedIndex].ElementID, WebShadowTarget);
 
             i = FindWebIndex(ElementList[cmbElement.SelectedIndex].ElementID);
-            (sender as TextEdit).Text = WebList[i].BorderShadowEnabled;
+            (sender as TextEdit).Text = WebList[i].BorderShadowEnabledString;
         }
         #endregion
     }

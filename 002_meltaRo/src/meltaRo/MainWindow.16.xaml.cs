@@ -21,17 +21,17 @@ namespace meltaRo
 {
     public partial class MainWindow : Window
     {
-        private const string ButtonBorderShadowTarget = "ButtonBorderShadowTarget";
-        private const string ButtonTextShadowTarget = "ButtonTextShadowTarget";
-        private const string PictureShadowTarget = "PictureShadowTarget";
-        private const string TextBlockTextShadowTarget = "TextBlockTextShadowTarget";
-        private const string TextBlockBorderShadowTarget = "TextBlockBorderShadowTarget";
-        private const string VideoShadowTarget = "VideoShadowTarget";
-        private const string WebShadowTarget = "WebShadowTarget";
-        private const string PdfShadowTarget = "PdfShadowTarget";
-        private const string FlashShadowTarget = "FlashShadowTarget";
-        private const string GifShadowTarget = "GifShadowTarget";
-        private const string MessageBoardShadowTarget = "MessageBoardShadowTarget";
+        private const string ButtonBorderShadowTarget = "borderButton";
+        private const string ButtonTextShadowTarget = "textButton";
+        private const string PictureShadowTarget = "borderPicture";
+        private const string TextBlockTextShadowTarget = "richTextTextBlock";
+        private const string TextBlockBorderShadowTarget = "borderTextBlock";
+        private const string VideoShadowTarget = "borderVideo";
+        private const string WebShadowTarget = "borderWeb";
+        private const string PdfShadowTarget = "borderPdf";
+        private const string FlashShadowTarget = "borderFlash";
+        private const string GifShadowTarget = "borderGif";
+        private const string MessageBoardShadowTarget = "borderMessageBoard";
 
         private void ShowPdfProperties(object e, RoutedEventArgs o)
         {

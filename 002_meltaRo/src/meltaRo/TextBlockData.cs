@@ -53,13 +53,13 @@ namespace meltaRo
                 switch (m_BackMode)
                 {
                     case ElementBackModes.Picture:
-                        s = "图片";
+                        s = "Picture";
                         break;
                     case ElementBackModes.GradientColor:
-                        s = "渐变色";
+                        s = "GradientColor";
                         break;
                     case ElementBackModes.SingleColor:
-                        s = "单一颜色";
+                        s = "SingleColor";
                         break;
                     default:
                         s = "";
@@ -69,15 +69,15 @@ namespace meltaRo
             }
             set
             {
-                if (value == "渐变色")
+                if (value == "GradientColor")
                 {
                     m_BackMode = ElementBackModes.GradientColor;
                 }
-                else if (value == "单一颜色")
+                else if (value == "SingleColor")
                 {
                     m_BackMode = ElementBackModes.SingleColor;
                 }
-                else if (value == "图片")
+                else if (value == "Picture")
                 {
                     m_BackMode = ElementBackModes.Picture;
                 }

@@ -39,57 +39,57 @@ namespace meltaRo
             PropertyElement.PropertyDefinitions.Clear();
 
             itemDefinition = new PropertyDefinition();
-            itemDefinition.Path = "TextData";
-            itemDefinition.Header = "テキスト";
+            itemDefinition.Path = "PageName";
+            itemDefinition.Header = "이름";
             itemDefinition.Description = "";
             textEditSettings = new TextEditSettings();
             textEditSettings.IsReadOnly = false;
             textEditSettings.MaxLength = 128;
             itemDefinition.EditSettings = textEditSettings;
-            itemDefinition.IsReadOnly = true;
+            itemDefinition.PostOnEditValueChanged = true;
             PropertyElement.PropertyDefinitions.Add(itemDefinition);
 
             itemDefinition = new PropertyDefinition();
-            itemDefinition.Path = "SizeKind";
-            itemDefinition.Header = "フォントサイズ";
+            itemDefinition.Path = "BackModeString";
+            itemDefinition.Header = "배경방식";
             comboBoxEditSettings = new ComboBoxEditSettings();
             comboBoxEditSettings.ItemsSource = this.FindResource("SizeList");
             comboBoxEditSettings.IsTextEditable = false;
             itemDefinition.EditSettings = comboBoxEditSettings;
             itemDefinition.Description = "";
-            itemDefinition.IsReadOnly = true;
+            itemDefinition.PostOnEditValueChanged = true;
             PropertyElement.PropertyDefinitions.Add(itemDefinition);
 
             itemDefinition = new PropertyDefinition();
-            itemDefinition.Path = "ForeKind";
-            itemDefinition.Header = "文字色";
+            itemDefinition.Path = "BackColor";
+            itemDefinition.Header = "배경 색상 (단색)";
             itemDefinition.Description = "";
             PopupColorEditSettings = new PopupColorEditSettings();
             itemDefinition.EditSettings = PopupColorEditSettings;
-            itemDefinition.IsReadOnly = true;
+            itemDefinition.PostOnEditValueChanged = true;
             PropertyElement.PropertyDefinitions.Add(itemDefinition);
 
             itemDefinition = new PropertyDefinition();
-            itemDefinition.Path = "BackgroundColor";
-            itemDefinition.Header = "背景色";
+            itemDefinition.Path = "GradientColor1";
+            itemDefinition.Header = "그라데이션 색상 1";
             itemDefinition.Description = "";
             PopupColorEditSettings = new PopupColorEditSettings();
             itemDefinition.EditSettings = PopupColorEditSettings;
-            itemDefinition.IsReadOnly = true;
+            itemDefinition.PostOnEditValueChanged = true;
             PropertyElement.PropertyDefinitions.Add(itemDefinition);
 
             itemDefinition = new PropertyDefinition();
-            itemDefinition.Path = "Color2";
-            itemDefinition.Header = "色2";
+            itemDefinition.Path = "GradientColor2";
+            itemDefinition.Header = "그라데이션 색상 2";
             itemDefinition.Description = "";
             PopupColorEditSettings = new PopupColorEditSettings();
             itemDefinition.EditSettings = PopupColorEditSettings;
-            itemDefinition.IsReadOnly = true;
+            itemDefinition.PostOnEditValueChanged = true;
             PropertyElement.PropertyDefinitions.Add(itemDefinition);
 
             itemDefinition = new PropertyDefinition();
-            itemDefinition.Path = "BackgroundPicFile";
-            itemDefinition.Header = "ファイル名";
+            itemDefinition.Path = "PictureFileName";
+            itemDefinition.Header = "그림";
             itemDefinition.Description = "";
             buttonEditSettings = new ButtonEditSettings();
             buttonEditSettings.IsTextEditable = false;
@@ -99,11 +99,11 @@ namespace meltaRo
             buttonEditSettings.Buttons.Add(buttonInfo);
             buttonEditSettings.DefaultButtonClick += new RoutedEventHandler(OnPictureSelectClick);
             itemDefinition.EditSettings = buttonEditSettings;
-            itemDefinition.IsReadOnly = true;
+            itemDefinition.PostOnEditValueChanged = true;
             PropertyElement.PropertyDefinitions.Add(itemDefinition);
 
             PropertyElement.SelectedObject = currentPage;
-            PropertyElement.SelectedPropertyPath = "TextData";
+            PropertyElement.SelectedPropertyPath = "PageName";
         }
 
         private void BuildPageProperties()
@@ -115,13 +115,13 @@ namespace meltaRo
 
             itemDefinition = new PropertyDefinition();
             itemDefinition.Path = "FolderName";
-            itemDefinition.Header = "テキスト";
+            itemDefinition.Header = "이름";
             itemDefinition.Description = "";
             textEditSettings = new TextEditSettings();
             textEditSettings.IsReadOnly = false;
             textEditSettings.MaxLength = 128;
             itemDefinition.EditSettings = textEditSettings;
-            itemDefinition.IsReadOnly = true;
+            itemDefinition.PostOnEditValueChanged = true;
             PropertyElement.PropertyDefinitions.Add(itemDefinition);
 
             PropertyElement.SelectedObject = currentFolder;
@@ -138,17 +138,17 @@ namespace meltaRo
 
             if (PropertyElement.SelectedObject is PageData)
             {
-                currentPage.BackgroundPicFile = "";
-                cvPage.Background = new SolidColorBrush(currentPage.BackgroundColor);
+                currentPage.PictureFileName = "";
+                cvPage.Background = new SolidColorBrush(currentPage.BackColor);
             }
 
             if (PropertyElement.SelectedObject is ButtonData)
             {
                 int buttonIndex = FindButtonIndex(ElementList[cmbElement.SelectedIndex].ElementID);
-                ButtonList[buttonIndex].BackgroundPicFile = "";
-                if (ButtonList[buttonIndex].BackElementType == ElementBackModes.Picture)
+                ButtonList[buttonIndex].PictureFileName = "";
+                if (ButtonList[buttonIndex].BackMode == ElementBackModes.Picture)
                 {
-                    Border container = this.FindName("Zone0Button" + ButtonList[buttonIndex].ButtonID.ToString()) as Border;
+                    Border container = this.FindName(GetString(85342) + ButtonList[buttonIndex].ButtonID.ToString()) as Border;
                     if (container != null)
                         container.Background = Brushes.Transparent;
                 }
@@ -157,10 +157,10 @@ namespace meltaRo
             if (PropertyElement.SelectedObject is TextBlockData)
             {
                 int textBlockIndex = FindTextBlockIndex(ElementList[cmbElement.SelectedIndex].ElementID);
-                TextBlockList[textBlockIndex].BackgroundPicFile = "";
-                if (TextBlockList[textBlockIndex].BackElementType == ElementBackModes.Picture)
+                TextBlockList[textBlockIndex].PictureFileName = "";
+                if (TextBlockList[textBlockIndex].BackMode == ElementBackModes.Picture)
                 {
-                    Border container = this.FindName("Zone0TextBlock" + TextBlockList[textBlockIndex].TextBlockID.ToString()) as Border;
+                    Border container = this.FindName(GetString(85624) + TextBlockList[textBlockIndex].TextBlockID.ToString()) as Border;
                     if (container != null)
                         container.Background = Brushes.Transparent;
                 }
@@ -169,10 +169,10 @@ namespace meltaRo
             if (PropertyElement.SelectedObject is WebData)
             {
                 int webIndex = FindWebIndex(ElementList[cmbElement.SelectedIndex].ElementID);
-                WebList[webIndex].BackgroundPicFile = "";
-                if (WebList[webIndex].BackElementType == ElementBackModes.Picture)
+                WebList[webIndex].PictureFileName = "";
+                if (WebList[webIndex].BackMode == ElementBackModes.Picture)
                 {
-                    Border container = this.FindName("Zone0Web" + WebList[webIndex].WebID.ToString()) as Border;
+                    Border container = this.FindName(GetString(85816) + WebList[webIndex].WebID.ToString()) as Border;
                     if (container != null)
                         container.Background = Brushes.Transparent;
                 }
@@ -181,10 +181,10 @@ namespace meltaRo
             if (PropertyElement.SelectedObject is FlashData)
             {
                 int flashIndex = FindFlashIndex(ElementList[cmbElement.SelectedIndex].ElementID);
-                FlashList[flashIndex].BackgroundPicFile = "";
-                if (FlashList[flashIndex].BackElementType == ElementBackModes.Picture)
+                FlashList[flashIndex].PictureFileName = "";
+                if (FlashList[flashIndex].BackMode == ElementBackModes.Picture)
                 {
-                    Border container = this.FindName("Zone0Flash" + FlashList[flashIndex].FlashID.ToString()) as Border;
+                    Border container = this.FindName(GetString(86048) + FlashList[flashIndex].FlashID.ToString()) as Border;
                     if (container != null)
                         container.Background = Brushes.Transparent;
                 }
@@ -193,10 +193,10 @@ namespace meltaRo
             if (PropertyElement.SelectedObject is GifData)
             {
                 int gifIndex = FindGifIndex(ElementList[cmbElement.SelectedIndex].ElementID);
-                GifList[gifIndex].BackgroundPicFile = "";
-                if (GifList[gifIndex].BackElementType == ElementBackModes.Picture)
+                GifList[gifIndex].PictureFileName = "";
+                if (GifList[gifIndex].BackMode == ElementBackModes.Picture)
                 {
-                    Border container = this.FindName("Zone0Gif" + GifList[gifIndex].GifID.ToString()) as Border;
+                    Border container = this.FindName(GetString(86368) + GifList[gifIndex].GifID.ToString()) as Border;
                     if (container != null)
                         container.Background = Brushes.Transparent;
                 }
@@ -205,10 +205,10 @@ namespace meltaRo
             if (PropertyElement.SelectedObject is MessageBoardData)
             {
                 int messageBoardIndex = FindMessageBoardIndex(ElementList[cmbElement.SelectedIndex].ElementID);
-                MessageBoardList[messageBoardIndex].BackgroundPicFile = "";
-                if (MessageBoardList[messageBoardIndex].BackElementType == ElementBackModes.Picture)
+                MessageBoardList[messageBoardIndex].PictureFileName = "";
+                if (MessageBoardList[messageBoardIndex].BackMode == ElementBackModes.Picture)
                 {
-                    Border container = this.FindName("Zone0MessageBoard" + MessageBoardList[messageBoardIndex].MessageBoardID.ToString()) as Border;
+                    Border container = this.FindName(GetString(86164) + MessageBoardList[messageBoardIndex].MessageBoardID.ToString()) as Border;
                     if (container != null)
                         container.Background = Brushes.Transparent;
                 }

@@ -170,7 +170,7 @@ namespace meltaRo
 
                 // 복사
                 string strDestName = ofd.FileName;
-                string strFileName = Path.Combine(App.ResourceFolder, meltaRo.Resources.StringTable.RS_RESOURCE_FOLDER, Path.GetFileName(ofd.FileName));
+                string strFileName = Path.Combine(App.ResourceFolder, "rtf", Path.GetFileName(ofd.FileName));
                 if (File.Exists(strFileName))
                 {
                     if (strDestName == strFileName)
@@ -181,7 +181,7 @@ namespace meltaRo
                     {
                         System.Windows.MessageBoxResult res = MessageBox.Show(
                             string.Format(meltaRo.Resources.StringTable.LOG_VERIFY_OVERWRITE_FILE,
-                            strFileName, strDestName, meltaRo.Resources.StringTable.RS_RESOURCE_FOLDER), App.Title, System.Windows.MessageBoxButton.YesNoCancel, System.Windows.MessageBoxImage.Question);
+                            strFileName, strDestName, "rtf"), App.Title, System.Windows.MessageBoxButton.YesNoCancel, System.Windows.MessageBoxImage.Question);
                         if (res == System.Windows.MessageBoxResult.Yes)
                         {
                             File.Copy(strDestName, strFileName, true);
@@ -204,7 +204,7 @@ namespace meltaRo
                 }
 
                 int intTextBlockIndex = FindTextBlockIndex(ElementList[cmbElement.SelectedIndex].ElementID);
-                TextBlockList[intTextBlockIndex].Resource = ofd.SafeFileName;
+                TextBlockList[intTextBlockIndex].RtfFileName = ofd.SafeFileName;
                 LoadTextBlockContent(ofd.SafeFileName);
                 mblnPageDataChanged = true;
                 return;
@@ -228,7 +228,7 @@ namespace meltaRo
 
                 // 복사
                 string strDestName = ofd.FileName;
-                string strFileName = Path.Combine(App.ResourceFolder, meltaRo.Resources.StringTable.RS_RESOURCE_FOLDER, Path.GetFileName(ofd.FileName));
+                string strFileName = Path.Combine(App.ResourceFolder, "pdf", Path.GetFileName(ofd.FileName));
                 if (File.Exists(strFileName))
                 {
                     if (strDestName == strFileName)
@@ -239,7 +239,7 @@ namespace meltaRo
                     {
                         System.Windows.MessageBoxResult res = MessageBox.Show(
                             string.Format(meltaRo.Resources.StringTable.LOG_VERIFY_OVERWRITE_FILE,
-                            strFileName, strDestName, meltaRo.Resources.StringTable.RS_RESOURCE_FOLDER), App.Title, System.Windows.MessageBoxButton.YesNoCancel, System.Windows.MessageBoxImage.Question);
+                            strFileName, strDestName, "pdf"), App.Title, System.Windows.MessageBoxButton.YesNoCancel, System.Windows.MessageBoxImage.Question);
                         if (res == System.Windows.MessageBoxResult.Yes)
                         {
                             RefreshPdfViewers(ofd.SafeFileName);
@@ -263,7 +263,7 @@ namespace meltaRo
                 }
 
                 int intPdfIndex = FindPdfIndex(ElementList[cmbElement.SelectedIndex].ElementID);
-                PdfList[intPdfIndex].Resource = ofd.SafeFileName;
+                PdfList[intPdfIndex].PdfFileName = ofd.SafeFileName;
                 ProcessUpdatePdf pfn = new ProcessUpdatePdf(RefreshPdfViewer);
                 Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Background, pfn, ofd.SafeFileName);
                 mblnPageDataChanged = true;

@@ -231,7 +231,7 @@ namespace meltaRo
             PropertyElement.PropertyDefinitions.Add(ProbDefin);
 
             ProbDefin = new PropertyDefinition();
-            ProbDefin.Path = GetString(81762);
+            ProbDefin.Path = "PixelWidth";
             ProbDefin.Header = GetString(115396);
             ProbDefin.Description = GetString(122382);
             textEditSettings = new TextEditSettings();
@@ -241,7 +241,7 @@ namespace meltaRo
             PropertyElement.PropertyDefinitions.Add(ProbDefin);
 
             ProbDefin = new PropertyDefinition();
-            ProbDefin.Path = GetString(81792);
+            ProbDefin.Path = "PixelHeight";
             ProbDefin.Header = GetString(115532);
             ProbDefin.Description = GetString(122416);
             textEditSettings = new TextEditSettings();

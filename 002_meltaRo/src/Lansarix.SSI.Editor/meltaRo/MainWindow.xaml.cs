@@ -26,9 +26,9 @@ namespace meltaRo
             PropertyElement.PropertyDefinitions.Clear();
 
             Element = new PropertyDefinition();
-            Element.Path = "Property01";
-            Element.Header = "Header01";
-            Element.Description = "Description01";
+            Element.Path = "TextBlockName";
+            Element.Header = "이름";
+            Element.Description = "텍스트 요소의 고유 이름";
             EditSettingText = new TextEditSettings();
             SetTextEditFlag(EditSettingText, false);
             EditSettingText.MaxLength = 128;
@@ -37,9 +37,9 @@ namespace meltaRo
             PropertyElement.PropertyDefinitions.Add(Element);
 
             Element = new PropertyDefinition();
-            Element.Path = "Property02";
-            Element.Header = "Header02";
-            Element.Description = "Description02";
+            Element.Path = "RtfFileName";
+            Element.Header = "RTF 파일명";
+            Element.Description = "*.rtf 파일";
             EditSettingButton = new ButtonEditSettings();
             EditSettingButton.IsTextEditable = false;
             bi = new ButtonInfo();
@@ -52,60 +52,60 @@ namespace meltaRo
             PropertyElement.PropertyDefinitions.Add(Element);
 
             Element = new PropertyDefinition();
-            Element.Path = "Property03";
+            Element.Path = "LineHeight";
             EditSettingSpin = new SpinEditSettings();
             EditSettingSpin.MinValue = 1;
             EditSettingSpin.MaxValue = 3840;
-            EditSettingSpin.Mask = "Mask1";
+            EditSettingSpin.Mask = "###0";
             EditSettingSpin.MaskUseAsDisplayFormat = true;
             Element.EditSettings = EditSettingSpin;
-            Element.Header = "Header03";
-            Element.Description = "Description03";
+            Element.Header = "줄 높이";
+            Element.Description = "텍스트 줄의 높이(픽셀)";
             SetPropertyDefinitionFlag(Element, true);
             PropertyElement.PropertyDefinitions.Add(Element);
 
             Element = new PropertyDefinition();
-            Element.Path = "Property04";
-            Element.Header = "Header04";
+            Element.Path = "BackModeString";
+            Element.Header = "배경방식";
             EditSettingComboBox = new ComboBoxEditSettings();
             EditSettingComboBox.ItemsSource = FindResource("ItemsSourceKey");
             EditSettingComboBox.IsTextEditable = false;
             Element.EditSettings = EditSettingComboBox;
-            Element.Description = "Description04";
+            Element.Description = "텍스트의 배경을 채우는 방식 선택";
             SetPropertyDefinitionFlag(Element, true);
             PropertyElement.PropertyDefinitions.Add(Element);
 
             Element = new PropertyDefinition();
-            Element.Path = "Property05";
-            Element.Header = "Header05";
-            Element.Description = "Description05";
+            Element.Path = "BackColor";
+            Element.Header = "배경 색상 (단색)";
+            Element.Description = "텍스트의 배경 색상 (단색 방식일 때)";
             EditSettingColor = new PopupColorEditSettings();
             Element.EditSettings = EditSettingColor;
             SetPropertyDefinitionFlag(Element, true);
             PropertyElement.PropertyDefinitions.Add(Element);
 
             Element = new PropertyDefinition();
-            Element.Path = "Property06";
-            Element.Header = "Header06";
-            Element.Description = "Description06";
+            Element.Path = "GradientColor1";
+            Element.Header = "그라데이션 색상 1";
+            Element.Description = "텍스트 배경 그라데이션의 시작 색상 (위쪽)";
             EditSettingColor = new PopupColorEditSettings();
             Element.EditSettings = EditSettingColor;
             SetPropertyDefinitionFlag(Element, true);
             PropertyElement.PropertyDefinitions.Add(Element);
 
             Element = new PropertyDefinition();
-            Element.Path = "Property07";
-            Element.Header = "Header07";
-            Element.Description = "Description07";
+            Element.Path = "GradientColor2";
+            Element.Header = "그라데이션 색상 2";
+            Element.Description = "텍스트 배경 그라데이션의 끝 색상 (아래쪽)";
             EditSettingColor = new PopupColorEditSettings();
             Element.EditSettings = EditSettingColor;
             SetPropertyDefinitionFlag(Element, true);
             PropertyElement.PropertyDefinitions.Add(Element);
 
             Element = new PropertyDefinition();
-            Element.Path = "Property08";
-            Element.Header = "Header08";
-            Element.Description = "Description08";
+            Element.Path = "PictureFileName";
+            Element.Header = "그림";
+            Element.Description = "텍스트의 배경으로 사용할 그림 파일";
             EditSettingButton = new ButtonEditSettings();
             EditSettingButton.IsTextEditable = false;
             bi = new ButtonInfo();
@@ -118,57 +118,57 @@ namespace meltaRo
             PropertyElement.PropertyDefinitions.Add(Element);
 
             Element = new PropertyDefinition();
-            Element.Path = "Property09";
-            Element.Header = "Header09";
-            Element.Description = "Description09";
+            Element.Path = "BorderColor";
+            Element.Header = "테두리 색상";
+            Element.Description = "텍스트 테두리 색";
             EditSettingColor = new PopupColorEditSettings();
             Element.EditSettings = EditSettingColor;
             SetPropertyDefinitionFlag(Element, true);
             PropertyElement.PropertyDefinitions.Add(Element);
 
             Element = new PropertyDefinition();
-            Element.Path = "Property10";
-            Element.Header = "Header10";
-            Element.Description = "Description10";
+            Element.Path = "BorderThickness";
+            Element.Header = "테두리 두께";
+            Element.Description = "텍스트 테두리 선의 두께";
             EditSettingSpin = new SpinEditSettings();
             EditSettingSpin.MinValue = 0;
             EditSettingSpin.MaxValue = 100;
-            EditSettingSpin.Mask = "Mask2";
+            EditSettingSpin.Mask = "##0";
             EditSettingSpin.MaskUseAsDisplayFormat = true;
             Element.EditSettings = EditSettingSpin;
             SetPropertyDefinitionFlag(Element, true);
             PropertyElement.PropertyDefinitions.Add(Element);
 
             Element = new PropertyDefinition();
-            Element.Path = "Property11";
+            Element.Path = "CornerRadius";
             EditSettingSpin = new SpinEditSettings();
             EditSettingSpin.MinValue = 0;
             EditSettingSpin.MaxValue = 360;
-            EditSettingSpin.Mask = "Mask2";
+            EditSettingSpin.Mask = "##0";
             EditSettingSpin.MaskUseAsDisplayFormat = true;
             Element.EditSettings = EditSettingSpin;
-            Element.Header = "Header11";
-            Element.Description = "Description11";
+            Element.Header = "모서리 반지름";
+            Element.Description = "텍스트 모서리의 둥근 반지름";
             SetPropertyDefinitionFlag(Element, true);
             PropertyElement.PropertyDefinitions.Add(Element);
 
             Element = new PropertyDefinition();
-            Element.Path = "Property12";
+            Element.Path = "BorderPadding";
             EditSettingSpin = new SpinEditSettings();
             EditSettingSpin.MinValue = 0;
             EditSettingSpin.MaxValue = 999;
-            EditSettingSpin.Mask = "Mask2";
+            EditSettingSpin.Mask = "##0";
             EditSettingSpin.MaskUseAsDisplayFormat = true;
             Element.EditSettings = EditSettingSpin;
-            Element.Header = "Header12";
-            Element.Description = "Description12";
+            Element.Header = "테두리 여백";
+            Element.Description = "텍스트 테두리와 내용 간 여백";
             SetPropertyDefinitionFlag(Element, true);
             PropertyElement.PropertyDefinitions.Add(Element);
 
             Element = new PropertyDefinition();
-            Element.Path = "Property13";
-            Element.Header = "Header13";
-            Element.Description = "Description13";
+            Element.Path = "BorderShadowEnabledString";
+            Element.Header = "테두리 그림자";
+            Element.Description = "텍스트 테두리 그림자";
             EditSettingButton = new ButtonEditSettings();
             EditSettingButton.IsTextEditable = false;
             EditSettingButton.DefaultButtonClick += OnTextBlockEditValueChanged;
@@ -177,9 +177,9 @@ namespace meltaRo
             PropertyElement.PropertyDefinitions.Add(Element);
 
             Element = new PropertyDefinition();
-            Element.Path = "Property14";
-            Element.Header = "Header14";
-            Element.Description = "Description14";
+            Element.Path = "TextShadowEnabledString";
+            Element.Header = "글자 그림자";
+            Element.Description = "텍스트 글자의 그림자";
             EditSettingButton = new ButtonEditSettings();
             EditSettingButton.IsTextEditable = false;
             EditSettingButton.DefaultButtonClick += OnTextBlockTextChanged;
@@ -187,66 +187,66 @@ namespace meltaRo
             PropertyElement.PropertyDefinitions.Add(Element);
 
             Element = new PropertyDefinition();
-            Element.Path = "Property15";
+            Element.Path = "TextBlockLeft";
             EditSettingSpin = new SpinEditSettings();
             EditSettingSpin.MaxLength = 5;
-            EditSettingSpin.Mask = "Mask3";
+            EditSettingSpin.Mask = "####0";
             EditSettingSpin.MaskUseAsDisplayFormat = true;
             Element.EditSettings = EditSettingSpin;
-            Element.Header = "Header15";
-            Element.Description = "Description15";
+            Element.Header = "X";
+            Element.Description = "텍스트의 왼쪽 위치(픽셀)";
             SetPropertyDefinitionFlag(Element, true);
             PropertyElement.PropertyDefinitions.Add(Element);
 
             Element = new PropertyDefinition();
-            Element.Path = "Property16";
+            Element.Path = "TextBlockTop";
             EditSettingSpin = new SpinEditSettings();
             EditSettingSpin.MaxLength = 5;
-            EditSettingSpin.Mask = "Mask3";
+            EditSettingSpin.Mask = "####0";
             EditSettingSpin.MaskUseAsDisplayFormat = true;
             Element.EditSettings = EditSettingSpin;
-            Element.Header = "Header16";
-            Element.Description = "Description16";
+            Element.Header = "Y";
+            Element.Description = "텍스트의 위쪽 위치(픽셀)";
             SetPropertyDefinitionFlag(Element, true);
             PropertyElement.PropertyDefinitions.Add(Element);
 
             Element = new PropertyDefinition();
-            Element.Path = "Property17";
+            Element.Path = "TextBlockWidth";
             EditSettingSpin = new SpinEditSettings();
             EditSettingSpin.MinValue = 1;
             EditSettingSpin.MaxValue = 3840;
-            EditSettingSpin.Mask = "Mask1";
+            EditSettingSpin.Mask = "###0";
             EditSettingSpin.MaskUseAsDisplayFormat = true;
             Element.EditSettings = EditSettingSpin;
-            Element.Header = "Header17";
-            Element.Description = "Description17";
+            Element.Header = "W";
+            Element.Description = "텍스트의 너비(픽셀)";
             SetPropertyDefinitionFlag(Element, true);
             PropertyElement.PropertyDefinitions.Add(Element);
 
             Element = new PropertyDefinition();
-            Element.Path = "Property18";
+            Element.Path = "TextBlockHeight";
             EditSettingSpin = new SpinEditSettings();
             EditSettingSpin.MinValue = 1;
             EditSettingSpin.MaxValue = 3840;
-            EditSettingSpin.Mask = "Mask1";
+            EditSettingSpin.Mask = "###0";
             EditSettingSpin.MaskUseAsDisplayFormat = true;
             Element.EditSettings = EditSettingSpin;
-            Element.Header = "Header18";
-            Element.Description = "Description18";
+            Element.Header = "H";
+            Element.Description = "텍스트의 높이(픽셀)";
             SetPropertyDefinitionFlag(Element, true);
             PropertyElement.PropertyDefinitions.Add(Element);
 
             Element = new PropertyDefinition();
-            Element.Path = "Property19";
+            Element.Path = "Angle";
             EditSettingSpin = new SpinEditSettings();
             EditSettingSpin.MinValue = -180;
             EditSettingSpin.MaxValue = 180;
             EditSettingSpin.Increment = 1m;
-            EditSettingSpin.Mask = "Mask4";
-            EditSettingSpin.DisplayFormat = "Mask4";
+            EditSettingSpin.Mask = "0°;-0°";
+            EditSettingSpin.DisplayFormat = "0°;-0°";
             Element.EditSettings = EditSettingSpin;
-            Element.Header = "Header19";
-            Element.Description = "Description19";
+            Element.Header = "회전 각도";
+            Element.Description = "텍스트 회전 각도";
             SetPropertyDefinitionFlag(Element, true);
             PropertyElement.PropertyDefinitions.Add(Element);
 
@@ -254,7 +254,7 @@ namespace meltaRo
             if (index >= 0)
             {
                 PropertyElement.SelectedObject = TextBlockList[index];
-                PropertyElement.SelectedPropertyPath = "Property01";
+                PropertyElement.SelectedPropertyPath = "TextBlockName";
             }
         }
     }

@@ -21,7 +21,7 @@ namespace meltaRo
                 return;
             }
             String fileName = edit.EditValue.ToString();
-            fileName = Path.Combine(App.ResourceFolder, "relatorio", fileName);
+            fileName = Path.Combine(App.ResourceFolder, "rtf", fileName);
 
             FileSystemWatcher watcher = new FileSystemWatcher();
             watcher.Filter = Path.GetFileName(fileName);
