@@ -32,15 +32,6 @@ namespace meltaRo
         private DataClass.ProjectData projectData;
         private string outputFolder;
 
-        internal BarManager barManager;
-        internal BarButtonItem ContextMenuButtonItemCut;
-        internal BarButtonItem ContextMenuButtonItemCopy;
-        internal BarButtonItem ContextMenuButtonItemPaste;
-        internal ButtonEdit txtOutputFolder;
-        internal TextEdit txtLog;
-        internal System.Windows.Controls.Button cmdOK;
-        internal System.Windows.Controls.Button cmdCancel;
-
         public frmPublish()
         {
             this.InitializeComponent();
@@ -63,7 +54,7 @@ namespace meltaRo
             pdfModules = new List<DataClass.PdfModuleData>();
             messageBoardModules = new List<DataClass.MessageBoardModuleData>();
 
-            App.Loc(this);
+            MainWindow.BindContextMenuButtonItemsToTextBox(this);
         }
 
         private void OnPublishClick(object sender, RoutedEventArgs e)
@@ -100,20 +91,20 @@ namespace meltaRo
             }
 
             PageRecord record = new PageRecord();
-            record.Load();
+            record.OpenReader();
 
-            while (record.Read())
+            while (record.ReadPageFields())
             {
                 PageData page = new PageData();
-                page.elementID = record.id;
-                page.title = record.title;
-                page.elementType = (ElementBackModes)record.backMode;
-                page.background = record.background;
+                page.PageID = record.PageID;
+                page.PageName = record.PageName;
+                page.BackMode = (ElementBackModes)record.BackMode;
+                page.PictureFileName = record.PictureFileName;
 
                 this.pages.Add(page);
             }
 
-            record.Close();
+            record.CloseReaderIfOpen();
             record = null;
 
             this.txtLog.Text = (string)GetResourceString(69354);
@@ -166,24 +157,25 @@ namespace meltaRo
         private void FillProjectData()
         {
             SettingsStore settings = new SettingsStore();
-            settings.Open(App.Connection);
-            settings.Load();
+            settings.OpenReader(App.Connection);
+            settings.ReadSettings();
 
-            this.projectData.Setting01 = settings.Setting01;
-            this.projectData.Setting02 = settings.Setting02;
-            this.projectData.Setting03 = settings.Setting03;
-            this.projectData.Setting04 = settings.Setting04;
-            this.projectData.Setting05 = settings.Setting05;
-            this.projectData.Setting06 = settings.Setting06;
-            this.projectData.Setting07 = settings.Setting07;
-            this.projectData.Setting08 = settings.Setting08;
-            this.projectData.Setting09 = settings.Setting09;
-            this.projectData.Setting10 = settings.Setting10;
-            this.projectData.Setting11 = settings.Setting11;
-            this.projectData.Setting12 = settings.Setting12;
-            this.projectData.Setting13 = settings.Setting13;
+            this.projectData.Version = settings.Version;
+            this.projectData.Password = settings.Password;
+            this.projectData.HomePageID = settings.HomePageID;
+            this.projectData.WindowWidth = settings.WindowWidth;
+            this.projectData.WindowHeight = settings.WindowHeight;
+            this.projectData.WindowLeft = settings.WindowLeft;
+            this.projectData.WindowTop = settings.WindowTop;
+            this.projectData.FullScreen = settings.FullScreen;
+            this.projectData.AutoShutdown = settings.AutoShutdown;
+            this.projectData.ShutdownTime = settings.ShutdownTime;
+            this.projectData.EnableIdlePage = settings.EnableIdlePage;
+            this.projectData.IdleSeconds = settings.IdleSeconds;
+            this.projectData.IdlePageID = settings.IdlePageID;
+            this.projectData.HideCursor = settings.HideCursor;
 
-            settings.Close();
+            settings.ReleaseReader();
             settings = null;
         }
 
@@ -195,7 +187,7 @@ namespace meltaRo
             FillProjectData();
 
             message = (string)GetResourceString(69842);
-            if (HasPageOfType(this.projectData.PrimaryPageType))
+            if (HasPageOfType(this.projectData.HomePageID))
             {
                 message += (string)GetResourceString(69858);
             }
@@ -206,10 +198,10 @@ namespace meltaRo
             }
             QueueLogUpdate(message);
 
-            if (this.projectData.UseSecondaryPage)
+            if (this.projectData.EnableIdlePage)
             {
                 message = (string)GetResourceString(69842);
-                if (HasPageOfType(this.projectData.SecondaryPageType))
+                if (HasPageOfType(this.projectData.IdlePageID))
                 {
                     message += (string)GetResourceString(69904);
                 }
@@ -229,11 +221,11 @@ namespace meltaRo
             int errorCount = 0;
             string message = "";
 
-            if (this.pages[index].elementType == ElementBackModes.Picture)
+            if (this.pages[index].BackMode == ElementBackModes.Picture)
             {
-                message = (string)GetResourceString(69950) + this.pages[index].title + (string)GetResourceString(69956);
+                message = (string)GetResourceString(69950) + this.pages[index].PageName + (string)GetResourceString(69956);
 
-                if (File.Exists(App.ResourceFolder + (string)GetResourceString(68832) + this.pages[index].background))
+                if (File.Exists(App.ResourceFolder + (string)GetResourceString(68832) + this.pages[index].PictureFileName))
                 {
                     message += (string)GetResourceString(69966);
                 }
@@ -246,8 +238,8 @@ namespace meltaRo
                 QueueLogUpdate(message);
             }
 
-            int elementID = this.pages[index].elementID;
-            string title = this.pages[index].title;
+            int elementID = this.pages[index].PageID;
+            string title = this.pages[index].PageName;
 
             errorCount += GenerateButtons(elementID, title);
             errorCount += GeneratePictures(elementID, title);

@@ -160,7 +160,7 @@ namespace meltaRo
 
                 if (GetLicenseType() == License_Type.HASP)
                 {
-                    if (ReadLicenseKeyByte(new HaspLicenseManager(), 35) - 73 != 0)
+                    if (new HaspLicenseManager().ReadLicenseByte(35) - 73 != 0)
                         return false;
                 }
 

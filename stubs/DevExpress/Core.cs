@@ -23,6 +23,13 @@ namespace DevExpress.Xpf.Core {
 	public static class ApplicationThemeHelper {
 		public static string ApplicationThemeName { get; set; }
 	}
+	// The theme a window is drawn with; the stand-in draws with WPF's own theme and keeps the name.
+	public static class ThemeManager {
+		public static readonly DependencyProperty ThemeNameProperty = DependencyProperty.RegisterAttached("ThemeName", typeof(string), typeof(ThemeManager));
+		public static void SetThemeName(DependencyObject d, string value) {
+			d.SetValue(ThemeNameProperty, value);
+		}
+	}
 	public class BoolInverseConverter : IValueConverter {
 		public object Convert(object value, Type targetType, object parameter, CultureInfo culture) {
 			return !(value is bool && (bool)value);

@@ -77,3 +77,13 @@ namespace ProviderBootstrap
         }
     }
 }
+
+namespace Diagnostics2
+{
+    internal partial class HaspLicenseManager
+    {
+        internal static void aNUI97nvydYa4tnesoc(object instance)
+        {
+        }
+    }
+}

@@ -59,5 +59,10 @@ namespace meltaRo
         {
             return StringBlob.Get(id);
         }
+
+        internal static string GetString(int id)
+        {
+            return StringBlob.Get(id);
+        }
     }
 }

@@ -51,7 +51,7 @@ namespace meltaRo
             string FileName = "";
             string Source = "";
             OpenFileDialog dlg = new OpenFileDialog();
-            dlg.Title = Application.LocalResources.GetString("LocalDisk");
+            dlg.Title = Properties.Resources.ResourceManager.GetString("LocalDisk");
             dlg.InitialDirectory = App.LatestVideoFolder;
             dlg.DefaultExt = "";
             dlg.Filter = "";
@@ -65,19 +65,19 @@ namespace meltaRo
                 {
                     Source = filename;
                     FileName = System.IO.Path.GetFileName(Source);
-                    string Target = App.ResourceFolder + "CustomerMedia\\" + FileName;
+                    string Target = App.ResourceFolder + "\\video\\" + FileName;
                     if (!System.IO.File.Exists(Target))
                     { System.IO.File.Copy(Source, Target); }
                     else if (!App.IsSameFile(Source, Target))
                     {
-                        System.Windows.MessageBoxResult MsgResult = System.Windows.MessageBox.Show(Application.LocalResources.GetString("QUESTIONCOPYFILE") + FileName + Application.LocalResources.GetString("EXISTSOVER"), App.Title, System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Question);
+                        System.Windows.MessageBoxResult MsgResult = System.Windows.MessageBox.Show(Properties.Resources.ResourceManager.GetString("QUESTIONCOPYFILE") + FileName + Properties.Resources.ResourceManager.GetString("EXISTSOVER"), App.Title, System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Question);
                         if (MsgResult == System.Windows.MessageBoxResult.Yes)
                         { System.IO.File.Copy(Source, Target, true); }
                         if (MsgResult == System.Windows.MessageBoxResult.No)
                         { continue; }
                     }
 
-                    Files.Add(new DataClass.GalleryFileData { FileName = FileName, FileOrder = Files.Count+1, ViewFile = Application.LocalResources.GetString("view") } );
+                    Files.Add(new DataClass.GalleryFileData { FileName = FileName, FileOrder = Files.Count+1, ViewFile = Properties.Resources.ResourceManager.GetString("view") } );
                 }
                 gridGalleryFiles.RefreshData();
                 Mouse.OverrideCursor = null;
@@ -93,7 +93,7 @@ namespace meltaRo
             for (int i = 0; i < FileList.Count; i++)
             {
                 Files.Add(FileList[i]);
-                Files[i].ViewFile = Application.LocalResources.GetString("view");
+                Files[i].ViewFile = Properties.Resources.ResourceManager.GetString("view");
             }
         }
 
@@ -110,7 +110,7 @@ namespace meltaRo
         private void cmdDelete_Click(object sender, RoutedEventArgs e)
         {
             if (gridGalleryFiles.SelectedItem == null) { System.Windows.MessageBox.Show("", App.Title, MessageBoxButton.OK, MessageBoxImage.Asterisk); return; }
-            MessageBoxResult Result = System.Windows.MessageBox.Show(Application.LocalResources.GetString("QUESTIONDELETECUSTOMERFILE"), App.Title, MessageBoxButton.YesNo, MessageBoxImage.Question);
+            MessageBoxResult Result = System.Windows.MessageBox.Show(Properties.Resources.ResourceManager.GetString("QUESTIONDELETECUSTOMERFILE"), App.Title, MessageBoxButton.YesNo, MessageBoxImage.Question);
             if (Result == System.Windows.MessageBoxResult.No) { return; }
 
             Files.RemoveAt(tvGalleryFiles.FocusedRowHandle);
@@ -122,7 +122,7 @@ namespace meltaRo
         {
             if (gridGalleryFiles.SelectedItem == null) { return; }
             var Item = gridGalleryFiles.SelectedItem as DataClass.GalleryFileData;
-            string Source = App.ResourceFolder + "CustomerMedia\\" + Item.FileName;
+            string Source = App.ResourceFolder + "\\video\\" + Item.FileName;
             if (!System.IO.File.Exists(Source)) { return; }
             System.Diagnostics.Process.Start(Source);
         }

@@ -116,7 +116,7 @@ namespace ButtonBuilding
         /// <param name="buttonID"></param>
         public void LoadButton(int buttonID)
         {
-            string sql = "select * from buttons where ButtonID=" + buttonID.ToString();
+            string sql = "select * from buttons where PageID=" + buttonID.ToString();
             SQLite.SQLiteCommand command = new SQLite.SQLiteCommand(App.Connection);
             command.CommandText = sql;
             reader = command.ExecuteReader();

@@ -147,7 +147,7 @@ namespace meltaRo
             startTag = strResponse.LastIndexOf("<ReturnStatus>");
             endTag = strResponse.LastIndexOf("</ReturnStatus>");
             if (endTag > startTag)
-                returnStatus = strResponse.Substring(startTag + 9, endTag - startTag - 9);
+                returnStatus = strResponse.Substring(startTag + 14, endTag - startTag - 14);
 
             if (returnStatus.Contains("|") && returnStatus.Substring(0, 3) == "ERR")
             {

@@ -7,10 +7,6 @@ namespace meltaRo
 { 
     public partial class frmPublish : Window
     {
-        private List<DataClass.PdfData> pdfs;
-        private List<DataClass.PictureGalleryModuleData> pictureGalleries;
-        private List<DataClass.VideoGalleryModuleData> videoGalleries;
-
         [MethodImpl(MethodImplOptions.NoInlining)]
         private int LoadPdfs(int id, string settings)
         {
@@ -35,7 +31,7 @@ namespace meltaRo
             for (int i = 0; i < CountPdfs(pdfs); i++)
             {
                 text = string.Concat(GetResourceString(69950), settings, GetResourceString(70016), GetPdfName(pdfs[i]), GetResourceString(69956));
-                if (File.Exists(Path.Combine(App.ResourceFolder, GetResourceString(70306), GetPdfFileName(pdfs[i]))))
+                if (File.Exists(App.ResourceFolder + GetResourceString(70306) + GetPdfFileName(pdfs[i])))
                 {
                     text = text + GetResourceString(70320);
                 }
@@ -49,7 +45,7 @@ namespace meltaRo
                 if (GetPdfBackMode(pdfs[i]) == ElementBackModes.Picture)
                 {
                     text = string.Concat(GetResourceString(69950), settings, GetResourceString(70016), GetPdfName(pdfs[i]), GetResourceString(69956));
-                    if (File.Exists(Path.Combine(App.ResourceFolder, GetResourceString(68832), GetPdfPictureFileName(pdfs[i]))))
+                    if (File.Exists(App.ResourceFolder + GetResourceString(68832) + GetPdfPictureFileName(pdfs[i])))
                     {
                         text = text + GetResourceString(70090);
                     }

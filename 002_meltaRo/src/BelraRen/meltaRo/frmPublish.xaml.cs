@@ -70,9 +70,9 @@ namespace meltaRo
 
             for (int i = 0; i < pages.Count; i++)
             {
-                if (pages[i].ElementBackMode == ElementBackModes.Picture)
+                if (pages[i].BackMode == ElementBackModes.Picture)
                 {
-                    TryCopyFile(App.ResourceFolder + GetResourceString(68832) + pages[i].GetBackground(),
+                    TryCopyFile(App.ResourceFolder + GetResourceString(68832) + pages[i].PictureFileName,
                         publishFolder + GetResourceString(75210));
                 }
 
@@ -93,10 +93,10 @@ namespace meltaRo
             //check Blacklist
             if (GetLicenseType() == License_Type.Shareware && App.Registered && App.OfflineActivation)
             {
-                for (int i = 0; i < App.LicenseBlackList.Length; i++)
+                for (int i = 0; i < App.LicenseBlackList.Count; i++)
                 {
-                    if (App.LicenseBlackList[i].LicenseID == App.LicenseID
-                        && App.LicenseBlackList[i].Email == App.LicensedEmail)
+                    if (App.LicenseBlackList[i].license_id == App.LicenseID
+                        && App.LicenseBlackList[i].email == App.LicensedEmail)
                     {
                         return result;
                     }

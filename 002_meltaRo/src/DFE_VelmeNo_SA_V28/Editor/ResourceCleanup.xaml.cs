@@ -80,27 +80,27 @@ namespace meltaRo
                 switch (lstTypes[iIndex].ResourceType)
                 {
                     case "Image Files (jpg, png gif etc.)":
-                        strTarget = App.ResourceFolder + @"ImageFiles\";
+                        strTarget = App.ResourceFolder + @"\picture\";
                         break;
 
                     case "PDF Files":
-                        strTarget = App.ResourceFolder + @"PDFFiles\";
+                        strTarget = App.ResourceFolder + @"\pdf\";
                         break;
 
                     case "Audio Files (mp3, wav etc.)":
-                        strTarget = App.ResourceFolder + @"AudioFiles\";
+                        strTarget = App.ResourceFolder + @"\rtf\";
                         break;
 
                     case "Video Files (mp4 etc.)":
-                        strTarget = App.ResourceFolder + @"VideoFiles\";
+                        strTarget = App.ResourceFolder + @"\video\";
                         break;
 
                     case "Animated GIF Files":
-                        strTarget = App.ResourceFolder + @"Animations\";
+                        strTarget = App.ResourceFolder + @"\gif\";
                         break;
 
                     case "HTML5 Files (directories)":
-                        strTarget = App.ResourceFolder + @"HTML5Files\";
+                        strTarget = App.ResourceFolder + @"\flash\";
                         break;
                 }
 
@@ -130,7 +130,7 @@ namespace meltaRo
 
             lstTypes.Clear();
 
-            strTarget = App.ResourceFolder + @"ImageFiles\";
+            strTarget = App.ResourceFolder + @"\picture\";
             FilenameforList = new DirectoryInfo(strTarget).GetFiles("*.*");
             iCount = FilenameforList.Count();
             if (iCount > 0)
@@ -144,7 +144,7 @@ namespace meltaRo
                         || new TextBlockRecord().HasTextBlockNamed(strName)
                         || new PageSettingsRecord().FindPageByName(strName)
                         || new PageSettingsStore().HasPageNamed(strName)
-                        || new FlashPage().FlashNameExists(strName)
+                        || new FlashPage().NameExists(strName)
                         || new GifPage().ExistsByName(strName)
                         || new PictureGalleryItem().ExistsByName(strName);
                     if (!bUsed)
@@ -161,7 +161,7 @@ namespace meltaRo
                 }
             }
 
-            strTarget = App.ResourceFolder + @"VideoFiles\";
+            strTarget = App.ResourceFolder + @"\video\";
             FilenameforList = new DirectoryInfo(strTarget).GetFiles("*.*");
             iCount = FilenameforList.Count();
             if (iCount > 0)
@@ -185,7 +185,7 @@ namespace meltaRo
                 }
             }
 
-            strTarget = App.ResourceFolder + @"HTML5Files\";
+            strTarget = App.ResourceFolder + @"\flash\";
             FilenameforList = new DirectoryInfo(strTarget).GetFiles("*.*");
             iCount = FilenameforList.Count();
             if (iCount > 0)
@@ -193,7 +193,7 @@ namespace meltaRo
                 for (iIndex = 0; iIndex < iCount; iIndex++)
                 {
                     string strName = FilenameforList[iIndex].Name;
-                    bUsed = new FlashPage().FlashNameInUse(strName);
+                    bUsed = new FlashPage().TypeNameExists(strName);
                     if (!bUsed)
                     {
                         lstTypes.Add(new ResourceEntry
@@ -208,7 +208,7 @@ namespace meltaRo
                 }
             }
 
-            strTarget = App.ResourceFolder + @"Animations\";
+            strTarget = App.ResourceFolder + @"\gif\";
             FilenameforList = new DirectoryInfo(strTarget).GetFiles("*.*");
             iCount = FilenameforList.Count();
             if (iCount > 0)
@@ -231,7 +231,7 @@ namespace meltaRo
                 }
             }
 
-            strTarget = App.ResourceFolder + @"AudioFiles\";
+            strTarget = App.ResourceFolder + @"\rtf\";
             FilenameforList = new DirectoryInfo(strTarget).GetFiles("*.*");
             iCount = FilenameforList.Count();
             if (iCount > 0)
@@ -254,7 +254,7 @@ namespace meltaRo
                 }
             }
 
-            strTarget = App.ResourceFolder + @"PDFFiles\";
+            strTarget = App.ResourceFolder + @"\pdf\";
             FilenameforList = new DirectoryInfo(strTarget).GetFiles("*.*");
             iCount = FilenameforList.Count();
             if (iCount > 0)
@@ -293,27 +293,27 @@ namespace meltaRo
             switch (resourceType.ResourceType)
             {
                 case "Image Files (jpg, png gif etc.)":
-                    strTarget = App.ResourceFolder + @"ImageFiles\";
+                    strTarget = App.ResourceFolder + @"\picture\";
                     break;
 
                 case "PDF Files":
-                    strTarget = App.ResourceFolder + @"PDFFiles\";
+                    strTarget = App.ResourceFolder + @"\pdf\";
                     break;
 
                 case "Audio Files (mp3, wav etc.)":
-                    strTarget = App.ResourceFolder + @"AudioFiles\";
+                    strTarget = App.ResourceFolder + @"\rtf\";
                     break;
 
                 case "Video Files (mp4 etc.)":
-                    strTarget = App.ResourceFolder + @"VideoFiles\";
+                    strTarget = App.ResourceFolder + @"\video\";
                     break;
 
                 case "Animated GIF Files":
-                    strTarget = App.ResourceFolder + @"Animations\";
+                    strTarget = App.ResourceFolder + @"\gif\";
                     break;
 
                 case "HTML5 Files (directories)":
-                    strTarget = App.ResourceFolder + @"HTML5Files\";
+                    strTarget = App.ResourceFolder + @"\flash\";
                     break;
             }
             strFilePath = strTarget + resourceType.FileName;
@@ -349,27 +349,27 @@ namespace meltaRo
             switch (resourceType.ResourceType)
             {
                 case "Image Files (jpg, png gif etc.)":
-                    strTarget = App.ResourceFolder + @"ImageFiles\";
+                    strTarget = App.ResourceFolder + @"\picture\";
                     break;
 
                 case "PDF Files":
-                    strTarget = App.ResourceFolder + @"PDFFiles\";
+                    strTarget = App.ResourceFolder + @"\pdf\";
                     break;
 
                 case "Audio Files (mp3, wav etc.)":
-                    strTarget = App.ResourceFolder + @"AudioFiles\";
+                    strTarget = App.ResourceFolder + @"\rtf\";
                     break;
 
                 case "Video Files (mp4 etc.)":
-                    strTarget = App.ResourceFolder + @"VideoFiles\";
+                    strTarget = App.ResourceFolder + @"\video\";
                     break;
 
                 case "Animated GIF Files":
-                    strTarget = App.ResourceFolder + @"Animations\";
+                    strTarget = App.ResourceFolder + @"\gif\";
                     break;
 
                 case "HTML5 Files (directories)":
-                    strTarget = App.ResourceFolder + @"HTML5Files\";
+                    strTarget = App.ResourceFolder + @"\flash\";
                     break;
             }
             strFilePath = strTarget + resourceType.FileName;
@@ -411,27 +411,27 @@ namespace meltaRo
                 switch (lstTypes[iIndex].ResourceType)
                 {
                     case "Image Files (jpg, png gif etc.)":
-                        strTarget = App.ResourceFolder + @"ImageFiles\";
+                        strTarget = App.ResourceFolder + @"\picture\";
                         break;
 
                     case "PDF Files":
-                        strTarget = App.ResourceFolder + @"PDFFiles\";
+                        strTarget = App.ResourceFolder + @"\pdf\";
                         break;
 
                     case "Audio Files (mp3, wav etc.)":
-                        strTarget = App.ResourceFolder + @"AudioFiles\";
+                        strTarget = App.ResourceFolder + @"\rtf\";
                         break;
 
                     case "Video Files (mp4 etc.)":
-                        strTarget = App.ResourceFolder + @"VideoFiles\";
+                        strTarget = App.ResourceFolder + @"\video\";
                         break;
 
                     case "Animated GIF Files":
-                        strTarget = App.ResourceFolder + @"Animations\";
+                        strTarget = App.ResourceFolder + @"\gif\";
                         break;
 
                     case "HTML5 Files (directories)":
-                        strTarget = App.ResourceFolder + @"HTML5Files\";
+                        strTarget = App.ResourceFolder + @"\flash\";
                         break;
                 }
 

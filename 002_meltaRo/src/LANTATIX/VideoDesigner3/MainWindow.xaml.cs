@@ -15,33 +15,33 @@ namespace meltaRo
             buttons.Clear();
 
             ButtonBuilding.ButtonRecord record = new ButtonBuilding.ButtonRecord();
-            record.Select(pageId);
-            while (record.Read())
+            record.LoadButton(pageId);
+            while (record.ReadButtonFields())
             {
                 DataClass.ButtonData button = new DataClass.ButtonData();
-                button.ID = record.ID;
-                button.Name = record.Name;
-                button.LinkFile = record.LinkFile;
-                button.TypeMode = (ButtonTypes)record.TypeMode;
+                button.ButtonID = record.ButtonID;
+                button.ButtonName = record.ButtonName;
+                button.LinkToPageID = record.LinkToPageID;
+                button.ButtonType = (ButtonTypes)record.ButtonType;
                 button.BackMode = (ElementBackModes)record.BackMode;
-                button.PictureFile = record.PictureFile;
+                button.PictureFileName = record.PictureFileName;
                 buttons.Add(button);
             }
-            record.Close();
+            record.CloseReaderIfOpen();
             record = null;
 
             for (int i = 0; i < buttons.Count; i++)
             {
-                if (buttons[i].TypeMode == default(ButtonTypes))
+                if (buttons[i].ButtonType == default(ButtonTypes))
                 {
-                    message = string.Concat(GetResourceString(69950), prefix, GetResourceString(70016), buttons[i].Name, GetResourceString(69956));
+                    message = string.Concat(GetResourceString(69950), prefix, GetResourceString(70016), buttons[i].ButtonName, GetResourceString(69956));
 
-                    if (buttons[i].LinkFile <= 0)
+                    if (buttons[i].LinkToPageID <= 0)
                     {
                         message = message + GetResourceString(70070);
                         errors++;
                     }
-                    else if (!HasPageOfType(buttons[i].LinkFile))
+                    else if (!HasPageOfType(buttons[i].LinkToPageID))
                     {
                         message = message + GetResourceString(70050);
                         errors++;
@@ -56,9 +56,9 @@ namespace meltaRo
 
                 if (buttons[i].BackMode == ElementBackModes.Picture)
                 {
-                    message = string.Concat(GetResourceString(69950), prefix, GetResourceString(70016), buttons[i].Name, GetResourceString(69956));
+                    message = string.Concat(GetResourceString(69950), prefix, GetResourceString(70016), buttons[i].ButtonName, GetResourceString(69956));
 
-                    if (File.Exists(Path.Combine(App.ResourceFolder, GetResourceString(68832), buttons[i].PictureFile)))
+                    if (File.Exists(App.ResourceFolder + GetResourceString(68832) + buttons[i].PictureFileName))
                     {
                         message = message + GetResourceString(70090);
                     }
@@ -83,23 +83,23 @@ namespace meltaRo
             pictures.Clear();
 
             PictureBuilding.PictureRecord record = new PictureBuilding.PictureRecord();
-            record.Select(pageId);
-            while (record.Read())
+            record.ReadData(pageId);
+            while (record.ReadPictureFields())
             {
                 PictureData picture = new PictureData();
-                picture.ID = record.ID;
-                picture.Name = record.Name;
-                picture.PictureFile = record.PictureFile;
+                picture.PictureID = record.PictureID;
+                picture.PictureName = record.PictureName;
+                picture.PictureFileName = record.PictureFileName;
                 pictures.Add(picture);
             }
-            record.Close();
+            record.CloseReaderIfOpen();
             record = null;
 
             for (int i = 0; i < pictures.Count; i++)
             {
-                message = string.Concat(GetResourceString(69950), prefix, GetResourceString(70016), pictures[i].Name, GetResourceString(69956));
+                message = string.Concat(GetResourceString(69950), prefix, GetResourceString(70016), pictures[i].PictureName, GetResourceString(69956));
 
-                if (File.Exists(Path.Combine(App.ResourceFolder, GetResourceString(68832), pictures[i].PictureFile)))
+                if (File.Exists(App.ResourceFolder + GetResourceString(68832) + pictures[i].PictureFileName))
                 {
                     message = message + GetResourceString(70090);
                 }
@@ -123,23 +123,23 @@ namespace meltaRo
             videos.Clear();
 
             VideoOverlay.VideoOverlayRecord record = new VideoOverlay.VideoOverlayRecord();
-            record.Select(pageId);
-            while (record.Read())
+            record.OpenPageReader(pageId);
+            while (record.ReadRecord())
             {
                 DataClass.VideoData video = new DataClass.VideoData();
-                video.ID = record.ID;
-                video.Name = record.Name;
-                video.VFILE = record.VFILE;
+                video.VideoID = record.VideoID;
+                video.VideoName = record.VideoName;
+                video.VideoFileName = record.VideoFileName;
                 videos.Add(video);
             }
-            record.Close();
+            record.CloseReaderIfOpen();
             record = null;
 
             for (int i = 0; i < videos.Count; i++)
             {
-                message = string.Concat(GetResourceString(69950), prefix, GetResourceString(70016), videos[i].Name, GetResourceString(69956));
+                message = string.Concat(GetResourceString(69950), prefix, GetResourceString(70016), videos[i].VideoName, GetResourceString(69956));
 
-                if (File.Exists(Path.Combine(App.ResourceFolder, GetResourceString(70136), videos[i].VFILE)))
+                if (File.Exists(App.ResourceFolder + GetResourceString(70136) + videos[i].VideoFileName))
                 {
                     message = message + GetResourceString(70154);
                 }
@@ -163,25 +163,25 @@ namespace meltaRo
             textBlocks.Clear();
 
             SqliteTextBlocks.TextBlockRecord record = new SqliteTextBlocks.TextBlockRecord();
-            record.Select(pageId);
-            while (record.Read())
+            record.OpenTextBlock(pageId);
+            while (record.LoadFromReader())
             {
                 TextBlockData textBlock = new TextBlockData();
-                textBlock.ID = record.ID;
-                textBlock.Name = record.Name;
+                textBlock.TextBlockID = record.TextBlockID;
+                textBlock.TextBlockName = record.TextBlockName;
                 textBlock.RtfFileName = record.RtfFileName;
                 textBlock.BackMode = (ElementBackModes)record.BackMode;
-                textBlock.PictureFile = record.PictureFile;
+                textBlock.PictureFileName = record.PictureFileName;
                 textBlocks.Add(textBlock);
             }
-            record.Close();
+            record.CloseReaderIfOpen();
             record = null;
 
             for (int i = 0; i < textBlocks.Count; i++)
             {
-                message = string.Concat(GetResourceString(69950), prefix, GetResourceString(70016), textBlocks[i].Name, GetResourceString(69956));
+                message = string.Concat(GetResourceString(69950), prefix, GetResourceString(70016), textBlocks[i].TextBlockName, GetResourceString(69956));
 
-                if (File.Exists(Path.Combine(App.ResourceFolder, GetResourceString(70200), textBlocks[i].RtfFileName)))
+                if (File.Exists(App.ResourceFolder + GetResourceString(70200) + textBlocks[i].RtfFileName))
                 {
                     message = message + GetResourceString(70214);
                 }
@@ -195,9 +195,9 @@ namespace meltaRo
 
                 if (textBlocks[i].BackMode == ElementBackModes.Picture)
                 {
-                    message = string.Concat(GetResourceString(69950), prefix, GetResourceString(70016), textBlocks[i].Name, GetResourceString(69956));
+                    message = string.Concat(GetResourceString(69950), prefix, GetResourceString(70016), textBlocks[i].TextBlockName, GetResourceString(69956));
 
-                    if (File.Exists(Path.Combine(App.ResourceFolder, GetResourceString(68832), textBlocks[i].PictureFile)))
+                    if (File.Exists(App.ResourceFolder + GetResourceString(68832) + textBlocks[i].PictureFileName))
                     {
                         message = message + GetResourceString(70090);
                     }
@@ -222,25 +222,25 @@ namespace meltaRo
             webItems.Clear();
 
             WebModels.PageSettingsRecord record = new WebModels.PageSettingsRecord();
-            record.Select(pageId);
-            while (record.Read())
+            record.LoadPageById(pageId);
+            while (record.LoadFromReader())
             {
                 DataClass.WebData web = new DataClass.WebData();
-                web.ID = record.ID;
-                web.Name = record.Name;
-                web.Url = record.Url;
+                web.WebID = record.WebID;
+                web.WebName = record.WebName;
+                web.URL = record.URL;
                 web.BackMode = (ElementBackModes)record.BackMode;
-                web.PictureFile = record.PictureFile;
+                web.PictureFileName = record.PictureFileName;
                 webItems.Add(web);
             }
-            record.Close();
+            record.CloseIfOpen();
             record = null;
 
             for (int i = 0; i < webItems.Count; i++)
             {
-                message = string.Concat(GetResourceString(69950), prefix, GetResourceString(70016), webItems[i].Name, GetResourceString(69956));
+                message = string.Concat(GetResourceString(69950), prefix, GetResourceString(70016), webItems[i].WebName, GetResourceString(69956));
 
-                if (webItems[i].Url.Trim().Length <= 0)
+                if (webItems[i].URL.Trim().Length <= 0)
                 {
                     message = message + GetResourceString(70288);
                     errors++;
@@ -254,9 +254,9 @@ namespace meltaRo
 
                 if (webItems[i].BackMode == ElementBackModes.Picture)
                 {
-                    message = string.Concat(GetResourceString(69950), prefix, GetResourceString(70016), webItems[i].Name, GetResourceString(69956));
+                    message = string.Concat(GetResourceString(69950), prefix, GetResourceString(70016), webItems[i].WebName, GetResourceString(69956));
 
-                    if (File.Exists(Path.Combine(App.ResourceFolder, GetResourceString(68832), webItems[i].PictureFile)))
+                    if (File.Exists(App.ResourceFolder + GetResourceString(68832) + webItems[i].PictureFileName))
                     {
                         message = message + GetResourceString(70090);
                     }

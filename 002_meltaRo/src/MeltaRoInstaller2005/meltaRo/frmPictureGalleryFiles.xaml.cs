@@ -102,7 +102,7 @@ namespace meltaRo
                     continue;
                 }
 
-                string strTargetFile = App.ResourceFolder + App.FileName(App.Language) + "_" + file;
+                string strTargetFile = App.ResourceFolder + "\\picture\\" + file;
                 if (System.IO.File.Exists(strTargetFile))
                 {
                     if (!App.IsSameFile(strSourceFile, strTargetFile))
@@ -216,7 +216,7 @@ namespace meltaRo
 
             f = gridGalleryFiles.SelectedItem as DataClass.GalleryFileData;
 
-            string s = App.ResourceFolder + App.FileName(App.Language) + "_" + f.FileName;
+            string s = App.ResourceFolder + "\\picture\\" + f.FileName;
 
             if (System.IO.File.Exists(s))
             {

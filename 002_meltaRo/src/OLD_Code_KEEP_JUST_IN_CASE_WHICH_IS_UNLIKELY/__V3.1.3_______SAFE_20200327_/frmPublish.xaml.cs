@@ -19,7 +19,7 @@ namespace meltaRo
             int result = 0;
             var tempString = "";
 
-            MikkonryEU.Clear();
+            flashes.Clear();
             var record = new FlashPage();
             ApplyFlashRecordValue(record, e);
             while (FlashRecordIsReady(record))
@@ -30,14 +30,14 @@ namespace meltaRo
                 SetFlashDataFileName(data, GetFlashRecordFileName(record));
                 SetFlashDataBackMode(data, (ElementBackModes)GetFlashRecordBackMode(record));
                 SetFlashDataPictureFileName(data, GetFlashRecordPictureFileName(record));
-                MikkonryEU.Add(data);
+                flashes.Add(data);
             }
             ReleaseFlashRecord(record);
             record = null;
 
-            for (int flashId = 0; flashId < MikkonryEU.Count; flashId++)
+            for (int flashId = 0; flashId < flashes.Count; flashId++)
             {
-                var flash = MikkonryEU[flashId];
+                var flash = flashes[flashId];
                 var header = GetResourceString(69950) + path + GetResourceString(70016) + GetFlashDataName(flash) + GetResourceString(69956);
 
                 tempString = header;
@@ -277,7 +277,7 @@ namespace meltaRo
 
             for (int i = 0; i < pages.Count; i++)
             {
-                if (pages[i].projectCode == canvasVersion)
+                if (pages[i].PageID == canvasVersion)
                 {
                     o = true;
                     break;

@@ -59,7 +59,7 @@ namespace VideoGallery
         }
         public void OpenVideoReader(int moduleid, int order)
         {
-            string sqlstr = "select * from VideosGallery where videogalleryid=" + moduleid.ToString() + " and videoorder=" + order.ToString();
+            string sqlstr = "select * from VideosGallery where videogalleryid=" + moduleid.ToString() + " and pageid=" + order.ToString();
             SQLiteCommand selectVideoGallery = new SQLiteCommand(sqlstr);
             selectVideoGallery.Connection = App.Connection;
             RDR = selectVideoGallery.ExecuteReader();

@@ -7,44 +7,40 @@ using System.Timers;
 using System.IO.Compression;
 using Microsoft.Win32;
 
-using meltaRo.Language;
-using HASP;
 namespace meltaRo
 {
     public partial class frmPublish : System.Windows.Window
     {
-        private List<DataClass.WebModuleData> webModules;
-
         private int ProcessWebModules(int numticket, string ssid)
         {
             int erreur = 0;
             string errstr = "";
             webModules.Clear();
             WebModuleStorage.WebModuleRecord record = new WebModuleStorage.WebModuleRecord();
-            record.Load(numticket);
-            while (record.Read())
+            record.OpenPageReader(numticket);
+            while (record.ReadFromReader())
             {
                 DataClass.WebModuleData module = new DataClass.WebModuleData();
-                module.id = record.id;
-                module.title = record.title;
-                module.webID = record.webID;
-                module.scope = record.scope;
-                module.flang = record.flang;
-                module.tlang = record.tlang;
-                module.logoimg = record.logoimg;
-                module.fondimg = record.fondimg;
-                module.fond160img = record.fond160img;
-                module.idcppdb = record.idcppdb;
+                module.WebModuleID = record.WebModuleID;
+                module.WebModuleName = record.WebModuleName;
+                module.WebID = record.WebID;
+                module.HomeButtonID = record.HomeButtonID;
+                module.GoBackButtonID = record.GoBackButtonID;
+                module.GoForwardButtonID = record.GoForwardButtonID;
+                module.RefreshButtonID = record.RefreshButtonID;
+                module.ScrollUpButtonID = record.ScrollUpButtonID;
+                module.ScrollDownButtonID = record.ScrollDownButtonID;
+                module.KeyboardButtonID = record.KeyboardButtonID;
                 webModules.Add(module);
             }
-            record.Close();
+            record.CloseReader();
             record = null;
             for (int i = 0; i < webModules.Count; i++)
             {
-                string prefix = GetResourceString(69950) + ssid + GetResourceString(70016) + webModules[i].id + GetResourceString(69956);
+                string prefix = GetResourceString(69950) + ssid + GetResourceString(70016) + webModules[i].WebModuleName + GetResourceString(69956);
 
                 errstr = prefix;
-                if (HasWebLink(webModules[i].webID))
+                if (HasWebLink(webModules[i].WebID))
                 {
                     errstr += GetResourceString(70662);
                 }
@@ -56,7 +52,7 @@ namespace meltaRo
                 QueueLogUpdate(errstr);
 
                 errstr = prefix;
-                if (HasButton(webModules[i].scope))
+                if (HasButton(webModules[i].HomeButtonID))
                 {
                     errstr += GetResourceString(70708);
                 }
@@ -68,7 +64,7 @@ namespace meltaRo
                 QueueLogUpdate(errstr);
 
                 errstr = prefix;
-                if (HasButton(webModules[i].flang))
+                if (HasButton(webModules[i].GoBackButtonID))
                 {
                     errstr += GetResourceString(70754);
                 }
@@ -80,7 +76,7 @@ namespace meltaRo
                 QueueLogUpdate(errstr);
 
                 errstr = prefix;
-                if (HasButton(webModules[i].tlang))
+                if (HasButton(webModules[i].GoForwardButtonID))
                 {
                     errstr += GetResourceString(70800);
                 }
@@ -92,7 +88,7 @@ namespace meltaRo
                 QueueLogUpdate(errstr);
 
                 errstr = prefix;
-                if (HasButton(webModules[i].logoimg))
+                if (HasButton(webModules[i].RefreshButtonID))
                 {
                     errstr += GetResourceString(70846);
                 }
@@ -104,7 +100,7 @@ namespace meltaRo
                 QueueLogUpdate(errstr);
 
                 errstr = prefix;
-                if (HasButton(webModules[i].fondimg))
+                if (HasButton(webModules[i].ScrollUpButtonID))
                 {
                     errstr += GetResourceString(70892);
                 }
@@ -115,7 +111,7 @@ namespace meltaRo
                 QueueLogUpdate(errstr);
 
                 errstr = prefix;
-                if (HasButton(webModules[i].fond160img))
+                if (HasButton(webModules[i].ScrollDownButtonID))
                 {
                     errstr += GetResourceString(70938);
                 }
@@ -126,7 +122,7 @@ namespace meltaRo
                 QueueLogUpdate(errstr);
 
                 errstr = prefix;
-                if (HasButton(webModules[i].idcppdb))
+                if (HasButton(webModules[i].KeyboardButtonID))
                 {
                     errstr += GetResourceString(70984);
                 }

@@ -10,7 +10,7 @@ namespace meltaRo
         {
             int failures = 0;
             string message = "";
-            _pdfModData.Clear();
+            pdfModules.Clear();
 
             ViewerStateStore reader = new ViewerStateStore();
             OpenViewerStateStore(reader, sourceId);
@@ -30,14 +30,14 @@ namespace meltaRo
                 SetPdfModuleButton8Id(module, GetViewerStateButton8Id(reader));
                 SetPdfModuleButton9Id(module, GetViewerStateButton9Id(reader));
                 SetPdfModuleButton10Id(module, GetViewerStateButton10Id(reader));
-                _pdfModData.Add(module);
+                pdfModules.Add(module);
             }
             CloseViewerStateStore(reader);
 
-            for (int i = 0; i < _pdfModData.Count; i++)
+            for (int i = 0; i < pdfModules.Count; i++)
             {
-                message = GetResourceString(69950) + title + GetResourceString(70016) + GetPdfModuleName(_pdfModData[i]) + GetResourceString(69956);
-                if (HasPdf(GetPdfModulePdfId(_pdfModData[i])))
+                message = GetResourceString(69950) + title + GetResourceString(70016) + GetPdfModuleName(pdfModules[i]) + GetResourceString(69956);
+                if (HasPdf(GetPdfModulePdfId(pdfModules[i])))
                 {
                     message = message + GetResourceString(71030);
                 }
@@ -48,8 +48,8 @@ namespace meltaRo
                 }
                 QueueLogUpdate(message);
 
-                message = GetResourceString(69950) + title + GetResourceString(70016) + GetPdfModuleName(_pdfModData[i]) + GetResourceString(69956);
-                if (HasButton(GetPdfModuleButton1Id(_pdfModData[i])))
+                message = GetResourceString(69950) + title + GetResourceString(70016) + GetPdfModuleName(pdfModules[i]) + GetResourceString(69956);
+                if (HasButton(GetPdfModuleButton1Id(pdfModules[i])))
                 {
                     message = message + GetResourceString(70416);
                 }
@@ -59,8 +59,8 @@ namespace meltaRo
                 }
                 QueueLogUpdate(message);
 
-                message = GetResourceString(69950) + title + GetResourceString(70016) + GetPdfModuleName(_pdfModData[i]) + GetResourceString(69956);
-                if (HasButton(GetPdfModuleButton2Id(_pdfModData[i])))
+                message = GetResourceString(69950) + title + GetResourceString(70016) + GetPdfModuleName(pdfModules[i]) + GetResourceString(69956);
+                if (HasButton(GetPdfModuleButton2Id(pdfModules[i])))
                 {
                     message = message + GetResourceString(70466);
                 }
@@ -71,8 +71,8 @@ namespace meltaRo
                 }
                 QueueLogUpdate(message);
 
-                message = GetResourceString(69950) + title + GetResourceString(70016) + GetPdfModuleName(_pdfModData[i]) + GetResourceString(69956);
-                if (HasButton(GetPdfModuleButton3Id(_pdfModData[i])))
+                message = GetResourceString(69950) + title + GetResourceString(70016) + GetPdfModuleName(pdfModules[i]) + GetResourceString(69956);
+                if (HasButton(GetPdfModuleButton3Id(pdfModules[i])))
                 {
                     message = message + GetResourceString(70516);
                 }
@@ -83,8 +83,8 @@ namespace meltaRo
                 }
                 QueueLogUpdate(message);
 
-                message = GetResourceString(69950) + title + GetResourceString(70016) + GetPdfModuleName(_pdfModData[i]) + GetResourceString(69956);
-                if (HasButton(GetPdfModuleButton4Id(_pdfModData[i])))
+                message = GetResourceString(69950) + title + GetResourceString(70016) + GetPdfModuleName(pdfModules[i]) + GetResourceString(69956);
+                if (HasButton(GetPdfModuleButton4Id(pdfModules[i])))
                 {
                     message = message + GetResourceString(70566);
                 }
@@ -94,8 +94,8 @@ namespace meltaRo
                 }
                 QueueLogUpdate(message);
 
-                message = GetResourceString(69950) + title + GetResourceString(70016) + GetPdfModuleName(_pdfModData[i]) + GetResourceString(69956);
-                if (HasButton(GetPdfModuleButton5Id(_pdfModData[i])))
+                message = GetResourceString(69950) + title + GetResourceString(70016) + GetPdfModuleName(pdfModules[i]) + GetResourceString(69956);
+                if (HasButton(GetPdfModuleButton5Id(pdfModules[i])))
                 {
                     message = message + GetResourceString(70892);
                 }
@@ -105,8 +105,8 @@ namespace meltaRo
                 }
                 QueueLogUpdate(message);
 
-                message = GetResourceString(69950) + title + GetResourceString(70016) + GetPdfModuleName(_pdfModData[i]) + GetResourceString(69956);
-                if (HasButton(GetPdfModuleButton6Id(_pdfModData[i])))
+                message = GetResourceString(69950) + title + GetResourceString(70016) + GetPdfModuleName(pdfModules[i]) + GetResourceString(69956);
+                if (HasButton(GetPdfModuleButton6Id(pdfModules[i])))
                 {
                     message = message + GetResourceString(70938);
                 }
@@ -116,8 +116,8 @@ namespace meltaRo
                 }
                 QueueLogUpdate(message);
 
-                message = GetResourceString(69950) + title + GetResourceString(70016) + GetPdfModuleName(_pdfModData[i]) + GetResourceString(69956);
-                if (HasButton(GetPdfModuleButton7Id(_pdfModData[i])))
+                message = GetResourceString(69950) + title + GetResourceString(70016) + GetPdfModuleName(pdfModules[i]) + GetResourceString(69956);
+                if (HasButton(GetPdfModuleButton7Id(pdfModules[i])))
                 {
                     message = message + GetResourceString(71080);
                 }
@@ -127,8 +127,8 @@ namespace meltaRo
                 }
                 QueueLogUpdate(message);
 
-                message = GetResourceString(69950) + title + GetResourceString(70016) + GetPdfModuleName(_pdfModData[i]) + GetResourceString(69956);
-                if (HasButton(GetPdfModuleButton8Id(_pdfModData[i])))
+                message = GetResourceString(69950) + title + GetResourceString(70016) + GetPdfModuleName(pdfModules[i]) + GetResourceString(69956);
+                if (HasButton(GetPdfModuleButton8Id(pdfModules[i])))
                 {
                     message = message + GetResourceString(71126);
                 }
@@ -138,8 +138,8 @@ namespace meltaRo
                 }
                 QueueLogUpdate(message);
 
-                message = GetResourceString(69950) + title + GetResourceString(70016) + GetPdfModuleName(_pdfModData[i]) + GetResourceString(69956);
-                if (HasButton(GetPdfModuleButton9Id(_pdfModData[i])))
+                message = GetResourceString(69950) + title + GetResourceString(70016) + GetPdfModuleName(pdfModules[i]) + GetResourceString(69956);
+                if (HasButton(GetPdfModuleButton9Id(pdfModules[i])))
                 {
                     message = message + GetResourceString(71172);
                 }
@@ -149,8 +149,8 @@ namespace meltaRo
                 }
                 QueueLogUpdate(message);
 
-                message = GetResourceString(69950) + title + GetResourceString(70016) + GetPdfModuleName(_pdfModData[i]) + GetResourceString(69956);
-                if (HasButton(GetPdfModuleButton10Id(_pdfModData[i])))
+                message = GetResourceString(69950) + title + GetResourceString(70016) + GetPdfModuleName(pdfModules[i]) + GetResourceString(69956);
+                if (HasButton(GetPdfModuleButton10Id(pdfModules[i])))
                 {
                     message = message + GetResourceString(71226);
                 }

@@ -2,9 +2,6 @@ using System;
 using System.Windows;
 using System.IO;
 using meltaRo.DataClass;
-using static meltaRo.CommonFunction;
-using static meltaRo.GlobalVariable;
-using static meltaRo.DataDB;
 using DevExpress.Xpf.Core;
 
 namespace meltaRo
@@ -125,7 +122,7 @@ namespace meltaRo
             string file;
             int i;
 
-            MikkonryEU.Clear();
+            flashes.Clear();
             record = new FlashPageStore.FlashPage();
             ApplyFlashRecordValue(record, id);
             while (FlashRecordIsReady(record))
@@ -136,19 +133,19 @@ namespace meltaRo
                 SetFlashDataFileName(objFlash, GetFlashRecordFileName(record));
                 SetFlashDataBackMode(objFlash, (ElementBackModes)GetFlashRecordBackMode(record));
                 SetFlashDataPictureFileName(objFlash, GetFlashRecordPictureFileName(record));
-                MikkonryEU.Add(objFlash);
+                flashes.Add(objFlash);
             }
             ReleaseFlashRecord(record);
             record = null;
 
-            for (i = 0; i < MikkonryEU.Count; i++)
+            for (i = 0; i < flashes.Count; i++)
             {
-                file = App.ResourceFolder + GetResourceString(71514) + GetFlashDataFileName(MikkonryEU[i]);
+                file = App.ResourceFolder + GetResourceString(71514) + GetFlashDataFileName(flashes[i]);
                 TryCopyFile(file, destFolder + GetResourceString(75292));
 
-                if (GetFlashDataBackMode(MikkonryEU[i]) == ElementBackModes.Picture)
+                if (GetFlashDataBackMode(flashes[i]) == ElementBackModes.Picture)
                 {
-                    file = App.ResourceFolder + GetResourceString(68832) + GetFlashDataPictureFileName(MikkonryEU[i]);
+                    file = App.ResourceFolder + GetResourceString(68832) + GetFlashDataPictureFileName(flashes[i]);
                     TryCopyFile(file, destFolder + GetResourceString(75210));
                 }
             }

@@ -53,7 +53,7 @@ namespace meltaRo
 
             if (endSubstring > startSubstring)
             {
-                licenceNumber = res.Substring(startSubstring + 9, (endSubstring - startSubstring) - 9);
+                licenceNumber = res.Substring(startSubstring + 7, (endSubstring - startSubstring) - 7);
             }
 
             if (licenceNumber.Length > 4)

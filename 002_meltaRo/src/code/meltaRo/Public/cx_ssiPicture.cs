@@ -41,7 +41,7 @@ namespace PictureBuilding
             String SqlString;
             SQLiteCommand Command;
 
-            SqlString = "SELECT PictureFileName" +
+            SqlString = "SELECT *" +
                         " FROM ssiPicture" +
                         " WHERE PageID = " + PicID.ToString();
 

@@ -231,7 +231,7 @@ namespace meltaRo
                 strFileName += @"\";
             }
 
-            strFileName += "license";
+            strFileName += @"meltaRo\Licence.lic";
 
             if (File.Exists(strFileName))
             {
@@ -250,17 +250,17 @@ namespace meltaRo
 
                 xmlDocument.Load(strFileName);
 
-                foreach (System.Xml.XmlNode xmlNode in xmlDocument.SelectNodes(@"/nitro_pdf_kit_license"))
+                foreach (System.Xml.XmlNode xmlNode in xmlDocument.SelectNodes(@"/LicenceInformation/Items/Item"))
                 {
-                    var strVal = xmlNode["raw"].InnerText;
-                    var strValType = xmlNode["type"].InnerText;
+                    var strVal = xmlNode["Name"].InnerText;
+                    var strValType = xmlNode["Value"].InnerText;
 
-                    if (strVal == "License (Base64)")
+                    if (strVal == "Activation Code")
                     {
                         ActivationLicense = DecryptString(strValType);
                     }
 
-                    if (strVal == "Hardware ID (Base64)")
+                    if (strVal == "Base Licence")
                     {
                         LicenseHardwareID = DecryptString(strValType);
                     }
@@ -288,9 +288,9 @@ namespace meltaRo
                 strFileName += @"\";
             }
 
-            var strOfflineFile = strFileName + "nitroPdfKitLicense.xml";
+            var strOfflineFile = strFileName + @"Activation\ActivationData.xml";
 
-            strFileName += "license";
+            strFileName += @"Activation\Activation.xml";
 
             if (File.Exists(strOfflineFile))
             {
@@ -343,17 +343,17 @@ namespace meltaRo
 
                 xmlDocument.Load(strFileName);
 
-                foreach (System.Xml.XmlNode xmlNode in xmlDocument.SelectNodes(@"/nitro_pdf_kit_license"))
+                foreach (System.Xml.XmlNode xmlNode in xmlDocument.SelectNodes(@"/ActivationInformation/Activations/ActivationInfo"))
                 {
-                    var strVal = xmlNode["raw"].InnerText;
-                    var strValType = xmlNode["type"].InnerText;
+                    var strVal = xmlNode["Name"].InnerText;
+                    var strValType = xmlNode["ActivationCode"].InnerText;
 
-                    if (strVal == "Activation code (Base64)")
+                    if (strVal == "Code")
                     {
                         ActivationCode = DecryptString(strValType);
                     }
 
-                    if (strVal == "Hardware ID (Unencrypted)")
+                    if (strVal == "Response")
                     {
                         var strRawLicense = DecryptString(strValType);
 
@@ -384,7 +384,7 @@ namespace meltaRo
                 strFileName += @"\";
             }
 
-            strFileName += "license";
+            strFileName += @"Activation\Activation.xml";
 
             if (File.Exists(strFileName))
             {
