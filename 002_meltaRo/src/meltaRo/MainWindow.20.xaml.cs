@@ -3,7 +3,6 @@ using FlashPageStore;
 using MessageBoardExport;
 using GifPageStore;
 using meltaRo.DataClass;
-using meltaRo.KeyValue;
 using System.Security.Cryptography;
 using DevExpress.Xpf.DocumentViewer;
 
@@ -26,7 +25,7 @@ namespace meltaRo
 
         internal static bool IsSharedItemReady(object item)
         {
-            return ((FlashPage)item).SaveFlash();
+            return ((FlashPage)item).Save();
         }
 
         internal static int TranslateGifIndex(object item, int value)

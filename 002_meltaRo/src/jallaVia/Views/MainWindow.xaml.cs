@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Management;
-using sscrypto;
 using System.Windows.Media;
 using FontFamily = System.Windows.Media.FontFamily;
 using System.Windows.Media.Animation;
@@ -192,7 +191,7 @@ namespace meltaRo
 
         private void OpenProjectFromDialog(object sender, ItemClickEventArgs o)
         {
-            if (AskSaveChanges() == MessageBoxResult.Cancel)
+            if (ConfirmSaveChanges() == MessageBoxResult.Cancel)
                 return;
 
             string _strInputFilePath = "";
