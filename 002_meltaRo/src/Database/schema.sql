@@ -70,7 +70,7 @@ CREATE TABLE IF NOT EXISTS flash (FlashID INTEGER, FlashName TEXT, PageID INTEGE
   BackColor TEXT, GradientColor1 TEXT, GradientColor2 TEXT, PictureFileName TEXT, BorderColor TEXT,
   BorderThickness INTEGER, CornerRadius REAL, BorderPadding REAL, BorderShadowEnabled INTEGER, BorderShadowDepth REAL,
   BorderShadowDirection REAL, BorderShadowColor TEXT, BorderShadowOpacity REAL, BorderShadowBlurRadius REAL,
-  FlashLeft INTEGER, FlashTop INTEGER, FlashWidth INTEGER, FlashHeight INTEGER, Angle REAL, TransitionID INTEGER, fltypenm TEXT, flname TEXT);
+  FlashLeft INTEGER, FlashTop INTEGER, FlashWidth INTEGER, FlashHeight INTEGER, Angle REAL, TransitionID INTEGER);
 
 CREATE TABLE IF NOT EXISTS pages (paid INTEGER, Pagetype TEXT);
 

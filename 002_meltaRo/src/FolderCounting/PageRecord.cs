@@ -197,7 +197,7 @@ namespace FolderCounting
             int count = 0;
             int column = 0;
 
-            string strSQL = "SELECT COUNT(*) as icount FROM tblpages WHERE FOLDER_ID = @name";
+            string strSQL = "SELECT COUNT(*) as icount FROM tblpages WHERE lower(PICTURE_FILENAME) = @name";
 
             SQLiteCommand command = meltaRo.App.Connection.CreateCommand();
             command.CommandText = strSQL;

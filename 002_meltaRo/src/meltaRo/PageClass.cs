@@ -145,7 +145,7 @@ namespace ButtonBuilding
 
             SQLite.SQLiteCommand command;
 
-            string sql = "select ButtonID from buttons where ButtonBarcode=@ButtonBarcode";
+            string sql = "select ButtonID from buttons where lower(PictureFileName)=@ButtonBarcode";
             command = new SQLite.SQLiteCommand(App.Connection);
             command.CommandText = sql;
             command.Parameters.AddWithValue("@ButtonBarcode", ButtonBarcode.ToLower());

@@ -71,7 +71,7 @@ namespace WebModels
         public bool FindPageByName(string name) {
             int columnIndex = 0;
             int id  = 0;
-            String sql = "Select ID from tblweb where Filename=@Filename";
+            String sql = "Select ID from tblweb where lower(PictureFileName)=@Filename";
             SQLiteCommand command = new SQLiteCommand(meltaRo.
 App.Connection);
             command.CommandText = sql;

@@ -79,7 +79,7 @@ namespace PictureBuilding
             PageIDOrdinal = 0;
             SqlString = "SELECT PageID" +
                         " FROM ssiPicture" +
-                        " WHERE PictureName= @PictureName";
+                        " WHERE lower(PictureFileName)= @PictureName";
 
             Command = new SQLiteCommand(App.Connection);
             Command.CommandText = SqlString;

@@ -214,7 +214,7 @@ namespace FlashPageStore
 		public bool TypeNameExists(string typeName)
 		{
 			int num = 0;
-			string text = "SELECT fltypenm FROM flash WHERE lower(Fltypenm)=@name;";
+			string text = "SELECT count(*) AS fltypenm FROM flash WHERE lower(FlashFileName)=@name;";
 			SQLiteCommand command = new SQLiteCommand(App.Connection);
 			command.CommandText = text;
 			command.Parameters.AddWithValue("@name", typeName.ToLower());
@@ -233,7 +233,7 @@ namespace FlashPageStore
 
 		public bool NameExists(string name)
 		{
-			string text = "SELECT flname FROM flash WHERE lower(Flname)=@name;";
+			string text = "SELECT count(*) AS flname FROM flash WHERE lower(PictureFileName)=@name;";
 			SQLiteCommand command = new SQLiteCommand(App.Connection);
 			command.CommandText = text;
 			command.Parameters.AddWithValue("@name", name.ToLower());
