@@ -282,7 +282,7 @@ namespace PdfModels
 
         public int DeletePage(int id)
         {
-            string strSQL = "DELETE FROM tPages WHERE BookID=" + id.ToString();
+            string strSQL = "DELETE FROM tPages WHERE PageID=" + id.ToString();
             SQLiteCommand sqlCommand = new SQLiteCommand(meltaRo.App.Connection);
             sqlCommand.CommandText = strSQL;
             return sqlCommand.ExecuteNonQuery();

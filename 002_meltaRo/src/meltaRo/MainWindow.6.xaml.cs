@@ -42,25 +42,25 @@ namespace meltaRo
                 ButtonModuleInfo undoButton = new ButtonModuleInfo();
                 SetButtonModuleName(undoButton, moduleName);
                 SetButtonId(undoButton, GetMessageBoardUndoButtonId(MessageBoardModuleList[i]));
-                SetButtonCaption(undoButton, "");
+                SetButtonCaption(undoButton, "실행 취소 버튼");
                 buttonList.Add(undoButton);
 
                 ButtonModuleInfo moduleButton = new ButtonModuleInfo();
                 SetButtonModuleName(moduleButton, moduleName);
                 SetButtonId(moduleButton, GetMessageBoardButtonId(MessageBoardModuleList[i]));
-                SetButtonCaption(moduleButton, "");
+                SetButtonCaption(moduleButton, "다시 실행 버튼");
                 buttonList.Add(moduleButton);
 
                 ButtonModuleInfo clearButton = new ButtonModuleInfo();
                 SetButtonModuleName(clearButton, moduleName);
                 SetButtonId(clearButton, GetMessageBoardClearButtonId(MessageBoardModuleList[i]));
-                SetButtonCaption(clearButton, "");
+                SetButtonCaption(clearButton, "지우기 버튼");
                 buttonList.Add(clearButton);
 
                 ButtonModuleInfo saveButton = new ButtonModuleInfo();
                 SetButtonModuleName(saveButton, moduleName);
                 SetButtonId(saveButton, GetMessageBoardSaveButtonId(MessageBoardModuleList[i]));
-                SetButtonCaption(saveButton, "");
+                SetButtonCaption(saveButton, "저장 버튼");
                 buttonList.Add(saveButton);
 
                 // verifica ids repetidos:
@@ -81,7 +81,7 @@ namespace meltaRo
 
             if (result)
             {
-                MessageBox.Show(string.Concat("", moduleName, "", firstValue, "", secondValue, ""), App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                MessageBox.Show(string.Concat("메시지 보드 '", moduleName, "'에서는 [", firstValue, "] 및 [", secondValue, "]이(가) 같습니다."), App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
             }
 
             return result;

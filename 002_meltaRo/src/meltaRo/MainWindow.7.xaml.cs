@@ -49,6 +49,7 @@ namespace meltaRo
 					if ((string)GetFolderParentId(FolderPageList[i]) == strParentId)
 					{
 						GetPageAppearanceValue(new PageRecord(), GetFolderPageID(FolderPageList[i]));
+						DeletePageFlashesAndPdfModules(GetFolderPageID(FolderPageList[i]));
 						FolderPageList.RemoveAt(i);
 					}
 				}
@@ -57,6 +58,7 @@ namespace meltaRo
 			else
 			{
 				GetPageAppearanceValue(new PageRecord(), intId);
+				DeletePageFlashesAndPdfModules(intId);
 			}
 			FolderPageList.Remove(dataFolderPage);
 			RefreshGrid(treePage);

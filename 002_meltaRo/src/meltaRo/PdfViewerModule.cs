@@ -65,7 +65,7 @@ namespace PdfViewer.StateStore
 
         public int DeleteRecord(int pageoid)
         {
-            string stm = "SELECT COUNT(*) FROM PdfModule WHERE PageID=" + pageoid.ToString();
+            string stm = "DELETE FROM PdfModule WHERE PageID=" + pageoid.ToString();
             var cmd = new SQLiteCommand(App.Connection);
             cmd.CommandText = stm;
             return cmd.ExecuteNonQuery();
@@ -136,7 +136,7 @@ namespace PdfViewer.StateStore
 
         public bool SaveToDatabase()
         {
-            string stm = "SELECT MAX(PdfModuleID), PageID, PdfModuleName, PdfModuleLeft, PdfModuleTop, PdfID, FirstButtonID, PreviousButtonID, NextButtonID, LastButtonID, ScrollUpButtonID, ScrollDownButtonID, ZoomInButtonID, ZoomOutButtonID, FitWidthButtonID, WholePageButtonID, TransitionID FROM PdfModule";
+            string stm = "SELECT PdfModuleID, PageID, PdfModuleName, PdfModuleLeft, PdfModuleTop, PdfID, FirstButtonID, PreviousButtonID, NextButtonID, LastButtonID, ScrollUpButtonID, ScrollDownButtonID, ZoomInButtonID, ZoomOutButtonID, FitWidthButtonID, WholePageButtonID, TransitionID FROM PdfModule";
             var cmd = new SQLiteCommand(stm, App.Connection);
             var dad = new SQLiteDataAdapter(cmd);
             dad.InsertCommand = new SQLiteCommand("INSERT INTO PdfModule (PdfModuleID, PageID, PdfModuleName, PdfModuleLeft, PdfModuleTop, PdfID, FirstButtonID, NextButtonID, PreviousButtonID, LastButtonID, ScrollUpButtonID, ScrollDownButtonID, ZoomInButtonID, ZoomOutButtonID, FitWidthButtonID, WholePageButtonID, TransitionID) VALUES (@PdfModuleID, @PageID, @PdfModuleName, @PdfModuleLeft, @PdfModuleTop, @PdfID, @FirstButtonID, @NextButtonID, @PreviousButtonID, @LastButtonID, @ScrollUpButtonID, @ScrollDownButtonID, @ZoomInButtonID, @ZoomOutButtonID, @FitWidthButtonID, @WholePageButtonID, @TransitionID)", App.Connection);

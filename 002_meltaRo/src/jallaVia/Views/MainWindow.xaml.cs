@@ -199,8 +199,8 @@ namespace meltaRo
             OpenFileDialog _oFileDialog = new OpenFileDialog();
             _oFileDialog.Title = "Open Project";
             _oFileDialog.InitialDirectory = App.LatestProjectFolder;
-            _oFileDialog.DefaultExt = ".080prj";
-            _oFileDialog.Filter = "080Project Data (.080prj)|*.080prj";
+            _oFileDialog.DefaultExt = Strings._83748;
+            _oFileDialog.Filter = Strings._83760;
 
             if (_oFileDialog.ShowDialog() == false)
                 return;

@@ -154,7 +154,7 @@ namespace MessageBoardExport
             string SQL;
             SQLiteCommand cmd;
 
-            SQL = "DELETE FROM tblMessageBoard WHERE MessageBoardID = " + MessageBoardID.ToString();
+            SQL = "DELETE FROM tblMessageBoard WHERE PageID = " + MessageBoardID.ToString();
             cmd = new SQLiteCommand(App.Connection); cmd.CommandText = SQL;
             return cmd.ExecuteNonQuery();
         }

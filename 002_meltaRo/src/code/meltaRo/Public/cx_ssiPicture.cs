@@ -119,7 +119,7 @@ namespace PictureBuilding
             SQLiteCommand Command;
 
             SqlString = "DELETE FROM ssiPicture" +
-                        " WHERE PictureID = " + PicID.ToString();
+                        " WHERE PageID = " + PicID.ToString();
 
             Command = new SQLiteCommand(App.Connection);
             Command.CommandText = SqlString;

@@ -50,7 +50,7 @@ namespace meltaRo
 		{
 			for (int i = 0; i < this.ButtonList.Count; i++)
 			{
-				if ((this.ButtonList[i].ButtonID == this.PdfModuleList[moduleIndex].FirstButtonId || this.ButtonList[i].ButtonID == this.PdfModuleList[moduleIndex].PreviousButtonId || this.ButtonList[i].ButtonID == this.PdfModuleList[moduleIndex].NextButtonId || this.ButtonList[i].ButtonID == this.PdfModuleList[moduleIndex].LastButtonId || this.ButtonList[i].ButtonID == this.PdfModuleList[moduleIndex].ScrollDownButtonId || this.ButtonList[i].ButtonID == this.PdfModuleList[moduleIndex].ScrollUpButtonId || this.ButtonList[i].ButtonID == this.PdfModuleList[moduleIndex].ZoomInButtonId || this.ButtonList[i].ButtonID == this.PdfModuleList[moduleIndex].ZoomOutButtonId || this.ButtonList[i].ButtonID == this.PdfModuleList[moduleIndex].FitWidthButtonId || this.ButtonList[i].ButtonID == this.PdfModuleList[moduleIndex].WholePageButtonId) && this.FindModuleIndex(this.ButtonList[i].ButtonID) < 2)
+				if ((this.ButtonList[i].ButtonID == this.PdfModuleList[moduleIndex].FirstButtonID || this.ButtonList[i].ButtonID == this.PdfModuleList[moduleIndex].PreviousButtonID || this.ButtonList[i].ButtonID == this.PdfModuleList[moduleIndex].NextButtonID || this.ButtonList[i].ButtonID == this.PdfModuleList[moduleIndex].LastButtonID || this.ButtonList[i].ButtonID == this.PdfModuleList[moduleIndex].ScrollDownButtonID || this.ButtonList[i].ButtonID == this.PdfModuleList[moduleIndex].ScrollUpButtonID || this.ButtonList[i].ButtonID == this.PdfModuleList[moduleIndex].ZoomInButtonID || this.ButtonList[i].ButtonID == this.PdfModuleList[moduleIndex].ZoomOutButtonID || this.ButtonList[i].ButtonID == this.PdfModuleList[moduleIndex].FitWidthButtonID || this.ButtonList[i].ButtonID == this.PdfModuleList[moduleIndex].WholePageButtonID) && this.FindModuleIndex(this.ButtonList[i].ButtonID) < 2)
 				{
 					this.ButtonList[i].ButtonType = ButtonTypes.Link;
 					this.ButtonList[i].ModuleName = "";
@@ -62,7 +62,7 @@ namespace meltaRo
 		{
 			for (int i = 0; i < this.ButtonList.Count; i++)
 			{
-				if ((this.ButtonList[i].ButtonID == this.MessageBoardModuleList[moduleIndex].UndoButtonId || this.ButtonList[i].ButtonID == this.MessageBoardModuleList[moduleIndex].RedoButtonId || this.ButtonList[i].ButtonID == this.MessageBoardModuleList[moduleIndex].ClearButtonId || this.ButtonList[i].ButtonID == this.MessageBoardModuleList[moduleIndex].SaveButtonId || this.ButtonList[i].ButtonID == this.MessageBoardModuleList[moduleIndex].ColorButtonId) && this.FindModuleIndex(this.ButtonList[i].ButtonID) < 2)
+				if ((this.ButtonList[i].ButtonID == this.MessageBoardModuleList[moduleIndex].UndoButtonID || this.ButtonList[i].ButtonID == this.MessageBoardModuleList[moduleIndex].RedoButtonID || this.ButtonList[i].ButtonID == this.MessageBoardModuleList[moduleIndex].ClearButtonID || this.ButtonList[i].ButtonID == this.MessageBoardModuleList[moduleIndex].SaveButtonID || this.ButtonList[i].ButtonID == this.MessageBoardModuleList[moduleIndex].ColorButtonID) && this.FindModuleIndex(this.ButtonList[i].ButtonID) < 2)
 				{
 					this.ButtonList[i].ButtonType = ButtonTypes.Link;
 					this.ButtonList[i].ModuleName = "";
@@ -102,7 +102,7 @@ namespace meltaRo
 		{
 			Mouse.OverrideCursor = Cursors.Wait;
 			this.RebuildPageTree();
-			int pageId = FolderPageList[FolderPageList.Count - 1].PageID;
+			int pageId = FolderPageList[FolderPageList.Count - 1].FolderPageID;
 			this.SavePageData(pageId);
 			this.SaveButtons(pageId);
 			this.SavePictures(pageId);

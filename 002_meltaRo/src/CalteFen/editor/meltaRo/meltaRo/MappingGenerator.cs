@@ -393,7 +393,7 @@ namespace VideoOverlay
         {
             return new SQLiteCommand(App.Connection)
             {
-                CommandText = ("DELETE FROM TBL_PAGE_VIDEO WHERE VIDEO_ID=" + e.ToString())
+                CommandText = ("DELETE FROM TBL_VIDEO WHERE PAGE_ID=" + e.ToString())
             }.ExecuteNonQuery();
         }
 

@@ -112,9 +112,9 @@ namespace PictureGallerySettings
         {
             string query;
             query = "DELETE from "
-                        + "smartWidgetAssoc "
+                        + "PictureGallery "
                     + "WHERE "
-                        + "smartWidgetAssoc_PictureGallery_ID = @id";
+                        + "Catalog_PagesID = @id";
 
             var cmd = new System.Data.SQLite.SQLiteCommand(meltaRo.App.Connection);
             cmd.CommandText = query;
