@@ -1,4 +1,6 @@
 using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media;
 using meltaRo.DataClass;
 
 namespace meltaRo
@@ -6,6 +8,8 @@ namespace meltaRo
     /// <summary>
     /// Saving a page's GIFs, message boards and modules (Save, page clone): like SavePictures ... SaveFlashes, each
     /// routine deletes the page's rows and writes the page's list again through its record class.
+    /// Loading a page's videos, web pages, PDF documents, message boards and picture gallery modules (page selection):
+    /// like RebuildButtons ... RebuildTextBlocks, each routine reads the page's rows into its list and draws them.
     /// </summary>
     public partial class MainWindow : Window
     {
@@ -228,6 +232,247 @@ namespace meltaRo
                 SetMessageBoardTransitionId(moduleData, GetMessageBoardTransitionId2(module));
                 IsMessageBoardFlagSet(moduleData);
             }
+        }
+
+        /// <summary>
+        /// Reloads the videos of the given page
+        /// </summary>
+        private void RebuildVideos(int pageid)
+        {
+            VideoOverlay.VideoOverlayRecord record = new VideoOverlay.VideoOverlayRecord();
+            record.OpenPageReader(pageid);
+            while (record.ReadRecord())
+            {
+                VideoData video = new VideoData();
+                video.VideoID = record.VideoID;
+                video.VideoName = record.VideoName;
+                video.PageID = record.PageID;
+                video.VideoFileName = record.VideoFileName;
+                video.LoopPlay = record.LoopPlay;
+                video.TransitionID = record.TransitionID;
+                video.BorderColorString = record.BorderColor;
+                video.BorderThickness = record.BorderThickness;
+                video.CornerRadius = record.CornerRadius;
+                video.VideoLeft = record.VideoLeft;
+                video.VideoTop = record.VideoTop;
+                video.VideoWidth = record.VideoWidth;
+                video.VideoHeight = record.VideoHeight;
+                video.Angle = record.Angle;
+                video.BorderShadowEnabled = record.BorderShadowEnabled;
+                video.BorderShadowDepth = record.BorderShadowDepth;
+                video.BorderShadowDirection = record.BorderShadowDirection;
+                video.BorderShadowColorString = record.BorderShadowColor;
+                video.BorderShadowOpacity = record.BorderShadowOpacity;
+                video.BorderShadowBlurRadius = record.BorderShadowBlurRadius;
+                VideoList.Add(video);
+                BuildVideoItems();
+            }
+            record.CloseReaderIfOpen();
+        }
+
+        /// <summary>
+        /// Reloads the web pages of the given page
+        /// </summary>
+        private void RebuildWebs(int pageid)
+        {
+            WebModels.PageSettingsRecord record = new WebModels.PageSettingsRecord();
+            record.LoadPageById(pageid);
+            while (record.LoadFromReader())
+            {
+                WebData web = new WebData();
+                web.WebID = record.WebID;
+                web.WebName = record.WebName;
+                web.PageID = record.PageID;
+                web.URL = record.URL;
+                web.BackMode = (ElementBackModes)record.BackMode;
+                web.BackColorString = record.BackColor;
+                web.GradientColorString1 = record.GradientColor1;
+                web.GradientColorString2 = record.GradientColor2;
+                web.PictureFileName = record.PictureFileName;
+                web.TransitionID = record.TransitionID;
+                web.BorderColorString = record.BorderColor;
+                web.BorderThickness = record.BorderThickness;
+                web.CornerRadius = record.CornerRadius;
+                web.BorderPadding = record.BorderPadding;
+                web.WebLeft = record.WebLeft;
+                web.WebTop = record.WebTop;
+                web.WebWidth = record.WebWidth;
+                web.WebHeight = record.WebHeight;
+                web.Angle = record.Angle;
+                web.BorderShadowEnabled = record.BorderShadowEnabled;
+                web.BorderShadowDepth = record.BorderShadowDepth;
+                web.BorderShadowDirection = record.BorderShadowDirection;
+                web.BorderShadowColorString = record.BorderShadowColor;
+                web.BorderShadowOpacity = record.BorderShadowOpacity;
+                web.BorderShadowBlurRadius = record.BorderShadowBlurRadius;
+                WebList.Add(web);
+                CreateWebElements();
+            }
+            record.CloseIfOpen();
+        }
+
+        /// <summary>
+        /// Reloads the PDF documents of the given page
+        /// </summary>
+        private void RebuildPdfs(int pageid)
+        {
+            PdfModels.PageSettingsStore record = new PdfModels.PageSettingsStore();
+            record.OpenPageReader(pageid);
+            while (record.LoadPageSettings())
+            {
+                PdfData pdf = new PdfData();
+                pdf.PdfID = record.PdfID;
+                pdf.PdfName = record.PdfName;
+                pdf.PageID = record.PageID;
+                pdf.PdfFileName = record.PdfFileName;
+                pdf.DefaultSize = (PdfDefaultSize)record.DefaultSize;
+                pdf.ShowBookmark = record.ShowBookmark;
+                pdf.ShowThumbnail = record.ShowThumbnail;
+                pdf.ZoomIncrement = record.ZoomIncrement;
+                pdf.BackMode = (ElementBackModes)record.BackMode;
+                pdf.BackColorString = record.BackColor;
+                pdf.GradientColorString1 = record.GradientColor1;
+                pdf.GradientColorString2 = record.GradientColor2;
+                pdf.PictureFileName = record.PictureFileName;
+                pdf.TransitionID = record.TransitionID;
+                pdf.BorderColorString = record.BorderColor;
+                pdf.BorderThickness = record.BorderThickness;
+                pdf.CornerRadius = record.CornerRadius;
+                pdf.BorderPadding = record.BorderPadding;
+                pdf.PdfLeft = record.PdfLeft;
+                pdf.PdfTop = record.PdfTop;
+                pdf.PdfWidth = record.PdfWidth;
+                pdf.PdfHeight = record.PdfHeight;
+                pdf.Angle = record.Angle;
+                pdf.BorderShadowEnabled = record.BorderShadowEnabled;
+                pdf.BorderShadowDepth = record.BorderShadowDepth;
+                pdf.BorderShadowDirection = record.BorderShadowDirection;
+                pdf.BorderShadowColorString = record.BorderShadowColor;
+                pdf.BorderShadowOpacity = record.BorderShadowOpacity;
+                pdf.BorderShadowBlurRadius = record.BorderShadowBlurRadius;
+                PdfList.Add(pdf);
+                BuildPdfItems();
+            }
+            record.CloseReaderIfOpen();
+        }
+
+        /// <summary>
+        /// Reloads the message boards of the given page
+        /// </summary>
+        private void RebuildMessageBoards(int pageid)
+        {
+            MessageBoardExport.PageSettingsStore record = new MessageBoardExport.PageSettingsStore();
+            record.QueryPageById(pageid);
+            while (record.LoadFromReader())
+            {
+                MessageBoardData board = new MessageBoardData();
+                board.MessageBoardID = record.MessageBoardID;
+                board.MessageBoardName = record.MessageBoardName;
+                board.PageID = record.PageID;
+                board.OutputFolder = record.OutputFolder;
+                board.BackMode = (ElementBackModes)record.BackMode;
+                board.BackColorString = record.BackColor;
+                board.GradientColorString1 = record.GradientColor1;
+                board.GradientColorString2 = record.GradientColor2;
+                board.PictureFileName = record.PictureFileName;
+                board.TransitionID = record.TransitionID;
+                board.BorderColorString = record.BorderColor;
+                board.BorderThickness = record.BorderThickness;
+                board.CornerRadius = record.CornerRadius;
+                board.BorderPadding = record.BorderPadding;
+                board.MessageBoardLeft = record.MessageBoardLeft;
+                board.MessageBoardTop = record.MessageBoardTop;
+                board.MessageBoardWidth = record.MessageBoardWidth;
+                board.MessageBoardHeight = record.MessageBoardHeight;
+                board.Angle = record.Angle;
+                board.BorderShadowEnabled = record.BorderShadowEnabled;
+                board.BorderShadowDepth = record.BorderShadowDepth;
+                board.BorderShadowDirection = record.BorderShadowDirection;
+                board.BorderShadowColorString = record.BorderShadowColor;
+                board.BorderShadowOpacity = record.BorderShadowOpacity;
+                board.BorderShadowBlurRadius = record.BorderShadowBlurRadius;
+                board.UploadToFtpServer = record.UploadToFtpServer;
+                board.FtpServer = record.FtpServer;
+                board.FtpServerPath = record.FtpServerPath;
+                board.FtpUser = record.FtpUser;
+                board.FtpPassword = record.FtpPassword;
+                board.SendMail = record.SendMail;
+                board.SmtpServer = record.SmtpServer;
+                board.SmtpPort = record.SmtpPort;
+                board.SmtpUseEncryptedConnection = record.SmtpUseEncryptedConnection;
+                board.SmtpEncryptedConnectionType = record.SmtpEncryptedConnectionType;
+                board.SmtpUser = record.SmtpUser;
+                board.SmtpPassword = record.SmtpPassword;
+                board.FromAddress = record.FromAddress;
+                board.FromName = record.FromName;
+                board.ToAddress = record.ToAddress;
+                board.ToName = record.ToName;
+                board.Subject = record.Subject;
+                board.InkColorString = record.InkColor;
+                board.InkWidth = record.InkWidth;
+                MessageBoardList.Add(board);
+                BuildMessageBoardItems();
+            }
+            record.CloseIfOpen();
+        }
+
+        /// <summary>
+        /// Reloads the picture gallery modules of the given page, with their files, and draws them like the video gallery modules
+        /// </summary>
+        private void RebuildPictureGalleryModules(int pageid)
+        {
+            PictureGallerySettings.PictureGalleryModuleConfig record = new PictureGallerySettings.PictureGalleryModuleConfig();
+            record.OpenReader(pageid);
+            while (record.ReadRecord())
+            {
+                PictureGalleryModuleData module = new PictureGalleryModuleData();
+                module.PictureGalleryModuleID = record.PictureGalleryModuleID;
+                module.PictureGalleryModuleName = record.PictureGalleryModuleName;
+                module.PageID = record.PageID;
+                module.PictureGalleryModuleLeft = record.PictureGalleryModuleLeft;
+                module.PictureGalleryModuleTop = record.PictureGalleryModuleTop;
+                module.PictureID = record.PictureID;
+                module.FirstButtonID = record.FirstButtonID;
+                module.PreviousButtonID = record.PreviousButtonID;
+                module.NextButtonID = record.NextButtonID;
+                module.LastButtonID = record.LastButtonID;
+                module.TransitionID = record.TransitionID;
+                PictureGalleryModuleList.Add(module);
+
+                int i = PictureGalleryModuleList.Count - 1;
+                ResetPictureGalleryModule(i);
+
+                Border border = new Border();
+                border.Name = LookupString(84594) + module.PictureGalleryModuleID.ToString();
+                border.BorderBrush = Brushes.Black;
+                border.BorderThickness = new Thickness(1);
+                border.IsHitTestVisible = false;
+
+                DesignerItem item = new DesignerItem();
+                item.Content = border;
+                item.Name = LookupString(84650) + module.PictureGalleryModuleID.ToString();
+                item.ElementType = ElementTypes.PictureGalleryModule;
+                item.ElementID = module.PictureGalleryModuleID;
+                item.Width = 200;
+                item.Height = 100;
+                cvPage.Children.Add(item);
+                cvPage.RegisterName(item.Name, item);
+                cvPage.RegisterName(border.Name, border);
+                Canvas.SetLeft(item, module.PictureGalleryModuleLeft);
+                Canvas.SetTop(item, module.PictureGalleryModuleTop);
+
+                ElementData element = new ElementData();
+                element.ElementType = ElementTypes.PictureGalleryModule;
+                element.ElementZOrder = 0;
+                element.ElementID = module.PictureGalleryModuleID;
+                element.ElementItemString = module.PictureGalleryModuleName;
+                element.IsSelected = false;
+                ElementList.Add(element);
+
+                RenderModuleThumbnail(border.Name, "", module.PictureGalleryModuleName);
+                ApplyPictureGalleryModuleButtons(module.PictureGalleryModuleID, module.PictureGalleryModuleName);
+            }
+            record.CloseReaderIfOpen();
         }
 
         // A deleted page's Flash movies and PDF modules (PageRecord.RunStatement deletes the other element rows).

@@ -74,8 +74,13 @@ namespace meltaRo
             this.RebuildButtons(this.selectedIndex);
             this.RebuildPictures(this.selectedIndex);
             this.RebuildTextBlocks(this.selectedIndex);
+            this.RebuildVideos(this.selectedIndex);
+            this.RebuildWebs(this.selectedIndex);
+            this.RebuildPdfs(this.selectedIndex);
             this.RebuildFlashItems(this.selectedIndex);
             this.RebuildGifItems(this.selectedIndex);
+            this.RebuildMessageBoards(this.selectedIndex);
+            this.RebuildPictureGalleryModules(this.selectedIndex);
             this.DrawVideoGalleryModules(this.selectedIndex);
             this.DrawWebModules(this.selectedIndex);
             this.RebuildPdfModuleItems(this.selectedIndex);
