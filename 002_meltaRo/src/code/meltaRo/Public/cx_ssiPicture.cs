@@ -79,7 +79,7 @@ namespace PictureBuilding
             PageIDOrdinal = 0;
             SqlString = "SELECT PageID" +
                         " FROM ssiPicture" +
-                        " WHERE PictureName= @PictureName";
+                        " WHERE lower(PictureFileName)= @PictureName";
 
             Command = new SQLiteCommand(App.Connection);
             Command.CommandText = SqlString;
@@ -119,7 +119,7 @@ namespace PictureBuilding
             SQLiteCommand Command;
 
             SqlString = "DELETE FROM ssiPicture" +
-                        " WHERE PictureID = " + PicID.ToString();
+                        " WHERE PageID = " + PicID.ToString();
 
             Command = new SQLiteCommand(App.Connection);
             Command.CommandText = SqlString;

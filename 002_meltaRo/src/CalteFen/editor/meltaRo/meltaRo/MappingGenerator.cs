@@ -345,7 +345,7 @@ namespace VideoOverlay
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void OpenPageReader(int e)
         {
-            string currentCommandText = "DELETE FROM `TBL_VIDEO` WHERE (`ID`=" + e.ToString() + ")";
+            string currentCommandText = "SELECT * FROM `TBL_VIDEO` WHERE (`PAGE_ID`=" + e.ToString() + ")";
             SQLiteCommand cmdDel = new SQLiteCommand(App.Connection);
             cmdDel.CommandText = currentCommandText;
             this.reader = (object)cmdDel.ExecuteReader();
@@ -393,7 +393,7 @@ namespace VideoOverlay
         {
             return new SQLiteCommand(App.Connection)
             {
-                CommandText = ("DELETE FROM TBL_PAGE_VIDEO WHERE VIDEO_ID=" + e.ToString())
+                CommandText = ("DELETE FROM TBL_VIDEO WHERE PAGE_ID=" + e.ToString())
             }.ExecuteNonQuery();
         }
 
