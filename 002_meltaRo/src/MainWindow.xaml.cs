@@ -25,7 +25,7 @@ namespace meltaRo
                 return;
             }
 
-            if (MessageBox.Show("{ADD_PDF_MODULE_PROMPT}", App.Title, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No)
+            if (MessageBox.Show("PDF 모듈용 PDF 요소와 버튼을 자동으로 추가할까요?", App.Title, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No)
             {
                 return;
             }
@@ -44,7 +44,7 @@ namespace meltaRo
             {
                 PdfModuleList[PdfModuleList.Count - 1].PdfID = PdfList[PdfList.Count - 1].PdfID;
 
-                var container = FindName("{PDF_ELEMENT_PREFIX}" + PdfList[PdfList.Count - 1].PdfID.ToString()) as ContentControl;
+                var container = FindName("designerItemPdf" + PdfList[PdfList.Count - 1].PdfID.ToString()) as ContentControl;
                 if (container != null)
                 {
                     if (container.Width > 640)
@@ -65,44 +65,44 @@ namespace meltaRo
             }
 
             DoAddButton(x, y);
-            SetButtonText(ButtonList.Count - 1, "{PDF_MODULE_BUTTON_1}");
-            PdfModuleList[PdfModuleList.Count - 1].Button1Id = ButtonList[ButtonList.Count - 1].ButtonID;
+            SetButtonText(ButtonList.Count - 1, "맨 앞");
+            PdfModuleList[PdfModuleList.Count - 1].FirstButtonID = ButtonList[ButtonList.Count - 1].ButtonID;
 
             x += ButtonList[ButtonList.Count - 1].ButtonWidth + 20;
             DoAddButton(x, y);
-            SetButtonText(ButtonList.Count - 1, "{PDF_MODULE_BUTTON_2}");
-            PdfModuleList[PdfModuleList.Count - 1].Button2Id = ButtonList[ButtonList.Count - 1].ButtonID;
+            SetButtonText(ButtonList.Count - 1, "이전");
+            PdfModuleList[PdfModuleList.Count - 1].PreviousButtonID = ButtonList[ButtonList.Count - 1].ButtonID;
 
             x += ButtonList[ButtonList.Count - 1].ButtonWidth + 20;
             DoAddButton(x, y);
-            SetButtonText(ButtonList.Count - 1, "{PDF_MODULE_BUTTON_3}");
-            PdfModuleList[PdfModuleList.Count - 1].Button3Id = ButtonList[ButtonList.Count - 1].ButtonID;
+            SetButtonText(ButtonList.Count - 1, "다음");
+            PdfModuleList[PdfModuleList.Count - 1].NextButtonID = ButtonList[ButtonList.Count - 1].ButtonID;
 
             x += ButtonList[ButtonList.Count - 1].ButtonWidth + 20;
             DoAddButton(x, y);
-            SetButtonText(ButtonList.Count - 1, "{PDF_MODULE_BUTTON_4}");
-            PdfModuleList[PdfModuleList.Count - 1].Button4Id = ButtonList[ButtonList.Count - 1].ButtonID;
+            SetButtonText(ButtonList.Count - 1, "맨 뒤");
+            PdfModuleList[PdfModuleList.Count - 1].LastButtonID = ButtonList[ButtonList.Count - 1].ButtonID;
 
             x = ButtonList[ButtonList.Count - 4].ButtonLeft;
             y += ButtonList[ButtonList.Count - 1].ButtonHeight + 20;
             DoAddButton(x, y);
-            SetButtonText(ButtonList.Count - 1, "{PDF_MODULE_BUTTON_5}");
-            PdfModuleList[PdfModuleList.Count - 1].Button5Id = ButtonList[ButtonList.Count - 1].ButtonID;
+            SetButtonText(ButtonList.Count - 1, "위로");
+            PdfModuleList[PdfModuleList.Count - 1].ScrollUpButtonID = ButtonList[ButtonList.Count - 1].ButtonID;
 
             x += ButtonList[ButtonList.Count - 1].ButtonWidth + 20;
             DoAddButton(x, y);
-            SetButtonText(ButtonList.Count - 1, "{PDF_MODULE_BUTTON_6}");
-            PdfModuleList[PdfModuleList.Count - 1].Button6Id = ButtonList[ButtonList.Count - 1].ButtonID;
+            SetButtonText(ButtonList.Count - 1, "아래");
+            PdfModuleList[PdfModuleList.Count - 1].ScrollDownButtonID = ButtonList[ButtonList.Count - 1].ButtonID;
 
             x += ButtonList[ButtonList.Count - 1].ButtonWidth + 20;
             DoAddButton(x, y);
-            SetButtonText(ButtonList.Count - 1, "{PDF_MODULE_BUTTON_7}");
-            PdfModuleList[PdfModuleList.Count - 1].Button7Id = ButtonList[ButtonList.Count - 1].ButtonID;
+            SetButtonText(ButtonList.Count - 1, "확대");
+            PdfModuleList[PdfModuleList.Count - 1].ZoomInButtonID = ButtonList[ButtonList.Count - 1].ButtonID;
 
             x += ButtonList[ButtonList.Count - 1].ButtonWidth + 20;
             DoAddButton(x, y);
-            SetButtonText(ButtonList.Count - 1, "{PDF_MODULE_BUTTON_8}");
-            PdfModuleList[PdfModuleList.Count - 1].Button8Id = ButtonList[ButtonList.Count - 1].ButtonID;
+            SetButtonText(ButtonList.Count - 1, "축소");
+            PdfModuleList[PdfModuleList.Count - 1].ZoomOutButtonID = ButtonList[ButtonList.Count - 1].ButtonID;
 
             LinkPdfModuleButtons(PdfModuleList[PdfModuleList.Count - 1].PdfModuleID, PdfModuleList[PdfModuleList.Count - 1].PdfModuleName);
 
@@ -130,7 +130,7 @@ namespace meltaRo
                 return;
             }
 
-            if (MessageBox.Show("{ADD_MESSAGE_BOARD_MODULE_PROMPT}", App.Title, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No)
+            if (MessageBox.Show("메시지 보드 모듈용 메시지 보드와 버튼을 자동으로 추가할까요?", App.Title, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No)
             {
                 return;
             }
@@ -149,7 +149,7 @@ namespace meltaRo
             {
                 MessageBoardModuleList[MessageBoardModuleList.Count - 1].MessageBoardID = MessageBoardList[MessageBoardList.Count - 1].MessageBoardID;
 
-                var container = FindName("{MESSAGE_BOARD_ELEMENT_PREFIX}" + MessageBoardList[MessageBoardList.Count - 1].MessageBoardID.ToString()) as ContentControl;
+                var container = FindName("designerItemMessageBoard" + MessageBoardList[MessageBoardList.Count - 1].MessageBoardID.ToString()) as ContentControl;
                 if (container != null)
                 {
                     if (container.Width > 640)
@@ -170,23 +170,23 @@ namespace meltaRo
             }
 
             DoAddButton(x, y);
-            SetButtonText(ButtonList.Count - 1, "{MESSAGE_BOARD_MODULE_BUTTON_1}");
-            MessageBoardModuleList[MessageBoardModuleList.Count - 1].Button1Id = ButtonList[ButtonList.Count - 1].ButtonID;
+            SetButtonText(ButtonList.Count - 1, "실행 취소");
+            MessageBoardModuleList[MessageBoardModuleList.Count - 1].UndoButtonID = ButtonList[ButtonList.Count - 1].ButtonID;
 
             x += ButtonList[ButtonList.Count - 1].ButtonWidth + 20;
             DoAddButton(x, y);
-            SetButtonText(ButtonList.Count - 1, "{MESSAGE_BOARD_MODULE_BUTTON_2}");
-            MessageBoardModuleList[MessageBoardModuleList.Count - 1].Button2Id = ButtonList[ButtonList.Count - 1].ButtonID;
+            SetButtonText(ButtonList.Count - 1, "다시 실행");
+            MessageBoardModuleList[MessageBoardModuleList.Count - 1].RedoButtonID = ButtonList[ButtonList.Count - 1].ButtonID;
 
             x += ButtonList[ButtonList.Count - 1].ButtonWidth + 20;
             DoAddButton(x, y);
-            SetButtonText(ButtonList.Count - 1, "{MESSAGE_BOARD_MODULE_BUTTON_3}");
-            MessageBoardModuleList[MessageBoardModuleList.Count - 1].Button3Id = ButtonList[ButtonList.Count - 1].ButtonID;
+            SetButtonText(ButtonList.Count - 1, "지우기");
+            MessageBoardModuleList[MessageBoardModuleList.Count - 1].ClearButtonID = ButtonList[ButtonList.Count - 1].ButtonID;
 
             x += ButtonList[ButtonList.Count - 1].ButtonWidth + 20;
             DoAddButton(x, y);
-            SetButtonText(ButtonList.Count - 1, "{MESSAGE_BOARD_MODULE_BUTTON_4}");
-            MessageBoardModuleList[MessageBoardModuleList.Count - 1].Button4Id = ButtonList[ButtonList.Count - 1].ButtonID;
+            SetButtonText(ButtonList.Count - 1, "저장");
+            MessageBoardModuleList[MessageBoardModuleList.Count - 1].SaveButtonID = ButtonList[ButtonList.Count - 1].ButtonID;
 
             LinkMessageBoardButtons(MessageBoardModuleList[MessageBoardModuleList.Count - 1].MessageBoardModuleID, MessageBoardModuleList[MessageBoardModuleList.Count - 1].MessageBoardModuleName);
 
@@ -205,7 +205,7 @@ namespace meltaRo
         }
         private void SetButtonText(int index, string text)
         {
-            string name = "{BUTTON_TEXT_PREFIX}" + ButtonList[index].ButtonID.ToString();
+            string name = "textButton" + ButtonList[index].ButtonID.ToString();
 
             var textBlock = FindName(name) as TextBlock;
             if (textBlock == null)
@@ -220,14 +220,14 @@ namespace meltaRo
         {
             for (int i = 0; i < VideoList.Count; i++)
             {
-                if (VideoList[i].Media == null)
+                if (VideoList[i].VideoPlayer == null)
                 {
                     continue;
                 }
 
-                VideoList[i].Title = VideoList[i].Media.Title;
-                VideoList[i].Duration = VideoList[i].Media.Duration;
-                VideoList[i].Thumbnail = VideoList[i].Media.Thumbnail;
+                VideoList[i].OriginalWidth = VideoList[i].VideoPlayer.NaturalVideoWidth;
+                VideoList[i].OriginalDuration = VideoList[i].VideoPlayer.NaturalDuration;
+                VideoList[i].OriginalHeight = VideoList[i].VideoPlayer.NaturalVideoHeight;
             }
         }
     }

@@ -63,28 +63,28 @@ namespace meltaRo
 
             PdfModuleList.Add(new PdfModuleData()
             {
-                SortNumber = pflId,
+                PdfModuleID = pflId,
                 PdfModuleName = Path,
-                PageIndex = selectedIndex,
-                Width = 100,
-                Height = 100,
-                PdfModuleLeft = -1,
-                PdfModuleTop = -1,
-                Right = -1,
-                Bottom = -1,
-                DisplaySec = -1,
-                TbSyncDisplaySec = -1,
-                LeftSource = -1,
-                TopSource = -1,
-                RightSource = -1,
-                BottomSource = -1,
-                StartPage = -1,
-                DisplayCorrect = 0
+                PageID = selectedIndex,
+                PdfModuleLeft = 100,
+                PdfModuleTop = 100,
+                PdfID = -1,
+                FirstButtonID = -1,
+                PreviousButtonID = -1,
+                NextButtonID = -1,
+                LastButtonID = -1,
+                ScrollUpButtonID = -1,
+                ScrollDownButtonID = -1,
+                ZoomInButtonID = -1,
+                ZoomOutButtonID = -1,
+                FitWidthButtonID = -1,
+                WholePageButtonID = -1,
+                TransitionID = 0
             });
             Age = PdfModuleList.Count - 1;
 
             newBorder = new Border();
-            newBorder.Name = "PdfBorder" + pflId.ToString();
+            newBorder.Name = "borderPdfModule" + pflId.ToString();
             newBorder.BorderBrush = new SolidColorBrush(Colors.Black);
             newBorder.BorderThickness = new Thickness(1);
             newBorder.IsHitTestVisible = false;
@@ -95,11 +95,11 @@ namespace meltaRo
             newDesignerItem.Height = 100;
             newDesignerItem.ElementType = ElementTypes.PdfModule;
             newDesignerItem.ElementID = pflId;
-            newDesignerItem.Name = "PdfItem" + pflId.ToString();
+            newDesignerItem.Name = "designerItemPdfModule" + pflId.ToString();
             cvPage.Children.Add(newDesignerItem);
-            Canvas.SetLeft(newDesignerItem, PdfModuleList[Age].X);
-            Canvas.SetTop(newDesignerItem, PdfModuleList[Age].Y);
-            newDesignerItem.ParentID = ElementList.Count;
+            Canvas.SetLeft(newDesignerItem, PdfModuleList[Age].PdfModuleLeft);
+            Canvas.SetTop(newDesignerItem, PdfModuleList[Age].PdfModuleTop);
+            System.Windows.Controls.Panel.SetZIndex(newDesignerItem, ElementList.Count);
             cvPage.DeselectAll();
             newDesignerItem.IsSelected = true;
             cvPage.RegisterName(newDesignerItem.Name, newDesignerItem);
@@ -109,10 +109,10 @@ namespace meltaRo
             ElementList.Add(new ElementData()
             {
                 ElementType = ElementTypes.PdfModule,
-                ParentID = ElementList.Count,
-                SortNumber = pflId,
-                ElementPath = Name,
-                NameEnabled = true
+                ElementZOrder = ElementList.Count,
+                ElementID = pflId,
+                ElementItemString = Name,
+                IsSelected = true
             });
             cmbElement.SelectedIndex = ElementList.Count - 1;
 
@@ -163,23 +163,23 @@ namespace meltaRo
 
             MessageBoardModuleList.Add(new MessageBoardModuleData()
             {
-                SortNumber = pflId,
+                MessageBoardModuleID = pflId,
                 MessageBoardModuleName = Path,
-                PageIndex = selectedIndex,
-                Width = 100,
-                Height = 100,
-                MessageBoardModuleLeft = -1,
-                MessageBoardModuleTop = -1,
-                Right = -1,
-                Bottom = -1,
-                DisplaySec = -1,
-                TbSyncDisplaySec = -1,
-                DisplayCorrect = 0
+                PageID = selectedIndex,
+                MessageBoardModuleLeft = 100,
+                MessageBoardModuleTop = 100,
+                MessageBoardID = -1,
+                UndoButtonID = -1,
+                RedoButtonID = -1,
+                ClearButtonID = -1,
+                SaveButtonID = -1,
+                ColorButtonID = -1,
+                TransitionID = 0
             });
             Age = MessageBoardModuleList.Count - 1;
 
             newBorder = new Border();
-            newBorder.Name = "MsgBorder" + pflId.ToString();
+            newBorder.Name = "borderMessageBoardModule" + pflId.ToString();
             newBorder.BorderBrush = new SolidColorBrush(Colors.Black);
             newBorder.BorderThickness = new Thickness(1);
             newBorder.IsHitTestVisible = false;
@@ -190,11 +190,11 @@ namespace meltaRo
             newDesignerItem.Height = 100;
             newDesignerItem.ElementType = ElementTypes.MessageBoardModule;
             newDesignerItem.ElementID = pflId;
-            newDesignerItem.Name = "MsgItem" + pflId.ToString();
+            newDesignerItem.Name = "designerItemMessageBoardModule" + pflId.ToString();
             cvPage.Children.Add(newDesignerItem);
-            Canvas.SetLeft(newDesignerItem, MessageBoardModuleList[Age].X);
-            Canvas.SetTop(newDesignerItem, MessageBoardModuleList[Age].Y);
-            newDesignerItem.ParentID = ElementList.Count;
+            Canvas.SetLeft(newDesignerItem, MessageBoardModuleList[Age].MessageBoardModuleLeft);
+            Canvas.SetTop(newDesignerItem, MessageBoardModuleList[Age].MessageBoardModuleTop);
+            System.Windows.Controls.Panel.SetZIndex(newDesignerItem, ElementList.Count);
             cvPage.DeselectAll();
             newDesignerItem.IsSelected = true;
             cvPage.RegisterName(newDesignerItem.Name, newDesignerItem);
@@ -204,10 +204,10 @@ namespace meltaRo
             ElementList.Add(new ElementData()
             {
                 ElementType = ElementTypes.MessageBoardModule,
-                ParentID = ElementList.Count,
-                SortNumber = pflId,
-                ElementPath = Name,
-                NameEnabled = true
+                ElementZOrder = ElementList.Count,
+                ElementID = pflId,
+                ElementItemString = Name,
+                IsSelected = true
             });
             cmbElement.SelectedIndex = ElementList.Count - 1;
 
@@ -243,7 +243,7 @@ namespace meltaRo
                     new Pen(),
                     new Rect(0, 0, 198, 98));
 
-                imgFile = new BitmapImage(new Uri("Resources/System/PdfIcon.png,", UriKind.Relative));
+                imgFile = new BitmapImage(new Uri("Resources/System/PdfIcon.png", UriKind.Relative));
                 drawingContext.DrawImage(imgFile, new Rect(2, 2, 24, 24));
 
                 formattedText = new FormattedText(

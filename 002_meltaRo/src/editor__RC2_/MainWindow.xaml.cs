@@ -44,7 +44,6 @@ namespace meltaRo
                             BackColor = source.BackColor,
                             GradientColor1 = source.GradientColor1,
                             GradientColor2 = source.GradientColor2,
-                            GradientDirection = source.GradientDirection,
                             BorderColor = source.BorderColor,
                             BorderThickness = source.BorderThickness,
                             CornerRadius = source.CornerRadius,
@@ -70,7 +69,6 @@ namespace meltaRo
                             ButtonTop = source.ButtonTop + 20d,
                             ButtonWidth = source.ButtonWidth,
                             ButtonHeight = source.ButtonHeight,
-                            ZIndex = source.ZIndex,
                             TransitionID = source.TransitionID,
                         });
                         BuildButtonElements();
@@ -80,8 +78,8 @@ namespace meltaRo
                 else
                 {
                     var record = new ButtonBuilding.ButtonRecord();
-                    record.Load(activationState.ElementId, activationState.ElementKey);
-                    found = record.Read();
+                    record.LoadButtonAt(activationState.ElementId, activationState.ElementKey);
+                    found = record.ReadButtonFields();
                     if (found)
                     {
                         ButtonList.Add(new ButtonData()
@@ -90,12 +88,11 @@ namespace meltaRo
                             PageID = currentPage.PageID,
                             ButtonName = record.ButtonName,
                             ButtonType = ButtonTypes.Link,
-                            LinkToPageID = record.LinkToPageId,
+                            LinkToPageID = record.LinkToPageID,
                             BackMode = (ElementBackModes)record.BackMode,
                             BackColor = (Color)ColorConverter.ConvertFromString(record.BackColor),
                             GradientColor1 = (Color)ColorConverter.ConvertFromString(record.GradientColor1),
                             GradientColor2 = (Color)ColorConverter.ConvertFromString(record.GradientColor2),
-                            GradientDirection = record.GradientDirection,
                             BorderColor = (Color)ColorConverter.ConvertFromString(record.BorderColor),
                             BorderThickness = record.BorderThickness,
                             CornerRadius = record.CornerRadius,
@@ -117,17 +114,16 @@ namespace meltaRo
                             TextShadowColor = (Color)ColorConverter.ConvertFromString(record.TextShadowColor),
                             TextShadowOpacity = record.TextShadowOpacity,
                             TextShadowBlurRadius = record.TextShadowBlurRadius,
-                            ButtonLeft = record.Left,
-                            ButtonTop = record.Top,
-                            ButtonWidth = record.Width,
-                            ButtonHeight = record.Height,
-                            ZIndex = record.ZIndex,
+                            ButtonLeft = record.ButtonLeft,
+                            ButtonTop = record.ButtonTop,
+                            ButtonWidth = record.ButtonWidth,
+                            ButtonHeight = record.ButtonHeight,
                             TransitionID = record.TransitionID,
                         });
                         BuildButtonElements();
                         mblnPageDataChanged = true;
                     }
-                    record.Close();
+                    record.CloseReaderIfOpen();
                 }
             }
 
@@ -154,7 +150,7 @@ namespace meltaRo
                             PictureID = pictureId,
                             PageID = currentPage.PageID,
                             PictureName = source.PictureName,
-                            PictureFile = source.PictureFile,
+                            PictureFileName = source.PictureFileName,
                             BorderColor = source.BorderColor,
                             BorderThickness = source.BorderThickness,
                             CornerRadius = source.CornerRadius,
@@ -168,7 +164,6 @@ namespace meltaRo
                             PictureTop = source.PictureTop + 20d,
                             PictureWidth = source.PictureWidth,
                             PictureHeight = source.PictureHeight,
-                            ZIndex = source.ZIndex,
                             EnlargeEnabled = source.EnlargeEnabled,
                             EnlargeScale = source.EnlargeScale,
                             EnlargeAnimationDuration = source.EnlargeAnimationDuration,
@@ -181,8 +176,8 @@ namespace meltaRo
                 else
                 {
                     var record = new PictureBuilding.PictureRecord();
-                    record.Load(activationState.ElementId, activationState.ElementKey);
-                    found = record.Read();
+                    record.OpenReaderForPicturePage(activationState.ElementKey, activationState.ElementId);
+                    found = record.ReadPictureFields();
                     if (found)
                     {
                         PictureList.Add(new PictureData()
@@ -190,7 +185,7 @@ namespace meltaRo
                             PictureID = pictureId,
                             PageID = currentPage.PageID,
                             PictureName = record.PictureName,
-                            PictureFile = record.PictureFile,
+                            PictureFileName = record.PictureFileName,
                             BorderColor = (Color)ColorConverter.ConvertFromString(record.BorderColor),
                             BorderThickness = record.BorderThickness,
                             CornerRadius = record.CornerRadius,
@@ -200,17 +195,16 @@ namespace meltaRo
                             BorderShadowColor = (Color)ColorConverter.ConvertFromString(record.BorderShadowColor),
                             BorderShadowOpacity = record.BorderShadowOpacity,
                             BorderShadowBlurRadius = record.BorderShadowBlurRadius,
-                            PictureLeft = record.Left,
-                            PictureTop = record.Top,
-                            PictureWidth = record.Width,
-                            PictureHeight = record.Height,
-                            ZIndex = record.ZIndex,
+                            PictureLeft = record.PictureLeft,
+                            PictureTop = record.PictureTop,
+                            PictureWidth = record.PictureWidth,
+                            PictureHeight = record.PictureHeight,
                             TransitionID = record.TransitionID,
                         });
                         BuildPictureElements();
                         mblnPageDataChanged = true;
                     }
-                    record.Close();
+                    record.CloseReaderIfOpen();
                 }
             }
 
@@ -237,7 +231,7 @@ namespace meltaRo
                             VideoID = videoId,
                             PageID = currentPage.PageID,
                             VideoName = source.VideoName,
-                            VideoFile = source.VideoFile,
+                            VideoFileName = source.VideoFileName,
                             LoopPlay = source.LoopPlay,
                             BorderColor = source.BorderColor,
                             BorderThickness = source.BorderThickness,
@@ -252,7 +246,6 @@ namespace meltaRo
                             VideoTop = source.VideoTop + 20d,
                             VideoWidth = source.VideoWidth,
                             VideoHeight = source.VideoHeight,
-                            ZIndex = source.ZIndex,
                             TransitionID = source.TransitionID,
                         });
                         BuildVideoItems();
@@ -262,8 +255,8 @@ namespace meltaRo
                 else
                 {
                     var record = new VideoOverlay.VideoOverlayRecord();
-                    record.Load(activationState.ElementId, activationState.ElementKey);
-                    found = record.Read();
+                    record.OpenVideoPageReader(activationState.ElementId, activationState.ElementKey);
+                    found = record.ReadRecord();
                     if (found)
                     {
                         VideoList.Add(new VideoData()
@@ -271,7 +264,7 @@ namespace meltaRo
                             VideoID = videoId,
                             PageID = currentPage.PageID,
                             VideoName = record.VideoName,
-                            VideoFile = record.VideoFile,
+                            VideoFileName = record.VideoFileName,
                             LoopPlay = record.LoopPlay,
                             BorderColor = (Color)ColorConverter.ConvertFromString(record.BorderColor),
                             BorderThickness = record.BorderThickness,
@@ -282,17 +275,16 @@ namespace meltaRo
                             BorderShadowColor = (Color)ColorConverter.ConvertFromString(record.BorderShadowColor),
                             BorderShadowOpacity = record.BorderShadowOpacity,
                             BorderShadowBlurRadius = record.BorderShadowBlurRadius,
-                            VideoLeft = record.Left,
-                            VideoTop = record.Top,
-                            VideoWidth = record.Width,
-                            VideoHeight = record.Height,
-                            ZIndex = record.ZIndex,
+                            VideoLeft = record.VideoLeft,
+                            VideoTop = record.VideoTop,
+                            VideoWidth = record.VideoWidth,
+                            VideoHeight = record.VideoHeight,
                             TransitionID = record.TransitionID,
                         });
                         BuildVideoItems();
                         mblnPageDataChanged = true;
                     }
-                    record.Close();
+                    record.CloseReaderIfOpen();
                 }
             }
 
@@ -319,15 +311,13 @@ namespace meltaRo
                             GifID = gifId,
                             PageID = currentPage.PageID,
                             GifName = source.GifName,
-                            GifFile = source.GifFile,
+                            GifFileName = source.GifFileName,
                             BackMode = source.BackMode,
                             BackColor = source.BackColor,
                             GradientColor1 = source.GradientColor1,
                             GradientColor2 = source.GradientColor2,
-                            GradientDirection = source.GradientDirection,
                             BorderColor = source.BorderColor,
                             BorderThickness = source.BorderThickness,
-                            BorderStyle = source.BorderStyle,
                             CornerRadius = source.CornerRadius,
                             BorderShadowEnabled = source.BorderShadowEnabled,
                             BorderShadowDepth = source.BorderShadowDepth,
@@ -339,7 +329,6 @@ namespace meltaRo
                             GifTop = source.GifTop + 20d,
                             GifWidth = source.GifWidth,
                             GifHeight = source.GifHeight,
-                            ZIndex = source.ZIndex,
                             TransitionID = source.TransitionID,
                         });
                         RebuildGifElements();
@@ -349,8 +338,8 @@ namespace meltaRo
                 else
                 {
                     var record = new GifPageStore.GifPage();
-                    record.Load(activationState.ElementId, activationState.ElementKey);
-                    found = record.Read();
+                    record.OpenByGifAndPage(activationState.ElementId, activationState.ElementKey);
+                    found = record.LoadFromReader();
                     if (found)
                     {
                         GifList.Add(new GifData()
@@ -358,15 +347,13 @@ namespace meltaRo
                             GifID = gifId,
                             PageID = currentPage.PageID,
                             GifName = record.GifName,
-                            GifFile = record.GifFile,
+                            GifFileName = record.GifFileName,
                             BackMode = (ElementBackModes)record.BackMode,
                             BackColor = (Color)ColorConverter.ConvertFromString(record.BackColor),
                             GradientColor1 = (Color)ColorConverter.ConvertFromString(record.GradientColor1),
                             GradientColor2 = (Color)ColorConverter.ConvertFromString(record.GradientColor2),
-                            GradientDirection = record.GradientDirection,
                             BorderColor = (Color)ColorConverter.ConvertFromString(record.BorderColor),
                             BorderThickness = record.BorderThickness,
-                            BorderStyle = record.BorderStyle,
                             CornerRadius = record.CornerRadius,
                             BorderShadowEnabled = record.BorderShadowEnabled,
                             BorderShadowDepth = record.BorderShadowDepth,
@@ -374,17 +361,16 @@ namespace meltaRo
                             BorderShadowColor = (Color)ColorConverter.ConvertFromString(record.BorderShadowColor),
                             BorderShadowOpacity = record.BorderShadowOpacity,
                             BorderShadowBlurRadius = record.BorderShadowBlurRadius,
-                            GifLeft = record.Left,
-                            GifTop = record.Top,
-                            GifWidth = record.Width,
-                            GifHeight = record.Height,
-                            ZIndex = record.ZIndex,
+                            GifLeft = record.GifLeft,
+                            GifTop = record.GifTop,
+                            GifWidth = record.GifWidth,
+                            GifHeight = record.GifHeight,
                             TransitionID = record.TransitionID,
                         });
                         RebuildGifElements();
                         mblnPageDataChanged = true;
                     }
-                    record.Close();
+                    record.CloseReaderIfOpen();
                 }
             }
 
@@ -411,16 +397,14 @@ namespace meltaRo
                             TextBlockID = textBlockId,
                             PageID = currentPage.PageID,
                             TextBlockName = source.TextBlockName,
-                            TextContent = source.TextContent,
-                            TextFormat = source.TextFormat,
+                            RtfFileName = source.RtfFileName,
+                            LineHeight = source.LineHeight,
                             BackMode = source.BackMode,
                             BackColor = source.BackColor,
                             GradientColor1 = source.GradientColor1,
                             GradientColor2 = source.GradientColor2,
-                            GradientDirection = source.GradientDirection,
                             BorderColor = source.BorderColor,
                             BorderThickness = source.BorderThickness,
-                            BorderStyle = source.BorderStyle,
                             CornerRadius = source.CornerRadius,
                             BorderShadowEnabled = source.BorderShadowEnabled,
                             BorderShadowDepth = source.BorderShadowDepth,
@@ -438,7 +422,6 @@ namespace meltaRo
                             TextBlockTop = source.TextBlockTop + 20d,
                             TextBlockWidth = source.TextBlockWidth,
                             TextBlockHeight = source.TextBlockHeight,
-                            ZIndex = source.ZIndex,
                             TransitionID = source.TransitionID,
                         });
                         BuildTextBlockItems();
@@ -448,8 +431,8 @@ namespace meltaRo
                 else
                 {
                     var record = new SqliteTextBlocks.TextBlockRecord();
-                    record.Load(activationState.ElementId, activationState.ElementKey);
-                    found = record.Read();
+                    record.OpenTextBlockByPage(activationState.ElementId, activationState.ElementKey);
+                    found = record.LoadFromReader();
                     if (found)
                     {
                         TextBlockList.Add(new TextBlockData()
@@ -457,16 +440,14 @@ namespace meltaRo
                             TextBlockID = textBlockId,
                             PageID = currentPage.PageID,
                             TextBlockName = record.TextBlockName,
-                            TextContent = record.TextContent,
-                            TextFormat = record.TextFormat,
+                            RtfFileName = record.RtfFileName,
+                            LineHeight = record.LineHeight,
                             BackMode = (ElementBackModes)record.BackMode,
                             BackColor = (Color)ColorConverter.ConvertFromString(record.BackColor),
                             GradientColor1 = (Color)ColorConverter.ConvertFromString(record.GradientColor1),
                             GradientColor2 = (Color)ColorConverter.ConvertFromString(record.GradientColor2),
-                            GradientDirection = record.GradientDirection,
                             BorderColor = (Color)ColorConverter.ConvertFromString(record.BorderColor),
                             BorderThickness = record.BorderThickness,
-                            BorderStyle = record.BorderStyle,
                             CornerRadius = record.CornerRadius,
                             BorderShadowEnabled = record.BorderShadowEnabled,
                             BorderShadowDepth = record.BorderShadowDepth,
@@ -480,17 +461,16 @@ namespace meltaRo
                             TextShadowColor = (Color)ColorConverter.ConvertFromString(record.TextShadowColor),
                             TextShadowOpacity = record.TextShadowOpacity,
                             TextShadowBlurRadius = record.TextShadowBlurRadius,
-                            TextBlockLeft = record.Left,
-                            TextBlockTop = record.Top,
-                            TextBlockWidth = record.Width,
-                            TextBlockHeight = record.Height,
-                            ZIndex = record.ZIndex,
+                            TextBlockLeft = record.TextBlockLeft,
+                            TextBlockTop = record.TextBlockTop,
+                            TextBlockWidth = record.TextBlockWidth,
+                            TextBlockHeight = record.TextBlockHeight,
                             TransitionID = record.TransitionID,
                         });
                         BuildTextBlockItems();
                         mblnPageDataChanged = true;
                     }
-                    record.Close();
+                    record.CloseReaderIfOpen();
                 }
             }
 
@@ -522,10 +502,8 @@ namespace meltaRo
                             BackColor = source.BackColor,
                             GradientColor1 = source.GradientColor1,
                             GradientColor2 = source.GradientColor2,
-                            GradientDirection = source.GradientDirection,
                             BorderColor = source.BorderColor,
                             BorderThickness = source.BorderThickness,
-                            BorderStyle = source.BorderStyle,
                             CornerRadius = source.CornerRadius,
                             BorderShadowEnabled = source.BorderShadowEnabled,
                             BorderShadowDepth = source.BorderShadowDepth,
@@ -537,7 +515,6 @@ namespace meltaRo
                             WebTop = source.WebTop + 20d,
                             WebWidth = source.WebWidth,
                             WebHeight = source.WebHeight,
-                            ZIndex = source.ZIndex,
                             TransitionID = source.TransitionID,
                         });
                         CreateWebElements();
@@ -547,8 +524,8 @@ namespace meltaRo
                 else
                 {
                     var record = new WebModels.PageSettingsRecord();
-                    record.Load(activationState.ElementId, activationState.ElementKey);
-                    found = record.Read();
+                    record.UpdatePageRow(activationState.ElementId, activationState.ElementKey);
+                    found = record.LoadFromReader();
                     if (found)
                     {
                         WebList.Add(new WebData()
@@ -556,15 +533,13 @@ namespace meltaRo
                             WebID = webId,
                             PageID = currentPage.PageID,
                             WebName = record.WebName,
-                            URL = record.Url,
+                            URL = record.URL,
                             BackMode = (ElementBackModes)record.BackMode,
                             BackColor = (Color)ColorConverter.ConvertFromString(record.BackColor),
                             GradientColor1 = (Color)ColorConverter.ConvertFromString(record.GradientColor1),
                             GradientColor2 = (Color)ColorConverter.ConvertFromString(record.GradientColor2),
-                            GradientDirection = record.GradientDirection,
                             BorderColor = (Color)ColorConverter.ConvertFromString(record.BorderColor),
                             BorderThickness = record.BorderThickness,
-                            BorderStyle = record.BorderStyle,
                             CornerRadius = record.CornerRadius,
                             BorderShadowEnabled = record.BorderShadowEnabled,
                             BorderShadowDepth = record.BorderShadowDepth,
@@ -572,17 +547,16 @@ namespace meltaRo
                             BorderShadowColor = (Color)ColorConverter.ConvertFromString(record.BorderShadowColor),
                             BorderShadowOpacity = record.BorderShadowOpacity,
                             BorderShadowBlurRadius = record.BorderShadowBlurRadius,
-                            WebLeft = record.Left,
-                            WebTop = record.Top,
-                            WebWidth = record.Width,
-                            WebHeight = record.Height,
-                            ZIndex = record.ZIndex,
+                            WebLeft = record.WebLeft,
+                            WebTop = record.WebTop,
+                            WebWidth = record.WebWidth,
+                            WebHeight = record.WebHeight,
                             TransitionID = record.TransitionID,
                         });
                         CreateWebElements();
                         mblnPageDataChanged = true;
                     }
-                    record.Close();
+                    record.CloseIfOpen();
                 }
             }
 
@@ -609,7 +583,7 @@ namespace meltaRo
                             PdfID = pdfId,
                             PageID = currentPage.PageID,
                             PdfName = source.PdfName,
-                            PdfFile = source.PdfFile,
+                            PdfFileName = source.PdfFileName,
                             DefaultSize = source.DefaultSize,
                             ShowBookmark = source.ShowBookmark,
                             ShowThumbnail = source.ShowThumbnail,
@@ -618,10 +592,8 @@ namespace meltaRo
                             BackColor = source.BackColor,
                             GradientColor1 = source.GradientColor1,
                             GradientColor2 = source.GradientColor2,
-                            GradientDirection = source.GradientDirection,
                             BorderColor = source.BorderColor,
                             BorderThickness = source.BorderThickness,
-                            BorderStyle = source.BorderStyle,
                             CornerRadius = source.CornerRadius,
                             BorderShadowEnabled = source.BorderShadowEnabled,
                             BorderShadowDepth = source.BorderShadowDepth,
@@ -633,7 +605,6 @@ namespace meltaRo
                             PdfTop = source.PdfTop + 20d,
                             PdfWidth = source.PdfWidth,
                             PdfHeight = source.PdfHeight,
-                            ZIndex = source.ZIndex,
                             TransitionID = source.TransitionID,
                         });
                         BuildPdfItems();
@@ -643,8 +614,8 @@ namespace meltaRo
                 else
                 {
                     var record = new PdfModels.PageSettingsStore();
-                    record.Load(activationState.ElementId, activationState.ElementKey);
-                    found = record.Read();
+                    record.OpenPageItemReader(activationState.ElementKey, activationState.ElementId);
+                    found = record.LoadPageSettings();
                     if (found)
                     {
                         PdfList.Add(new PdfData()
@@ -652,7 +623,7 @@ namespace meltaRo
                             PdfID = pdfId,
                             PageID = currentPage.PageID,
                             PdfName = record.PdfName,
-                            PdfFile = record.PdfFile,
+                            PdfFileName = record.PdfFileName,
                             DefaultSize = (PdfDefaultSize)record.DefaultSize,
                             ShowBookmark = record.ShowBookmark,
                             ShowThumbnail = record.ShowThumbnail,
@@ -661,10 +632,8 @@ namespace meltaRo
                             BackColor = (Color)ColorConverter.ConvertFromString(record.BackColor),
                             GradientColor1 = (Color)ColorConverter.ConvertFromString(record.GradientColor1),
                             GradientColor2 = (Color)ColorConverter.ConvertFromString(record.GradientColor2),
-                            GradientDirection = record.GradientDirection,
                             BorderColor = (Color)ColorConverter.ConvertFromString(record.BorderColor),
                             BorderThickness = record.BorderThickness,
-                            BorderStyle = record.BorderStyle,
                             CornerRadius = record.CornerRadius,
                             BorderShadowEnabled = record.BorderShadowEnabled,
                             BorderShadowDepth = record.BorderShadowDepth,
@@ -672,17 +641,16 @@ namespace meltaRo
                             BorderShadowColor = (Color)ColorConverter.ConvertFromString(record.BorderShadowColor),
                             BorderShadowOpacity = record.BorderShadowOpacity,
                             BorderShadowBlurRadius = record.BorderShadowBlurRadius,
-                            PdfLeft = record.Left,
-                            PdfTop = record.Top,
-                            PdfWidth = record.Width,
-                            PdfHeight = record.Height,
-                            ZIndex = record.ZIndex,
+                            PdfLeft = record.PdfLeft,
+                            PdfTop = record.PdfTop,
+                            PdfWidth = record.PdfWidth,
+                            PdfHeight = record.PdfHeight,
                             TransitionID = record.TransitionID,
                         });
                         BuildPdfItems();
                         mblnPageDataChanged = true;
                     }
-                    record.Close();
+                    record.CloseReaderIfOpen();
                 }
             }
 
@@ -709,15 +677,13 @@ namespace meltaRo
                             FlashID = flashId,
                             PageID = currentPage.PageID,
                             FlashName = source.FlashName,
-                            FlashFile = source.FlashFile,
+                            FlashFileName = source.FlashFileName,
                             BackMode = source.BackMode,
                             BackColor = source.BackColor,
                             GradientColor1 = source.GradientColor1,
                             GradientColor2 = source.GradientColor2,
-                            GradientDirection = source.GradientDirection,
                             BorderColor = source.BorderColor,
                             BorderThickness = source.BorderThickness,
-                            BorderStyle = source.BorderStyle,
                             CornerRadius = source.CornerRadius,
                             BorderShadowEnabled = source.BorderShadowEnabled,
                             BorderShadowDepth = source.BorderShadowDepth,
@@ -729,7 +695,6 @@ namespace meltaRo
                             FlashTop = source.FlashTop + 20d,
                             FlashWidth = source.FlashWidth,
                             FlashHeight = source.FlashHeight,
-                            ZIndex = source.ZIndex,
                             TransitionID = source.TransitionID,
                         });
                         RenderFlashElements();
@@ -739,8 +704,8 @@ namespace meltaRo
                 else
                 {
                     var record = new FlashPageStore.FlashPage();
-                    record.Load(activationState.ElementId, activationState.ElementKey);
-                    found = record.Read();
+                    record.OpenReaderForIdRange(activationState.ElementKey, activationState.ElementId);
+                    found = record.ReadNext();
                     if (found)
                     {
                         FlashList.Add(new FlashData()
@@ -748,15 +713,13 @@ namespace meltaRo
                             FlashID = flashId,
                             PageID = currentPage.PageID,
                             FlashName = record.FlashName,
-                            FlashFile = record.FlashFile,
+                            FlashFileName = record.FlashFileName,
                             BackMode = (ElementBackModes)record.BackMode,
                             BackColor = (Color)ColorConverter.ConvertFromString(record.BackColor),
                             GradientColor1 = (Color)ColorConverter.ConvertFromString(record.GradientColor1),
                             GradientColor2 = (Color)ColorConverter.ConvertFromString(record.GradientColor2),
-                            GradientDirection = record.GradientDirection,
                             BorderColor = (Color)ColorConverter.ConvertFromString(record.BorderColor),
                             BorderThickness = record.BorderThickness,
-                            BorderStyle = record.BorderStyle,
                             CornerRadius = record.CornerRadius,
                             BorderShadowEnabled = record.BorderShadowEnabled,
                             BorderShadowDepth = record.BorderShadowDepth,
@@ -764,17 +727,16 @@ namespace meltaRo
                             BorderShadowColor = (Color)ColorConverter.ConvertFromString(record.BorderShadowColor),
                             BorderShadowOpacity = record.BorderShadowOpacity,
                             BorderShadowBlurRadius = record.BorderShadowBlurRadius,
-                            FlashLeft = record.Left,
-                            FlashTop = record.Top,
-                            FlashWidth = record.Width,
-                            FlashHeight = record.Height,
-                            ZIndex = record.ZIndex,
+                            FlashLeft = record.FlashLeft,
+                            FlashTop = record.FlashTop,
+                            FlashWidth = record.FlashWidth,
+                            FlashHeight = record.FlashHeight,
                             TransitionID = record.TransitionID,
                         });
                         RenderFlashElements();
                         mblnPageDataChanged = true;
                     }
-                    record.Close();
+                    record.CloseReader();
                 }
             }
 
@@ -806,10 +768,8 @@ namespace meltaRo
                             BackColor = source.BackColor,
                             GradientColor1 = source.GradientColor1,
                             GradientColor2 = source.GradientColor2,
-                            GradientDirection = source.GradientDirection,
                             BorderColor = source.BorderColor,
                             BorderThickness = source.BorderThickness,
-                            BorderStyle = source.BorderStyle,
                             CornerRadius = source.CornerRadius,
                             BorderShadowEnabled = source.BorderShadowEnabled,
                             BorderShadowDepth = source.BorderShadowDepth,
@@ -821,7 +781,6 @@ namespace meltaRo
                             MessageBoardTop = source.MessageBoardTop + 20d,
                             MessageBoardWidth = source.MessageBoardWidth,
                             MessageBoardHeight = source.MessageBoardHeight,
-                            ZIndex = source.ZIndex,
                             UploadToFtpServer = source.UploadToFtpServer,
                             FtpServer = source.FtpServer,
                             FtpServerPath = source.FtpServerPath,
@@ -850,8 +809,8 @@ namespace meltaRo
                 else
                 {
                     var record = new MessageBoardExport.PageSettingsStore();
-                    record.Load(activationState.ElementId, activationState.ElementKey);
-                    found = record.Read();
+                    record.QueryByBoardAndPage(activationState.ElementId, activationState.ElementKey);
+                    found = record.LoadFromReader();
                     if (found)
                     {
                         MessageBoardList.Add(new MessageBoardData()
@@ -864,10 +823,8 @@ namespace meltaRo
                             BackColor = (Color)ColorConverter.ConvertFromString(record.BackColor),
                             GradientColor1 = (Color)ColorConverter.ConvertFromString(record.GradientColor1),
                             GradientColor2 = (Color)ColorConverter.ConvertFromString(record.GradientColor2),
-                            GradientDirection = record.GradientDirection,
                             BorderColor = (Color)ColorConverter.ConvertFromString(record.BorderColor),
                             BorderThickness = record.BorderThickness,
-                            BorderStyle = record.BorderStyle,
                             CornerRadius = record.CornerRadius,
                             BorderShadowEnabled = record.BorderShadowEnabled,
                             BorderShadowDepth = record.BorderShadowDepth,
@@ -875,11 +832,10 @@ namespace meltaRo
                             BorderShadowColor = (Color)ColorConverter.ConvertFromString(record.BorderShadowColor),
                             BorderShadowOpacity = record.BorderShadowOpacity,
                             BorderShadowBlurRadius = record.BorderShadowBlurRadius,
-                            MessageBoardLeft = record.Left,
-                            MessageBoardTop = record.Top,
-                            MessageBoardWidth = record.Width,
-                            MessageBoardHeight = record.Height,
-                            ZIndex = record.ZIndex,
+                            MessageBoardLeft = record.MessageBoardLeft,
+                            MessageBoardTop = record.MessageBoardTop,
+                            MessageBoardWidth = record.MessageBoardWidth,
+                            MessageBoardHeight = record.MessageBoardHeight,
                             UploadToFtpServer = record.UploadToFtpServer,
                             FtpServer = record.FtpServer,
                             FtpServerPath = record.FtpServerPath,
@@ -904,13 +860,13 @@ namespace meltaRo
                         BuildMessageBoardItems();
                         mblnPageDataChanged = true;
                     }
-                    record.Close();
+                    record.CloseIfOpen();
                 }
             }
 
             if (!found)
             {
-                MessageBox.Show("", App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                MessageBox.Show("복사한 요소를 찾을 수 없습니다.", App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                 return;
             }
             if (ButtonDataChanged) return;

@@ -22,20 +22,20 @@ namespace meltaRo
             int j = TextBlockList.Count - 1;
 
             Border o = new Border();
-            o.Name = "textBorderName" + TextBlockList[j].TextBlockID.ToString();
+            o.Name = "borderTextBlock" + TextBlockList[j].TextBlockID.ToString();
 
             if (TextBlockList[j].BackMode == ElementBackModes.Color)
             {
-                o.Background = new SolidColorBrush(TextBlockList[j].BackgroundColor);
+                o.Background = new SolidColorBrush(TextBlockList[j].BackColor);
             }
             else if (TextBlockList[j].BackMode == ElementBackModes.GradientColor)
             {
-                o.Background = new LinearGradientBrush(TextBlockList[j].GradientStartColor,
-                    TextBlockList[j].GradientEndColor, 30);
+                o.Background = new LinearGradientBrush(TextBlockList[j].GradientColor1,
+                    TextBlockList[j].GradientColor2, 30);
             }
             else if (TextBlockList[j].BackMode == ElementBackModes.Picture)
             {
-                string z = $@"{App.ResourceFolder}\{TextBlockList[j].Picture}";
+                string z = $@"{App.ResourceFolder}\picture\{TextBlockList[j].PictureFileName}";
                 if (File.Exists(z))
                 {
                     //构造image
@@ -56,16 +56,16 @@ namespace meltaRo
             o.BorderBrush = new SolidColorBrush(TextBlockList[j].BorderColor);
             o.BorderThickness = new Thickness((double)TextBlockList[j].BorderThickness);
             o.CornerRadius = new CornerRadius(TextBlockList[j].CornerRadius);
-            o.Padding = new Thickness(TextBlockList[j].Padding);
+            o.Padding = new Thickness(TextBlockList[j].BorderPadding);
 
-            if (TextBlockList[j].IsShowShadow)
+            if (TextBlockList[j].BorderShadowEnabled)
             {
                 DropShadowEffect myDse = new DropShadowEffect();
-                myDse.Color = TextBlockList[j].ShadowColor;
-                myDse.ShadowDepth = TextBlockList[j].ShadowDepth;
-                myDse.Opacity = TextBlockList[j].ShadowOpacity;
-                myDse.BlurRadius = TextBlockList[j].ShadowBlurRadius;
-                myDse.Direction = TextBlockList[j].ShadowDirection;
+                myDse.Color = TextBlockList[j].BorderShadowColor;
+                myDse.ShadowDepth = TextBlockList[j].BorderShadowDepth;
+                myDse.Opacity = TextBlockList[j].BorderShadowOpacity;
+                myDse.BlurRadius = TextBlockList[j].BorderShadowBlurRadius;
+                myDse.Direction = TextBlockList[j].BorderShadowDirection;
                 o.Effect = myDse;
             }
 
@@ -73,13 +73,13 @@ namespace meltaRo
 
             #region 设置文本框内文本
             RichTextBox richText = new RichTextBox();
-            richText.Document = LoadRtfDocument(TextBlockList[j].Text, TextBlockList[j].ZoomRatio);
+            richText.Document = LoadRtfDocument(TextBlockList[j].RtfFileName, TextBlockList[j].LineHeight);
             richText.Background = Brushes.Transparent;
             richText.BorderBrush = Brushes.Transparent;
             richText.IsReadOnly = true;
-            richText.Name = "textName" + TextBlockList[j].TextBlockID.ToString();
+            richText.Name = "richTextTextBlock" + TextBlockList[j].TextBlockID.ToString();
 
-            if (TextBlockList[j].IsShowTextShadow)
+            if (TextBlockList[j].TextShadowEnabled)
             {
                 DropShadowEffect textDse = new DropShadowEffect();
                 textDse.Color = TextBlockList[j].TextShadowColor;
@@ -95,7 +95,7 @@ namespace meltaRo
             }
 
             MultiBinding multiB = new MultiBinding();
-            multiB.Converter = new BorderClipConverter();
+            multiB.Converter = new torleRio.BorderClipConverter();
             multiB.Bindings.Add(new Binding("ActualHeight") { Source = richText });
             multiB.Bindings.Add(new Binding("ActualWidth") { Source = richText });
             multiB.Bindings.Add(new Binding("CornerRadius") { Source = o });
@@ -108,7 +108,7 @@ namespace meltaRo
 
             DesignerItem dItem = new DesignerItem();
             dItem.Content = o;
-            dItem.Name = "dItemName" + TextBlockList[j].TextBlockID.ToString();
+            dItem.Name = "designerItemTextBlock" + TextBlockList[j].TextBlockID.ToString();
             dItem.ElementType = ElementTypes.TextBlock;
             dItem.ElementID = TextBlockList[j].TextBlockID;
             dItem.Width = TextBlockList[j].TextBlockWidth;
@@ -119,7 +119,7 @@ namespace meltaRo
                 RotateTransform rotate = new RotateTransform();
                 dItem.RenderTransform = rotate;
                 rotate.Angle = TextBlockList[j].Angle;
-                dItem.Angle = TextBlockList[j].Angle;
+                dItem.RotateAngle = TextBlockList[j].Angle;
             }
 
             cvPage.Children.Add(dItem);
@@ -155,8 +155,8 @@ namespace meltaRo
             int j = VideoList.Count - 1;
 
             Border o = new Border();
-            o.Name = "BorderName" + VideoList[j].VideoID.ToString();
-            string z = $@"{App.ResourceFolder}\{VideoList[j].VideoFileName}";
+            o.Name = "borderVideo" + VideoList[j].VideoID.ToString();
+            string z = $@"{App.ResourceFolder}\video\{VideoList[j].VideoFileName}";
 
             VideoList[j].VideoPlayer = new MediaPlayer();
             VideoList[j].VideoPlayer.MediaEnded += PlayVideos;
@@ -166,9 +166,9 @@ namespace meltaRo
             {
                 VideoList[j].VideoPlayer.Open(new Uri(z));
                 VideoList[j].VideoPlayer.Play();
-                VideoList[j].VideoWidth = VideoList[j].VideoPlayer.NaturalVideoWidth;
-                VideoList[j].VideoHeight = VideoList[j].VideoPlayer.NaturalVideoHeight;
-                VideoList[j].Duration = VideoList[j].VideoPlayer.NaturalDuration;
+                VideoList[j].OriginalWidth = VideoList[j].VideoPlayer.NaturalVideoWidth;
+                VideoList[j].OriginalHeight = VideoList[j].VideoPlayer.NaturalVideoHeight;
+                VideoList[j].OriginalDuration = VideoList[j].VideoPlayer.NaturalDuration;
 
                 DrawingVisual dv = new DrawingVisual();
                 using (DrawingContext dc = dv.RenderOpen())
@@ -188,14 +188,14 @@ namespace meltaRo
             o.BorderThickness = new Thickness((double)VideoList[j].BorderThickness);
             o.CornerRadius = new CornerRadius(VideoList[j].CornerRadius);
 
-            if (VideoList[j].IsShowShadow)
+            if (VideoList[j].BorderShadowEnabled)
             {
                 DropShadowEffect myDse = new DropShadowEffect();
-                myDse.Color = VideoList[j].ShadowColor;
-                myDse.ShadowDepth = VideoList[j].ShadowDepth;
-                myDse.Opacity = VideoList[j].ShadowOpacity;
-                myDse.BlurRadius = VideoList[j].ShadowBlurRadius;
-                myDse.Direction = VideoList[j].ShadowDirection;
+                myDse.Color = VideoList[j].BorderShadowColor;
+                myDse.ShadowDepth = VideoList[j].BorderShadowDepth;
+                myDse.Opacity = VideoList[j].BorderShadowOpacity;
+                myDse.BlurRadius = VideoList[j].BorderShadowBlurRadius;
+                myDse.Direction = VideoList[j].BorderShadowDirection;
                 o.Effect = myDse;
             }
 
@@ -203,7 +203,7 @@ namespace meltaRo
 
             DesignerItem dItem = new DesignerItem();
             dItem.Content = o;
-            dItem.Name = "dItemName" + VideoList[j].VideoID.ToString();
+            dItem.Name = "designerItemVideo" + VideoList[j].VideoID.ToString();
             dItem.ElementType = ElementTypes.Video;
             dItem.ElementID = VideoList[j].VideoID;
             dItem.Width = VideoList[j].VideoWidth;
@@ -214,7 +214,7 @@ namespace meltaRo
                 RotateTransform rotate = new RotateTransform();
                 dItem.RenderTransform = rotate;
                 rotate.Angle = VideoList[j].Angle;
-                dItem.Angle = VideoList[j].Angle;
+                dItem.RotateAngle = VideoList[j].Angle;
             }
 
             cvPage.Children.Add(dItem);

@@ -26,7 +26,7 @@ namespace meltaRo
                 oOpenFileDlg.Title = "Add Picture";
                 oOpenFileDlg.InitialDirectory = App.LatestPictureFolder;
                 oOpenFileDlg.DefaultExt = ".png";
-                oOpenFileDlg.Filter = App.Msg("_002_0313");
+                oOpenFileDlg.Filter = "Picture files (*.png;*.jpg;*.jpeg;*.bmp;*.gif)|*.png;*.jpg;*.jpeg;*.bmp;*.gif";
 
                 var blnResult = oOpenFileDlg.ShowDialog();
 
@@ -43,16 +43,16 @@ namespace meltaRo
 
                 if (oBitmapImage.PixelWidth > 3840 || oBitmapImage.PixelHeight > 3840)
                 {
-                    var szErrorMessage = App.Msg("_002_0315_1");
+                    var szErrorMessage = "The picture is too large (at most 3840 x 3840 pixels): ";
                     szErrorMessage += oBitmapImage.PixelWidth;
-                    szErrorMessage += App.Msg("_001_0208") + oBitmapImage.PixelHeight;
-                    szErrorMessage += App.Msg("_002_0315_2");
+                    szErrorMessage += " x " + oBitmapImage.PixelHeight;
+                    szErrorMessage += " pixels.";
                     MessageBox.Show(szErrorMessage, App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                     return;
                 }
 
                 var szSourcePath = oOpenFileDlg.FileName;
-                var szDestinationPath = App.ResourceFolder + "\\" + oOpenFileDlg.SafeFileName;
+                var szDestinationPath = App.ResourceFolder + "\\picture\\" + oOpenFileDlg.SafeFileName;
 
                 if (!File.Exists(szDestinationPath))
                 {
@@ -67,7 +67,7 @@ namespace meltaRo
                     break;
                 }
 
-                var result = MessageBox.Show(oOpenFileDlg.SafeFileName + " " + App.Msg("_002_0314_3"),
+                var result = MessageBox.Show(oOpenFileDlg.SafeFileName + " " + "already exists in the resource folder. Replace it? (No: choose another file)",
                     App.Title, MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
 
                 if (result == MessageBoxResult.Yes)
@@ -113,35 +113,35 @@ namespace meltaRo
 
             PictureList.Add(new PictureData
             {
-                PictureIndex = nPictureIndex,
+                PictureID = nPictureIndex,
                 PictureName = szPictureName,
-                CategoryGroupID = selectedIndex,
-                FullImageName = szFileName,
-                ElementLeft = dblLeft,
-                ElementTop = dblTop,
-                ImageWidth = oBitmapImage.PixelWidth,
-                ImageHeight = oBitmapImage.PixelHeight,
-                ElementBackColor = (Color) ColorConverter.ConvertFromString("#FFFFFFFF"),
-                ElementBorderMode = 0,
-                PictureBorderShadowOffset = 0d,
-                PictureBorderShadowVisible = false,
-                PictureBorderWidth = 5d,
-                Angle = 315d,
-                PictureBorderShadowColor = Colors.Black.ToString(),
-                PictureBorderShadowMediaColor = Colors.Black,
-                RoundRectRadius = 5d,
-                PictureTransParency = 0.8d,
-                PictureShadowOffset = 0d,
-                ShadowVisible = false,
-                ShadowTransparency = 100d,
-                ShadowSize = 500,
-                PictureGroupOrder = -1,
-                PictureOriginalWidth = oBitmapImage.PixelWidth,
-                PictureOriginalHeight = oBitmapImage.PixelHeight
+                PageID = selectedIndex,
+                PictureFileName = szFileName,
+                PictureLeft = dblLeft,
+                PictureTop = dblTop,
+                PictureWidth = oBitmapImage.PixelWidth,
+                PictureHeight = oBitmapImage.PixelHeight,
+                BorderColor = (Color) ColorConverter.ConvertFromString("#FFFFFFFF"),
+                BorderThickness = 0,
+                CornerRadius = 0d,
+                BorderShadowEnabled = false,
+                BorderShadowDepth = 5d,
+                BorderShadowDirection = 315d,
+                BorderShadowColorString = Colors.Black.ToString(),
+                BorderShadowColor = Colors.Black,
+                BorderShadowBlurRadius = 5d,
+                BorderShadowOpacity = 0.8d,
+                Angle = 0d,
+                EnlargeEnabled = false,
+                EnlargeScale = 100d,
+                EnlargeAnimationDuration = 500,
+                TransitionID = -1,
+                OriginalWidth = oBitmapImage.PixelWidth,
+                OriginalHeight = oBitmapImage.PixelHeight
             });
 
             BuildPictureElements();
-            ApplyElementBackgrounds(PictureList[PictureList.Count - 1].PictureName);
+            ApplyElementBackgrounds(PictureList[PictureList.Count - 1].PictureFileName);
 
             if (!ButtonDataChanged)
                 cmbElement.SelectedIndex = ElementList.Count - 1;
@@ -161,7 +161,7 @@ namespace meltaRo
                 oOpenFileDlg.Title = "Add Text Block";
                 oOpenFileDlg.InitialDirectory = App.LatestRtfFolder;
                 oOpenFileDlg.DefaultExt = ".rtf";
-                oOpenFileDlg.Filter = App.Msg("_002_0314_1");
+                oOpenFileDlg.Filter = "RichText documents (*.rtf)|*.rtf";
 
                 var blnResult = oOpenFileDlg.ShowDialog();
 
@@ -170,7 +170,7 @@ namespace meltaRo
                 App.LatestRtfFolder = Path.GetDirectoryName(oOpenFileDlg.FileName);
 
                 var szSourcePath = oOpenFileDlg.FileName;
-                var szDestinationFileName = App.ResourceFolder + "_" + oOpenFileDlg.SafeFileName;
+                var szDestinationFileName = App.ResourceFolder + "\\rtf\\" + oOpenFileDlg.SafeFileName;
 
                 if (!File.Exists(szDestinationFileName))
                 {
@@ -185,7 +185,7 @@ namespace meltaRo
                     break;
                 }
 
-                var result = MessageBox.Show(oOpenFileDlg.SafeFileName + " " + App.Msg("_002_0314_3"),
+                var result = MessageBox.Show(oOpenFileDlg.SafeFileName + " " + "already exists in the resource folder. Replace it? (No: choose another file)",
                     App.Title, MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
 
                 if (result == MessageBoxResult.Yes)
@@ -231,41 +231,41 @@ namespace meltaRo
 
             TextBlockList.Add(new TextBlockData
             {
-                TextBlockIndex = nTextBlockIndex,
+                TextBlockID = nTextBlockIndex,
                 TextBlockName = szTextBlockName,
-                CategoryGroupID = selectedIndex,
+                PageID = selectedIndex,
                 RtfFileName = szFileName,
-                TextFontSize = 30d,
-                ElementBackColorMode = ElementBackModes.SingleColor,
-                ElementBackColor = Colors.White,
-                ElementGradientStartColor = Colors.Azure,
-                ElementGradientEndColor = Colors.CadetBlue,
-                LinkPictureName = "",
-                LinkTextBgColor = (Color)ColorConverter.ConvertFromString("#FFFFFFFF"),
-                ElementBorderMode = 2,
-                PictureBorderShadowOffset = 0d,
-                PictureBorderShadowVisible = false,
-                PictureBorderWidth = 5d,
-                PictureAngle = 315d,
-                TextBlockBorderShadowColor = Colors.Black.ToString(),
-                TextBlockBorderShadowMediaColor = Colors.Black,
-                RoundRectRadius = 5d,
-                PictureTransParency = 0.8d,
-                PictureShadowOffset = 5d,
-                ShadowVisible = false,
-                TextShadowSize = 5d,
-                TextShadowAngle = 315d,
-                TextBlockTextShadowColor = Colors.Black.ToString(),
-                TextBlockTextShadowMediaColor = Colors.Black,
-                TextShadowBlur = 5d,
-                TextShadowTransparency = 0.8d,
-                ElementLeft = 100d,
-                ElementTop = 100d,
-                TextBlockFileWidth = 450d,
-                TextBlockFileHeight = 300d,
-                NarrationBalloonVisible = true,
-                PictureShadowRotationAngle = 0d,
-                LinkTextZOrder = -1
+                LineHeight = 30d,
+                BackMode = ElementBackModes.SingleColor,
+                BackColor = Colors.White,
+                GradientColor1 = Colors.Azure,
+                GradientColor2 = Colors.CadetBlue,
+                PictureFileName = "",
+                BorderColor = (Color)ColorConverter.ConvertFromString("#FFFFFFFF"),
+                BorderThickness = 2,
+                CornerRadius = 0d,
+                BorderShadowEnabled = false,
+                BorderShadowDepth = 5d,
+                BorderShadowDirection = 315d,
+                BorderShadowColorString = Colors.Black.ToString(),
+                BorderShadowColor = Colors.Black,
+                BorderShadowBlurRadius = 5d,
+                BorderShadowOpacity = 0.8d,
+                BorderPadding = 5d,
+                TextShadowEnabled = false,
+                TextShadowDepth = 5d,
+                TextShadowDirection = 315d,
+                TextShadowColorString = Colors.Black.ToString(),
+                TextShadowColor = Colors.Black,
+                TextShadowBlurRadius = 5d,
+                TextShadowOpacity = 0.8d,
+                TextBlockLeft = 100d,
+                TextBlockTop = 100d,
+                TextBlockWidth = 450d,
+                TextBlockHeight = 300d,
+                Enabled = true,
+                Angle = 0d,
+                TransitionID = -1
             });
 
             BuildTextBlockItems();

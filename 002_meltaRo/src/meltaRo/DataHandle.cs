@@ -246,7 +246,7 @@ namespace PdfModels
 
         public void OpenPageItemReader(int projectID, int orderid)
         {
-            string strSQL = "SELECT * FROM tPages WHERE PageID = " + projectID.ToString() + " AND OrderNumber >= " + orderid.ToString();
+            string strSQL = "SELECT * FROM tPages WHERE PageID = " + projectID.ToString() + " AND PdfID = " + orderid.ToString();
             SQLiteCommand sqlCommand = new SQLiteCommand(meltaRo.App.Connection);
             sqlCommand.CommandText = strSQL;
             m_data = sqlCommand.ExecuteReader();

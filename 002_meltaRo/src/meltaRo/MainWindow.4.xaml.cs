@@ -16,15 +16,15 @@ namespace meltaRo {
             int i = ButtonList.Count - 1;
 
             Border pageItem = new Border();
-            pageItem.Name = "pageItem" + ButtonList[i].ButtonID;
-            if (ButtonList[i].BackGroundMode == ElementBackModes.SolidColor) {
-                pageItem.Background = new SolidColorBrush(ButtonList[i].BackGroundGradientColor);
+            pageItem.Name = "borderButton" + ButtonList[i].ButtonID;
+            if (ButtonList[i].BackMode == ElementBackModes.SolidColor) {
+                pageItem.Background = new SolidColorBrush(ButtonList[i].BackColor);
             }
-            else if (ButtonList[i].BackGroundMode == ElementBackModes.GradientColor) {
-                pageItem.Background = new LinearGradientBrush(ButtonList[i].BackGroundColor1, ButtonList[i].BackGroundColor2, 30);
+            else if (ButtonList[i].BackMode == ElementBackModes.GradientColor) {
+                pageItem.Background = new LinearGradientBrush(ButtonList[i].GradientColor1, ButtonList[i].GradientColor2, 30);
             }
-            else if (ButtonList[i].BackGroundMode == ElementBackModes.Picture) {
-                string picturePath = System.IO.Path.Combine(App.ResourceFolder, "data", "bg", ButtonList[i].PicturePath);
+            else if (ButtonList[i].BackMode == ElementBackModes.Picture) {
+                string picturePath = System.IO.Path.Combine(App.ResourceFolder, "picture", ButtonList[i].PictureFileName);
                 if (File.Exists(picturePath)) {
                     BitmapImage bi3 = new BitmapImage();
                     bi3.BeginInit();
@@ -40,38 +40,38 @@ namespace meltaRo {
             }
             pageItem.BorderBrush = new SolidColorBrush(ButtonList[i].BorderColor);
             pageItem.BorderThickness = new Thickness((double)ButtonList[i].BorderThickness);
-            pageItem.CornerRadius = new CornerRadius(ButtonList[i].BorderRadius);
+            pageItem.CornerRadius = new CornerRadius(ButtonList[i].CornerRadius);
 
             //添加item折射阴影
-            if (ButtonList[i].IsShadow) {
+            if (ButtonList[i].BorderShadowEnabled) {
                 System.Windows.Media.Effects.DropShadowEffect itemShadow3 = new System.Windows.Media.Effects.DropShadowEffect();
-                itemShadow3.BlurRadius = ButtonList[i].ShadowBlurSize;
-                itemShadow3.Color = ButtonList[i].ShadowColor;
-                itemShadow3.Direction = ButtonList[i].ShadowDirection;
-                itemShadow3.Opacity = ButtonList[i].ShadowOpacity;
-                itemShadow3.ShadowDepth = ButtonList[i].ShadowDepth;
+                itemShadow3.BlurRadius = ButtonList[i].BorderShadowBlurRadius;
+                itemShadow3.Color = ButtonList[i].BorderShadowColor;
+                itemShadow3.Direction = ButtonList[i].BorderShadowDirection;
+                itemShadow3.Opacity = ButtonList[i].BorderShadowOpacity;
+                itemShadow3.ShadowDepth = ButtonList[i].BorderShadowDepth;
 
                 pageItem.Effect = itemShadow3;
             }
             pageItem.IsHitTestVisible = false;
 
             TextBlock pageItemDesc = new TextBlock();
-            pageItemDesc.Text = ButtonList[i].Description;
-            pageItemDesc.Foreground = new SolidColorBrush(ButtonList[i].FontColor);
+            pageItemDesc.Text = ButtonList[i].Text;
+            pageItemDesc.Foreground = new SolidColorBrush(ButtonList[i].TextColor);
             pageItemDesc.FontSize = ButtonList[i].FontSize;
-            pageItemDesc.FontFamily = new FontFamily(ButtonList[i].FontFamily);
-            pageItemDesc.Name = "pageItemDesc" + ButtonList[i].ButtonID;
+            pageItemDesc.FontFamily = new FontFamily(ButtonList[i].FontName);
+            pageItemDesc.Name = "textButton" + ButtonList[i].ButtonID;
             pageItemDesc.IsHitTestVisible = false;
             pageItemDesc.HorizontalAlignment = HorizontalAlignment.Center;
             pageItemDesc.VerticalAlignment = VerticalAlignment.Center;
 
-            if (ButtonList[i].IsFontShadow) {
+            if (ButtonList[i].TextShadowEnabled) {
                 System.Windows.Media.Effects.DropShadowEffect descShadow = new System.Windows.Media.Effects.DropShadowEffect();
-                descShadow.BlurRadius = ButtonList[i].FontShadowBlurSize;
-                descShadow.Color = ButtonList[i].FontShadowColor;
-                descShadow.Direction = ButtonList[i].FontShadowDirection;
-                descShadow.Opacity = ButtonList[i].FontShadowOpacity;
-                descShadow.ShadowDepth = ButtonList[i].FontShadowDepth;
+                descShadow.BlurRadius = ButtonList[i].TextShadowBlurRadius;
+                descShadow.Color = ButtonList[i].TextShadowColor;
+                descShadow.Direction = ButtonList[i].TextShadowDirection;
+                descShadow.Opacity = ButtonList[i].TextShadowOpacity;
+                descShadow.ShadowDepth = ButtonList[i].TextShadowDepth;
 
                 pageItemDesc.Effect = descShadow;
             }
@@ -79,8 +79,8 @@ namespace meltaRo {
 
             DesignerItem item = new DesignerItem();
             item.Content = pageItem;
-            item.Name = "PE" + ButtonList[i].ButtonID;
-            item.Tag = ElementTypes.Button;
+            item.Name = "designerItemButton" + ButtonList[i].ButtonID;
+            item.ElementType = ElementTypes.Button;
             item.ElementID = ButtonList[i].ButtonID;
             item.Width = ButtonList[i].ButtonWidth;
             item.Height = ButtonList[i].ButtonHeight;
@@ -117,8 +117,8 @@ namespace meltaRo {
             int i = PictureList.Count - 1;
 
             Border pageItem = new Border();
-            pageItem.Name = "pageItem" + PictureList[i].PictureID;
-            string picturePath = System.IO.Path.Combine(App.ResourceFolder, "data", "bg", PictureList[i].PictureFileName);
+            pageItem.Name = "borderPicture" + PictureList[i].PictureID;
+            string picturePath = System.IO.Path.Combine(App.ResourceFolder, "picture", PictureList[i].PictureFileName);
             if (File.Exists(picturePath)) {
                 BitmapImage bi3 = new BitmapImage();
                 bi3.BeginInit();
@@ -135,17 +135,17 @@ namespace meltaRo {
             }
             pageItem.BorderBrush = new SolidColorBrush(PictureList[i].BorderColor);
             pageItem.BorderThickness = new Thickness((double)PictureList[i].BorderThickness);
-            pageItem.CornerRadius = new CornerRadius(PictureList[i].BorderRadius);
+            pageItem.CornerRadius = new CornerRadius(PictureList[i].CornerRadius);
 
             //添加item折射阴影
-            if (PictureList[i].IsShadow)
+            if (PictureList[i].BorderShadowEnabled)
             {
                 System.Windows.Media.Effects.DropShadowEffect itemShadow3 = new System.Windows.Media.Effects.DropShadowEffect();
-                itemShadow3.BlurRadius = PictureList[i].ShadowBlurSize;
-                itemShadow3.Color = PictureList[i].ShadowColor;
-                itemShadow3.Direction = PictureList[i].ShadowDirection;
-                itemShadow3.Opacity = PictureList[i].ShadowOpacity;
-                itemShadow3.ShadowDepth = PictureList[i].ShadowDepth;
+                itemShadow3.BlurRadius = PictureList[i].BorderShadowBlurRadius;
+                itemShadow3.Color = PictureList[i].BorderShadowColor;
+                itemShadow3.Direction = PictureList[i].BorderShadowDirection;
+                itemShadow3.Opacity = PictureList[i].BorderShadowOpacity;
+                itemShadow3.ShadowDepth = PictureList[i].BorderShadowDepth;
 
                 pageItem.Effect = itemShadow3;
             }
@@ -155,9 +155,9 @@ namespace meltaRo {
             item.Content = pageItem;
             item.Width = PictureList[i].PictureWidth;
             item.Height = PictureList[i].PictureHeight;
-            item.Tag = ElementTypes.Picture;
+            item.ElementType = ElementTypes.Picture;
             item.ElementID = PictureList[i].PictureID;
-            item.Name = "PE" + PictureList[i].PictureID;
+            item.Name = "designerItemPicture" + PictureList[i].PictureID;
             if (PictureList[i].Angle != 0) {
                 RotateTransform rotate = new RotateTransform();
                 item.RenderTransform = rotate;

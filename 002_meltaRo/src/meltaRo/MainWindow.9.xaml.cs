@@ -62,7 +62,7 @@ namespace meltaRo
                TextRange kn1D7iKFFU;
                FileStream nrZGcGuNML;
 
-               pq2EV = App.ResourceFolder + @"FALLOW\" + fileName;
+               pq2EV = App.ResourceFolder + @"\rtf\" + fileName;
                Xi0kj3qdd4 = new FlowDocument();
                kn1D7iKFFU = new TextRange(Xi0kj3qdd4.ContentStart, Xi0kj3qdd4.ContentEnd);
                nrZGcGuNML = null;
@@ -127,46 +127,46 @@ namespace meltaRo
                switch (element.ElementType)
                {
                     case ElementTypes.Button:
-                         prefix = "";
+                         prefix = "designerItemButton";
                          break;
                     case ElementTypes.Picture:
-                         prefix = "";
+                         prefix = "designerItemPicture";
                          break;
                     case ElementTypes.TextBlock:
-                         prefix = "";
+                         prefix = "designerItemTextBlock";
                          break;
                     case ElementTypes.Video:
-                         prefix = "";
+                         prefix = "designerItemVideo";
                          break;
                     case ElementTypes.Web:
-                         prefix = "";
+                         prefix = "designerItemWeb";
                          break;
                     case ElementTypes.Pdf:
-                         prefix = "";
+                         prefix = "designerItemPdf";
                          break;
                     case ElementTypes.Flash:
-                         prefix = "";
+                         prefix = "designerItemFlash";
                          break;
                     case ElementTypes.Gif:
-                         prefix = "";
+                         prefix = "designerItemGif";
                          break;
                     case ElementTypes.MessageBoard:
-                         prefix = "";
+                         prefix = "designerItemMessageBoard";
                          break;
                     case ElementTypes.PictureGalleryModule:
-                         prefix = "";
+                         prefix = "designerItemPictureGalleryModule";
                          break;
                     case ElementTypes.VideoGalleryModule:
-                         prefix = "";
+                         prefix = "designerItemVideoGalleryModule";
                          break;
                     case ElementTypes.WebModule:
-                         prefix = "";
+                         prefix = "designerItemWebModule";
                          break;
                     case ElementTypes.PdfModule:
-                         prefix = "";
+                         prefix = "designerItemPdfModule";
                          break;
                     case ElementTypes.MessageBoardModule:
-                         prefix = "";
+                         prefix = "designerItemMessageBoardModule";
                          break;
                     default:
                          return;

@@ -52,7 +52,7 @@ namespace meltaRo
                 PictureGalleryModuleID = nMaxID,
                 PictureGalleryModuleName = strName,
                 PageID = selectedIndex,
-                Files = "",
+                GalleryFiles = "",
                 PictureGalleryModuleLeft = 100,
                 PictureGalleryModuleTop = 100,
                 PictureID = -1,
@@ -66,7 +66,7 @@ namespace meltaRo
             nPicID = PictureGalleryModuleList.Count - 1;
 
             bd = new Border();
-            bd.Name = "Picture_1000_" + nMaxID.ToString();
+            bd.Name = "borderPictureGalleryModule" + nMaxID.ToString();
             bd.BorderBrush = Brushes.Black;
             bd.BorderThickness = new Thickness(1);
             bd.IsHitTestVisible = false;
@@ -77,7 +77,7 @@ namespace meltaRo
             dragCanvas.Height = 100;
             dragCanvas.ElementType = ElementTypes.PictureGalleryModule;
             dragCanvas.ElementID = nMaxID;
-            dragCanvas.Name = "PictureItem_" + nMaxID.ToString();
+            dragCanvas.Name = "designerItemPictureGalleryModule" + nMaxID.ToString();
             cvPage.Children.Add(dragCanvas);
             Canvas.SetLeft(dragCanvas, PictureGalleryModuleList[nPicID].PictureGalleryModuleLeft);
             Canvas.SetTop(dragCanvas, PictureGalleryModuleList[nPicID].PictureGalleryModuleTop);
@@ -148,7 +148,7 @@ namespace meltaRo
                 VideoGalleryModuleID = nMaxID,
                 VideoGalleryModuleName = strName,
                 PageID = selectedIndex,
-                Files = "",
+                GalleryFiles = "",
                 VideoGalleryModuleLeft = 100,
                 VideoGalleryModuleTop = 100,
                 VideoID = -1,
@@ -162,7 +162,7 @@ namespace meltaRo
             nPicID = VideoGalleryModuleList.Count - 1;
 
             bd = new Border();
-            bd.Name = "Video_1000_" + nMaxID.ToString();
+            bd.Name = "borderVideoGalleryModule" + nMaxID.ToString();
             bd.BorderBrush = Brushes.Black;
             bd.BorderThickness = new Thickness(1);
             bd.IsHitTestVisible = false;
@@ -173,7 +173,7 @@ namespace meltaRo
             dragCanvas.Height = 100;
             dragCanvas.ElementType = ElementTypes.VideoGalleryModule;
             dragCanvas.ElementID = nMaxID;
-            dragCanvas.Name = "VideoItem_" + nMaxID.ToString();
+            dragCanvas.Name = "designerItemVideoGalleryModule" + nMaxID.ToString();
             cvPage.Children.Add(dragCanvas);
             Canvas.SetLeft(dragCanvas, VideoGalleryModuleList[nPicID].VideoGalleryModuleLeft);
             Canvas.SetTop(dragCanvas, VideoGalleryModuleList[nPicID].VideoGalleryModuleTop);
@@ -246,21 +246,21 @@ namespace meltaRo
                 PageID = selectedIndex,
                 WebModuleLeft = 100,
                 WebModuleTop = 100,
-                StartX = -1,
-                StartY = -1,
-                EndX = -1,
-                EndY = -1,
-                SnapX = -1,
-                SnapY = -1,
-                SnapWidth = -1,
-                SnapHeight = -1,
-                X = 0
+                WebID = -1,
+                HomeButtonID = -1,
+                GoBackButtonID = -1,
+                GoForwardButtonID = -1,
+                RefreshButtonID = -1,
+                ScrollUpButtonID = -1,
+                ScrollDownButtonID = -1,
+                KeyboardButtonID = -1,
+                TransitionID = 0
             });
 
             nPicID = WebModuleList.Count - 1;
 
             bd = new Border();
-            bd.Name = "Web_1000_" + nMaxID.ToString();
+            bd.Name = "borderWebModule" + nMaxID.ToString();
             bd.BorderBrush = Brushes.Black;
             bd.BorderThickness = new Thickness(1);
             bd.IsHitTestVisible = false;
@@ -271,7 +271,7 @@ namespace meltaRo
             dragCanvas.Height = 100;
             dragCanvas.ElementType = ElementTypes.WebModule;
             dragCanvas.ElementID = nMaxID;
-            dragCanvas.Name = "WebItem_" + nMaxID.ToString();
+            dragCanvas.Name = "designerItemWebModule" + nMaxID.ToString();
             cvPage.Children.Add(dragCanvas);
             Canvas.SetLeft(dragCanvas, WebModuleList[nPicID].WebModuleLeft);
             Canvas.SetTop(dragCanvas, WebModuleList[nPicID].WebModuleTop);

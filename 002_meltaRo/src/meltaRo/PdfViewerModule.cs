@@ -41,7 +41,7 @@ namespace PdfViewer.StateStore
 
         public void OpenPageReader(int id)
         {
-            string stm = "DELETE FROM PdfModule WHERE PdfModuleID=" + id.ToString();
+            string stm = "SELECT * FROM PdfModule WHERE PageID=" + id.ToString();
             var cmd = new SQLiteCommand(App.Connection);
             cmd.CommandText = stm;
             rdr = cmd.ExecuteReader();

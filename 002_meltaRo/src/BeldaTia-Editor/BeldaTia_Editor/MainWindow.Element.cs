@@ -37,7 +37,7 @@ namespace meltaRo
 
                 App.LatestVideoFolder = Path.GetDirectoryName(objDialog.FileName);
                 strSourceFileName = objDialog.FileName;
-                strTargetFileName = App.ResourceFolder + "\\" + objDialog.SafeFileName;
+                strTargetFileName = App.ResourceFolder + "\\video\\" + objDialog.SafeFileName;
 
                 if (!File.Exists(strTargetFileName))
                 {
@@ -110,27 +110,27 @@ namespace meltaRo
             {
                 VideoID = intVideoID,
                 VideoName = strName,
-                DataID = selectedIndex,
+                PageID = selectedIndex,
                 VideoFileName = strFile,
                 VideoLeft = dblLeft,
                 VideoTop = dblTop,
                 VideoWidth = 560,
                 VideoHeight = 360,
-                Visibility = true,
-                RenderTransform = (Color)(ColorConverter.ConvertFromString("#FF2E5AAE")),
-                ZIndex = 0,
-                RenderTransformOrigin = 0,
-                LocationLock = false,
-                BorderThickness = 5,
-                ShadowDirection = 315,
-                BorderShadowColor2 = Colors.Black.ToString(),
+                LoopPlay = true,
+                BorderColor = (Color)(ColorConverter.ConvertFromString("#FF2E5AAE")),
+                BorderThickness = 0,
+                CornerRadius = 0,
+                BorderShadowEnabled = false,
+                BorderShadowDepth = 5,
+                BorderShadowDirection = 315,
+                BorderShadowColorString = Colors.Black.ToString(),
                 BorderShadowColor = Colors.Black,
-                DelayTime = 5,
-                Scale = 0.8,
-                OriginAngle = 0,
-                OriginScale = 0,
-                OriginX = 0,
-                ConfigID = -1
+                BorderShadowBlurRadius = 5,
+                BorderShadowOpacity = 0.8,
+                Angle = 0,
+                OriginalWidth = 0,
+                OriginalHeight = 0,
+                TransitionID = -1
             });
 
             BuildVideoItems();
@@ -188,30 +188,30 @@ namespace meltaRo
             {
                 WebID = intWebID,
                 WebName = strName,
-                DataID = selectedIndex,
-                FileName = "http://",
+                PageID = selectedIndex,
+                URL = "http://",
                 BackMode = ElementBackModes.SingleColor,
                 BackColor = Colors.White,
-                BackColor2 = Colors.Azure,
-                ForeColor = Colors.CadetBlue,
-                Href = "",
+                GradientColor1 = Colors.Azure,
+                GradientColor2 = Colors.CadetBlue,
+                PictureFileName = "",
                 WebLeft = dblLeft,
                 WebTop = dblTop,
                 WebWidth = 560,
                 WebHeight = 360,
-                RenderTransform = (Color)(ColorConverter.ConvertFromString("#FF2E5AAE")),
-                ZIndex = 0,
-                RenderTransformOrigin = 0,
+                BorderColor = (Color)(ColorConverter.ConvertFromString("#FF2E5AAE")),
+                BorderThickness = 0,
+                BorderPadding = 0,
                 CornerRadius = 0,
-                LocationLock = false,
-                BorderThickness = 5,
-                ShadowDirection = 315,
-                BorderShadowColor2 = Colors.Black.ToString(),
+                BorderShadowEnabled = false,
+                BorderShadowDepth = 5,
+                BorderShadowDirection = 315,
+                BorderShadowColorString = Colors.Black.ToString(),
                 BorderShadowColor = Colors.Black,
-                DelayTime = 5,
-                Scale = 0.8,
-                OriginAngle = 0,
-                ConfigID = -1
+                BorderShadowBlurRadius = 5,
+                BorderShadowOpacity = 0.8,
+                Angle = 0,
+                TransitionID = -1
             });
 
             CreateWebElements();
@@ -270,34 +270,34 @@ namespace meltaRo
             {
                 PdfID = intPdfID,
                 PdfName = strName,
-                DataID = selectedIndex,
+                PageID = selectedIndex,
                 PdfFileName = "",
                 DefaultSize = PdfDefaultSize.FitWidth,
-                CanDownload = false,
-                CanHighlight = false,
-                HighlightLineWidth = 10,
+                ShowBookmark = false,
+                ShowThumbnail = false,
+                ZoomIncrement = 10,
                 BackMode = ElementBackModes.SingleColor,
                 BackColor = Colors.White,
-                BackColor2 = Colors.Azure,
-                ForeColor = Colors.CadetBlue,
-                ImgFileName = "",
+                GradientColor1 = Colors.Azure,
+                GradientColor2 = Colors.CadetBlue,
+                PictureFileName = "",
                 PdfLeft = dblLeft,
                 PdfTop = dblTop,
                 PdfWidth = 560,
                 PdfHeight = 360,
-                RenderTransform = (Color)(ColorConverter.ConvertFromString("#FF2E5AAE")),
-                ZIndex = 0,
-                RenderTransformOrigin = 0,
+                BorderColor = (Color)(ColorConverter.ConvertFromString("#FF2E5AAE")),
+                BorderThickness = 0,
+                BorderPadding = 0,
                 CornerRadius = 0,
-                LocationLock = false,
-                BorderThickness = 5,
-                ShadowDirection = 315,
-                BorderShadowColor2 = Colors.Black.ToString(),
+                BorderShadowEnabled = false,
+                BorderShadowDepth = 5,
+                BorderShadowDirection = 315,
+                BorderShadowColorString = Colors.Black.ToString(),
                 BorderShadowColor = Colors.Black,
-                DelayTime = 5,
-                Scale = 0.8,
-                OriginAngle = 0,
-                ConfigID = -1
+                BorderShadowBlurRadius = 5,
+                BorderShadowOpacity = 0.8,
+                Angle = 0,
+                TransitionID = -1
             });
 
             BuildPdfItems();

@@ -21,67 +21,67 @@ namespace meltaRo
             PdfModuleList.Clear();
 
             var store = new ViewerStateStore();
-            store.Open(pageNum);
-            while (store.Read())
+            store.OpenPageReader(pageNum);
+            while (store.ReadCurrentRow())
             {
                 PdfModuleList.Add(new PdfModuleData
                 {
-                    PdfModuleID = store.Id,
-                    Moduleurialias = store.Moduleurialias,
-                    XmlName = store.XmlName,
-                    XmlStartX = store.XmlStartX,
-                    XmlStartY = store.XmlStartY,
-                    XmlWidth = store.XmlWidth,
-                    XmlHeight = store.XmlHeight,
-                    PageNumber = store.PageNumber,
-                    StartPage = store.StartPage,
-                    EndPage = store.EndPage,
-                    ZoomMode = store.ZoomMode,
-                    ViewMode = store.ViewMode,
-                    ShowToolbar = store.ShowToolbar,
-                    ShowThumbnails = store.ShowThumbnails,
-                    LinkedButtons = store.LinkedButtons,
-                    BackgroundColor = store.BackgroundColor,
-                    BorderColor = store.BorderColor
+                    PdfModuleID = store.PdfModuleID,
+                    PdfModuleName = store.PdfModuleName,
+                    PageID = store.PageID,
+                    PdfModuleLeft = store.PdfModuleLeft,
+                    PdfModuleTop = store.PdfModuleTop,
+                    PdfID = store.PdfID,
+                    FirstButtonID = store.FirstButtonID,
+                    PreviousButtonID = store.PreviousButtonID,
+                    NextButtonID = store.NextButtonID,
+                    LastButtonID = store.LastButtonID,
+                    ScrollUpButtonID = store.ScrollUpButtonID,
+                    ScrollDownButtonID = store.ScrollDownButtonID,
+                    ZoomInButtonID = store.ZoomInButtonID,
+                    ZoomOutButtonID = store.ZoomOutButtonID,
+                    FitWidthButtonID = store.FitWidthButtonID,
+                    WholePageButtonID = store.WholePageButtonID,
+                    TransitionID = store.TransitionID
                 });
                 var index = PdfModuleList.Count - 1;
 
                 var textblock = new Border();
-                textblock.Name = "" + PdfModuleList[index].PdfModuleID.ToString();
+                textblock.Name = "borderPdfModule" + PdfModuleList[index].PdfModuleID.ToString();
                 textblock.BorderBrush = Brushes.Black;
                 textblock.BorderThickness = new Thickness(1);
                 textblock.IsHitTestVisible = false;
 
                 var designerItem = new DesignerItem();
                 designerItem.Content = textblock;
-                designerItem.Name = "" + store.Id.ToString();
+                designerItem.Name = "designerItemPdfModule" + store.PdfModuleID.ToString();
                 designerItem.ElementType = ElementTypes.PdfModule;
-                designerItem.ElementID = store.Id;
+                designerItem.ElementID = store.PdfModuleID;
                 designerItem.Width = 200;
                 designerItem.Height = 100;
                 cvPage.Children.Add(designerItem);
                 cvPage.RegisterName(designerItem.Name, designerItem);
                 cvPage.RegisterName(textblock.Name, textblock);
-                Canvas.SetLeft(designerItem, PdfModuleList[index].XmlStartX);
-                Canvas.SetTop(designerItem, PdfModuleList[index].XmlStartY);
+                Canvas.SetLeft(designerItem, PdfModuleList[index].PdfModuleLeft);
+                Canvas.SetTop(designerItem, PdfModuleList[index].PdfModuleTop);
 
-                var itemText = store.Moduleurialias + "";
+                var itemText = store.PdfModuleName + "";
                 var data = new ElementData
                 {
-                    LaunchType = ElementTypes.PdfModule,
-                    StartPage = 0,
-                    LaunchEvent = PdfModuleList[index].PdfModuleID,
-                    Url = itemText,
-                    IsWeb = false
+                    ElementType = ElementTypes.PdfModule,
+                    ElementZOrder = 0,
+                    ElementID = PdfModuleList[index].PdfModuleID,
+                    ElementItemString = itemText,
+                    IsSelected = false
                 };
 
                 ElementList.Add(data);
 
-                RenderModuleThumbnail(textblock.Name, "", store.Moduleurialias);
-                LinkPdfModuleButtons(PdfModuleList[index].PdfModuleID, PdfModuleList[index].LinkedButtons);
+                RenderModuleThumbnail(textblock.Name, "", store.PdfModuleName);
+                LinkPdfModuleButtons(PdfModuleList[index].PdfModuleID, PdfModuleList[index].PdfModuleName);
             }
 
-            store.Close();
+            store.CloseReaderIfOpen();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -90,55 +90,55 @@ namespace meltaRo
             MessageBoardModuleList.Clear();
 
             var store = new MessageBoardModuleStore();
-            store.Open(pageNum);
-            while (store.Read())
+            store.OpenPageReader(pageNum);
+            while (store.LoadFromReader())
             {
                 MessageBoardModuleList.Add(new MessageBoardModuleData
                 {
-                    MessageBoardModuleID = store.Id,
-                    XmlPath = store.XmlPath,
-                    URL = store.URL,
-                    Page = store.Page,
-                    XmlStartX = store.XmlStartX,
-                    XmlStartY = store.XmlStartY,
-                    XmlWidth = store.XmlWidth,
-                    XmlHeight = store.XmlHeight,
-                    Title = store.Title,
-                    RefreshInterval = store.RefreshInterval,
-                    LinkedButtons = store.LinkedButtons,
-                    PageNumber = store.PageNumber
+                    MessageBoardModuleID = store.MessageBoardModuleID,
+                    MessageBoardModuleName = store.MessageBoardModuleName,
+                    PageID = store.PageID,
+                    TransitionID = store.TransitionID,
+                    MessageBoardModuleLeft = store.MessageBoardModuleLeft,
+                    MessageBoardModuleTop = store.MessageBoardModuleTop,
+                    MessageBoardID = store.MessageBoardID,
+                    UndoButtonID = store.UndoButtonID,
+                    RedoButtonID = store.RedoButtonID,
+                    ClearButtonID = store.ClearButtonID,
+                    SaveButtonID = store.SaveButtonID,
+                    ColorButtonID = store.ColorButtonID
                 });
                 var index = MessageBoardModuleList.Count - 1;
 
                 var textblock = new Border();
-                textblock.Name = "" + MessageBoardModuleList[index].MessageBoardModuleID.ToString();
+                textblock.Name = "borderMessageBoardModule" + MessageBoardModuleList[index].MessageBoardModuleID.ToString();
                 textblock.BorderBrush = Brushes.Black;
                 textblock.BorderThickness = new Thickness(1);
                 textblock.IsHitTestVisible = false;
 
                 var designerItem = new DesignerItem();
                 designerItem.Content = textblock;
-                designerItem.Name = "" + store.Id.ToString();
+                designerItem.Name = "designerItemMessageBoardModule" + store.MessageBoardModuleID.ToString();
                 designerItem.ElementType = ElementTypes.MessageBoardModule;
-                designerItem.ElementID = store.Id;
+                designerItem.ElementID = store.MessageBoardModuleID;
                 designerItem.Width = 200;
                 designerItem.Height = 100;
                 cvPage.Children.Add(designerItem);
                 cvPage.RegisterName(designerItem.Name, designerItem);
                 cvPage.RegisterName(textblock.Name, textblock);
-                Canvas.SetLeft(designerItem, MessageBoardModuleList[index].XmlStartX);
-                Canvas.SetTop(designerItem, MessageBoardModuleList[index].XmlStartY);
+                Canvas.SetLeft(designerItem, MessageBoardModuleList[index].MessageBoardModuleLeft);
+                Canvas.SetTop(designerItem, MessageBoardModuleList[index].MessageBoardModuleTop);
 
-                var itemText = store.XmlPath + "";
-                var data = new ElementData { LaunchType = ElementTypes.MessageBoardModule, StartPage = 0, LaunchEvent = MessageBoardModuleList[index].MessageBoardModuleID, Url = itemText, IsWeb = false };
+                var itemText = store.MessageBoardModuleName + "";
+                var data = new ElementData { ElementType = ElementTypes.MessageBoardModule, ElementZOrder = 0, ElementID = MessageBoardModuleList[index].MessageBoardModuleID, ElementItemString = itemText, IsSelected = false };
 
                 ElementList.Add(data);
 
-                RenderModuleThumbnail(textblock.Name, "", store.XmlPath);
-                LinkMessageBoardButtons(MessageBoardModuleList[index].MessageBoardModuleID, MessageBoardModuleList[index].LinkedButtons);
+                RenderModuleThumbnail(textblock.Name, "", store.MessageBoardModuleName);
+                LinkMessageBoardButtons(MessageBoardModuleList[index].MessageBoardModuleID, MessageBoardModuleList[index].MessageBoardModuleName);
             }
 
-            store.Close();
+            store.CloseReaderIfOpen();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -147,42 +147,42 @@ namespace meltaRo
             FlashList.Clear();
 
             var flashPage = new FlashPage();
-            flashPage.Open(pageNum);
-            while (flashPage.Read())
+            flashPage.OpenReaderForIdRange(pageNum, 0);
+            while (flashPage.ReadNext())
             {
                 FlashList.Add(new FlashData
                 {
-                    FlashID = flashPage.Id,
-                    XmlPath = flashPage.XmlPath,
-                    FlashXmlName = flashPage.FlashXmlName,
-                    FlashXmlBackgroundMode = (ElementBackModes)flashPage.FlashXmlBackgroundMode,
-                    FlashOutlineColor = (Color)ColorConverter.ConvertFromString(flashPage.FlashOutlineColor),
-                    FlashInnerColor = (Color)ColorConverter.ConvertFromString(flashPage.FlashInnerColor),
-                    FlashOpenIngColor = (Color)ColorConverter.ConvertFromString(flashPage.FlashOpenIngColor),
-                    FlashCorners = flashPage.FlashCorners,
-                    FlashBackgroundColor = (Color)ColorConverter.ConvertFromString(flashPage.FlashBackgroundColor),
-                    FlashPlayTime = flashPage.FlashPlayTime,
-                    FlashStartX = flashPage.FlashStartX,
-                    FlashStartY = flashPage.FlashStartY,
+                    FlashID = flashPage.FlashID,
+                    FlashName = flashPage.FlashName,
+                    PageID = flashPage.PageID,
+                    BackMode = (ElementBackModes)flashPage.BackMode,
+                    BackColor = (Color)ColorConverter.ConvertFromString(flashPage.BackColor),
+                    GradientColor1 = (Color)ColorConverter.ConvertFromString(flashPage.GradientColor1),
+                    GradientColor2 = (Color)ColorConverter.ConvertFromString(flashPage.GradientColor2),
+                    CornerRadius = flashPage.CornerRadius,
+                    BorderColor = (Color)ColorConverter.ConvertFromString(flashPage.BorderColor),
+                    BorderThickness = flashPage.BorderThickness,
+                    FlashLeft = flashPage.FlashLeft,
+                    FlashTop = flashPage.FlashTop,
                     FlashWidth = flashPage.FlashWidth,
                     FlashHeight = flashPage.FlashHeight,
-                    FlashFontName = flashPage.FlashFontName,
-                    FlashFontSize = flashPage.FlashFontSize,
-                    FlashFontAlign = flashPage.FlashFontAlign,
-                    FlashFontColor = (Color)ColorConverter.ConvertFromString(flashPage.FlashFontColor),
-                    TextConcerDistanceX = flashPage.TextConcerDistanceX,
-                    TextConcerDistanceY = flashPage.TextConcerDistanceY,
-                    PagePassword = flashPage.PagePassword,
-                    PageNumber = flashPage.PageNumber,
-                    IsPasswordProtectedPage = flashPage.IsPasswordProtectedPage,
-                    LmsCompletion = flashPage.LmsCompletion,
-                    LmsPdfNumber = flashPage.LmsPdfNumber
+                    FlashFileName = flashPage.FlashFileName,
+                    BorderPadding = flashPage.BorderPadding,
+                    BorderShadowDepth = flashPage.BorderShadowDepth,
+                    BorderShadowColor = (Color)ColorConverter.ConvertFromString(flashPage.BorderShadowColor),
+                    BorderShadowDirection = flashPage.BorderShadowDirection,
+                    BorderShadowBlurRadius = flashPage.BorderShadowBlurRadius,
+                    PictureFileName = flashPage.PictureFileName,
+                    TransitionID = flashPage.TransitionID,
+                    BorderShadowEnabled = flashPage.BorderShadowEnabled,
+                    BorderShadowOpacity = flashPage.BorderShadowOpacity,
+                    Angle = flashPage.Angle
                 });
 
                 RenderFlashElements();
             }
 
-            flashPage.Close();
+            flashPage.CloseReader();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -191,42 +191,42 @@ namespace meltaRo
             GifList.Clear();
 
             var gifPage = new GifPage();
-            gifPage.Open(pageNum);
-            while (gifPage.Read())
+            gifPage.OpenGifReader(pageNum);
+            while (gifPage.LoadFromReader())
             {
                 GifList.Add(new GifData
                 {
-                    GifID = gifPage.Id,
-                    XmlPath = gifPage.XmlPath,
-                    GifXmlName = gifPage.GifXmlName,
-                    GifXmlBackgroundMode = (ElementBackModes)gifPage.GifXmlBackgroundMode,
-                    GifOutlineColor = (Color)ColorConverter.ConvertFromString(gifPage.GifOutlineColor),
-                    GifInnerColor = (Color)ColorConverter.ConvertFromString(gifPage.GifInnerColor),
-                    GifOpenIngColor = (Color)ColorConverter.ConvertFromString(gifPage.GifOpenIngColor),
-                    GifCorners = gifPage.GifCorners,
-                    GifBackgroundColor = (Color)ColorConverter.ConvertFromString(gifPage.GifBackgroundColor),
-                    GifPlayTime = gifPage.GifPlayTime,
-                    GifStartX = gifPage.GifStartX,
-                    GifStartY = gifPage.GifStartY,
+                    GifID = gifPage.GifID,
+                    GifName = gifPage.GifName,
+                    PageID = gifPage.PageID,
+                    BackMode = (ElementBackModes)gifPage.BackMode,
+                    BackColor = (Color)ColorConverter.ConvertFromString(gifPage.BackColor),
+                    GradientColor1 = (Color)ColorConverter.ConvertFromString(gifPage.GradientColor1),
+                    GradientColor2 = (Color)ColorConverter.ConvertFromString(gifPage.GradientColor2),
+                    CornerRadius = gifPage.CornerRadius,
+                    BorderColor = (Color)ColorConverter.ConvertFromString(gifPage.BorderColor),
+                    BorderThickness = gifPage.BorderThickness,
+                    GifLeft = gifPage.GifLeft,
+                    GifTop = gifPage.GifTop,
                     GifWidth = gifPage.GifWidth,
                     GifHeight = gifPage.GifHeight,
-                    GifFontName = gifPage.GifFontName,
-                    GifFontSize = gifPage.GifFontSize,
-                    GifFontAlign = gifPage.GifFontAlign,
-                    GifFontColor = (Color)ColorConverter.ConvertFromString(gifPage.GifFontColor),
-                    TextConcernDistanceX = gifPage.TextConcernDistanceX,
-                    TextConcerDistanceY = gifPage.TextConcerDistanceY,
-                    PagePassword = gifPage.PagePassword,
-                    PageNumber = gifPage.PageNumber,
-                    IsPasswordProtectedPage = gifPage.IsPasswordProtectedPage,
-                    LmsCompletion = gifPage.LmsCompletion,
-                    LmsPdfNumber = gifPage.LmsPdfNumber
+                    GifFileName = gifPage.GifFileName,
+                    BorderPadding = gifPage.BorderPadding,
+                    BorderShadowDepth = gifPage.BorderShadowDepth,
+                    BorderShadowColor = (Color)ColorConverter.ConvertFromString(gifPage.BorderShadowColor),
+                    BorderShadowDirection = gifPage.BorderShadowDirection,
+                    BorderShadowBlurRadius = gifPage.BorderShadowBlurRadius,
+                    PictureFileName = gifPage.PictureFileName,
+                    TransitionID = gifPage.TransitionID,
+                    BorderShadowEnabled = gifPage.BorderShadowEnabled,
+                    BorderShadowOpacity = gifPage.BorderShadowOpacity,
+                    Angle = gifPage.Angle
                 });
 
                 RebuildGifElements();
             }
 
-            gifPage.Close();
+            gifPage.CloseReaderIfOpen();
         }
     }
 }

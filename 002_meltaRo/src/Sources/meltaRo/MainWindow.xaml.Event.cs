@@ -84,37 +84,37 @@ namespace meltaRo
 
             FlashList.Add(new FlashData     //添加本地文件项到项目中
             {
-                Index = index,
+                FlashID = index,
                 FlashName = strName,
-                Parent = selectedIndex,
-                FlashSource = flashFile.SafeFileName,
-                BackgroundType = ElementBackModes.SingleColor,
-                BackgroundColor = Colors.Transparent,
-                ForegroundColor = Colors.Azure,
-                BorderColor = Colors.CadetBlue,
-                BackgroundImage = string.Empty,
+                PageID = selectedIndex,
+                FlashFileName = flashFile.SafeFileName,
+                BackMode = ElementBackModes.SingleColor,
+                BackColor = Colors.Transparent,
+                GradientColor1 = Colors.Azure,
+                GradientColor2 = Colors.CadetBlue,
+                PictureFileName = string.Empty,
                 FlashLeft = 100d,
                 FlashTop = 100d,
                 FlashWidth = 560d,
                 FlashHeight = 360d,
-                MaterialColor =
-                    (Color)ColorConverter.ConvertFromString(AppAttributes.StrDefaultMaterialFColor),
-                Animation = FlashAnimations.None,
-                AnimationTime = 0d,
-                AnimationSpeed = 0d,
-                IsResponse = false,
-                ShadowDepth = 5d,
-                ShadowDirection = 315d,
-                BorderShadowColor = Colors.Black.ToString(),
-                ShadowColor = Colors.Black,
-                ShadowBlurRadius = 5d,
-                Opacity = 0.8,
+                BorderColor =
+                    (Color)ColorConverter.ConvertFromString("#FF2E5AAE"),
+                BorderThickness = 0,
+                CornerRadius = 0d,
+                BorderPadding = 0d,
+                BorderShadowEnabled = false,
+                BorderShadowDepth = 5d,
+                BorderShadowDirection = 315d,
+                BorderShadowColorString = Colors.Black.ToString(),
+                BorderShadowColor = Colors.Black,
+                BorderShadowBlurRadius = 5d,
+                BorderShadowOpacity = 0.8,
                 Angle = 0d,
-                Flag = -1
+                TransitionID = -1
             });
 
             RenderFlashElements();
-            LoadFlashContent(FlashList[FlashList.Count - 1].FlashSource);
+            LoadFlashContent(FlashList[FlashList.Count - 1].FlashFileName);
 
             if (!ButtonDataChanged)
                 cmbElement.SelectedIndex = ElementList.Count - 1;
@@ -198,37 +198,36 @@ namespace meltaRo
 
             GifList.Add(new GifData
             {
-                Index = intIndex,
+                GifID = intIndex,
                 GifName = strName,
-                Parent = selectedIndex,
-                GifSource = gifFile.SafeFileName,
-                BackgroundType = ElementBackModes.SingleColor,
-                BackgroundColor = Colors.Transparent,
-                ForegroundColor = Colors.Azure,
-                BorderColor = Colors.CadetBlue,
-                BackgroundImage = string.Empty,
+                PageID = selectedIndex,
+                GifFileName = gifFile.SafeFileName,
+                BackMode = ElementBackModes.SingleColor,
+                BackColor = Colors.Transparent,
+                GradientColor1 = Colors.Azure,
+                GradientColor2 = Colors.CadetBlue,
+                PictureFileName = string.Empty,
                 GifLeft = 100d,
                 GifTop = 100d,
                 GifWidth = 560d,
                 GifHeight = 360d,
-                MaterialColor =
-                    (Color)ColorConverter.ConvertFromString(AppAttributes.StrDefaultMaterialFColor),
-                Animation = GifAnimations.None,
-                AnimationTime = 0d,
-                AnimationSpeed = 0d,
-                IsResponse = false,
-                ShadowDepth = 5d,
-                ShadowDirection = 315d,
-                BorderShadowColor = Colors.Black.ToString(),
-                ShadowColor = Colors.Black,
-                ShadowBlurRadius = 5d,
-                Opacity = 0.8,
+                BorderColor =
+                    (Color)ColorConverter.ConvertFromString("#FF2E5AAE"),
+                BorderThickness = 0,
+                CornerRadius = 0d,
+                BorderPadding = 0d,
+                BorderShadowEnabled = false,
+                BorderShadowDepth = 5d,
+                BorderShadowDirection = 315d,
+                BorderShadowColor = Colors.Black,
+                BorderShadowBlurRadius = 5d,
+                BorderShadowOpacity = 0.8,
                 Angle = 0d,
-                Flag = -1
+                TransitionID = -1
             });
 
             RebuildGifElements();
-            LoadGifImages(GifList[GifList.Count - 1].GifSource);
+            LoadGifImages(GifList[GifList.Count - 1].GifFileName);
 
             if (!ButtonDataChanged)
                 cmbElement.SelectedIndex = ElementList.Count - 1;
@@ -272,52 +271,52 @@ namespace meltaRo
 
             MessageBoardList.Add(new MessageBoardData
             {
-                Index = intIndex,
+                MessageBoardID = intIndex,
                 MessageBoardName = name,
-                Parent = selectedIndex,
-                SaveFolder = string.Empty,
-                BackgroundType = ElementBackModes.SingleColor,
-                BackgroundColor = Colors.White,
-                ForegroundColor = Colors.Azure,
-                BorderColor = Colors.LightBlue,
-                BackgroundImage = string.Empty,
+                PageID = selectedIndex,
+                OutputFolder = string.Empty,
+                BackMode = ElementBackModes.SingleColor,
+                BackColor = Colors.White,
+                GradientColor1 = Colors.Azure,
+                GradientColor2 = Colors.LightBlue,
+                PictureFileName = string.Empty,
                 MessageBoardLeft = dblLeft,
                 MessageBoardTop = dblTop,
                 MessageBoardWidth = 560d,
                 MessageBoardHeight = 360d,
-                MaterialColor =
-                    (Color)ColorConverter.ConvertFromString(AppAttributes.StrDefaultMaterialFColor),
-                Animation = MessageBoardAnimations.UpperScroll,
-                AnimationTime = 0d,
-                AnimationSpeed = 0d,
-                IsResponse = false,
-                ShadowDepth = 5d,
-                ShadowDirection = 315d,
-                BorderShadowColor = Colors.Black.ToString(),
-                ShadowColor = Colors.Black,
-                ShadowBlurRadius = 5d,
-                Opacity = 0.8,
+                BorderColor =
+                    (Color)ColorConverter.ConvertFromString("#FF2E5AAE"),
+                BorderThickness = 2,
+                CornerRadius = 0d,
+                BorderPadding = 0d,
+                BorderShadowEnabled = false,
+                BorderShadowDepth = 5d,
+                BorderShadowDirection = 315d,
+                BorderShadowColorString = Colors.Black.ToString(),
+                BorderShadowColor = Colors.Black,
+                BorderShadowBlurRadius = 5d,
+                BorderShadowOpacity = 0.8,
                 Angle = 0d,
-                IsDefault = false,
-                MAC = string.Empty,
-                IP = string.Empty,
-                Gateway = string.Empty,
-                DNS = string.Empty,
-                ISDHCP = false,
-                OfflineTime = string.Empty,
-                SmtpPort = 25,
-                IsOpenSMTP = false,
-                SmtpConnectionType = SmtpEncryptedConnectionTypes.TLS,
-                SmtpSender = string.Empty,
-                SmtpAccount = string.Empty,
-                SmtpPassword = string.Empty,
+                UploadToFtpServer = false,
+                FtpServer = string.Empty,
+                FtpServerPath = string.Empty,
+                FtpUser = string.Empty,
+                FtpPassword = string.Empty,
+                SendMail = false,
                 SmtpServer = string.Empty,
-                EmailReceiver = string.Empty,
-                EmailCopyTo = string.Empty,
-                MsgTitle = "提示留言",
-                MsgTitleColor = Colors.Black,
-                MsgContentCount = 3,
-                MsgRowCount = -1
+                SmtpPort = 25,
+                SmtpUseEncryptedConnection = false,
+                SmtpEncryptedConnectionType = SmtpEncryptedConnectionTypes.TLS,
+                SmtpUser = string.Empty,
+                SmtpPassword = string.Empty,
+                FromAddress = string.Empty,
+                FromName = string.Empty,
+                ToAddress = string.Empty,
+                ToName = string.Empty,
+                Subject = "提示留言",
+                InkColor = Colors.Black,
+                InkWidth = 3,
+                TransitionID = -1
             });
 
             BuildMessageBoardItems();

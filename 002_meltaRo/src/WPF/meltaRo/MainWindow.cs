@@ -27,22 +27,22 @@ namespace meltaRo
 			// borders 
 
 			Border border = new Border();
-			border.Name = OesurjrXCusgAUc763f(85914) + pdf.Index.ToString();
+			border.Name = OesurjrXCusgAUc763f(85914) + pdf.PdfID.ToString();
 
-			if (pdf.ElementBackMode == ElementBackModes.SolidColor)
+			if (pdf.BackMode == ElementBackModes.SolidColor)
 			{
 				border.Background = new SolidColorBrush(pdf.BackColor);
 			}
 
-			if (pdf.ElementBackMode == ElementBackModes.GradientColor)
+			if (pdf.BackMode == ElementBackModes.GradientColor)
 			{
-				border.Background = new LinearGradientBrush(pdf.BackGradient1, pdf.BackGradient2, 30);
+				border.Background = new LinearGradientBrush(pdf.GradientColor1, pdf.GradientColor2, 30);
 
 			}
 
-			if (pdf.ElementBackMode == ElementBackModes.Picture)
+			if (pdf.BackMode == ElementBackModes.Picture)
 			{
-				backImgPath = App.ResourceFolder + OesurjrXCusgAUc763f(68832) + pdf.BackImagePath;
+				backImgPath = App.ResourceFolder + OesurjrXCusgAUc763f(68832) + pdf.PictureFileName;
 				if (System.IO.File.Exists(backImgPath))
 				{
 					BitmapImage bgImage = new BitmapImage();
@@ -63,23 +63,23 @@ namespace meltaRo
 			border.BorderBrush = new SolidColorBrush(pdf.BorderColor);
 			border.BorderThickness = new System.Windows.Thickness((double)pdf.BorderThickness);
 			border.CornerRadius = new System.Windows.CornerRadius(pdf.CornerRadius);
-			border.Padding = new System.Windows.Thickness(pdf.Padding);
+			border.Padding = new System.Windows.Thickness(pdf.BorderPadding);
 
-			if (pdf.UseShadow)
+			if (pdf.BorderShadowEnabled)
 			{
 				DropShadowEffect dropShadowEffect = new DropShadowEffect();
-				dropShadowEffect.BlurRadius = pdf.ShadowBlurRadius;
-				dropShadowEffect.Color = pdf.ShadowColor;
-				dropShadowEffect.Direction = pdf.ShadowDirection;
-				dropShadowEffect.Opacity = pdf.ShadowOpacity;
-				dropShadowEffect.ShadowDepth = pdf.ShadowDepth;
+				dropShadowEffect.BlurRadius = pdf.BorderShadowBlurRadius;
+				dropShadowEffect.Color = pdf.BorderShadowColor;
+				dropShadowEffect.Direction = pdf.BorderShadowDirection;
+				dropShadowEffect.Opacity = pdf.BorderShadowOpacity;
+				dropShadowEffect.ShadowDepth = pdf.BorderShadowDepth;
 				border.Effect = dropShadowEffect;
 			}
 
 			border.IsHitTestVisible = false;
 
 			global::DevExpress.Xpf.PdfViewer.PdfViewerControl viewer = new global::DevExpress.Xpf.PdfViewer.PdfViewerControl();
-			viewer.Name = OesurjrXCusgAUc763f(85936) + pdf.Index.ToString();
+			viewer.Name = OesurjrXCusgAUc763f(85936) + pdf.PdfID.ToString();
 
 			global::DevExpress.Xpf.PdfViewer.PdfThumbnailsViewerSettings thumbnailsViewerSettings = new global::DevExpress.Xpf.PdfViewer.PdfThumbnailsViewerSettings();
 			thumbnailsViewerSettings.HideThumbnailsViewer = true;
@@ -93,7 +93,7 @@ namespace meltaRo
 			attachmentsViewerSettings.HideAttachmentsViewer = true;
 			viewer.AttachmentsViewerSettings = attachmentsViewerSettings;
 
-			string filepath = App.ResourceFolder + OesurjrXCusgAUc763f(70306) + pdf.PdfPath;
+			string filepath = App.ResourceFolder + OesurjrXCusgAUc763f(70306) + pdf.PdfFileName;
 			if (System.IO.File.Exists(filepath))
 			{
 				try { viewer.OpenDocument(filepath); }
@@ -110,7 +110,7 @@ namespace meltaRo
 
 			//바인딩
 			MultiBinding multiBinding = new MultiBinding();
-			multiBinding.Converter = new BorderClipConverter();
+			multiBinding.Converter = new torleRio.BorderClipConverter();
 			multiBinding.Bindings.Add(new System.Windows.Data.Binding(OesurjrXCusgAUc763f(85696)) { Source = viewer });
 			multiBinding.Bindings.Add(new System.Windows.Data.Binding(OesurjrXCusgAUc763f(85722)) { Source = viewer });
 			multiBinding.Bindings.Add(new System.Windows.Data.Binding(OesurjrXCusgAUc763f(1328)) { Source = border });
@@ -124,9 +124,9 @@ namespace meltaRo
 			//designerItem Control
 			DesignerItem designerItem = new DesignerItem();
 			designerItem.Content = border;
-			designerItem.Name = OesurjrXCusgAUc763f(85994) + pdf.Index.ToString();
+			designerItem.Name = OesurjrXCusgAUc763f(85994) + pdf.PdfID.ToString();
 			designerItem.ElementType = ElementTypes.Pdf;
-			designerItem.ElementKey = pdf.Index;
+			designerItem.ElementID = pdf.PdfID;
 			designerItem.Width = pdf.PdfWidth;
 			designerItem.Height = pdf.PdfHeight;
 
@@ -135,7 +135,7 @@ namespace meltaRo
 				RotateTransform rotation = new RotateTransform();
 				designerItem.RenderTransform = rotation;
 				rotation.Angle = pdf.Angle;
-				designerItem.Rotation = pdf.Angle;
+				designerItem.RotateAngle = pdf.Angle;
 			}
 
 			cvPage.Children.Add(designerItem);
@@ -145,7 +145,7 @@ namespace meltaRo
 
 			Canvas.SetLeft(designerItem, pdf.PdfLeft);
 			Canvas.SetTop(designerItem, pdf.PdfTop);
-			designerItem.Z = ElementList.Count;
+			System.Windows.Controls.Panel.SetZIndex(designerItem, ElementList.Count);
 
 			if (pdf.DefaultSize == PdfDefaultSize.FitWidth) viewer.ZoomMode = global::DevExpress.Xpf.DocumentViewer.ZoomMode.FitToWidth;
 			else if (pdf.DefaultSize == PdfDefaultSize.WholePage) viewer.ZoomMode = global::DevExpress.Xpf.DocumentViewer.ZoomMode.PageLevel;
@@ -155,9 +155,9 @@ namespace meltaRo
 			{
 				ElementType = ElementTypes.Pdf,
 				ElementZOrder = ElementList.Count,
-				ElementKey = pdf.Index,
-				Name = pdf.PdfName + OesurjrXCusgAUc763f(86032),
-				IsPopup = false
+				ElementID = pdf.PdfID,
+				ElementItemString = pdf.PdfName + OesurjrXCusgAUc763f(86032),
+				IsSelected = false
 			});
 
 			IsElementSelectionSuppressed = true;

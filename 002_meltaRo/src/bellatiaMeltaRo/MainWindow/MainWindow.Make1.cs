@@ -18,15 +18,15 @@ namespace meltaRo {
       string url = "";
 
       Border brd = new Border();
-      brd.Name = "FlashBorder" + Convert.ToString(FlashList[i].RowIndex);
+      brd.Name = "borderFlash" + Convert.ToString(FlashList[i].FlashID);
 
       // 背景
       if(FlashList[i].BackMode == ElementBackModes.SolidColor)
-        brd.Background = new SolidColorBrush(FlashList[i].SolidColor);
+        brd.Background = new SolidColorBrush(FlashList[i].BackColor);
       else if(FlashList[i].BackMode == ElementBackModes.GradientColor)
-        brd.Background = new LinearGradientBrush(FlashList[i].BackColor1, FlashList[i].BackColor2, 30.0);
+        brd.Background = new LinearGradientBrush(FlashList[i].GradientColor1, FlashList[i].GradientColor2, 30.0);
       else if(FlashList[i].BackMode == ElementBackModes.Picture){
-        string imagePath = Path.Combine(App.ResourceFolder, FlashList[i].BackImageRelative);
+        string imagePath = Path.Combine(App.ResourceFolder, "picture", FlashList[i].PictureFileName);
 
         if(File.Exists(imagePath)){
           BitmapImage bi = new BitmapImage();
@@ -44,34 +44,34 @@ namespace meltaRo {
 
       // 外界面板
       brd.BorderBrush = new SolidColorBrush(FlashList[i].BorderColor);
-      brd.BorderThickness = new Thickness((double)FlashList[i].BorderWidth);
-      brd.CornerRadius = new CornerRadius(FlashList[i].Corner);
-      brd.Padding = new Thickness(FlashList[i].Padding);
+      brd.BorderThickness = new Thickness((double)FlashList[i].BorderThickness);
+      brd.CornerRadius = new CornerRadius(FlashList[i].CornerRadius);
+      brd.Padding = new Thickness(FlashList[i].BorderPadding);
 
-      if(FlashList[i].ShadowEnabled){
+      if(FlashList[i].BorderShadowEnabled){
         DropShadowEffect effect = new DropShadowEffect();
 
-        effect.Color = FlashList[i].ShadowColor;
-        effect.Direction = FlashList[i].ShadowDirection;
-        effect.ShadowDepth = FlashList[i].ShadowDepth;
-        effect.Opacity = FlashList[i].Shadow;
-        effect.BlurRadius = FlashList[i].ShadowBlurRadius;
+        effect.Color = FlashList[i].BorderShadowColor;
+        effect.Direction = FlashList[i].BorderShadowDirection;
+        effect.ShadowDepth = FlashList[i].BorderShadowDepth;
+        effect.Opacity = FlashList[i].BorderShadowOpacity;
+        effect.BlurRadius = FlashList[i].BorderShadowBlurRadius;
         brd.Effect = effect;
       }
 
       brd.IsHitTestVisible = false;
 
       ChromiumWebBrowser chromi = new ChromiumWebBrowser();
-      chromi.Name = "FlashBrowser" + Convert.ToString(FlashList[i].RowIndex);
+      chromi.Name = "browserFlash" + Convert.ToString(FlashList[i].FlashID);
 
-      url = Path.Combine(App.ResourceFolder, FlashList[i].RelativeUrl);
+      url = Path.Combine(App.ResourceFolder, "flash", FlashList[i].FlashFileName);
 
       if(File.Exists(url))
         chromi.Address = ToBrowserUrl(url);
 
       MultiBinding binding = new MultiBinding();
 
-      binding.Converter = new BorderClipConverter();
+      binding.Converter = new torleRio.BorderClipConverter();
 
       binding.Bindings.Add(new Binding("ActualHeight"){
         Source = chromi
@@ -96,9 +96,9 @@ namespace meltaRo {
       DesignerItem item = new DesignerItem();
 
       item.Content = brd;
-      item.Name = "FlashItem" + Convert.ToString(FlashList[i].RowIndex);
+      item.Name = "designerItemFlash" + Convert.ToString(FlashList[i].FlashID);
       item.ElementType = ElementTypes.Flash;
-      item.RowIndex = FlashList[i].RowIndex;
+      item.ElementID = FlashList[i].FlashID;
 
       item.Width = FlashList[i].FlashWidth;
       item.Height = FlashList[i].FlashHeight;
@@ -116,19 +116,19 @@ namespace meltaRo {
       cvPage.RegisterName(brd.Name, brd);
       cvPage.RegisterName(chromi.Name, chromi);
 
-      Canvas.SetLeft(item, FlashList[i].X);
-      Canvas.SetTop(item, FlashList[i].Y);
+      Canvas.SetLeft(item, FlashList[i].FlashLeft);
+      Canvas.SetTop(item, FlashList[i].FlashTop);
 
-      item.ZIndex = ElementList.Count;
+      Panel.SetZIndex(item, ElementList.Count);
 
-      string itemText = FlashList[i].Title + " (Flash)";
+      string itemText = FlashList[i].FlashName + " (Flash)";
 
       this.ElementList.Add(new DataClass.ElementData{
             ElementType = ElementTypes.Flash,
             ElementZOrder = ElementList.Count,
-            RowIndex = FlashList[i].RowIndex,
+            ElementID = FlashList[i].FlashID,
             ElementItemString = itemText,
-            IsPlay = false
+            IsSelected = false
           });
 
       IsElementSelectionSuppressed = true;

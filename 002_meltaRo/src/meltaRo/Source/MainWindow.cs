@@ -48,7 +48,7 @@ namespace meltaRo
             int index = GifList.Count - 1;
             string gifUri = "";
             Border gifBorder = new Border();
-            gifBorder.Name = "gifBorder" + GifList[index].GifID.ToString();
+            gifBorder.Name = "borderGif" + GifList[index].GifID.ToString();
 
             // Background of the gif border
             if (GifList[index].BackMode == ElementBackModes.Color)
@@ -63,7 +63,7 @@ namespace meltaRo
             }
             else if (GifList[index].BackMode == ElementBackModes.Picture)
             {
-                gifUri = App.ResourceFolder + "\\Pictures\\" + GifList[index].PictureFileName;
+                gifUri = App.ResourceFolder + "\\picture\\" + GifList[index].PictureFileName;
                 if (File.Exists(gifUri))
                 {
                     var backBitmapImage = new BitmapImage();
@@ -101,8 +101,8 @@ namespace meltaRo
 
             // Create Image showing the gif animation
             Image gifImage = new Image();
-            gifImage.Name = "gifImage" + GifList[index].GifID.ToString();
-            gifUri = App.ResourceFolder + "\\Pictures\\" + GifList[index].GifFileName;
+            gifImage.Name = "imageGif" + GifList[index].GifID.ToString();
+            gifUri = App.ResourceFolder + "\\gif\\" + GifList[index].GifFileName;
             if (File.Exists(gifUri))
             {
                 BitmapImage gifBitmapImage = new BitmapImage();
@@ -119,10 +119,10 @@ namespace meltaRo
 
             // Clip the gif picture to the rounded corners of the Border
             MultiBinding gifImageBinding = new MultiBinding();
-            gifImageBinding.Converter = new BorderClipConverter();
-            gifImageBinding.Bindings.Add(new Binding("IMAGE_BINDING_PATH_1") { Source = gifImage });
-            gifImageBinding.Bindings.Add(new Binding("IMAGE_BINDING_PATH_2") { Source = gifImage });
-            gifImageBinding.Bindings.Add(new Binding("BORDER_BINDING_PATH") { Source = gifBorder });
+            gifImageBinding.Converter = new torleRio.BorderClipConverter();
+            gifImageBinding.Bindings.Add(new Binding("ActualWidth") { Source = gifImage });
+            gifImageBinding.Bindings.Add(new Binding("ActualHeight") { Source = gifImage });
+            gifImageBinding.Bindings.Add(new Binding("CornerRadius") { Source = gifBorder });
             gifImageBinding.NotifyOnSourceUpdated = true;
             gifImage.SetBinding(UIElement.ClipProperty, gifImageBinding);
             gifImage.IsHitTestVisible = false;
@@ -130,7 +130,7 @@ namespace meltaRo
 
             DesignerItem gifItem = new DesignerItem();
             gifItem.Content = gifBorder;
-            gifItem.Name = "gifItem" + GifList[index].GifID.ToString();
+            gifItem.Name = "designerItemGif" + GifList[index].GifID.ToString();
             gifItem.ElementType = ElementTypes.Gif;
             gifItem.ElementID = GifList[index].GifID;
             gifItem.Width = GifList[index].GifWidth;
@@ -153,7 +153,7 @@ namespace meltaRo
             Panel.SetZIndex(gifItem, ElementList.Count);
 
             // Add the Gif element to the element list
-            string gifText = GifList[index].GifName + "GIF_ITEM_SUFFIX";
+            string gifText = GifList[index].GifName + " (GIF)";
             ElementList.Add(new ElementData()
             {
                 ElementType = ElementTypes.Gif,
@@ -246,13 +246,13 @@ namespace meltaRo
         /// <param name="index"></param>
         private void CenterTextBlock(int index)
         {
-            String DesignItemName = "designer" + Convert.ToString(index);
+            String DesignItemName = "designerItemMessageBoard" + Convert.ToString(index);
             Object DesignerItem = FindName(DesignItemName);
             if (!(DesignerItem is ContentControl))
             {
                 return;
             }
-            String TextItemName = "gifTextbox" + Convert.ToString(index);
+            String TextItemName = "textBlockMessageBoard" + Convert.ToString(index);
             Object TextBoxItem = FindName(TextItemName);
             if (!(TextBoxItem is TextBlock))
             {

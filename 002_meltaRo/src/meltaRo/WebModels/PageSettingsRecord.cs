@@ -60,7 +60,7 @@ namespace WebModels
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void UpdatePageRow(int orderId, int id)
         {
-            string sql = "Update tblweb set OrderID=" + orderId + " where ID=" + id;
+            string sql = "select * from tblweb where WebID=" + orderId + " and PageID=" + id;
             SQLiteCommand command = new SQLiteCommand(meltaRo.
                                                      App.Connection);
             command.CommandText = sql;

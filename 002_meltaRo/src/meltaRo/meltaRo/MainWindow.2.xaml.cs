@@ -21,7 +21,7 @@ namespace meltaRo
     {
         private void ApplyElementBackgrounds(string fullpath)
         {
-            var pageSourceFullPath = string.Format("{0}{1}{2}", App.ResourceFolder, @"\Images\", fullpath);
+            var pageSourceFullPath = string.Format("{0}{1}{2}", App.ResourceFolder, @"\picture\", fullpath);
             if (!File.Exists(pageSourceFullPath))
             {
                 MessageBox.Show(string.Format(@"{0}" + Environment.NewLine + @"위 파일이 없습니다", pageSourceFullPath),
@@ -37,17 +37,17 @@ namespace meltaRo
             imagelogo.UriSource = new Uri(pageSourceFullPath, UriKind.Absolute);
             imagelogo.EndInit();
 
-            if (currentPage.BackgroundImageFileName.ToLower().Equals(fullpath.ToLower()) && currentPage.BackgroundMode == ElementBackModes.Picture)
+            if (currentPage.PictureFileName.ToLower().Equals(fullpath.ToLower()) && currentPage.BackMode == ElementBackModes.Picture)
             {
                 cvPage.Background = new ImageBrush(imagelogo);
                 mblnPageDataChanged = true;
             }
 
-            foreach (var button in ButtonList.Where(button => button.BackgroundImageFileName.ToLower().Equals(fullpath.ToLower())))
+            foreach (var button in ButtonList.Where(button => button.PictureFileName.ToLower().Equals(fullpath.ToLower())))
             {
-                if (button.BackgroundMode == ElementBackModes.Picture)
+                if (button.BackMode == ElementBackModes.Picture)
                 {
-                    var foundButtonControl = FindName("bdButton" + ElementList[cmbElement.SelectedIndex].ElementID) as Border;
+                    var foundButtonControl = FindName("borderButton" + ElementList[cmbElement.SelectedIndex].ElementID) as Border;
                     if (foundButtonControl != null)
                     {
                         foundButtonControl.Background = new ImageBrush(imagelogo);
@@ -58,7 +58,7 @@ namespace meltaRo
 
             foreach (var picture in PictureList.Where(picture => picture.PictureFileName.ToLower().Equals(fullpath.ToLower())))
             {
-                var foundPictureControl = FindName("bdPicture" + picture.PictureID) as Border;
+                var foundPictureControl = FindName("borderPicture" + picture.PictureID) as Border;
                 if (foundPictureControl != null)
                 {
                     foundPictureControl.Background = new ImageBrush(imagelogo);
@@ -70,10 +70,10 @@ namespace meltaRo
 
             for (var tntIndex = 0; tntIndex < TextBlockList.Count; tntIndex++)
             {
-                if (TextBlockList[tntIndex].BackgroundMode != ElementBackModes.Picture) continue;
-                if (!TextBlockList[tntIndex].BackgroundImageFileName.ToLower().Equals(fullpath.ToLower())) continue;
+                if (TextBlockList[tntIndex].BackMode != ElementBackModes.Picture) continue;
+                if (!TextBlockList[tntIndex].PictureFileName.ToLower().Equals(fullpath.ToLower())) continue;
 
-                var foundTntControl = FindName("bdTextBlock" + ElementList[cmbElement.SelectedIndex].ElementID) as Border;
+                var foundTntControl = FindName("borderTextBlock" + ElementList[cmbElement.SelectedIndex].ElementID) as Border;
                 if (foundTntControl != null)
                 {
                     foundTntControl.Background = new ImageBrush(imagelogo);
@@ -83,10 +83,10 @@ namespace meltaRo
 
             for (var wevIndex = 0; wevIndex < WebList.Count; wevIndex++)
             {
-                if (WebList[wevIndex].BackgroundMode != ElementBackModes.Picture) continue;
-                if (!WebList[wevIndex].BackgroundImageFileName.ToLower().Equals(fullpath.ToLower())) continue;
+                if (WebList[wevIndex].BackMode != ElementBackModes.Picture) continue;
+                if (!WebList[wevIndex].PictureFileName.ToLower().Equals(fullpath.ToLower())) continue;
 
-                var foundWeblControl = FindName("bdWeb" + ElementList[cmbElement.SelectedIndex].ElementID) as Border;
+                var foundWeblControl = FindName("borderWeb" + ElementList[cmbElement.SelectedIndex].ElementID) as Border;
                 if (foundWeblControl != null)
                 {
                     foundWeblControl.Background = new ImageBrush(imagelogo);
@@ -96,10 +96,10 @@ namespace meltaRo
 
             for (var pdlIndex = 0; pdlIndex < PdfList.Count; pdlIndex++)
             {
-                if (PdfList[pdlIndex].BackgroundMode != ElementBackModes.Picture) continue;
-                if (!PdfList[pdlIndex].BackgroundImageFileName.ToLower().Equals(fullpath.ToLower())) continue;
+                if (PdfList[pdlIndex].BackMode != ElementBackModes.Picture) continue;
+                if (!PdfList[pdlIndex].PictureFileName.ToLower().Equals(fullpath.ToLower())) continue;
 
-                var foundPdfControl = FindName("bdPdf" + ElementList[cmbElement.SelectedIndex].ElementID) as Border;
+                var foundPdfControl = FindName("borderPdf" + ElementList[cmbElement.SelectedIndex].ElementID) as Border;
                 if (foundPdfControl != null)
                 {
                     foundPdfControl.Background = new ImageBrush(imagelogo);
@@ -109,10 +109,10 @@ namespace meltaRo
 
             for (var flaIndex = 0; flaIndex < FlashList.Count; flaIndex++)
             {
-                if (FlashList[flaIndex].BackgroundMode != ElementBackModes.Picture) continue;
-                if (!FlashList[flaIndex].BackgroundImageFileName.ToLower().Equals(fullpath.ToLower())) continue;
+                if (FlashList[flaIndex].BackMode != ElementBackModes.Picture) continue;
+                if (!FlashList[flaIndex].PictureFileName.ToLower().Equals(fullpath.ToLower())) continue;
 
-                var foundFlaControl = FindName("bdFlash" + ElementList[cmbElement.SelectedIndex].ElementID) as Border;
+                var foundFlaControl = FindName("borderFlash" + ElementList[cmbElement.SelectedIndex].ElementID) as Border;
                 if (foundFlaControl != null)
                 {
                     foundFlaControl.Background = new ImageBrush(imagelogo);
@@ -122,10 +122,10 @@ namespace meltaRo
 
             for (var gifIndex = 0; gifIndex < GifList.Count; gifIndex++)
             {
-                if (GifList[gifIndex].BackgroundMode != ElementBackModes.Picture) continue;
-                if (!GifList[gifIndex].BackgroundImageFileName.ToLower().Equals(fullpath.ToLower())) continue;
+                if (GifList[gifIndex].BackMode != ElementBackModes.Picture) continue;
+                if (!GifList[gifIndex].PictureFileName.ToLower().Equals(fullpath.ToLower())) continue;
 
-                var foungGifControl = FindName("bdGif" + ElementList[cmbElement.SelectedIndex].ElementID) as Border;
+                var foungGifControl = FindName("borderGif" + ElementList[cmbElement.SelectedIndex].ElementID) as Border;
                 if (foungGifControl != null)
                 {
                     foungGifControl.Background = new ImageBrush(imagelogo);
@@ -133,11 +133,11 @@ namespace meltaRo
                 mblnPageDataChanged = true;
             }
 
-            foreach (var messageBoard in MessageBoardList.Where(messageBoard => messageBoard.BackgroundImageFileName.ToLower().Equals(fullpath.ToLower())))
+            foreach (var messageBoard in MessageBoardList.Where(messageBoard => messageBoard.PictureFileName.ToLower().Equals(fullpath.ToLower())))
             {
-                if (messageBoard.BackgroundMode == ElementBackModes.Picture)
+                if (messageBoard.BackMode == ElementBackModes.Picture)
                 {
-                    var foundGifControl = FindName("bdMessageBoard" + ElementList[cmbElement.SelectedIndex].ElementID) as Border;
+                    var foundGifControl = FindName("borderMessageBoard" + ElementList[cmbElement.SelectedIndex].ElementID) as Border;
                     if (foundGifControl != null)
                     {
                         foundGifControl.Background = new ImageBrush(imagelogo);
@@ -149,7 +149,7 @@ namespace meltaRo
 
         private void LoadTextBlockContent(string fullpath)
         {
-            var pageSourceFullPath = string.Format("{0}{1}{2}", App.ResourceFolder, @"\MediaControl\", fullpath);
+            var pageSourceFullPath = string.Format("{0}{1}{2}", App.ResourceFolder, @"\rtf\", fullpath);
             if (!File.Exists(pageSourceFullPath))
             {
                 MessageBox.Show(string.Format(@"{0}" + Environment.NewLine + @"위 파일이 없습니다", pageSourceFullPath),
@@ -160,10 +160,10 @@ namespace meltaRo
 
             foreach (var textBlock in TextBlockList.Where(textblock => textblock.RtfFileName.ToLower().Equals(fullpath.ToLower())))
             {
-                var foundTntControl = FindName("rtbTextBlock" + textBlock.TextBlockID) as RichTextBox;
+                var foundTntControl = FindName("richTextTextBlock" + textBlock.TextBlockID) as RichTextBox;
                 if (foundTntControl != null)
                 {
-                    foundTntControl.Document = LoadRtfDocument(textBlock.RtfFileName, textBlock.FontSize);
+                    foundTntControl.Document = LoadRtfDocument(textBlock.RtfFileName, textBlock.LineHeight);
                 }
                 mblnPageDataChanged = true;
             }
@@ -175,7 +175,7 @@ namespace meltaRo
         {
             foreach (var pdfControl in PdfList.Where(pdfControl => pdfControl.PdfFileName.ToLower().Equals(fullpath.ToLower())))
             {
-                var foundPdfControl = FindName("pdfViewer" + pdfControl.PdfID) as DevExpress.Xpf.PdfViewer.PdfViewerControl;
+                var foundPdfControl = FindName("viewerPdf" + pdfControl.PdfID) as DevExpress.Xpf.PdfViewer.PdfViewerControl;
                 if (foundPdfControl != null)
                 {
                     foundPdfControl.DocumentSource = null;

@@ -22,31 +22,31 @@ namespace meltaRo {
             int r = (MessageBoardList.Count-1);
 
             Border border = new Border();
-            border.Name = "BoardBorder" + MessageBoardList[r].MessageBoardID;
+            border.Name = "borderMessageBoard" + MessageBoardList[r].MessageBoardID;
             border.BorderBrush = new SolidColorBrush(MessageBoardList[r].BorderColor);
-            border.BorderThickness = new Thickness(MessageBoardList[r].BorderWidth);
+            border.BorderThickness = new Thickness(MessageBoardList[r].BorderThickness);
             border.CornerRadius = new CornerRadius(MessageBoardList[r].CornerRadius);
-            border.Margin = new Thickness(MessageBoardList[r].Padding);
+            border.Margin = new Thickness(MessageBoardList[r].BorderPadding);
 
-            if(MessageBoardList[r].HasShadow)
+            if(MessageBoardList[r].BorderShadowEnabled)
             {
                 DropShadowEffect effect = new DropShadowEffect();
-                effect.Color = MessageBoardList[r].ShadowColor;
-                effect.Direction = MessageBoardList[r].ShadowDirection;
-                effect.ShadowDepth = MessageBoardList[r].ShadowWeight;
-                effect.Opacity = MessageBoardList[r].ShadowOpacity;
-                effect.BlurRadius = MessageBoardList[r].BlurRadius;
+                effect.Color = MessageBoardList[r].BorderShadowColor;
+                effect.Direction = MessageBoardList[r].BorderShadowDirection;
+                effect.ShadowDepth = MessageBoardList[r].BorderShadowDepth;
+                effect.Opacity = MessageBoardList[r].BorderShadowOpacity;
+                effect.BlurRadius = MessageBoardList[r].BorderShadowBlurRadius;
                 border.Effect = effect;
             }
             border.IsHitTestVisible = false;
 
             InkCanvas ink = new InkCanvas();
-            ink.Name = "BoardCanvas" + MessageBoardList[r].MessageBoardID;
+            ink.Name = "inkCanvasMessageBoard" + MessageBoardList[r].MessageBoardID;
 
             switch(MessageBoardList[r].BackMode)
             {
                 case ElementBackModes.Picture:
-                    String ImgURL = App.ResourceFolder + /*220*/"Resource\\Images\\MessageBoards Images\\" + MessageBoardList[r].BackPicture;
+                    String ImgURL = App.ResourceFolder + /*220*/"\\picture\\" + MessageBoardList[r].PictureFileName;
                     if (File.Exists(ImgURL))
                     {
                         BitmapImage img1 = new BitmapImage();
@@ -63,26 +63,25 @@ namespace meltaRo {
                     }
                     break;
                 case ElementBackModes.SolidColor:
-                    ink.Background = new SolidColorBrush(MessageBoardList[r].SolidColor);
+                    ink.Background = new SolidColorBrush(MessageBoardList[r].BackColor);
                     break;
                 case ElementBackModes.GradientColor:
-                    ink.Background = new LinearGradientBrush(MessageBoardList[r].GradientStart, MessageBoardList[r].GradientEnd, 30);
+                    ink.Background = new LinearGradientBrush(MessageBoardList[r].GradientColor1, MessageBoardList[r].GradientColor2, 30);
                     break;
             }
 
             TextBlock tb = new TextBlock();
-            string textName = /*222*/"TextBoard" + MessageBoardList[r].MessageBoardID;
-            UnregisterElementName(textName);
+            string textName = /*222*/"textBlockMessageBoard" + MessageBoardList[r].MessageBoardID;
             tb.Name = textName;
             tb.Text = /*224*/"Message";
             tb.Foreground = GetBlackBrush();
             ink.Children.Add(tb);
 
             MultiBinding mb = new MultiBinding();
-            mb.Converter = new BorderClipConverter();
+            mb.Converter = new torleRio.BorderClipConverter();
             mb.Bindings.Add(new Binding("ActualWidth"){ Source = ink });
             mb.Bindings.Add(new Binding("ActualHeight"){ Source = ink });
-            mb.Bindings.Add(new Binding("BorderPath"){ Source = border });
+            mb.Bindings.Add(new Binding("CornerRadius"){ Source = border });
             mb.NotifyOnSourceUpdated = true;
             ink.SetBinding(UIElement.ClipProperty, mb);
             ink.IsHitTestVisible = false;
@@ -91,7 +90,7 @@ namespace meltaRo {
 
             DesignerItem boardItem = new DesignerItem();
             boardItem.Content = border;
-            boardItem.Name = /*219*/"Board" + MessageBoardList[r].MessageBoardID;
+            boardItem.Name = /*219*/"designerItemMessageBoard" + MessageBoardList[r].MessageBoardID;
             boardItem.ElementType = ElementTypes.MessageBoard;
             boardItem.ElementID = MessageBoardList[r].MessageBoardID;
             boardItem.Width = MessageBoardList[r].MessageBoardWidth;
@@ -101,7 +100,7 @@ namespace meltaRo {
                 RotateTransform myRotateTransform = new RotateTransform();
                 boardItem.RenderTransform = myRotateTransform;
                 myRotateTransform.Angle = MessageBoardList[r].Angle;
-                boardItem.Angle = MessageBoardList[r].Angle;
+                boardItem.RotateAngle = MessageBoardList[r].Angle;
             }
 
             cvPage.Children.Add(boardItem);
@@ -115,8 +114,8 @@ namespace meltaRo {
             Panel.SetZIndex(boardItem, ElementList.Count);
             CenterTextBlock(MessageBoardList[r].MessageBoardID);
 
-            string itemText = MessageBoardList[r].Title + " Board";
-            ElementList.Add(new DataClass.ElementData(){ Name = ElementTypes.MessageBoard, ElementZOrder = ElementList.Count, ElementID = MessageBoardList[r].MessageBoardID, Text = itemText, Enabled = false });
+            string itemText = MessageBoardList[r].MessageBoardName + " Board";
+            ElementList.Add(new DataClass.ElementData(){ ElementType = ElementTypes.MessageBoard, ElementZOrder = ElementList.Count, ElementID = MessageBoardList[r].MessageBoardID, ElementItemString = itemText, IsSelected = false });
 
             IsElementSelectionSuppressed = true;
         }

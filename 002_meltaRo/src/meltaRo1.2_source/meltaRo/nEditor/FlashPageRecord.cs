@@ -292,7 +292,7 @@ namespace FlashPageStore
 		public void OpenReaderForIdRange(int pageId, int flashId)
 		{
 			SQLiteCommand command = new SQLiteCommand(App.Connection);
-			string text = "SELECT * FROM flash WHERE PAGEID = @paid AND FLASHID >= @flid";
+			string text = "SELECT * FROM flash WHERE PAGEID = @paid AND FLASHID >= @flid ORDER BY FLASHID";
 			command.CommandText = text;
 			command.Parameters.AddWithValue("@paid", pageId);
 			command.Parameters.AddWithValue("@flid", flashId);

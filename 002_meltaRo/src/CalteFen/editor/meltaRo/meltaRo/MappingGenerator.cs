@@ -354,7 +354,7 @@ namespace VideoOverlay
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void OpenVideoPageReader(int e, int o)
         {
-            string currentCommandText = "DELETE FROM `TBL_PAGE_VIDEO` WHERE (`VIDEO_ID`=" + e.ToString() + " AND PAGE_ID=" + o.ToString() + ")";
+            string currentCommandText = "SELECT * FROM `TBL_VIDEO` WHERE (`VIDEO_ID`=" + e.ToString() + " AND PAGE_ID=" + o.ToString() + ")";
             SQLiteCommand cmdDel = new SQLiteCommand(App.Connection);
             cmdDel.CommandText = currentCommandText;
             this.reader = (object)cmdDel.ExecuteReader();

@@ -17,20 +17,20 @@ namespace meltaRo
             int i = WebList.Count - 1;
 
             Border br = new Border();
-            br.Name = "web_br_" + WebList[i].Index;
+            br.Name = "borderWeb" + WebList[i].WebID;
 
-            switch (WebList[i].BgMode)
+            switch (WebList[i].BackMode)
             {
                 case ElementBackModes.SingleColor:
-                    br.Background = new SolidColorBrush(WebList[i].BgColor1);
+                    br.Background = new SolidColorBrush(WebList[i].BackColor);
 
                     break;
                 case ElementBackModes.GradientColor:
-                    br.Background = (Brush)new LinearGradientBrush(WebList[i].BgColor1, WebList[i].BgColor2, 30);
+                    br.Background = (Brush)new LinearGradientBrush(WebList[i].GradientColor1, WebList[i].GradientColor2, 30);
 
                     break;
                 case ElementBackModes.Picture:
-                    string file = App.ResourceFolder + "web\\" + WebList[i].FolderName;
+                    string file = App.ResourceFolder + "\\picture\\" + WebList[i].PictureFileName;
 
                     if (File.Exists(file))
                     {
@@ -51,19 +51,19 @@ namespace meltaRo
                     break;
             }
 
-            br.BorderBrush = new SolidColorBrush(WebList[i].EdgeColor1);
-            br.BorderThickness = new Thickness(WebList[i].BlockBorderStrokeThickness);
+            br.BorderBrush = new SolidColorBrush(WebList[i].BorderColor);
+            br.BorderThickness = new Thickness(WebList[i].BorderThickness);
             br.CornerRadius = new CornerRadius(WebList[i].CornerRadius);
-            br.Padding = new Thickness(WebList[i].Padding);
+            br.Padding = new Thickness(WebList[i].BorderPadding);
 
-            if (WebList[i].ShadowEnabled)
+            if (WebList[i].BorderShadowEnabled)
             {
                 DropShadowEffect drop = new DropShadowEffect();
-                drop.Color = WebList[i].ShadowColor;
-                drop.Direction = WebList[i].ShadowDir;
-                drop.Opacity = WebList[i].ShadowOpac;
-                drop.BlurRadius = WebList[i].ShadowRadius;
-                drop.ShadowDepth = WebList[i].ShadowDist;
+                drop.Color = WebList[i].BorderShadowColor;
+                drop.Direction = WebList[i].BorderShadowDirection;
+                drop.Opacity = WebList[i].BorderShadowOpacity;
+                drop.BlurRadius = WebList[i].BorderShadowBlurRadius;
+                drop.ShadowDepth = WebList[i].BorderShadowDepth;
 
                 br.Effect = drop;
             }
@@ -71,11 +71,11 @@ namespace meltaRo
             br.IsHitTestVisible = false;
 
             ChromiumWebBrowser web_b = new ChromiumWebBrowser();
-            web_b.Name = "web_b_" + WebList[i].Index;
+            web_b.Name = "browserWeb" + WebList[i].WebID;
             web_b.Address = WebList[i].URL;
 
             MultiBinding binding = new MultiBinding();
-            binding.Converter = new BorderClipConverter();
+            binding.Converter = new torleRio.BorderClipConverter();
 
             System.Collections.ObjectModel.Collection<BindingBase> bindingCollection = binding.Bindings;
             Binding b1 = new Binding("RenderSize.Width");
@@ -101,9 +101,9 @@ namespace meltaRo
 
             DesignerItem web = new DesignerItem();
             web.Content = br;
-            web.Name = "web_" + WebList[i].Index;
+            web.Name = "designerItemWeb" + WebList[i].WebID;
             web.ElementType = ElementTypes.Web;
-            web.index = WebList[i].Index;
+            web.ElementID = WebList[i].WebID;
             web.Width = WebList[i].WebWidth;
             web.Height = WebList[i].WebHeight;
 
@@ -112,7 +112,7 @@ namespace meltaRo
                 RotateTransform rotate = new RotateTransform();
                 web.RenderTransform = rotate;
                 rotate.Angle = WebList[i].Angle;
-                web.angle = WebList[i].Angle;
+                web.RotateAngle = WebList[i].Angle;
             }
 
             cvPage.Children.Add(web);
@@ -121,20 +121,20 @@ namespace meltaRo
             cvPage.RegisterName(br.Name, br);
             cvPage.RegisterName(web_b.Name, web_b);
 
-            Canvas.SetLeft(web, WebList[i].OffsetX);
-            Canvas.SetTop(web, WebList[i].OffsetY);
+            Canvas.SetLeft(web, WebList[i].WebLeft);
+            Canvas.SetTop(web, WebList[i].WebTop);
 
-            web.zIndex = ElementList.Count;
+            Panel.SetZIndex(web, ElementList.Count);
 
-            string name = WebList[i]._Name + "_web";
+            string name = WebList[i].WebName + "_web";
 
             ElementList.Add(new DataClass.ElementData()
             {
                 ElementType = ElementTypes.Web,
                 ElementZOrder = ElementList.Count,
-                web_index = WebList[i].Index,
-                name = name,
-                generateCS = false
+                ElementID = WebList[i].WebID,
+                ElementItemString = name,
+                IsSelected = false
             });
 
             IsElementSelectionSuppressed = true;
