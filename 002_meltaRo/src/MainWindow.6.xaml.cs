@@ -21,13 +21,13 @@ namespace meltaRo
 					MessageBox.Show("편집할 대상을 선택해 주십시오.", App.Title, MessageBoxButton.OK, MessageBoxImage.Asterisk);
 					return;
 				}
-				if (MessageBox.Show("", App.Title, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No)
+				if (MessageBox.Show("선택한 요소를 삭제하시겠습니까?", App.Title, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No)
 				{
 					return;
 				}
 				if (element.ElementType == ElementTypes.Button)
 				{
-					ContentControl contentControl = FindName(element.ElementType.ToString() + elementId) as ContentControl;
+					ContentControl contentControl = FindName("designerItem" + element.ElementType.ToString() + elementId) as ContentControl;
 					if (contentControl != null)
 					{
 						cvPage.Children.Remove(contentControl);
@@ -38,7 +38,7 @@ namespace meltaRo
 				}
 				if (element.ElementType == ElementTypes.Picture)
 				{
-					ContentControl contentControl2 = FindName(element.ElementType.ToString() + elementId) as ContentControl;
+					ContentControl contentControl2 = FindName("designerItem" + element.ElementType.ToString() + elementId) as ContentControl;
 					if (contentControl2 != null)
 					{
 						cvPage.Children.Remove(contentControl2);
@@ -48,7 +48,7 @@ namespace meltaRo
 				}
 				if (element.ElementType == ElementTypes.TextBlock)
 				{
-					ContentControl contentControl3 = FindName(element.ElementType.ToString() + elementId) as ContentControl;
+					ContentControl contentControl3 = FindName("designerItem" + element.ElementType.ToString() + elementId) as ContentControl;
 					if (contentControl3 != null)
 					{
 						cvPage.Children.Remove(contentControl3);
@@ -58,7 +58,7 @@ namespace meltaRo
 				}
 				if (element.ElementType == ElementTypes.Video)
 				{
-					ContentControl contentControl4 = FindName(element.ElementType.ToString() + elementId) as ContentControl;
+					ContentControl contentControl4 = FindName("designerItem" + element.ElementType.ToString() + elementId) as ContentControl;
 					if (contentControl4 != null)
 					{
 						cvPage.Children.Remove(contentControl4);
@@ -68,7 +68,7 @@ namespace meltaRo
 				}
 				if (element.ElementType == ElementTypes.Web)
 				{
-					ContentControl contentControl5 = FindName(element.ElementType.ToString() + elementId) as ContentControl;
+					ContentControl contentControl5 = FindName("designerItem" + element.ElementType.ToString() + elementId) as ContentControl;
 					if (contentControl5 != null)
 					{
 						cvPage.Children.Remove(contentControl5);
@@ -78,7 +78,7 @@ namespace meltaRo
 				}
 				if (element.ElementType == ElementTypes.Pdf)
 				{
-					ContentControl contentControl6 = FindName(element.ElementType.ToString() + elementId) as ContentControl;
+					ContentControl contentControl6 = FindName("designerItem" + element.ElementType.ToString() + elementId) as ContentControl;
 					if (contentControl6 != null)
 					{
 						cvPage.Children.Remove(contentControl6);
@@ -88,7 +88,7 @@ namespace meltaRo
 				}
 				if (element.ElementType == ElementTypes.Flash)
 				{
-					ContentControl contentControl7 = FindName(element.ElementType.ToString() + elementId) as ContentControl;
+					ContentControl contentControl7 = FindName("designerItem" + element.ElementType.ToString() + elementId) as ContentControl;
 					if (contentControl7 != null)
 					{
 						cvPage.Children.Remove(contentControl7);
@@ -98,7 +98,7 @@ namespace meltaRo
 				}
 				if (element.ElementType == ElementTypes.Gif)
 				{
-					ContentControl contentControl8 = FindName(element.ElementType.ToString() + elementId) as ContentControl;
+					ContentControl contentControl8 = FindName("designerItem" + element.ElementType.ToString() + elementId) as ContentControl;
 					if (contentControl8 != null)
 					{
 						cvPage.Children.Remove(contentControl8);
@@ -108,7 +108,7 @@ namespace meltaRo
 				}
 				if (element.ElementType == ElementTypes.MessageBoard)
 				{
-					ContentControl contentControl9 = FindName(element.ElementType.ToString() + elementId) as ContentControl;
+					ContentControl contentControl9 = FindName("designerItem" + element.ElementType.ToString() + elementId) as ContentControl;
 					if (contentControl9 != null)
 					{
 						cvPage.Children.Remove(contentControl9);
@@ -118,7 +118,7 @@ namespace meltaRo
 				}
 				if (element.ElementType == ElementTypes.PictureGalleryModule)
 				{
-					ContentControl contentControl10 = FindName(element.ElementType.ToString() + elementId) as ContentControl;
+					ContentControl contentControl10 = FindName("designerItem" + element.ElementType.ToString() + elementId) as ContentControl;
 					if (contentControl10 != null)
 					{
 						cvPage.Children.Remove(contentControl10);
@@ -130,7 +130,7 @@ namespace meltaRo
 				}
 				if (element.ElementType == ElementTypes.VideoGalleryModule)
 				{
-					ContentControl contentControl11 = FindName(element.ElementType.ToString() + elementId) as ContentControl;
+					ContentControl contentControl11 = FindName("designerItem" + element.ElementType.ToString() + elementId) as ContentControl;
 					if (contentControl11 != null)
 					{
 						cvPage.Children.Remove(contentControl11);
@@ -141,7 +141,7 @@ namespace meltaRo
 				}
 				if (element.ElementType == ElementTypes.WebModule)
 				{
-					ContentControl contentControl12 = FindName(element.ElementType.ToString() + elementId) as ContentControl;
+					ContentControl contentControl12 = FindName("designerItem" + element.ElementType.ToString() + elementId) as ContentControl;
 					if (contentControl12 != null)
 					{
 						cvPage.Children.Remove(contentControl12);
@@ -152,7 +152,7 @@ namespace meltaRo
 				}
 				if (element.ElementType == ElementTypes.PdfModule)
 				{
-					ContentControl contentControl13 = FindName(element.ElementType.ToString() + elementId) as ContentControl;
+					ContentControl contentControl13 = FindName("designerItem" + element.ElementType.ToString() + elementId) as ContentControl;
 					if (contentControl13 != null)
 					{
 						cvPage.Children.Remove(contentControl13);
@@ -163,7 +163,7 @@ namespace meltaRo
 				}
 				if (element.ElementType == ElementTypes.MessageBoardModule)
 				{
-					ContentControl contentControl14 = FindName(element.ElementType.ToString() + elementId) as ContentControl;
+					ContentControl contentControl14 = FindName("designerItem" + element.ElementType.ToString() + elementId) as ContentControl;
 					if (contentControl14 != null)
 					{
 						cvPage.Children.Remove(contentControl14);

@@ -9,7 +9,7 @@ namespace meltaRo
     /// </summary>
     public partial class MainWindow : Window
     {
-        private const string ZOrderLimitMessage = "Message unavailable.";
+        private const string ZOrderLimitMessage = "요소가 가장 뒤에 위치해 있습니다";
 
         private void ReorderElements(object sender, ItemClickEventArgs e)
         {

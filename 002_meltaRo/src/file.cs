@@ -31,7 +31,7 @@ namespace meltaRo
 					{
 						case ElementTypes.Button:
 							int intButtonIndex = FindButtonIndex(intElementID);
-							ContentControl grbButton = FindName("grbButton" + intElementID) as ContentControl;
+							ContentControl grbButton = FindName("designerItemButton" + intElementID) as ContentControl;
 							if (grbButton != null)
 							{
 								SetButtonDataLeft(ButtonList[intButtonIndex], Canvas.GetLeft(grbButton));
@@ -42,7 +42,7 @@ namespace meltaRo
 
 						case ElementTypes.Picture:
 							int intPictureIndex = FindPictureIndex(intElementID);
-							ContentControl grbPicture = FindName("grbPicture" + intElementID) as ContentControl;
+							ContentControl grbPicture = FindName("designerItemPicture" + intElementID) as ContentControl;
 							if (grbPicture != null)
 							{
 								SetPictureDataLeft(PictureList[intPictureIndex], Canvas.GetLeft(grbPicture));
@@ -53,7 +53,7 @@ namespace meltaRo
 
 						case ElementTypes.TextBlock:
 							int intTextBlockIndex = FindTextBlockIndex(intElementID);
-							ContentControl grbTextBlock = FindName("grbTextBlock" + intElementID) as ContentControl;
+							ContentControl grbTextBlock = FindName("designerItemTextBlock" + intElementID) as ContentControl;
 							if (grbTextBlock != null)
 							{
 								SetTextBlockDataLeft(TextBlockList[intTextBlockIndex], Canvas.GetLeft(grbTextBlock));
@@ -64,7 +64,7 @@ namespace meltaRo
 
 						case ElementTypes.Video:
 							int intVideoIndex = FindVideoIndex(intElementID);
-							ContentControl grbVideo = FindName("grbVideo" + intElementID) as ContentControl;
+							ContentControl grbVideo = FindName("designerItemVideo" + intElementID) as ContentControl;
 							if (grbVideo != null)
 							{
 								SetVideoDataLeft(VideoList[intVideoIndex], Canvas.GetLeft(grbVideo));
@@ -75,7 +75,7 @@ namespace meltaRo
 
 						case ElementTypes.Web:
 							int intWebIndex = FindWebIndex(intElementID);
-							ContentControl grbWeb = FindName("grbWeb" + intElementID) as ContentControl;
+							ContentControl grbWeb = FindName("designerItemWeb" + intElementID) as ContentControl;
 							if (grbWeb != null)
 							{
 								SetWebDataLeft(WebList[intWebIndex], Canvas.GetLeft(grbWeb));
@@ -86,7 +86,7 @@ namespace meltaRo
 
 						case ElementTypes.Pdf:
 							int intPdfIndex = FindPdfIndex(intElementID);
-							ContentControl grbPdf = FindName("grbPdf" + intElementID) as ContentControl;
+							ContentControl grbPdf = FindName("designerItemPdf" + intElementID) as ContentControl;
 							if (grbPdf != null)
 							{
 								SetPdfDataLeft(PdfList[intPdfIndex], Canvas.GetLeft(grbPdf));
@@ -97,7 +97,7 @@ namespace meltaRo
 
 						case ElementTypes.Flash:
 							int intFlashIndex = FindFlashIndex(intElementID);
-							ContentControl grbFlash = FindName("grbFlash" + intElementID) as ContentControl;
+							ContentControl grbFlash = FindName("designerItemFlash" + intElementID) as ContentControl;
 							if (grbFlash != null)
 							{
 								SetFlashDataLeft(FlashList[intFlashIndex], Canvas.GetLeft(grbFlash));
@@ -108,7 +108,7 @@ namespace meltaRo
 
 						case ElementTypes.Gif:
 							int intGifIndex = FindGifIndex(intElementID);
-							ContentControl grbGif = FindName("grbGif" + intElementID) as ContentControl;
+							ContentControl grbGif = FindName("designerItemGif" + intElementID) as ContentControl;
 							if (grbGif != null)
 							{
 								SetGifDataLeft(GifList[intGifIndex], Canvas.GetLeft(grbGif));
@@ -119,7 +119,7 @@ namespace meltaRo
 
 						case ElementTypes.MessageBoard:
 							int intMessageBoardIndex = FindMessageBoardIndex(intElementID);
-							ContentControl grbMessageBoard = FindName("grbMessageBoard" + intElementID) as ContentControl;
+							ContentControl grbMessageBoard = FindName("designerItemMessageBoard" + intElementID) as ContentControl;
 							if (grbMessageBoard != null)
 							{
 								SetMessageBoardDataLeft(MessageBoardList[intMessageBoardIndex], Canvas.GetLeft(grbMessageBoard));
@@ -130,7 +130,7 @@ namespace meltaRo
 
 						case ElementTypes.PictureGalleryModule:
 							int intPictureGalleryModuleIndex = FindPictureGalleryModuleIndex(intElementID);
-							ContentControl grbPictureGalleryModule = FindName("grbPictureGalleryModule" + intElementID) as ContentControl;
+							ContentControl grbPictureGalleryModule = FindName("designerItemPictureGalleryModule" + intElementID) as ContentControl;
 							if (grbPictureGalleryModule != null)
 							{
 								SetPictureGalleryDataLeft(PictureGalleryModuleList[intPictureGalleryModuleIndex], Canvas.GetLeft(grbPictureGalleryModule));
@@ -141,7 +141,7 @@ namespace meltaRo
 
 						case ElementTypes.VideoGalleryModule:
 							int intVideoGalleryModuleIndex = FindVideoGalleryModuleIndex(intElementID);
-							ContentControl grbVideoGalleryModule = FindName("grbVideoGalleryModule" + intElementID) as ContentControl;
+							ContentControl grbVideoGalleryModule = FindName("designerItemVideoGalleryModule" + intElementID) as ContentControl;
 							if (grbVideoGalleryModule != null)
 							{
 								SetVideoGalleryDataLeft(VideoGalleryModuleList[intVideoGalleryModuleIndex], Canvas.GetLeft(grbVideoGalleryModule));
@@ -152,7 +152,7 @@ namespace meltaRo
 
 						case ElementTypes.WebModule:
 							int intWebModuleIndex = FindWebModuleIndex(intElementID);
-							ContentControl grbWebModule = FindName("grbWebModule" + intElementID) as ContentControl;
+							ContentControl grbWebModule = FindName("designerItemWebModule" + intElementID) as ContentControl;
 							if (grbWebModule != null)
 							{
 								SetWebModuleDataLeft(WebModuleList[intWebModuleIndex], Canvas.GetLeft(grbWebModule));
@@ -163,7 +163,7 @@ namespace meltaRo
 
 						case ElementTypes.PdfModule:
 							int intPdfModuleIndex = FindPdfModuleIndex(intElementID);
-							ContentControl grbPdfModule = FindName("grbPdfModule" + intElementID) as ContentControl;
+							ContentControl grbPdfModule = FindName("designerItemPdfModule" + intElementID) as ContentControl;
 							if (grbPdfModule != null)
 							{
 								SetPdfModuleDataLeft(PdfModuleList[intPdfModuleIndex], Canvas.GetLeft(grbPdfModule));
@@ -174,7 +174,7 @@ namespace meltaRo
 
 						case ElementTypes.MessageBoardModule:
 							int intMessageBoardModuleIndex = FindMessageBoardModuleIndex(intElementID);
-							ContentControl grbMessageBoardModule = FindName("grbMessageBoardModule" + intElementID) as ContentControl;
+							ContentControl grbMessageBoardModule = FindName("designerItemMessageBoardModule" + intElementID) as ContentControl;
 							if (grbMessageBoardModule != null)
 							{
 								SetMessageBoardModuleDataLeft(MessageBoardModuleList[intMessageBoardModuleIndex], Canvas.GetLeft(grbMessageBoardModule));

@@ -74,6 +74,11 @@ namespace meltaRo
             this.RebuildButtons(this.selectedIndex);
             this.RebuildPictures(this.selectedIndex);
             this.RebuildTextBlocks(this.selectedIndex);
+            this.RebuildVideoItems(this.selectedIndex);
+            this.RebuildWebItems(this.selectedIndex);
+            this.RebuildPdfItems(this.selectedIndex);
+            this.RebuildMessageBoards(this.selectedIndex);
+            this.DrawPictureGalleryModules(this.selectedIndex);
             this.RebuildFlashItems(this.selectedIndex);
             this.RebuildGifItems(this.selectedIndex);
             this.DrawVideoGalleryModules(this.selectedIndex);

@@ -20,7 +20,7 @@ namespace meltaRo
                     {
                         case ElementTypes.Button:
                             int intBI = FindButtonIndex(ElementList[i].ElementID);
-                            string objButtonName = "Button" + ElementList[i].ElementID.ToString();
+                            string objButtonName = "designerItemButton" + ElementList[i].ElementID.ToString();
                             object objButtonContentrol = this.FindName(objButtonName);
                             if (objButtonContentrol is ContentControl)
                             {
@@ -34,7 +34,7 @@ namespace meltaRo
                             break;
                         case ElementTypes.Picture:
                             int intPI = FindPictureIndex(ElementList[i].ElementID);
-                            string objPictureName = "Picture" + ElementList[i].ElementID.ToString();
+                            string objPictureName = "designerItemPicture" + ElementList[i].ElementID.ToString();
                             object objPictureContentrol = this.FindName(objPictureName);
                             if (objPictureContentrol is ContentControl)
                             {
@@ -48,7 +48,7 @@ namespace meltaRo
                             break;
                         case ElementTypes.TextBlock:
                             int intTBI = FindTextBlockIndex(ElementList[i].ElementID);
-                            string objTextBlockName = "TextBlock" + ElementList[i].ElementID.ToString();
+                            string objTextBlockName = "designerItemTextBlock" + ElementList[i].ElementID.ToString();
                             object objTextBlockContentrol = this.FindName(objTextBlockName);
                             if (objTextBlockContentrol is ContentControl)
                             {
@@ -62,7 +62,7 @@ namespace meltaRo
                             break;
                         case ElementTypes.Video:
                             int intVI = FindVideoIndex(ElementList[i].ElementID);
-                            string objVideoName = "Video" + ElementList[i].ElementID.ToString();
+                            string objVideoName = "designerItemVideo" + ElementList[i].ElementID.ToString();
                             object objVideoContentrol = this.FindName(objVideoName);
                             if (objVideoContentrol is ContentControl)
                             {
@@ -76,7 +76,7 @@ namespace meltaRo
                             break;
                         case ElementTypes.Web:
                             int intWI = FindWebIndex(ElementList[i].ElementID);
-                            string objWebName = "Web" + ElementList[i].ElementID.ToString();
+                            string objWebName = "designerItemWeb" + ElementList[i].ElementID.ToString();
                             object objWebContentrol = this.FindName(objWebName);
                             if (objWebContentrol is ContentControl)
                             {
@@ -90,7 +90,7 @@ namespace meltaRo
                             break;
                         case ElementTypes.Pdf:
                             int intPdfI = FindPdfIndex(ElementList[i].ElementID);
-                            string objPdfName = "Pdf" + ElementList[i].ElementID.ToString();
+                            string objPdfName = "designerItemPdf" + ElementList[i].ElementID.ToString();
                             object objPdfContentrol = this.FindName(objPdfName);
                             if (objPdfContentrol is ContentControl)
                             {
@@ -104,7 +104,7 @@ namespace meltaRo
                             break;
                         case ElementTypes.Flash:
                             int intFI = FindFlashIndex(ElementList[i].ElementID);
-                            string objFlashName = "Flash" + ElementList[i].ElementID.ToString();
+                            string objFlashName = "designerItemFlash" + ElementList[i].ElementID.ToString();
                             object objFlashContentrol = this.FindName(objFlashName);
                             if (objFlashContentrol is ContentControl)
                             {
@@ -118,7 +118,7 @@ namespace meltaRo
                             break;
                         case ElementTypes.Gif:
                             int intGI = FindGifIndex(ElementList[i].ElementID);
-                            string objGifName = "Gif" + ElementList[i].ElementID.ToString();
+                            string objGifName = "designerItemGif" + ElementList[i].ElementID.ToString();
                             object objGifContentrol = this.FindName(objGifName);
                             if (objGifContentrol is ContentControl)
                             {
@@ -132,7 +132,7 @@ namespace meltaRo
                             break;
                         case ElementTypes.MessageBoard:
                             int intmmbI = FindMessageBoardIndex(ElementList[i].ElementID);
-                            string objMessageBoardName = "MessageBoard" + ElementList[i].ElementID.ToString();
+                            string objMessageBoardName = "designerItemMessageBoard" + ElementList[i].ElementID.ToString();
                             object objMessageBoardContentrol = this.FindName(objMessageBoardName);
                             if (objMessageBoardContentrol is ContentControl)
                             {

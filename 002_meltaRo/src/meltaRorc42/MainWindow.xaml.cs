@@ -136,14 +136,14 @@ namespace meltaRo
 
                 Border BorderControl;
                 BorderControl = new Border();
-                SetElementName(BorderControl, ConcatStrings("", GetVideoGalleryModuleId(VideoGalleryModuleList[i]).ToString()));
+                SetElementName(BorderControl, ConcatStrings("borderVideoGalleryModule", GetVideoGalleryModuleId(VideoGalleryModuleList[i]).ToString()));
                 SetBorderBrushValue(BorderControl, GetBlackBrush());
                 SetBorderThicknessValue(BorderControl, new Thickness(1));
                 SetHitTestVisible(BorderControl, false);
 
                 DesignerItem VideoGalleryItem = new DesignerItem();
                 SetContentValue(VideoGalleryItem, BorderControl);
-                SetElementName(VideoGalleryItem, ConcatStrings("", GetVideoViewModuleId(VideoRecord).ToString()));
+                SetElementName(VideoGalleryItem, ConcatStrings("designerItemVideoGalleryModule", GetVideoViewModuleId(VideoRecord).ToString()));
                 SetDesignerElementType(VideoGalleryItem, ElementTypes.VideoGalleryModule);
                 SetDesignerElementId(VideoGalleryItem, GetVideoViewModuleId(VideoRecord));
                 SetElementWidth(VideoGalleryItem, 200);
@@ -202,14 +202,14 @@ namespace meltaRo
 
                 Border BorderControl;
                 BorderControl = new Border();
-                SetElementName(BorderControl, ConcatStrings("", GetWebModuleId(WebModuleList[i]).ToString()));
+                SetElementName(BorderControl, ConcatStrings("borderWebModule", GetWebModuleId(WebModuleList[i]).ToString()));
                 SetBorderBrushValue(BorderControl, GetBlackBrush());
                 SetBorderThicknessValue(BorderControl, new Thickness(1));
                 SetHitTestVisible(BorderControl, false);
 
                 DesignerItem WebModuleItem = new DesignerItem();
                 SetContentValue(WebModuleItem, BorderControl);
-                SetElementName(WebModuleItem, ConcatStrings("", GetModuleRecordModuleId(WebRecord).ToString()));
+                SetElementName(WebModuleItem, ConcatStrings("designerItemWebModule", GetModuleRecordModuleId(WebRecord).ToString()));
                 SetDesignerElementType(WebModuleItem, ElementTypes.WebModule);
                 SetDesignerElementId(WebModuleItem, GetModuleRecordModuleId(WebRecord));
                 SetElementWidth(WebModuleItem, 200);

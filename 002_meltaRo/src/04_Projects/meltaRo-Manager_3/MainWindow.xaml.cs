@@ -114,7 +114,7 @@ namespace meltaRo
 
                 if (ElementList[i].ElementType == ElementTypes.Button)
                 {
-                    ObjectName = "Button" + ElementList[i].ElementID;
+                    ObjectName = "designerItemButton" + ElementList[i].ElementID;
                     Object original = GetArtWork(ObjectName);
                     if (original is System.Windows.Controls.ContentControl)
                     {
@@ -125,7 +125,7 @@ namespace meltaRo
 
                 if (ElementList[i].ElementType == ElementTypes.Picture)
                 {
-                    ObjectName = "Picture" + ElementList[i].ElementID;
+                    ObjectName = "designerItemPicture" + ElementList[i].ElementID;
                     Object original = GetArtWork(ObjectName);
                     if (original is System.Windows.Controls.ContentControl)
                     {
@@ -136,7 +136,7 @@ namespace meltaRo
 
                 if (ElementList[i].ElementType == ElementTypes.TextBlock)
                 {
-                    ObjectName = "TextBlock" + ElementList[i].ElementID;
+                    ObjectName = "designerItemTextBlock" + ElementList[i].ElementID;
                     Object original = GetArtWork(ObjectName);
                     if (original is System.Windows.Controls.ContentControl)
                     {
@@ -147,7 +147,7 @@ namespace meltaRo
 
                 if (ElementList[i].ElementType == ElementTypes.Video)
                 {
-                    ObjectName = "Video" + ElementList[i].ElementID;
+                    ObjectName = "designerItemVideo" + ElementList[i].ElementID;
                     Object original = GetArtWork(ObjectName);
                     if (original is System.Windows.Controls.ContentControl)
                     {
@@ -158,7 +158,7 @@ namespace meltaRo
 
                 if (ElementList[i].ElementType == ElementTypes.Web)
                 {
-                    ObjectName = "Web" + ElementList[i].ElementID;
+                    ObjectName = "designerItemWeb" + ElementList[i].ElementID;
                     Object original = GetArtWork(ObjectName);
                     if (original is System.Windows.Controls.ContentControl)
                     {
@@ -169,7 +169,7 @@ namespace meltaRo
 
                 if (ElementList[i].ElementType == ElementTypes.Pdf)
                 {
-                    ObjectName = "Pdf" + ElementList[i].ElementID;
+                    ObjectName = "designerItemPdf" + ElementList[i].ElementID;
                     Object original = GetArtWork(ObjectName);
                     if (original is System.Windows.Controls.ContentControl)
                     {
@@ -180,7 +180,7 @@ namespace meltaRo
 
                 if (ElementList[i].ElementType == ElementTypes.Flash)
                 {
-                    ObjectName = "Flash" + ElementList[i].ElementID;
+                    ObjectName = "designerItemFlash" + ElementList[i].ElementID;
                     Object original = GetArtWork(ObjectName);
                     if (original is System.Windows.Controls.ContentControl)
                     {
@@ -191,7 +191,7 @@ namespace meltaRo
 
                 if (ElementList[i].ElementType == ElementTypes.Gif)
                 {
-                    ObjectName = "Gif" + ElementList[i].ElementID;
+                    ObjectName = "designerItemGif" + ElementList[i].ElementID;
                     Object original = GetArtWork(ObjectName);
                     if (original is System.Windows.Controls.ContentControl)
                     {
@@ -202,7 +202,7 @@ namespace meltaRo
 
                 if (ElementList[i].ElementType == ElementTypes.MessageBoard)
                 {
-                    ObjectName = "MessageBoard" + ElementList[i].ElementID;
+                    ObjectName = "designerItemMessageBoard" + ElementList[i].ElementID;
                     Object original = GetArtWork(ObjectName);
                     if (original is System.Windows.Controls.ContentControl)
                     {
@@ -213,7 +213,7 @@ namespace meltaRo
 
                 if (ElementList[i].ElementType == ElementTypes.PictureGalleryModule)
                 {
-                    ObjectName = "PictureGalleryModule" + ElementList[i].ElementID;
+                    ObjectName = "designerItemPictureGalleryModule" + ElementList[i].ElementID;
                     Object original = GetArtWork(ObjectName);
                     if (original is System.Windows.Controls.ContentControl)
                     {
@@ -224,7 +224,7 @@ namespace meltaRo
 
                 if (ElementList[i].ElementType == ElementTypes.VideoGalleryModule)
                 {
-                    ObjectName = "VideoGalleryModule" + ElementList[i].ElementID;
+                    ObjectName = "designerItemVideoGalleryModule" + ElementList[i].ElementID;
                     Object original = GetArtWork(ObjectName);
                     if (original is System.Windows.Controls.ContentControl)
                     {
@@ -235,7 +235,7 @@ namespace meltaRo
 
                 if (ElementList[i].ElementType == ElementTypes.WebModule)
                 {
-                    ObjectName = "WebModule" + ElementList[i].ElementID;
+                    ObjectName = "designerItemWebModule" + ElementList[i].ElementID;
                     Object original = GetArtWork(ObjectName);
                     if (original is System.Windows.Controls.ContentControl)
                     {
@@ -246,7 +246,7 @@ namespace meltaRo
 
                 if (ElementList[i].ElementType == ElementTypes.PdfModule)
                 {
-                    ObjectName = "PdfModule" + ElementList[i].ElementID;
+                    ObjectName = "designerItemPdfModule" + ElementList[i].ElementID;
                     Object original = GetArtWork(ObjectName);
                     if (original is System.Windows.Controls.ContentControl)
                     {
@@ -257,7 +257,7 @@ namespace meltaRo
 
                 if (ElementList[i].ElementType == ElementTypes.MessageBoardModule)
                 {
-                    ObjectName = "MessageBoardModule" + ElementList[i].ElementID;
+                    ObjectName = "designerItemMessageBoardModule" + ElementList[i].ElementID;
                     Object original = GetArtWork(ObjectName);
                     if (original is System.Windows.Controls.ContentControl)
                     {

@@ -345,7 +345,7 @@ namespace VideoOverlay
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void OpenPageReader(int e)
         {
-            string currentCommandText = "DELETE FROM `TBL_VIDEO` WHERE (`ID`=" + e.ToString() + ")";
+            string currentCommandText = "SELECT * FROM `TBL_VIDEO` WHERE (`PAGE_ID`=" + e.ToString() + ")";
             SQLiteCommand cmdDel = new SQLiteCommand(App.Connection);
             cmdDel.CommandText = currentCommandText;
             this.reader = (object)cmdDel.ExecuteReader();

@@ -58,9 +58,9 @@ namespace PictureGallerySettings
             query = "SELECT "
                         + "* "
                     + "FROM "
-                        + "Catalog "
+                        + "PictureGallery "
                     + "WHERE "
-                        + "catalogId = @galleryId";
+                        + "Catalog_PagesID = @galleryId";
             var cmd = new System.Data.SQLite.SQLiteCommand(meltaRo.App.Connection);
             cmd.CommandText = query;
             cmd.Parameters.AddWithValue("@galleryId", galleryId);

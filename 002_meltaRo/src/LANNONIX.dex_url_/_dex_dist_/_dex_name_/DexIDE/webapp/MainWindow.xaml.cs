@@ -152,7 +152,7 @@ namespace meltaRo
                 return;
             if (PictureList.Count > 0)
                 return;
-            if (ShowMessageBox("[question]", App.Title, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No)
+            if (ShowMessageBox("그림 갤러리용 그림과 버튼을 자동으로 만들까요?", App.Title, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No)
                 return;
 
             left = GetPictureGalleryLeft(PictureGalleryModuleList[PictureGalleryModuleList.Count - 1]) + 200d + 20d;
@@ -162,7 +162,7 @@ namespace meltaRo
             if (PictureList.Count > 0)
             {
                 SetDataPictureId(PictureGalleryModuleList[PictureGalleryModuleList.Count - 1], GetPictureId(PictureList[PictureList.Count - 1]));
-                name = "[picture]" + GetPictureId(PictureList[PictureList.Count - 1]).ToString();
+                name = "designerItemPicture" + GetPictureId(PictureList[PictureList.Count - 1]).ToString();
                 foundObj = FindNamedElement(this, name);
                 if (foundObj is ContentControl)
                 {
@@ -188,22 +188,22 @@ namespace meltaRo
             }
 
             DoAddButton(left, top);
-            SetButtonText(ButtonList.Count - 1, "[button 1]");
+            SetButtonText(ButtonList.Count - 1, (string)DecryptString(114740));
             SetDataFirstButtonId(PictureGalleryModuleList[PictureGalleryModuleList.Count - 1], GetButtonId(ButtonList[ButtonList.Count - 1]));
             left += GetButtonWidth(ButtonList[ButtonList.Count - 1]) + 20d;
 
             DoAddButton(left, top);
-            SetButtonText(ButtonList.Count - 1, "[button 2]");
+            SetButtonText(ButtonList.Count - 1, (string)DecryptString(114750));
             SetDataPreviousButtonId(PictureGalleryModuleList[PictureGalleryModuleList.Count - 1], GetButtonId(ButtonList[ButtonList.Count - 1]));
             left += GetButtonWidth(ButtonList[ButtonList.Count - 1]) + 20d;
 
             DoAddButton(left, top);
-            SetButtonText(ButtonList.Count - 1, "[button 3]");
+            SetButtonText(ButtonList.Count - 1, (string)DecryptString(114758));
             SetDataNextButtonId(PictureGalleryModuleList[PictureGalleryModuleList.Count - 1], GetButtonId(ButtonList[ButtonList.Count - 1]));
             left += GetButtonWidth(ButtonList[ButtonList.Count - 1]) + 20d;
 
             DoAddButton(left, top);
-            SetButtonText(ButtonList.Count - 1, "[button 4]");
+            SetButtonText(ButtonList.Count - 1, (string)DecryptString(114766));
             SetDataLastButtonId(PictureGalleryModuleList[PictureGalleryModuleList.Count - 1], GetButtonId(ButtonList[ButtonList.Count - 1]));
 
             ApplyPictureGalleryModuleButtons(GetDataPictureGalleryModuleId(PictureGalleryModuleList[PictureGalleryModuleList.Count - 1]), GetPictureGalleryName(PictureGalleryModuleList[PictureGalleryModuleList.Count - 1]) as string);
