@@ -126,8 +126,8 @@ namespace meltaRo {
                 bi3.CreateOptions = BitmapCreateOptions.IgnoreImageCache;
                 bi3.UriSource = new Uri(picturePath, UriKind.Absolute);
                 bi3.EndInit();
-                PictureList[i].PictureWidth = bi3.PixelWidth;
-                PictureList[i].PictureHeight = bi3.PixelHeight;
+                PictureList[i].OriginalWidth = bi3.PixelWidth;
+                PictureList[i].OriginalHeight = bi3.PixelHeight;
                 pageItem.Background = new ImageBrush(bi3);
             }
             else {
