@@ -116,7 +116,7 @@ namespace ButtonBuilding
         /// <param name="buttonID"></param>
         public void LoadButton(int buttonID)
         {
-            string sql = "select * from buttons where ButtonID=" + buttonID.ToString();
+            string sql = "select * from buttons where PageID=" + buttonID.ToString();
             SQLite.SQLiteCommand command = new SQLite.SQLiteCommand(App.Connection);
             command.CommandText = sql;
             reader = command.ExecuteReader();
@@ -145,7 +145,7 @@ namespace ButtonBuilding
 
             SQLite.SQLiteCommand command;
 
-            string sql = "select ButtonID from buttons where ButtonBarcode=@ButtonBarcode";
+            string sql = "select ButtonID from buttons where lower(PictureFileName)=@ButtonBarcode";
             command = new SQLite.SQLiteCommand(App.Connection);
             command.CommandText = sql;
             command.Parameters.AddWithValue("@ButtonBarcode", ButtonBarcode.ToLower());
