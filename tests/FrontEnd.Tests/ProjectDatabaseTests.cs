@@ -41,7 +41,10 @@ namespace FrontEnd.Tests
             var texts = new List<string>();
             foreach (var use in RecordClassStrings())
                 texts.Add(use.Text);
-            texts.Add(new ResourceManager("meltaRo.Properties.Resources", Editor).GetString("SQL_SELECT_PREFERENCES"));
+            using (var reader = new ResourceReader(Editor.GetManifestResourceStream("meltaRo.Properties.Resources.resources")))
+                foreach (System.Collections.DictionaryEntry entry in reader)
+                    if ((string)entry.Key == "SQL_SELECT_PREFERENCES")
+                        texts.Add((string)entry.Value);
 
             var statements = texts.Where(IsStatement).Distinct().ToList();
             Assert.True(statements.Count > 100, "found only " + statements.Count + " statements");
@@ -161,7 +164,16 @@ namespace FrontEnd.Tests
         /// </summary>
         static IEnumerable<StringUse> RecordClassStrings()
         {
-            var types = Editor.GetTypes().Where(t => RecordNamespaces.Contains(t.Namespace));
+            Type[] all;
+            try
+            {
+                all = Editor.GetTypes();
+            }
+            catch (ReflectionTypeLoadException e)
+            {
+                all = e.Types; // under Mono the editor's WPF types don't load; the record classes do
+            }
+            var types = all.Where(t => t != null && RecordNamespaces.Contains(t.Namespace));
             foreach (Type type in types)
             {
                 var methods = type.GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly)
