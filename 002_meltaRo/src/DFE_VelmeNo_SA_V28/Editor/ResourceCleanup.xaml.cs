@@ -146,7 +146,8 @@ namespace meltaRo
                         || new PageSettingsStore().HasPageNamed(strName)
                         || new FlashPage().NameExists(strName)
                         || new GifPage().ExistsByName(strName)
-                        || new PictureGalleryItem().ExistsByName(strName);
+                        || new PictureGalleryItem().ExistsByName(strName)
+                        || new MessageBoardExport.PageSettingsStore().CheckNameExists(strName);
                     if (!bUsed)
                     {
                         lstTypes.Add(new ResourceEntry

@@ -114,7 +114,7 @@ namespace MessageBoardExport
 
             cnt = 0;
             ordinal = 0;
-            SQL = "SELECT * FROM tblMessageBoard WHERE lower(MessageBoardName) = @MessageBoardName";
+            SQL = "SELECT * FROM tblMessageBoard WHERE lower(PictureFileName) = @MessageBoardName";
             cmd = new SQLiteCommand(App.Connection); cmd.CommandText = SQL;
             cmd.Parameters.AddWithValue("@MessageBoardName", MessageBoardName.ToLower());
             dr = cmd.ExecuteReader();
