@@ -131,12 +131,12 @@ namespace SqliteTextBlocks
 
     public bool HasTextBlockNamed(string name)
     {
-      return ReadIntValue(LookupString(48394) + name.ToLower() + LookupString(726), 732) > 0;
+      return ReadIntValue(LookupString(48394) + name.ToLower().Replace("'", "''") + LookupString(726), 732) > 0;
     }
 
     public bool FindTextBlockByName(string name)
     {
-      return ReadIntValue(LookupString(48584) + name.ToLower() + LookupString(726), 732) > 0;
+      return ReadIntValue(LookupString(48584) + name.ToLower().Replace("'", "''") + LookupString(726), 732) > 0;
     }
 
     public int DeleteTextBlockAt(int textBlockId, int pageId)
