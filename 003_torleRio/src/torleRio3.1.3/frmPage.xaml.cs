@@ -53,8 +53,7 @@ namespace torleRio
                     StartTimer(idleTimer);
                 }
             }
-
-            if (GetButtonType2(ButtonList[index]) == ButtonTypes.Module)
+            else if (GetButtonType2(ButtonList[index]) == ButtonTypes.Module)
             {
                 for (int x = 0; x < GetPictureGalleryCount(PictureGalleryModuleList); x++)
                 {
