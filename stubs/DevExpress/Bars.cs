@@ -71,7 +71,7 @@ namespace DevExpress.Xpf.Bars {
 		}
 	}
 
-	// Its items are the bar items its links name, looked up among the names of the element it opens on.
+	// Its items are the bar items its links name, looked up among the names of the element it opens on (hidden ones stay hidden).
 	public class PopupMenu : BarPopupBase {
 		public PopupMenu() {
 			ItemLinks = new ObservableCollection<BarButtonItemLink>();
@@ -85,7 +85,7 @@ namespace DevExpress.Xpf.Bars {
 					BarItem item = target.FindName(link.BarItemName) as BarItem;
 					if (item == null)
 						continue;
-					MenuItem menuItem = new MenuItem { Header = item.Content, Command = item.Command, IsEnabled = item.IsEnabled };
+					MenuItem menuItem = new MenuItem { Header = item.Content, Command = item.Command, IsEnabled = item.IsEnabled, Visibility = item.Visibility };
 					menuItem.Click += (s, a) => item.RaiseItemClick();
 					Items.Add(menuItem);
 				}

@@ -254,6 +254,7 @@ namespace DevExpress.Xpf.Grid {
 		}
 		internal override void Refresh() {
 			object selected = SelectedRow;
+			List<object> expanded = items.Where(item => item.IsExpanded).Select(item => item.DataContext).ToList();
 			refreshing = true;
 			Clear();
 			IEnumerable source = Owner == null ? null : Owner.ItemsSource as IEnumerable;
@@ -264,7 +265,11 @@ namespace DevExpress.Xpf.Grid {
 				if (key != null && !keys.ContainsKey(key))
 					keys.Add(key, rows.Count);
 				rows.Add(row);
-				items.Add(new TreeViewItem { DataContext = row, Header = textField == null ? row : Field(row, textField) });
+				// The header follows the row's text field (a renamed row shows its new name), and a node stays expanded.
+				TreeViewItem item = new TreeViewItem { DataContext = row, Header = row, IsExpanded = expanded.Contains(row) };
+				if (textField != null)
+					item.SetBinding(HeaderedItemsControl.HeaderProperty, new Binding(textField));
+				items.Add(item);
 			}
 			for (int i = 0; i < rows.Count; i++) {
 				object parentKey = Field(rows[i], ParentFieldName);

@@ -42,7 +42,7 @@ namespace meltaRo
         private void btnRefresh_Click(object sender, RoutedEventArgs e)
         {
             //ใส่ Top Project ลงในรายการใหม่
-            folderPages.Add(new FolderPageData() { KeyID = "T000", ParentID = "-10", FolderPageType = FolderPageTypes.Folder, FolderPageName = "TOP", FolderPageID = 0 });
+            folderPages.Add(new FolderPageData() { KeyID = "Project", ParentID = "-10", FolderPageType = FolderPageTypes.Folder, FolderPageName = "TOP", FolderPageID = 0 });
             int iTotalList = MainWindow.FolderPageList.Count;
 
             for (int i = 0; i < iTotalList; i++)
@@ -54,7 +54,7 @@ namespace meltaRo
                 folderPages.Add(new FolderPageData()
                 {
                     KeyID = MainWindow.FolderPageList[i].KeyID,
-                    ParentID = "T000",
+                    ParentID = "Project",
                     FolderPageType = FolderPageTypes.Folder,
                     FolderPageName = MainWindow.FolderPageList[i].FolderPageName,
                     FolderPageID = MainWindow.FolderPageList[i].FolderPageID
