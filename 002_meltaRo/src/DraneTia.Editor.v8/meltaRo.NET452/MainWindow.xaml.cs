@@ -107,6 +107,7 @@ namespace meltaRo
                 KioskCheckConnection(store, App.Connection);
             }
 
+            InvokeReset(store);
             store = null;
         }
 
@@ -198,6 +199,7 @@ namespace meltaRo
                 IsPageEnabled(page);
             }
 
+            ActivatePage(page);
             page = null;
         }
 
