@@ -83,6 +83,9 @@ namespace DevExpress.Xpf.PropertyGrid {
 	public delegate void CellValueChangingEventHandler(object sender, CellValueChangingEventArgs e);
 
 	public class PropertyGridControl : ContentControl {
+		// A dependency property, so that bindings on "SelectedObject.X" (ElementName) follow the selected object.
+		public static readonly DependencyProperty SelectedObjectProperty = DependencyProperty.Register("SelectedObject", typeof(object), typeof(PropertyGridControl),
+			new PropertyMetadata(null, (d, e) => ((PropertyGridControl)d).OnSelectedObjectChanged(e.NewValue)));
 		readonly System.Windows.Controls.Grid rows = new System.Windows.Controls.Grid();
 		readonly List<Row> shown = new List<Row>();
 		object selectedObject;
@@ -97,17 +100,18 @@ namespace DevExpress.Xpf.PropertyGrid {
 		}
 		public Collection<PropertyDefinitionBase> PropertyDefinitions { get; }
 		public object SelectedObject {
-			get { return selectedObject; }
-			set {
-				INotifyPropertyChanged notifying = selectedObject as INotifyPropertyChanged;
-				if (notifying != null)
-					notifying.PropertyChanged -= OnObjectPropertyChanged;
-				selectedObject = value;
-				notifying = value as INotifyPropertyChanged;
-				if (notifying != null)
-					notifying.PropertyChanged += OnObjectPropertyChanged;
-				Rebuild();
-			}
+			get { return GetValue(SelectedObjectProperty); }
+			set { SetValue(SelectedObjectProperty, value); }
+		}
+		void OnSelectedObjectChanged(object value) {
+			INotifyPropertyChanged notifying = selectedObject as INotifyPropertyChanged;
+			if (notifying != null)
+				notifying.PropertyChanged -= OnObjectPropertyChanged;
+			selectedObject = value;
+			notifying = value as INotifyPropertyChanged;
+			if (notifying != null)
+				notifying.PropertyChanged += OnObjectPropertyChanged;
+			Rebuild();
 		}
 		// The selected row's header is shown in bold.
 		public string SelectedPropertyPath {
@@ -134,7 +138,9 @@ namespace DevExpress.Xpf.PropertyGrid {
 				if (property == null)
 					continue;
 				Row row = new Row { Definition = definition, Property = property };
-				row.Editor = definition.EditSettings != null ? definition.EditSettings.CreateEditor() : new TextEdit();
+				// Without settings a row gets the editor of its property's type: a check box for a bool, else a text box.
+				row.Editor = definition.EditSettings != null ? definition.EditSettings.CreateEditor()
+					: property.PropertyType == typeof(bool) ? (BaseEdit)new CheckEdit() : new TextEdit();
 				row.Header = new TextBlock { Text = Convert.ToString(definition.Header ?? definition.Path), ToolTip = definition.Description,
 					Margin = new Thickness(4, 2, 8, 2), VerticalAlignment = VerticalAlignment.Center };
 				if (definition.EditSettings == null || !definition.EditSettings.IsReadOnly)

@@ -62,10 +62,8 @@ namespace meltaRo
             drawingContext.DrawRectangle(Brushes.Transparent, null, new Rect(RenderSize));
         }
 
-        protected override void OnPreviewMouseLeftButtonDown(MouseButtonEventArgs e)
+        private void Select()
         {
-            base.OnPreviewMouseLeftButtonDown(e);
-
             DesignerCanvas canvas = Parent as DesignerCanvas;
             if (!IsSelected && canvas != null)
             {
@@ -76,10 +74,26 @@ namespace meltaRo
             {
                 Owner.DoSelectElement(ElementType, ElementID);
             }
+        }
 
-            dragStart = e.GetPosition(canvas);
+        protected override void OnPreviewMouseLeftButtonDown(MouseButtonEventArgs e)
+        {
+            base.OnPreviewMouseLeftButtonDown(e);
+
+            Select();
+            dragStart = e.GetPosition(Parent as IInputElement);
             moved = false;
             CaptureMouse();
+            e.Handled = true;
+        }
+
+        // A right click selects the item too, and goes no further (the canvas would select the page): the canvas's
+        // context menu acts on the selected element.
+        protected override void OnPreviewMouseRightButtonDown(MouseButtonEventArgs e)
+        {
+            base.OnPreviewMouseRightButtonDown(e);
+
+            Select();
             e.Handled = true;
         }
 

@@ -269,6 +269,43 @@ namespace meltaRo
                     border.Background = GetBackgroundBrush(data, GetMissingPictureBrush());
             }
 
+            // a message board shows its background on its ink canvas
+            InkCanvas ink = FindName(GetString(86250) + id) as InkCanvas;
+            if (element.ElementType == ElementTypes.MessageBoard && ink != null && border != null)
+            {
+                ink.Background = border.Background;
+            }
+
+            // the buttons a module names are its buttons; a button that no module names any more is a link again
+            if (path.EndsWith("ButtonID") || path == type + "Name")
+            {
+                int oldButton = path == type + "Name" ? -1 : FindButtonIndex(Convert.ToInt32(e.OldValue));
+                if (oldButton >= 0 && !ContainsModuleId(ButtonList[oldButton].ButtonID))
+                {
+                    ButtonList[oldButton].ButtonType = ButtonTypes.Link;
+                    ButtonList[oldButton].ModuleName = "";
+                }
+                string name = Convert.ToString(TypeDescriptor.GetProperties(data)[type + "Name"].GetValue(data));
+                switch (element.ElementType)
+                {
+                    case ElementTypes.PictureGalleryModule:
+                        ApplyPictureGalleryModuleButtons(id, name);
+                        break;
+                    case ElementTypes.VideoGalleryModule:
+                        ApplyVideoGalleryModuleButtons(id, name);
+                        break;
+                    case ElementTypes.WebModule:
+                        ApplyWebModuleButtons(id, name);
+                        break;
+                    case ElementTypes.PdfModule:
+                        LinkPdfModuleButtons(id, name);
+                        break;
+                    case ElementTypes.MessageBoardModule:
+                        LinkMessageBoardButtons(id, name);
+                        break;
+                }
+            }
+
             TextBlock text = FindName(GetString(85370) + id) as TextBlock;
             if (element.ElementType == ElementTypes.Button && text != null)
             {
