@@ -5,7 +5,7 @@ namespace meltaRo
 {
     /// <summary>
     /// The page canvas of the editor ("Diagram Designer"): it holds the page's DesignerItems, and a click on its
-    /// empty area clears the selection.
+    /// empty area clears the selection (and the keyboard focus, so that a property grid cell takes what was typed).
     /// </summary>
     public class DesignerCanvas : Canvas
     {
@@ -26,6 +26,7 @@ namespace meltaRo
             base.OnMouseDown(e);
             if (e.Source == this)
             {
+                Keyboard.ClearFocus();
                 DeselectAll();
             }
         }

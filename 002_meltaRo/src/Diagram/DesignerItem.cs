@@ -62,8 +62,10 @@ namespace meltaRo
             drawingContext.DrawRectangle(Brushes.Transparent, null, new Rect(RenderSize));
         }
 
+        // The editor that has the keyboard focus (a property grid cell) takes what was typed before the selection changes.
         private void Select()
         {
+            Keyboard.ClearFocus();
             DesignerCanvas canvas = Parent as DesignerCanvas;
             if (!IsSelected && canvas != null)
             {
