@@ -254,6 +254,7 @@ namespace DevExpress.Xpf.Grid {
 		}
 		internal override void Refresh() {
 			object selected = SelectedRow;
+			int selectedIndex = rows.IndexOf(selected);
 			List<object> expanded = items.Where(item => item.IsExpanded).Select(item => item.DataContext).ToList();
 			refreshing = true;
 			Clear();
@@ -285,7 +286,10 @@ namespace DevExpress.Xpf.Grid {
 			if (index >= 0)
 				items[index].IsSelected = true;
 			refreshing = false;
-			if (index < 0 && selected != null && Owner != null)
+			// A selected row that is gone hands the focus on to the row now in its place, as a grid's focused row does.
+			if (index < 0 && selected != null && rows.Count > 0)
+				items[System.Math.Max(0, System.Math.Min(selectedIndex, rows.Count - 1))].IsSelected = true;
+			else if (index < 0 && selected != null && Owner != null)
 				Owner.RaiseSelectedItemChanged(selected, null);
 		}
 		void Clear() {
