@@ -157,7 +157,10 @@ namespace DevExpress.Xpf.Grid {
 				grid.AutoGenerateColumns = grid.Columns.Count == 0;
 				grid.ItemsSource = rows;
 			} else {
+				// The focused row handle is a position: it stays where it was when the rows are shown again.
+				int handle = grid.SelectedIndex;
 				grid.Items.Refresh();
+				grid.SelectedIndex = System.Math.Min(handle, grid.Items.Count - 1);
 			}
 		}
 		DataGridColumn CreateColumn(GridColumn column) {
