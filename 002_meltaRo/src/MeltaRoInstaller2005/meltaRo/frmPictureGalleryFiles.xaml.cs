@@ -123,7 +123,7 @@ namespace meltaRo
                     System.IO.File.Copy(strSourceFile, strTargetFile);
                 }
 
-                GalleryFilesList.Add(new DataClass.GalleryFileData() { FileName = file, FileOrder = GalleryFilesList.Count + 1, ViewFile = "" });
+                GalleryFilesList.Add(new DataClass.GalleryFileData() { FileName = file, FileOrder = GalleryFilesList.Count + 1, ViewFile = Properties.Resources.ResourceManager.GetString("view") });
             }
             gridGalleryFiles.RefreshData();
             Mouse.OverrideCursor = null;
@@ -136,7 +136,7 @@ namespace meltaRo
             for (int i = 0; i < FileList.Count; i++)
             {
                 GalleryFilesList.Add(FileList[i]);
-                GalleryFilesList[i].ViewFile = "";
+                GalleryFilesList[i].ViewFile = Properties.Resources.ResourceManager.GetString("view");
             }
         }
 
