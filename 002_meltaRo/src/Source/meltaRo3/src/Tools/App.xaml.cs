@@ -46,7 +46,7 @@ namespace meltaRo
 
         public static Boolean OfflineActivation = false;
 
-        public static string Title = "";
+        public static string Title = "meltaRo";
 
         public static string Theme = "";
 
