@@ -64,10 +64,15 @@ namespace DevExpress.Xpf.Bars {
 			CancelEventArgs args = new CancelEventArgs();
 			if (Opening != null)
 				Opening(this, args);
-			if (args.Cancel)
+			if (args.Cancel) {
 				IsOpen = false;
-			else
+			} else {
+				ShowItems();
 				base.OnOpened(e);
+			}
+		}
+		// Fills the menu once Opening has set which items are enabled and shown.
+		protected virtual void ShowItems() {
 		}
 	}
 
@@ -77,7 +82,7 @@ namespace DevExpress.Xpf.Bars {
 			ItemLinks = new ObservableCollection<BarButtonItemLink>();
 		}
 		public ObservableCollection<BarButtonItemLink> ItemLinks { get; }
-		protected override void OnOpened(RoutedEventArgs e) {
+		protected override void ShowItems() {
 			FrameworkElement target = PlacementTarget as FrameworkElement;
 			if (ItemLinks.Count > 0 && target != null) {
 				Items.Clear();
@@ -90,7 +95,6 @@ namespace DevExpress.Xpf.Bars {
 					Items.Add(menuItem);
 				}
 			}
-			base.OnOpened(e);
 		}
 	}
 	public class BarButtonItemLink {
