@@ -105,6 +105,7 @@ namespace meltaRo
             else
             {
                 MessageBox.Show(string.Format(Functions.GetSSMMTextString(CONSTANTS.ERROR_NOT_SSMM_DOC), strFile, App.Title), App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                DoCloseProject();
                 return;
             }
 
@@ -177,6 +178,7 @@ namespace meltaRo
             catch (Exception exp)
             {
                 MessageBox.Show(Functions.GetSSMMTextString(CONSTANTS.ERROR_CANT_OPEN_DOC) + "\n" + exp.Message, App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                DoCloseProject();
             }
             finally
             {
@@ -198,6 +200,14 @@ namespace meltaRo
             //  Close database connection
             try { App.Connection.Close(); }
             catch { }
+
+            //  Back to no project
+            App.ProjectFile = "";
+            Title = App.Title;
+            dockLayoutManager.Visibility = Visibility.Hidden;
+            bScaleSlider.IsEnabled = false;
+            oMyDataBinding.IsProjectOpened = false;
+            oMyDataBinding.IsPageOpened = false;
         }
                 
         #endregion

@@ -57,6 +57,8 @@ namespace meltaRo
             if (System.IO.File.Exists(path))
             {
                 MainWindow m = (MainWindow)this.Owner;
+                if (m.ConfirmSaveChanges() == MessageBoxResult.Cancel)
+                    return;
                 m.DoCloseProject();
                 m.DoOpenProject(path);
 
@@ -78,6 +80,8 @@ namespace meltaRo
             if (System.IO.File.Exists(path))
             {
                 MainWindow m = (MainWindow)this.Owner;
+                if (m.ConfirmSaveChanges() == MessageBoxResult.Cancel)
+                    return;
                 m.DoCloseProject();
                 m.DoOpenProject(path);
 

@@ -182,6 +182,9 @@ namespace meltaRo
 
         private void ShowLayoutPanel(object e, ItemClickEventArgs o)
         {
+            if (ConfirmSaveChanges() == MessageBoxResult.Cancel)
+                return;
+
             if (CreateNewProject())
             {
                 dockLayoutManager.Visibility = System.Windows.Visibility.Visible;

@@ -25,7 +25,7 @@ namespace meltaRo
     /// </summary>
     public partial class MainWindow : Window
     {
-        private MessageBoxResult ConfirmSaveChanges()
+        public MessageBoxResult ConfirmSaveChanges()
         {
             // 프로젝트 데이터와 화면 데이터에 변경사항이 없는 경우 바로 다음
             if (mblnProjectDataChanged == false && mblnPageDataChanged == false)
