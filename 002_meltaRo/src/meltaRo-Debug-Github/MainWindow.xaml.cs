@@ -96,8 +96,8 @@ namespace meltaRo
 
             MultiBinding multiB = new MultiBinding();
             multiB.Converter = new torleRio.BorderClipConverter();
-            multiB.Bindings.Add(new Binding("ActualHeight") { Source = richText });
             multiB.Bindings.Add(new Binding("ActualWidth") { Source = richText });
+            multiB.Bindings.Add(new Binding("ActualHeight") { Source = richText });
             multiB.Bindings.Add(new Binding("CornerRadius") { Source = o });
             multiB.NotifyOnTargetUpdated = true;
             richText.SetBinding(UIElement.ClipProperty, multiB);

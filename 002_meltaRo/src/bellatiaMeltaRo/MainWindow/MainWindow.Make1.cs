@@ -73,11 +73,11 @@ namespace meltaRo {
 
       binding.Converter = new torleRio.BorderClipConverter();
 
-      binding.Bindings.Add(new Binding("ActualHeight"){
+      binding.Bindings.Add(new Binding("ActualWidth"){
         Source = chromi
       });
 
-      binding.Bindings.Add(new Binding("ActualWidth"){
+      binding.Bindings.Add(new Binding("ActualHeight"){
         Source = chromi
       });
 
