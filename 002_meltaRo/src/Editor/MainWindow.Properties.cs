@@ -262,7 +262,9 @@ namespace meltaRo
                     border.BorderThickness = new Thickness(Convert.ToDouble(value));
                 if (path == GetString(1328))
                     border.CornerRadius = new CornerRadius(Convert.ToDouble(value));
-                if (path == GetString(9396))
+                if (path == GetString(9396) && (element.ElementType == ElementTypes.Gif || element.ElementType == ElementTypes.MessageBoard))
+                    border.Margin = new Thickness(Convert.ToDouble(value));
+                else if (path == GetString(9396))
                     border.Padding = new Thickness(Convert.ToDouble(value));
                 if (path == GetString(116078) || path == GetString(1148) || path == GetString(1170) || path == GetString(1202)
                     || (path == GetString(1234) && element.ElementType != ElementTypes.Picture))
@@ -304,6 +306,9 @@ namespace meltaRo
                         LinkMessageBoardButtons(id, name);
                         break;
                 }
+                // a module's box shows its name, as the page's drawers paint it
+                if (path == type + "Name" && element.ElementType >= ElementTypes.PictureGalleryModule)
+                    RenderModuleThumbnail("border" + type + id, "", name);
             }
 
             TextBlock text = FindName(GetString(85370) + id) as TextBlock;

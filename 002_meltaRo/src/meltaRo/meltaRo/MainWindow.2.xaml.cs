@@ -65,6 +65,12 @@ namespace meltaRo
                 }
                 picture.PictureWidth = imagelogo.PixelWidth;
                 picture.PictureHeight = imagelogo.PixelHeight;
+                var foundPictureItem = FindName("designerItemPicture" + picture.PictureID) as DesignerItem;
+                if (foundPictureItem != null)
+                {
+                    foundPictureItem.Width = picture.PictureWidth;
+                    foundPictureItem.Height = picture.PictureHeight;
+                }
                 mblnPageDataChanged = true;
             }
 
