@@ -62,15 +62,23 @@ namespace meltaRo
                 item.Width = System.Math.Max(width + e.HorizontalChange, item.MinWidth);
             }
 
+            // with Keep aspect ratio (Options) the height follows the new width
+            double verticalChange = e.VerticalChange;
+            if (App.KeepAspectRatio && width > 0)
+            {
+                double grown = item.Width * height / width - height;
+                verticalChange = thumb.VerticalAlignment == VerticalAlignment.Top ? -grown : grown;
+            }
+
             if (thumb.VerticalAlignment == VerticalAlignment.Top)
             {
-                double change = System.Math.Min(e.VerticalChange, height - item.MinHeight);
+                double change = System.Math.Min(verticalChange, height - item.MinHeight);
                 Canvas.SetTop(item, Canvas.GetTop(item) + change);
                 item.Height = height - change;
             }
             else
             {
-                item.Height = System.Math.Max(height + e.VerticalChange, item.MinHeight);
+                item.Height = System.Math.Max(height + verticalChange, item.MinHeight);
             }
         }
 
