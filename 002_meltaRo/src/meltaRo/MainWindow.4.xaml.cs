@@ -60,6 +60,8 @@ namespace meltaRo {
             pageItemDesc.Foreground = new SolidColorBrush(ButtonList[i].TextColor);
             pageItemDesc.FontSize = ButtonList[i].FontSize;
             pageItemDesc.FontFamily = new FontFamily(ButtonList[i].FontName);
+            pageItemDesc.FontWeight = ButtonList[i].FontBold ? FontWeights.Bold : FontWeights.Normal;
+            pageItemDesc.FontStyle = ButtonList[i].FontItalic ? FontStyles.Italic : FontStyles.Normal;
             pageItemDesc.Name = "textButton" + ButtonList[i].ButtonID;
             pageItemDesc.IsHitTestVisible = false;
             pageItemDesc.HorizontalAlignment = HorizontalAlignment.Center;

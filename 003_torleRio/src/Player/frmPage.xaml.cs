@@ -83,6 +83,8 @@ namespace torleRio
                 txtBlockTemp.HorizontalAlignment = HorizontalAlignment.Center;
                 txtBlockTemp.FontSize = ButtonList[i].FontSize / App.DpiWidthFactor;
                 txtBlockTemp.FontFamily = new System.Windows.Media.FontFamily(ButtonList[i].FontName);
+                txtBlockTemp.FontWeight = ButtonList[i].FontBold ? FontWeights.Bold : FontWeights.Normal;
+                txtBlockTemp.FontStyle = ButtonList[i].FontItalic ? FontStyles.Italic : FontStyles.Normal;
                 txtBlockTemp.Foreground = new SolidColorBrush(ButtonList[i].TextColor);
 
                 if (ButtonList[i].TextShadowEnabled)
