@@ -1,5 +1,8 @@
 // Stand-in for CefSharp.Wpf.ChromiumWebBrowser: the page is shown by WPF's own WebBrowser, hosted as this control's content.
+// A browser set not hit-testable (the editor's design canvas) shows its address in a plain WPF view instead: the native
+// WebBrowser window would take the clicks meant for the canvas and paint over what is drawn above it.
 using System;
+using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Navigation;
 
@@ -7,12 +10,14 @@ namespace CefSharp.Wpf {
 	public class ChromiumWebBrowser : ContentControl, IWebBrowser {
 		readonly WebBrowser webBrowser = new WebBrowser();
 		readonly Browser browser;
+		readonly TextBlock view = new TextBlock { TextWrapping = TextWrapping.Wrap, Margin = new Thickness(4) };
 		string address;
 
 		public ChromiumWebBrowser() {
 			browser = new Browser(webBrowser);
 			Content = webBrowser;
 			webBrowser.LoadCompleted += OnLoadCompleted;
+			IsHitTestVisibleChanged += (s, e) => Content = Equals(ReadLocalValue(IsHitTestVisibleProperty), false) ? (object)view : webBrowser;
 		}
 		public event EventHandler<FrameLoadEndEventArgs> FrameLoadEnd;
 		public IContextMenuHandler MenuHandler { get; set; }
@@ -20,6 +25,7 @@ namespace CefSharp.Wpf {
 			get { return address; }
 			set {
 				address = value;
+				view.Text = value;
 				Uri uri;
 				if (Uri.TryCreate(value, UriKind.Absolute, out uri))
 					webBrowser.Navigate(uri);
