@@ -216,6 +216,7 @@ namespace meltaRo
                     SetSpkPath(_oSettings, _password);
                     CheckConnection(_oSettings, _oCon);
                 }
+                _oSettings.ReleaseReader();
                 _oSettings = null;
                 CloseConnection(_oCon);
             }
