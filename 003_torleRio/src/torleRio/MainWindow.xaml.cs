@@ -87,7 +87,10 @@ namespace torleRio
             mPage.Show();
             this.Hide();
 
-            DoOpenPage(mProject.HomePageID, false);
+            if (DoOpenPage(mProject.HomePageID, false))
+            {
+                frmPage.StartTimer(mPage.idleTimer);
+            }
         }
 
         public bool DoOpenPage(int PageID, bool blnIdlePage)

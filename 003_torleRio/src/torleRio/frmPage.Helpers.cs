@@ -379,6 +379,7 @@ namespace torleRio
 
         internal static void StartTimer(object timer)
         {
+            ((DispatcherTimer)timer).Stop();
             ((DispatcherTimer)timer).Start();
         }
 

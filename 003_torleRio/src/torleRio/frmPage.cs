@@ -31,7 +31,7 @@ namespace torleRio
 
         private PageData pageData = new PageData();
         private List<string> TempFileList = new List<string>();
-        private DispatcherTimer idleTimer = new DispatcherTimer();
+        internal DispatcherTimer idleTimer = new DispatcherTimer();
         private BackgroundWorker saveWorker = new BackgroundWorker();
         private BackgroundWorker renderWorker = new BackgroundWorker();
         private int currentPageIndex;
