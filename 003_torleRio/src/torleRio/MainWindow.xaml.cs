@@ -2,6 +2,7 @@ using System;
 using System.Data.SQLite;
 using System.IO;
 using System.Windows;
+using System.Windows.Threading;
 using torleRio.DataClass;
 
 namespace torleRio
@@ -69,6 +70,8 @@ namespace torleRio
             mProject.EnableIdlePage = settings.EnableIdlePage;
             mProject.IdlePageID = settings.IdlePageID;
             mProject.IdleSeconds = settings.IdleSeconds;
+            mProject.AutoShutdown = settings.AutoShutdown;
+            mProject.ShutdownTime = settings.ShutdownTime;
 
             // Show the page window at the project's size, and its home page
             mPage = new frmPage();
@@ -90,6 +93,22 @@ namespace torleRio
             if (DoOpenPage(mProject.HomePageID, false))
             {
                 frmPage.StartTimer(mPage.idleTimer);
+            }
+
+            // Auto shutdown: checked every second once the player runs
+            if (mProject.AutoShutdown)
+            {
+                new DispatcherTimer(TimeSpan.FromSeconds(1), DispatcherPriority.Background, OnShutdownTimerTick, Dispatcher);
+            }
+        }
+
+        private void OnShutdownTimerTick(object sender, EventArgs e)
+        {
+            // The player ends once the time of day passes ShutdownTime
+            if (frmPage.IsAfter(frmPage.GetNow(), frmPage.GetNow().Date + mProject.ShutdownTime.TimeOfDay))
+            {
+                ((DispatcherTimer)sender).Stop();
+                DoExit();
             }
         }
 
