@@ -87,7 +87,7 @@ namespace torleRio
 			{
 				RotateTransform Ct = new RotateTransform();
 				Ct.Angle = VideoList[i1].Angle;
-				cVideo.LayoutTransform = Ct;
+				cVideo.RenderTransform = Ct;
 			}
 			cvPage.Children.Add(cVideo);
 			cvPage.RegisterName(cVideo.Name, cVideo);
@@ -191,7 +191,7 @@ namespace torleRio
 			{
 				RotateTransform Ct = new RotateTransform();
 				Ct.Angle = TextBlockList[i1].Angle;
-				cTextBlock.LayoutTransform = Ct;
+				cTextBlock.RenderTransform = Ct;
 			}
 			cvPage.Children.Add(cTextBlock);
 			cvPage.RegisterName(cTextBlock.Name, cTextBlock);
