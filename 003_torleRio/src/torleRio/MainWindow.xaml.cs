@@ -17,6 +17,8 @@ namespace torleRio
 
         frmPage mPage;
 
+        DateTime mShutdownAt;
+
         public MainWindow()
         {
             InitializeComponent();
@@ -95,9 +97,12 @@ namespace torleRio
                 frmPage.StartTimer(mPage.idleTimer);
             }
 
-            // Auto shutdown: checked every second once the player runs
+            // Auto shutdown: at the next ShutdownTime of day (today, or tomorrow when it has passed), checked every second
             if (mProject.AutoShutdown)
             {
+                mShutdownAt = frmPage.GetNow().Date + mProject.ShutdownTime.TimeOfDay;
+                if (!frmPage.IsAfter(mShutdownAt, frmPage.GetNow()))
+                    mShutdownAt = mShutdownAt.AddDays(1);
                 new DispatcherTimer(TimeSpan.FromSeconds(1), DispatcherPriority.Background, OnShutdownTimerTick, Dispatcher);
             }
         }
@@ -105,7 +110,7 @@ namespace torleRio
         private void OnShutdownTimerTick(object sender, EventArgs e)
         {
             // The player ends once the time of day passes ShutdownTime
-            if (frmPage.IsAfter(frmPage.GetNow(), frmPage.GetNow().Date + mProject.ShutdownTime.TimeOfDay))
+            if (frmPage.IsAfter(frmPage.GetNow(), mShutdownAt))
             {
                 ((DispatcherTimer)sender).Stop();
                 DoExit();
