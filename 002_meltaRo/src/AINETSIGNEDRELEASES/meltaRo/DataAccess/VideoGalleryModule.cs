@@ -280,8 +280,8 @@ namespace meltaRo.DataAccess
 				)";
             SQLiteCommand cmdInsert = new SQLiteCommand(meltaRo.App.Connection);
             cmdInsert.CommandText = sqlCmd;
-            SQLiteDataAdapter adapter = new SQLiteDataAdapter(cmdInsert);
-            adapter.InsertCommand = new SQLiteCommand(@"SELECT last_insert_rowid() FROM VideoGalleryModules", meltaRo.App.Connection);
+            SQLiteDataAdapter adapter = new SQLiteDataAdapter(new SQLiteCommand(@"SELECT * FROM VideoGalleryModules", meltaRo.App.Connection));
+            adapter.InsertCommand = cmdInsert;
             adapter.InsertCommand.Parameters.Add("@Id", DbType.Int32, 4, "Id");
             adapter.InsertCommand.Parameters.Add("@PageID", DbType.Int32, 4, "PageID");
             adapter.InsertCommand.Parameters.Add("@Name", DbType.String, 255, "Name");
@@ -328,7 +328,7 @@ namespace meltaRo.DataAccess
             }
             else
             {
-                row = table.Rows[0];
+                row = table.Select("Id = " + _id.ToString())[0];
             }
             row["Id"] = _id;
             row["PageID"] = _pageId;
