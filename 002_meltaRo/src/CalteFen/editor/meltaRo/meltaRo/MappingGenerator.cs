@@ -472,7 +472,7 @@ namespace VideoOverlay
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool SaveRecord()
         {
-            string insertCmdStr = "SELECT * FROM TBL_VIDEO LIMIT 0";
+            string insertCmdStr = this.isNewRecord ? "SELECT * FROM TBL_VIDEO LIMIT 0" : "SELECT * FROM TBL_VIDEO WHERE (VIDEO_ID=" + this.videoId.ToString() + " AND PAGE_ID=" + this.pageId.ToString() + ")";
             SQLiteCommand comm1 = new SQLiteCommand(App.Connection);
             comm1.CommandText = insertCmdStr;
             SQLiteDataAdapter dbadapter = new SQLiteDataAdapter(comm1);
@@ -497,7 +497,7 @@ namespace VideoOverlay
             dbadapter.InsertCommand.Parameters.Add("@VIDEO_WIDTH", DbType.Int32, 4, "VIDEO_WIDTH");
             dbadapter.InsertCommand.Parameters.Add("@VIDEO_HEIGHT", DbType.Int32, 4, "VIDEO_HEIGHT");
             dbadapter.InsertCommand.Parameters.Add("@TRANSITION_ID", DbType.Int32, 4, "TRANSITION_ID");
-            string updateCMdStr = "SELECT VIDEO_ID, VIDEO_NAME, PAGE_ID, VIDEO_FILE_NAME, BORDER_COLOR, BORDER_THICKNESS, CORNER_RADIUS, LOOP_PLAY, Angle, BORDER_SHADOW_ENABLED, BORDER_SHADOW_DEPTH, BORDER_SHADOW_DIRECTION, BORDER_SHADOW_COLOR, BORDER_SHADOW_OPACITY, BORDER_SHADOW_BLUR_RADIUS, VIDEO_LEFT, VIDEO_TOP, VIDEO_WIDTH, VIDEO_HEIGHT, TRANSITION_ID FROM TBL_VIDEO WHERE (VIDEO_ID = @VIDEO_ID)";
+            string updateCMdStr = "UPDATE TBL_VIDEO SET VIDEO_NAME = @VIDEO_NAME, VIDEO_FILE_NAME = @VIDEO_FILE_NAME, BORDER_COLOR = @BORDER_COLOR, BORDER_THICKNESS = @BORDER_THICKNESS, CORNER_RADIUS = @CORNER_RADIUS, LOOP_PLAY = @LOOP_PLAY, Angle = @Angle, BORDER_SHADOW_ENABLED = @BORDER_SHADOW_ENABLED, BORDER_SHADOW_DEPTH = @BORDER_SHADOW_DEPTH, BORDER_SHADOW_DIRECTION = @BORDER_SHADOW_DIRECTION, BORDER_SHADOW_COLOR = @BORDER_SHADOW_COLOR, BORDER_SHADOW_OPACITY = @BORDER_SHADOW_OPACITY, BORDER_SHADOW_BLUR_RADIUS = @BORDER_SHADOW_BLUR_RADIUS, VIDEO_LEFT = @VIDEO_LEFT, VIDEO_TOP = @VIDEO_TOP, VIDEO_WIDTH = @VIDEO_WIDTH, VIDEO_HEIGHT = @VIDEO_HEIGHT, TRANSITION_ID = @TRANSITION_ID WHERE (VIDEO_ID = @VIDEO_ID AND PAGE_ID = @PAGE_ID)";
             SQLiteCommand comm2 = new SQLiteCommand(updateCMdStr, App.Connection);
             dbadapter.UpdateCommand = comm2;
             dbadapter.UpdateCommand.Parameters.Add("@VIDEO_ID", DbType.Int32, 4, "VIDEO_ID");
