@@ -94,7 +94,7 @@ namespace App.Configuration
             da.Fill(ds);
             DataTable changeTable = ds.Tables[0];
             DataRow dr;
-            if (_recordExists)
+            if (!_recordExists)
             {
                 dr = changeTable.NewRow();
                 changeTable.Rows.Add(dr);
