@@ -211,7 +211,7 @@ namespace meltaRo.DataClass
         [Category("文本")]
         public string FontName 
         {
-            get => FontFamilyName.Source;
+            get => FontFamilyName?.Source;
             set => FontFamilyName = new FontFamily(value);
         }
         [Category("文本")]
