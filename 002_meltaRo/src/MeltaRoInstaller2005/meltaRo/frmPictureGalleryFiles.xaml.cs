@@ -88,11 +88,19 @@ namespace meltaRo
 
                 //Check image resolution, 3840 x 3840
                 System.Windows.Media.Imaging.BitmapImage b = new System.Windows.Media.Imaging.BitmapImage();
-                b.BeginInit();
-                b.CacheOption = System.Windows.Media.Imaging.BitmapCacheOption.OnLoad;
-                b.CreateOptions = System.Windows.Media.Imaging.BitmapCreateOptions.IgnoreImageCache;
-                b.UriSource = new Uri(strSourceFile, UriKind.Absolute);
-                b.EndInit();
+                try
+                {
+                    b.BeginInit();
+                    b.CacheOption = System.Windows.Media.Imaging.BitmapCacheOption.OnLoad;
+                    b.CreateOptions = System.Windows.Media.Imaging.BitmapCreateOptions.IgnoreImageCache;
+                    b.UriSource = new Uri(strSourceFile, UriKind.Absolute);
+                    b.EndInit();
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show("The selected file (" + strSourceFile + ") could not be read as an image.", App.Title, MessageBoxButton.OK, MessageBoxImage.Warning);
+                    continue;
+                }
 
                 if (b.PixelWidth > 3840 || b.PixelHeight > 3840)
                 {
