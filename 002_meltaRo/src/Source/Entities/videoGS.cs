@@ -148,6 +148,12 @@ namespace VideoGallery
             DA.InsertCommand.Parameters.Add("@pageid", System.Data.DbType.Int32, 4, "pageid");
             DA.InsertCommand.Parameters.Add("@videofilename", System.Data.DbType.String, 255, "videofilename");
             DA.InsertCommand.Parameters.Add("@videoorder", System.Data.DbType.Int32, 4, "videoorder");
+            DA.UpdateCommand = new SQLiteCommand("update VideosGallery set videofilename=@videofilename, videoorder=@videoorder"
+                         + " where videogalleryid=@videogalleryid and pageid=@pageid and videoorder=@videoorder", App.Connection);
+            DA.UpdateCommand.Parameters.Add("@videogalleryid", System.Data.DbType.Int32, 4, "videogalleryid");
+            DA.UpdateCommand.Parameters.Add("@pageid", System.Data.DbType.Int32, 4, "pageid");
+            DA.UpdateCommand.Parameters.Add("@videofilename", System.Data.DbType.String, 255, "videofilename");
+            DA.UpdateCommand.Parameters.Add("@videoorder", System.Data.DbType.Int32, 4, "videoorder");
             DataSet ds = new System.Data.DataSet("videogs");
             DA.Fill(ds);
             DataTable DT;
@@ -159,7 +165,7 @@ namespace VideoGallery
                 DT.Rows.Add(DR);
             }
             else
-                DR = DT.Rows[0];
+                DR = DT.Select("videogalleryid=" + videoGalleryModuleID.ToString() + " and pageid=" + pageID.ToString() + " and videoorder=" + videoOrder.ToString())[0];
             
             DR["videogalleryid"] = videoGalleryModuleID;
             DR["pageid"] = pageID;
