@@ -113,7 +113,7 @@ namespace meltaRo
             MessageBoxResult Result = System.Windows.MessageBox.Show(Properties.Resources.ResourceManager.GetString("QUESTIONDELETECUSTOMERFILE"), App.Title, MessageBoxButton.YesNo, MessageBoxImage.Question);
             if (Result == System.Windows.MessageBoxResult.No) { return; }
 
-            Files.RemoveAt(tvGalleryFiles.FocusedRowHandle);
+            Files.Remove((DataClass.GalleryFileData)gridGalleryFiles.SelectedItem);
             ReOrderGridView();
             mblnChanged = true;
         }
