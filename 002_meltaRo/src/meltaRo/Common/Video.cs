@@ -282,7 +282,7 @@ namespace VideoPages
 
             DataRow dr;
 
-            if (_isUpdating)
+            if (!_isUpdating)
             {
                 dr = ds.Tables[0].NewRow();
                 ds.Tables[0].Rows.Add(dr);
