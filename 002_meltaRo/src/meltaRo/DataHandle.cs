@@ -462,7 +462,7 @@ namespace PdfModels
                 +"ZoomIncrement = @ZoomIncrement,BorderColor = @BorderColor,BorderThickness = @BorderThickness,CornerRadius = @CornerRadius,BorderPadding = @BorderPadding,"
                 +"BorderShadowEnabled = @BorderShadowEnabled,BorderShadowDepth = @BorderShadowDepth,BorderShadowDirection = @BorderShadowDirection,BorderShadowColor = @BorderShadowColor,"
                 +"BorderShadowOpacity = @BorderShadowOpacity,BorderShadowBlurRadius = @BorderShadowBlurRadius,PdfLeft=@PdfLeft,PdfTop=@PdfTop,PdfWidth=@PdfWidth,PdfHeight=@PdfHeight,Angle=@Angle,TransitionID=@TransitionID "
-                +" WHERE BookID=@BookID", meltaRo.App.Connection);
+                +" WHERE PdfID=@PdfID", meltaRo.App.Connection);
             updateData.UpdateCommand.Parameters.Add("@PdfID", DbType.Int32, 4, "PdfID");
             updateData.UpdateCommand.Parameters.Add("@Name", DbType.String, 255, "Name");
             updateData.UpdateCommand.Parameters.Add("@PageID", DbType.Int32, 4, "PageID");
