@@ -68,6 +68,7 @@ namespace meltaRo
                 bedAssignTo.IsTextEditable = false;
                 aProp.Path = "AssignTo";
                 bedAssignTo.Buttons.Add(BuilderButton);
+                BuilderButton.Click -= BuilderButton_Click;
                 BuilderButton.Click += BuilderButton_Click;
                 aProp.EditSettings = bedAssignTo;
                 PropertyElement.PropertyDefinitions.Add(aProp);
@@ -80,6 +81,7 @@ namespace meltaRo
                 bedURL.IsTextEditable = false;
                 butProp.Path = "URL";
                 bedURL.Buttons.Add(BuilderButton);
+                BuilderButton.Click -= BuilderBrowse_Click;
                 BuilderButton.Click += BuilderBrowse_Click;
                 butProp.EditSettings = bedURL;
                 PropertyElement.PropertyDefinitions.Add(butProp);
@@ -103,6 +105,7 @@ namespace meltaRo
             assignIcon.IsTextEditable = false;
             butProp.Path = "IconSelect32";
             assignIcon.Buttons.Add(BuilderButton);
+            BuilderButton.Click -= BuilderButton_IconFile32Click;
             BuilderButton.Click += BuilderButton_IconFile32Click;
             butProp.EditSettings = assignIcon;
             PropertyElement.PropertyDefinitions.Add(butProp);
@@ -123,6 +126,7 @@ namespace meltaRo
             assignIcon.IsTextEditable = false;
             butProp.Path = "IconSelect16";
             assignIcon.Buttons.Add(BuilderButton);
+            BuilderButton.Click -= BuilderButton_IconFile16Click;
             BuilderButton.Click += BuilderButton_IconFile16Click;
             butProp.EditSettings = assignIcon;
             PropertyElement.PropertyDefinitions.Add(butProp);
@@ -146,6 +150,7 @@ namespace meltaRo
             ButtonEditSettings fontbuttons = new ButtonEditSettings(); // add a button to show the font
             fontbuttons.IsTextEditable = false;
             fontbuttons.Buttons.Add(BuilderButton);
+            BuilderButton.Click -= BuilderButton_Click;
             BuilderButton.Click += BuilderButton_Click;
             FontEditSettings frm = new FontEditSettings();
             frm.IsTextEditable = false;
