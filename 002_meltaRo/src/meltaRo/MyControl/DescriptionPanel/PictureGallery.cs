@@ -166,6 +166,11 @@ namespace PictureGalleryData
       adapter.InsertCommand.Parameters.Add("@PageID", System.Data.DbType.Int32, 4, "PageID");
       adapter.InsertCommand.Parameters.Add("@PictureFileName", System.Data.DbType.String, 255, "PictureFileName");
       adapter.InsertCommand.Parameters.Add(ResolveString(15200), System.Data.DbType.Int32, 4, "PictureOrder");
+      adapter.UpdateCommand = new SQLiteCommand("update tblpicturegallery set PictureFileName=@PictureFileName where PictureGalleryModuleID=@PictureGalleryModuleID and PageID=@PageID and PictureOrder=@PictureOrder", App.Connection);
+      adapter.UpdateCommand.Parameters.Add("@PictureGalleryModuleID", System.Data.DbType.Int32, 4, "PictureGalleryModuleID");
+      adapter.UpdateCommand.Parameters.Add("@PageID", System.Data.DbType.Int32, 4, "PageID");
+      adapter.UpdateCommand.Parameters.Add("@PictureFileName", System.Data.DbType.String, 255, "PictureFileName");
+      adapter.UpdateCommand.Parameters.Add(ResolveString(15200), System.Data.DbType.Int32, 4, "PictureOrder");
 
       DataSet dataSet = new DataSet(ResolveString(15230));
       adapter.Fill(dataSet);
