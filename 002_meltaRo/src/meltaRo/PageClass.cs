@@ -469,6 +469,7 @@ namespace ButtonBuilding
             adapter.UpdateCommand.Parameters.Add("@ButtonHeight", System.Data.DbType.Int32, 4, "ButtonHeight");
             adapter.UpdateCommand.Parameters.Add("@Angle", System.Data.DbType.Double, 8, "Angle");
             adapter.UpdateCommand.Parameters.Add("@TransitionID", System.Data.DbType.Int32, 4, "TransitionID");
+            adapter.UpdateCommand.Parameters.Add("@Original_ButtonID", System.Data.DbType.Int32, 4, "ButtonID").SourceVersion = System.Data.DataRowVersion.Original;
 
             System.Data.DataSet ds = new System.Data.DataSet("buttons");
             adapter.Fill(ds);
@@ -485,7 +486,7 @@ namespace ButtonBuilding
                 dt.Rows.Add(dRow);
             }
             else
-                dRow = dt.Rows[0];
+                dRow = dt.Select("ButtonID=" + this.ButtonID.ToString())[0];
 
             dRow["ButtonID"] = this.ButtonID;
             dRow["ButtonName"] = this.ButtonName;
