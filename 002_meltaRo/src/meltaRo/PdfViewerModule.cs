@@ -158,7 +158,7 @@ namespace PdfViewer.StateStore
             dad.InsertCommand.Parameters.Add("@WholePageButtonID", DbType.Int32, 4, "WholePageButtonID");
             dad.InsertCommand.Parameters.Add("@TransitionID", DbType.Int32, 4, "TransitionID");
 
-            dad.UpdateCommand = new SQLiteCommand("UPDATE PdfModule SET PdfModuleID=@PdfModuleID, PageID=@PageID, PdfModuleName=@PdfModuleName, PdfModuleLeft=@PdfModuleLeft, PdfModuleTop=@PdfModuleTop, PdfID=@PdfID, FirstButtonID=@FirstButtonID, NextButtonID=@NextButtonID, PreviousButtonID=@PreviousButtonID, LastButtonID=@LastButtonID, ScrollUpButtonID=@ScrollUpButtonID, ScrollDownButtonID=@ScrollDownButtonID, ZoomInButtonID=@ZoomInButtonID, ZoomOutButtonID=@ZoomOutButtonID, FitWidthButtonID=@FitWidthButtonID, WholePageButtonID=@WholePageButtonID, TransitionID=@TransitionID", App.Connection);
+            dad.UpdateCommand = new SQLiteCommand("UPDATE PdfModule SET PdfModuleID=@PdfModuleID, PageID=@PageID, PdfModuleName=@PdfModuleName, PdfModuleLeft=@PdfModuleLeft, PdfModuleTop=@PdfModuleTop, PdfID=@PdfID, FirstButtonID=@FirstButtonID, NextButtonID=@NextButtonID, PreviousButtonID=@PreviousButtonID, LastButtonID=@LastButtonID, ScrollUpButtonID=@ScrollUpButtonID, ScrollDownButtonID=@ScrollDownButtonID, ZoomInButtonID=@ZoomInButtonID, ZoomOutButtonID=@ZoomOutButtonID, FitWidthButtonID=@FitWidthButtonID, WholePageButtonID=@WholePageButtonID, TransitionID=@TransitionID WHERE PdfModuleID=@PdfModuleID", App.Connection);
             dad.UpdateCommand.Parameters.Add("@PdfModuleID", DbType.Int32, 4, "PdfModuleID");
             dad.UpdateCommand.Parameters.Add("@PageID", DbType.Int32, 4, "PageID");
             dad.UpdateCommand.Parameters.Add("@PdfModuleName", DbType.String, 255, "PdfModuleName");
@@ -187,7 +187,7 @@ namespace PdfViewer.StateStore
             }
             else
             {
-                row = dt.Rows[0];
+                row = dt.Select("PdfModuleID=" + PdfModuleID.ToString())[0];
             }
             row["PdfModuleID"] = PdfModuleID;
             row["PageID"] = PageID;
