@@ -33,7 +33,7 @@ namespace meltaRo
 
             if (e.Frame.IsMain)
             {
-               e.Browser.MainFrame.ExecuteJavaScriptAsync("document.getElementsByTagName('body')[0].style.background = '#7FF37F;'; document.getElementsByClassName('site-logo')[0].style.display = 'none';	", "text/javascript", 1);
+               e.Browser.MainFrame.ExecuteJavaScriptAsync("document.getElementsByTagName('body')[0].style.background = '#7FF37F'; document.getElementsByClassName('site-logo')[0].style.display = 'none';	", "text/javascript", 1);
             }
 
         }
