@@ -70,7 +70,7 @@ namespace VideoStore
         {
             string sqlQuery;
             SQLiteCommand sqlComm = new SQLiteCommand(App.Connection);
-            sqlQuery = "SELECT VideoName FROM Videos WHERE PageID=" + ptid.ToString() + " AND VideoID=" + prID.ToString();
+            sqlQuery = "SELECT Videos.VideoID,VideoName,PageID,VideoFileName,BorderColor,BorderThickness,CornerRadius,BorderShadowEnabled,BorderShadowDepth,BorderShadowDirection,BorderShadowColor,BorderShadowOpacity,BorderShadowBlurRadius,VideoWidth,VideoHeight,VideoLeft,VideoTop,LoopPlay,Angle,TransitionID FROM Videos WHERE PageID=" + ptid.ToString() + " AND VideoID=" + prID.ToString();
             sqlComm.CommandText = sqlQuery;
             aRec = sqlComm.ExecuteReader();
         }
