@@ -222,7 +222,7 @@ adapter.InsertCommand.Parameters.Add("@WebHeight", System.Data.DbType.Int32, 4, 
 adapter.InsertCommand.Parameters.Add("@Angle", System.Data.DbType.Double, 8, "Angle");
 adapter.InsertCommand.Parameters.Add("@TransitionID", System.Data.DbType.Int32, 4, "TransitionID");
 
-var updateCommand = new SQLiteCommand("Update tblweb Set WebID=@WebID,WebName=@WebName,PageID=@PageID,URL=@URL,BackMode=@BackMode,BackColor=@BackColor,GradientColor1=@GradientColor1,GradientColor2=@GradientColor2,PictureFileName=@PictureFileName,BorderColor=@BorderColor,BorderThickness=@BorderThickness,BorderCornerRadius=@BorderCornerRadius,BorderPadding=@BorderPadding,BorderShadowEnabled=@BorderShadowEnabled,BorderShadowDepth=@BorderShadowDepth,BorderShadowDirection=@BorderShadowDirection,BorderShadowColor=@BorderShadowColor,BorderShadowOpacity=@BorderShadowOpacity,BorderShadowBlurRadius=@BorderShadowBlurRadius,WebLeft=@WebLeft,WebTop=@WebTop,WebWidth=@WebWidth,WebHeight=@WebHeight,Angle=@Angle,TransitionID=@TransitionID",meltaRo.App.Connection);
+var updateCommand = new SQLiteCommand("Update tblweb Set WebID=@WebID,WebName=@WebName,PageID=@PageID,URL=@URL,BackMode=@BackMode,BackColor=@BackColor,GradientColor1=@GradientColor1,GradientColor2=@GradientColor2,PictureFileName=@PictureFileName,BorderColor=@BorderColor,BorderThickness=@BorderThickness,BorderCornerRadius=@BorderCornerRadius,BorderPadding=@BorderPadding,BorderShadowEnabled=@BorderShadowEnabled,BorderShadowDepth=@BorderShadowDepth,BorderShadowDirection=@BorderShadowDirection,BorderShadowColor=@BorderShadowColor,BorderShadowOpacity=@BorderShadowOpacity,BorderShadowBlurRadius=@BorderShadowBlurRadius,WebLeft=@WebLeft,WebTop=@WebTop,WebWidth=@WebWidth,WebHeight=@WebHeight,Angle=@Angle,TransitionID=@TransitionID where ID=@ID",meltaRo.App.Connection);
 adapter.UpdateCommand = updateCommand;
 adapter.UpdateCommand.Parameters.Add("@WebID", System.Data.DbType.Int32, 4, "WebID");
 adapter.UpdateCommand.Parameters.Add("@WebName", System.Data.DbType.String, 255, "WebName");
@@ -249,6 +249,7 @@ adapter.UpdateCommand.Parameters.Add("@WebWidth", System.Data.DbType.Int32, 4, "
 adapter.UpdateCommand.Parameters.Add("@WebHeight", System.Data.DbType.Int32, 4, "WebHeight");
 adapter.UpdateCommand.Parameters.Add("@Angle", System.Data.DbType.Double, 8, "Angle");
 adapter.UpdateCommand.Parameters.Add("@TransitionID", System.Data.DbType.Int32, 4, "TransitionID");
+adapter.UpdateCommand.Parameters.Add("@ID", System.Data.DbType.Int32, 4, "ID");
 System.Data.DataSet dataSet = new System.Data.DataSet("WebCollectionTable");
 adapter.Fill(dataSet);
 System.Data.DataTable table;
@@ -259,7 +260,7 @@ if (isNewRecord) {
     table.Rows.Add(row);
 }
 else {
-    row = table.Rows[0];
+    row = table.Select("WebID=" + this.webId + " and PageID=" + this.pageId)[0];
 }
 row[@"WebID"] = this.webId;
 row[@"WebName"] = this.webName;
