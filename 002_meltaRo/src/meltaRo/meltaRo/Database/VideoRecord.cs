@@ -199,7 +199,7 @@ namespace VideoOverlay
             int Count = 0;
             int ID = 0;
 
-            string strDBAccess = @"SELECT RowNr FROM XJEFTransitionProperties WHERE LCase(TransitionName) = :TransitionName";
+            string strDBAccess = @"SELECT RowNr FROM XJEFTransitionProperties WHERE LOWER(TransitionName) = :TransitionName";
 
             SQLiteCommand cmd = new SQLiteCommand(meltaRo.App.Connection);
             cmd.CommandText = strDBAccess;
