@@ -79,7 +79,7 @@ namespace meltaRo
                 if (TextBlockList[tntIndex].BackMode != ElementBackModes.Picture) continue;
                 if (!TextBlockList[tntIndex].PictureFileName.ToLower().Equals(fullpath.ToLower())) continue;
 
-                var foundTntControl = FindName("borderTextBlock" + ElementList[cmbElement.SelectedIndex].ElementID) as Border;
+                var foundTntControl = FindName("borderTextBlock" + TextBlockList[tntIndex].TextBlockID) as Border;
                 if (foundTntControl != null)
                 {
                     foundTntControl.Background = new ImageBrush(imagelogo);
@@ -105,7 +105,7 @@ namespace meltaRo
                 if (PdfList[pdlIndex].BackMode != ElementBackModes.Picture) continue;
                 if (!PdfList[pdlIndex].PictureFileName.ToLower().Equals(fullpath.ToLower())) continue;
 
-                var foundPdfControl = FindName("borderPdf" + ElementList[cmbElement.SelectedIndex].ElementID) as Border;
+                var foundPdfControl = FindName("borderPdf" + PdfList[pdlIndex].PdfID) as Border;
                 if (foundPdfControl != null)
                 {
                     foundPdfControl.Background = new ImageBrush(imagelogo);
