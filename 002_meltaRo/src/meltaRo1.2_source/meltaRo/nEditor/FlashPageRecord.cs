@@ -253,21 +253,21 @@ namespace FlashPageStore
 
 		public int CountFlash(int flashId, int pageId)
 		{
-			string text = "SELECT FLASHID, count(*) AS res FROM flash WHERE FLASHID = @flid AND PAGEID = @paid";
+			string text = "SELECT count(*) AS res FROM flash WHERE FLASHID = @flid AND PAGEID = @paid";
 			SQLiteCommand sqliteCommand = new SQLiteCommand(App.Connection);
 			sqliteCommand.CommandText = text;
 			sqliteCommand.Parameters.AddWithValue("@flid", flashId);
 			sqliteCommand.Parameters.AddWithValue("@paid", pageId);
-			return sqliteCommand.ExecuteNonQuery();
+			return Convert.ToInt32(sqliteCommand.ExecuteScalar());
 		}
 
 		public int CountPages(int pageId)
 		{
-			string text = "SELECT paid, count(*) AS res FROM pages WHERE paid = @paid";
+			string text = "SELECT count(*) AS res FROM pages WHERE paid = @paid";
 			SQLiteCommand sqliteCommand = new SQLiteCommand(App.Connection);
 			sqliteCommand.CommandText = text;
 			sqliteCommand.Parameters.AddWithValue("@paid", pageId);
-			return sqliteCommand.ExecuteNonQuery();
+			return Convert.ToInt32(sqliteCommand.ExecuteScalar());
 		}
 
 		public int GetMaxPageId()
@@ -360,9 +360,11 @@ namespace FlashPageStore
 
 		public bool Save()
 		{
-			string cmdText = "SELECT * FROM flash WHERE PageID = 0;";
+			string cmdText = "SELECT * FROM flash WHERE PageID = @paid AND FlashID = @flid;";
 			SQLiteCommand sqliteCommand = new SQLiteCommand(App.Connection);
 			sqliteCommand.CommandText = cmdText;
+			sqliteCommand.Parameters.AddWithValue("@paid", this.pageId);
+			sqliteCommand.Parameters.AddWithValue("@flid", this.flashId);
 			SQLiteDataAdapter sqliteDataAdapter = new SQLiteDataAdapter(sqliteCommand);
 			sqliteDataAdapter.InsertCommand = new SQLiteCommand("INSERT INTO flash (FLASHID, FLASHNAME,        PAGEID,         FLASHFILENAME,            BACKMODE,         BACKCOLOR,      GradientColor1,      GradientColor2,      PictureFileName,      BORDERCOLOR,       BorderThickness,     CornerRadius,       BorderPadding,  BorderShadowEnabled,       BORDERSHADOWDEPTH,     BORDERSHADOWDIRECTION,     BORDERSHADOWCOLOR,       BORDERSHADOWOPACITY,      BORDERSHADOWBLURRADIUS,        FlashLeft,         FlashTop,         FlashWidth,        FlashHeight,          Angle,          TransitionID)  values " + "(@param18, @param19,       @param1,         @param21,               @param2,         @param22,       @param23,              @param24,              @param25,            @param26,          @param27,              @param28,             @param29,           @param30,           @param31,                @param32,              @param33,              @param34,                  @param35,                 @param9,     @param10,    @param11,      @param12,      @param13,         @param16)", App.Connection);
 			sqliteDataAdapter.InsertCommand.Parameters.Add("@param18", System.Data.DbType.Int32, 4, "FLASHID");
