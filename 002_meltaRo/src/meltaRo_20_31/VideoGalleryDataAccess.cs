@@ -170,6 +170,7 @@ namespace VideoGalleryStorage
         {
             string commandText = "SELECT * FROM ssi_VideoGalleryModules WHERE VideoGalleryModuleID = @VideoGalleryModuleID";
             var cmd = new SQLiteCommand(meltaRo.App.Connection) { CommandText = commandText };
+            cmd.Parameters.AddWithValue("@VideoGalleryModuleID", videoGalleryModuleID);
 
             var dataAdapter = new SQLiteDataAdapter(cmd);
 
@@ -182,6 +183,16 @@ namespace VideoGalleryStorage
             dataAdapter.InsertCommand.Parameters.Add("PageID", DbType.Int32, 4, "PageID");
             dataAdapter.InsertCommand.Parameters.Add("VideoFileName", DbType.String, 255, "VideoFileName");
             dataAdapter.InsertCommand.Parameters.Add("VideoOrder", DbType.Int32, 4, "VideoOrder");
+
+            // Add update command
+            dataAdapter.UpdateCommand = new SQLiteCommand(
+                "UPDATE ssi_VideoGalleryModules SET PageID=@PageID, VideoFileName=@VideoFileName, VideoOrder=@VideoOrder WHERE VideoGalleryModuleID=@VideoGalleryModuleID",
+                meltaRo.App.Connection);
+
+            dataAdapter.UpdateCommand.Parameters.Add("PageID", DbType.Int32, 4, "PageID");
+            dataAdapter.UpdateCommand.Parameters.Add("VideoFileName", DbType.String, 255, "VideoFileName");
+            dataAdapter.UpdateCommand.Parameters.Add("VideoOrder", DbType.Int32, 4, "VideoOrder");
+            dataAdapter.UpdateCommand.Parameters.Add("VideoGalleryModuleID", DbType.Int32, 4, "VideoGalleryModuleID").SourceVersion = DataRowVersion.Original;
 
             var dataSet = new DataSet("dataset");
             dataAdapter.Fill(dataSet);
