@@ -117,7 +117,7 @@ namespace Reporting
 						}
 						AppendString(keyBuilder, continuation.ToString());
 					}
-					if (OugiL1kptK && IsInWhitespaceSet(ch))
+					if (!quoted && OugiL1kptK && IsInWhitespaceSet(ch))
 					{
 						break;
 					}
