@@ -184,7 +184,15 @@ namespace meltaRo
                             strFileName, strDestName, "rtf"), App.Title, System.Windows.MessageBoxButton.YesNoCancel, System.Windows.MessageBoxImage.Question);
                         if (res == System.Windows.MessageBoxResult.Yes)
                         {
-                            File.Copy(strDestName, strFileName, true);
+                            try
+                            {
+                                File.Copy(strDestName, strFileName, true);
+                            }
+                            catch (Exception ex)
+                            {
+                                MessageBox.Show($"{meltaRo.Resources.StringTable.LOG_ERR_RESEIVED}\r\n{ex.Message}", App.Title, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
+                                return;
+                            }
                             ((DevExpress.Xpf.Editors.TextEdit)sender).Text = ofd.SafeFileName;
                         }
                         if (res == System.Windows.MessageBoxResult.No)
@@ -199,7 +207,15 @@ namespace meltaRo
                 }
                 else
                 {
-                    File.Copy(strDestName, strFileName);
+                    try
+                    {
+                        File.Copy(strDestName, strFileName);
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show($"{meltaRo.Resources.StringTable.LOG_ERR_RESEIVED}\r\n{ex.Message}", App.Title, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
+                        return;
+                    }
                     ((DevExpress.Xpf.Editors.TextEdit)sender).Text = ofd.SafeFileName;
                 }
 
