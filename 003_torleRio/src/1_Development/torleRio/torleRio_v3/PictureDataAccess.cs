@@ -230,7 +230,7 @@ namespace PictureReaders
         public int UpdatePictureOnPage(int PageID, int TransitionOrder)
         {
             string sql;
-            sql = "UPDATE Pictures SET" + " TransitionOrder = " + PageID.ToString() + " WHERE PageID = " + TransitionOrder.ToString();
+            sql = "UPDATE Pictures SET" + " TransitionOrder = " + TransitionOrder.ToString() + " WHERE PageID = " + PageID.ToString();
             var command = new SQLiteCommand(torleRio.App.Connection);
             // Executa o comando SQL
             command.CommandText = sql;
@@ -251,20 +251,20 @@ namespace PictureReaders
             int ordinal = 0;
             string sql;
             var command = new SQLiteCommand(torleRio.App.Connection);
-            sql = "SELECT Max(PictureOrder) AS PictureOrder FROM Pictures";
+            sql = "SELECT Max(PictureID) AS PictureID FROM Pictures";
             // Executa o comando SQL
             command.CommandText = sql;
             reader = command.ExecuteReader();
             if (reader.Read())
             {
-                ordinal = reader.GetOrdinal("PictureOrder");
+                ordinal = reader.GetOrdinal("PictureID");
                 if (!reader.IsDBNull(ordinal))
                 {
                     maxOrder = reader.GetInt32(ordinal);
                 }
             }
             reader.Close();
-            return maxOrder;
+            return maxOrder + 1;
         }
         public bool ReadPicture()
         {
@@ -347,7 +347,7 @@ namespace PictureReaders
         public bool SavePicture()
         {
             // Cria os comandos SQL de inserção e atualização automáticas
-            var selectSql = "INSERT INTO Pictures (PictureID, PictureName, PageID, PictureFileName, BorderColor, BorderThickness, CornerRadius, BorderShadowEnabled, BorderShadowDepth, BorderShadowDirection, BorderShadowColor, BorderShadowOpacity, BorderShadowBlurRadius, PictureLeft, PictureTop, PictureWidth, PictureHeight, Angle, EnlargeEnabled, EnlargeScale, EnlargeAnimationDuration, TransitionID) VALUES (@PictureID, @PictureName, @PageID, @PictureFileName, @BorderColor, @BorderThickness, @CornerRadius, @BorderShadowEnabled, @BorderShadowDepth, @BorderShadowDirection, @BorderShadowColor, @BorderShadowOpacity, @BorderShadowBlurRadius, @PictureLeft, @PictureTop, @PictureWidth, @PictureHeight, @Angle, @EnlargeEnabled, @EnlargeScale, @EnlargeAnimationDuration, @TransitionID)";
+            var selectSql = "SELECT * FROM Pictures WHERE PictureID = " + PictureID.ToString();
             SQLiteCommand selectCommand = new SQLiteCommand(torleRio.App.Connection);
             selectCommand.CommandText = selectSql;
             SQLiteDataAdapter dataAdapter = new SQLiteDataAdapter(selectCommand);
