@@ -620,7 +620,7 @@ namespace MessageBoardData
                 "SendMail=@SendMail,SmtpServer=@SmtpServer,SmtpPort=@SmtpPort,SmtpUseEncryptedConnection=@SmtpUseEncryptedConnection," +
                 "SmtpEncryptedConnectionType=@SmtpEncryptedConnectionType,SmtpUser=@SmtpUser,SmtpPassword=@SmtpPassword," +
                 "FromAddress=@FromAddress,FromName=@FromName,ToAddress=@ToAddress,ToName=@ToName,Subject=@Subject," +
-                "InkColor=@InkColor,InkWidth=@InkWidth,TransitionID=@TransitionID WHERE MesgBoardID=@MesgBoardID";
+                "InkColor=@InkColor,InkWidth=@InkWidth,TransitionID=@TransitionID WHERE MesgBoardID=@MesgBoardID AND PageID=@PageID";
 
             DataAdapter.UpdateCommand = new SQLiteCommand(strSQLUpdate, App.Connection);
 
