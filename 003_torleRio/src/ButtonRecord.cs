@@ -423,7 +423,7 @@ namespace ButtonReaders {
 		}
 
 		public bool SaveButton() {
-			string sql = "SELECT * FROM tbl_PageButtons WHERE ButtonID = -1";
+			string sql = "SELECT * FROM tbl_PageButtons WHERE ButtonID = @ButtonID";
 			SQLiteCommand command;
 			SQLiteDataAdapter da;
 			SQLiteCommand InsertCmd;
@@ -433,9 +433,19 @@ namespace ButtonReaders {
 
 			command = new SQLiteCommand(torleRio.App.Connection);
 			command.CommandText = sql;
+			command.Parameters.AddWithValue("@ButtonID", isNew ? -1 : this.ButtonID);
 
 			da = new SQLiteDataAdapter(command);
-			InsertCmd = new SQLiteCommand("SELECT * FROM tbl_PageButtons", torleRio.App.Connection);
+			InsertCmd = new SQLiteCommand("INSERT INTO tbl_PageButtons (ButtonID, ButtonName, ButtonType, PageID, LinkToPageID, BackMode, BackColor, " +
+				"GradientColor1, GradientColor2, PictureFileName, BorderColor, BorderThickness, CornerRadius, BorderShadowEnabled, " +
+				"BorderShadowDepth, BorderShadowDirection, BorderShadowColor, BorderShadowOpacity, BorderShadowBlurRadius, Text, " +
+				"TextColor, FontName, FontSize, FontBold, FontItalic, TextShadowEnabled, TextShadowDepth, TextShadowDirection, " +
+				"TextShadowColor, TextShadowOpacity, TextShadowBlurRadius, ButtonLeft, ButtonTop, ButtonWidth, ButtonHeight, Angle, TransitionID) " +
+				"VALUES (@ButtonID, @ButtonName, @ButtonType, @PageID, @LinkToPageID, @BackMode, @BackColor, " +
+				"@GradientColor1, @GradientColor2, @PictureFileName, @BorderColor, @BorderThickness, @CornerRadius, @BorderShadowEnabled, " +
+				"@BorderShadowDepth, @BorderShadowDirection, @BorderShadowColor, @BorderShadowOpacity, @BorderShadowBlurRadius, @Text, " +
+				"@TextColor, @FontName, @FontSize, @FontBold, @FontItalic, @TextShadowEnabled, @TextShadowDepth, @TextShadowDirection, " +
+				"@TextShadowColor, @TextShadowOpacity, @TextShadowBlurRadius, @ButtonLeft, @ButtonTop, @ButtonWidth, @ButtonHeight, @Angle, @TransitionID)", torleRio.App.Connection);
 			da.InsertCommand = InsertCmd;
 
 			da.InsertCommand.Parameters.Add("ButtonID", DbType.Int32, 4, "ButtonID");
@@ -476,7 +486,16 @@ namespace ButtonReaders {
 			da.InsertCommand.Parameters.Add("Angle", DbType.Double, 8, "Angle");
 			da.InsertCommand.Parameters.Add("TransitionID", DbType.Int32, 4, "TransitionID");
 
-			da.UpdateCommand = new SQLiteCommand("SELECT * FROM tbl_PageButtons", torleRio.App.Connection);
+			da.UpdateCommand = new SQLiteCommand("UPDATE tbl_PageButtons SET ButtonName = @ButtonName, ButtonType = @ButtonType, PageID = @PageID, " +
+				"LinkToPageID = @LinkToPageID, BackMode = @BackMode, BackColor = @BackColor, GradientColor1 = @GradientColor1, " +
+				"GradientColor2 = @GradientColor2, BorderColor = @BorderColor, BorderThickness = @BorderThickness, CornerRadius = @CornerRadius, " +
+				"BorderShadowEnabled = @BorderShadowEnabled, BorderShadowDepth = @BorderShadowDepth, BorderShadowDirection = @BorderShadowDirection, " +
+				"BorderShadowColor = @BorderShadowColor, BorderShadowOpacity = @BorderShadowOpacity, BorderShadowBlurRadius = @BorderShadowBlurRadius, " +
+				"Text = @Text, TextColor = @TextColor, FontName = @FontName, FontSize = @FontSize, FontBold = @FontBold, FontItalic = @FontItalic, " +
+				"PictureFileName = @PictureFileName, TextShadowEnabled = @TextShadowEnabled, TextShadowDepth = @TextShadowDepth, " +
+				"TextShadowDirection = @TextShadowDirection, TextShadowColor = @TextShadowColor, TextShadowOpacity = @TextShadowOpacity, " +
+				"TextShadowBlurRadius = @TextShadowBlurRadius, ButtonLeft = @ButtonLeft, ButtonTop = @ButtonTop, ButtonWidth = @ButtonWidth, " +
+				"ButtonHeight = @ButtonHeight, Angle = @Angle, TransitionID = @TransitionID WHERE ButtonID = @ButtonID", torleRio.App.Connection);
 			
 			da.UpdateCommand.Parameters.Add("ButtonID", DbType.Int32, 4, "ButtonID");
 			da.UpdateCommand.Parameters.Add("ButtonName", DbType.String, 255, "ButtonName");
