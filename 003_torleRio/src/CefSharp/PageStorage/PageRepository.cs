@@ -364,7 +364,7 @@ namespace PageStorage
 			SQLiteDataAdapter dataAdapter = new SQLiteDataAdapter(selectCommand);
 	
 			dataAdapter.InsertCommand = new SQLiteCommand("INSERT INTO Pages"+
-				"(PageID, PageName, PageOrder, FolderID, BackMode, "+
+				"(PageID, PageName, FolderID, PageOrder, BackMode, "+
 				"BackColor, "+
 				"GradientColor1, GradientColor2, PictureFileName, TransitionID) " +
 				"VALUES(?, ?, ?, ?, ?, ?, ?, ?, ?, ?)",
@@ -399,10 +399,10 @@ namespace PageStorage
 				"TransitionID");
 	
 			dataAdapter.UpdateCommand = new SQLiteCommand("UPDATE Pages SET " +
-				"PageID = ?, PageName = ?, PageOrder = ?, FolderID = ?, "+
+				"PageID = ?, PageName = ?, FolderID = ?, PageOrder = ?, "+
 				"BackMode = ?, "+
 				"BackColor = ?, GradientColor1 = ?, GradientColor2 = ?, "+
-				"PictureFileName = ?, TransitionID = ?", torleRio.App.Connection);
+				"PictureFileName = ?, TransitionID = ? WHERE PageID = ?", torleRio.App.Connection);
 	
 			dataAdapter.UpdateCommand.Parameters.Add("?", DbType.Int32, 4, "PageID");
 	
@@ -431,6 +431,9 @@ namespace PageStorage
 	
 			dataAdapter.UpdateCommand.Parameters.Add("?", DbType.Int32, 4,
 				"TransitionID");
+
+			dataAdapter.UpdateCommand.Parameters.Add("?", DbType.Int32, 4,
+				"PageID").SourceVersion = DataRowVersion.Original;
 	
 			DataSet customDataSet = new DataSet("Pages");
 			dataAdapter.Fill(customDataSet);
@@ -444,7 +447,7 @@ namespace PageStorage
 			}
 	
 			else
-				chartRow = chartTable.Rows[0];
+				chartRow = chartTable.Select("PageID = " + pageId)[0];
 	
 			chartRow["PageID"] = pageId;
 			chartRow["PageName"] = pageName;
