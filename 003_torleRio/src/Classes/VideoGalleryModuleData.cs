@@ -207,7 +207,7 @@ namespace VideoGallery
 
         public int DeleteByPageId(int pageid)
         {
-            string strsql = "SELECT COUNT(*) FROM VideoGalleryModules WHERE PageID = " + pageid.ToString();
+            string strsql = "DELETE FROM tblvideogallerymodule WHERE PageID = " + pageid.ToString();
             SQLiteCommand command = new SQLiteCommand(App.Connection);
             command.CommandText = strsql;
             return command.ExecuteNonQuery();
