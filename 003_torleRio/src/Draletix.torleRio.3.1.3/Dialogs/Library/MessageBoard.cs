@@ -51,7 +51,7 @@ namespace MessageBoardPages
         {
             string CommantText;
 
-            CommantText = @"SELECT count(*) FROM PageModules WHERE PageId=" + pageID + @" AND PageModules.ModuleId=" + moduleId;
+            CommantText = @"DELETE FROM tblmessageboardmodule WHERE PageID=" + pageID + @" AND MessageBoardModuleID=" + moduleId;
 
             SQLiteCommand COMMAND = new SQLiteCommand(torleRio.App.Connection);
             COMMAND.CommandText = CommantText;
@@ -62,7 +62,7 @@ namespace MessageBoardPages
         {
             string CommantText;
 
-            CommantText = @"SELECT count(*) FROM PageModules WHERE ssiMessageBoardId=" + ssiMessageBoardId.ToString();
+            CommantText = @"DELETE FROM tblmessageboardmodule WHERE PageID=" + ssiMessageBoardId.ToString();
 
             SQLiteCommand COMMAND = new SQLiteCommand(torleRio.App.Connection);
             COMMAND.CommandText = CommantText;
