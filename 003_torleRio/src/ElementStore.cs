@@ -136,6 +136,11 @@ namespace PageStorage
 			ElementStore.AddParameter(ElementStore.GetParameters(ElementStore.GetInsertCommand(sqliteDataAdapter)), (string)ElementStore.LookupString(7994), DbType.Int32, 4, (string)ElementStore.LookupString(7578));
 			ElementStore.AddParameter(ElementStore.GetParameters(ElementStore.GetInsertCommand(sqliteDataAdapter)), (string)ElementStore.LookupString(8022), DbType.Int32, 4, (string)ElementStore.LookupString(7604));
 			ElementStore.AddParameter(ElementStore.GetParameters(ElementStore.GetInsertCommand(sqliteDataAdapter)), (string)ElementStore.LookupString(8046), DbType.Int32, 4, (string)ElementStore.LookupString(7626));
+			sqliteDataAdapter.UpdateCommand = new SQLiteCommand("UPDATE tblelementzorder SET ElementZOrder=@ElementZOrder WHERE PageID=@PageID AND ElementType=@ElementType AND ElementID=@ElementID", torleRio.App.Connection);
+			ElementStore.AddParameter(ElementStore.GetParameters(sqliteDataAdapter.UpdateCommand), (string)ElementStore.LookupString(4060), DbType.Int32, 4, (string)ElementStore.LookupString(614));
+			ElementStore.AddParameter(ElementStore.GetParameters(sqliteDataAdapter.UpdateCommand), (string)ElementStore.LookupString(7994), DbType.Int32, 4, (string)ElementStore.LookupString(7578));
+			ElementStore.AddParameter(ElementStore.GetParameters(sqliteDataAdapter.UpdateCommand), (string)ElementStore.LookupString(8022), DbType.Int32, 4, (string)ElementStore.LookupString(7604));
+			ElementStore.AddParameter(ElementStore.GetParameters(sqliteDataAdapter.UpdateCommand), (string)ElementStore.LookupString(8046), DbType.Int32, 4, (string)ElementStore.LookupString(7626));
 			DataSet dataSet = new DataSet((string)ElementStore.LookupString(8078));
 			ElementStore.FillDataSet(sqliteDataAdapter, dataSet);
 			DataTable dataTable = (DataTable)ElementStore.GetTable(ElementStore.GetTables(dataSet), 0);
