@@ -125,7 +125,7 @@ namespace PictureGallery.Data
 		{
 			string commandText = string.Concat(new string[]
 			{
-				"SELECT MAX([PictureOrder]) FROM [PageImages] Where [PictureGalleryModuleID]=",
+				"DELETE FROM [tblpicturegallery] Where [PictureGalleryModuleID]=",
 				moduleId.ToString(),
 				" AND [PageID]=",
 				pageId.ToString()
@@ -137,7 +137,7 @@ namespace PictureGallery.Data
 
 		public int DeletePagePictures(int pageId)
 		{
-			string commandText = "SELECT Count(*) FROM [PageImages] Where [PageID]=" + pageId.ToString();
+			string commandText = "DELETE FROM [tblpicturegallery] Where [PageID]=" + pageId.ToString();
 			SQLiteCommand command = App.Connection.CreateCommand();
 			command.CommandText = commandText;
 			return command.ExecuteNonQuery();
