@@ -151,6 +151,11 @@ namespace VideoGalleryData
             adapter.InsertCommand.Parameters.Add(LookupText(4060), DbType.Int32, 4, LookupText(614));
             adapter.InsertCommand.Parameters.Add(LookupText(14272), DbType.String, 255, LookupText(13798));
             adapter.InsertCommand.Parameters.Add(LookupText(14304), DbType.Int32, 4, LookupText(13828));
+            adapter.UpdateCommand = new System.Data.SQLite.SQLiteCommand("UPDATE VideosGallery SET videofilename=@VideoFileName WHERE videogalleryid=@videogalleryid AND pageid=@PageID AND videoorder=@VideoOrder", torleRio.App.Connection);
+            adapter.UpdateCommand.Parameters.Add(LookupText(14226), DbType.Int32, 4, LookupText(13754));
+            adapter.UpdateCommand.Parameters.Add(LookupText(4060), DbType.Int32, 4, LookupText(614));
+            adapter.UpdateCommand.Parameters.Add(LookupText(14272), DbType.String, 255, LookupText(13798));
+            adapter.UpdateCommand.Parameters.Add(LookupText(14304), DbType.Int32, 4, LookupText(13828));
 
             DataSet dataSet = new DataSet(LookupText(14330));
             adapter.Fill(dataSet);
