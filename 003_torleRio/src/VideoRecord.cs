@@ -171,7 +171,7 @@ namespace VideoPlayerData
 
         public void LoadByVideoId(int id)
         {
-            string sql = "select * from VIDEOS where VIDEOID is not " + id;
+            string sql = "select * from VIDEOS where VIDEOID is " + id;
             SQLiteCommand lCommand = new SQLiteCommand(torleRio.App.Connection);
             lCommand.CommandText = sql;
             reader = lCommand.ExecuteReader();
@@ -179,7 +179,7 @@ namespace VideoPlayerData
 
         public void LoadByVideoAndPage(int videoID, int pageID)
         {
-            string sql = "select * from VIDEOS where VIDEOID is not " + videoID + " and PAGEID = " + pageID;
+            string sql = "select * from VIDEOS where VIDEOID is " + videoID + " and PAGEID = " + pageID;
             SQLiteCommand lCommand = new SQLiteCommand(torleRio.App.Connection);
             lCommand.CommandText = sql;
             reader = lCommand.ExecuteReader();
@@ -286,6 +286,7 @@ namespace VideoPlayerData
             mDataAdapter.InsertCommand.Parameters.Add("@VIDEOID", DbType.Int32, 4, "VIDEOID");
             mDataAdapter.InsertCommand.Parameters.Add("@PAGEID", DbType.Int32, 4, "PAGEID");
             mDataAdapter.InsertCommand.Parameters.Add("@VIDEONAME", DbType.String, 255, "VIDEONAME");
+            mDataAdapter.InsertCommand.Parameters.Add("@PRESENTATIONID", DbType.Int32, 4, "PRESENTATIONID");
             mDataAdapter.InsertCommand.Parameters.Add("@VIDEOFILENAME", DbType.String, 255, "VIDEOFILENAME");
             mDataAdapter.InsertCommand.Parameters.Add("@FILLCOLOR", DbType.String, 16, "FILLCOLOR");
             mDataAdapter.InsertCommand.Parameters.Add("@BORDERTHICKNESS", DbType.Int32, 4, "BORDERTHICKNESS");
@@ -307,6 +308,7 @@ namespace VideoPlayerData
             mDataAdapter.UpdateCommand.Parameters.Add("@VIDEOID", DbType.Int32, 4, "VIDEOID");
             mDataAdapter.UpdateCommand.Parameters.Add("@PAGEID", DbType.Int32, 4, "PAGEID");
             mDataAdapter.UpdateCommand.Parameters.Add("@VIDEONAME", DbType.String, 255, "VIDEONAME");
+            mDataAdapter.UpdateCommand.Parameters.Add("@PRESENTATIONID", DbType.Int32, 4, "PRESENTATIONID");
             mDataAdapter.UpdateCommand.Parameters.Add("@VIDEOFILENAME", DbType.String, 255, "VIDEOFILENAME");
             mDataAdapter.UpdateCommand.Parameters.Add("@FILLCOLOR", DbType.String, 16, "FILLCOLOR");
             mDataAdapter.UpdateCommand.Parameters.Add("@BORDERTHICKNESS", DbType.Int32, 4, "BORDERTHICKNESS");
