@@ -415,6 +415,7 @@ namespace GifPageModels
             adapter.UpdateCommand.Parameters.Add("@BorderShadowBlurRadius", DbType.Double, 8, "BorderShadowBlurRadius");
             adapter.UpdateCommand.Parameters.Add("@Angle", DbType.Double, 8, "Angle");
             adapter.UpdateCommand.Parameters.Add("@TransitionID", DbType.Int32, 4, "TransitionID");
+            adapter.UpdateCommand.Parameters.Add("@GifID", DbType.Int32, 4, "ID");
 
             DataSet dsGif = new DataSet("Gif");
 
