@@ -79,7 +79,7 @@ namespace PictureGalleryData
         public void OpenPictureGalleryReader(int galleryID)
         {
             // Erstelle SQL Command
-            string sqlCmdStr = "SELECT COUNT(*) FROM PictureGalleryModulePictures WHERE PictureGalleryModuleID = " + galleryID.ToString();
+            string sqlCmdStr = "SELECT PictureGalleryModuleID, PageID, PictureGalleryModuleName, PictureGalleryModuleLeft, PictureGalleryModuleTop, PictureID, FirstButtonID, PreviousButtonID, NextButtonID, LastButtonID, TransitionID FROM PictureGalleryModules WHERE PictureGalleryModuleID = " + galleryID.ToString();
             SQLiteCommand cmd = new SQLiteCommand(App.Connection);
             cmd.CommandText = sqlCmdStr;
 
@@ -94,7 +94,7 @@ namespace PictureGalleryData
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void OpenPageButtonReader(int galleryID, int pageID)
         {
-            string sqlCmdStr = "SELECT PictureGalleryModules.PictureID, PictureGalleryModules.FirstButtonID, PictureGalleryModules.PreviousButtonID, PictureGalleryModules.NextButtonID, PictureGalleryModules.LastButtonID, PictureGalleryModules.TransitionID FROM PictureGalleryModulePictures INNER JOIN PictureGalleryModules ON PictureGalleryModulePictures.PictureGalleryModuleID = PictureGalleryModules.PictureGalleryModuleID WHERE PictureGalleryModulePictures.PictureGalleryModuleID = " + galleryID.ToString() + " AND PageID = " + pageID.ToString();
+            string sqlCmdStr = "SELECT PictureGalleryModules.PictureGalleryModuleID, PictureGalleryModules.PageID, PictureGalleryModules.PictureGalleryModuleName, PictureGalleryModules.PictureGalleryModuleLeft, PictureGalleryModules.PictureGalleryModuleTop, PictureGalleryModules.PictureID, PictureGalleryModules.FirstButtonID, PictureGalleryModules.PreviousButtonID, PictureGalleryModules.NextButtonID, PictureGalleryModules.LastButtonID, PictureGalleryModules.TransitionID FROM PictureGalleryModulePictures INNER JOIN PictureGalleryModules ON PictureGalleryModulePictures.PictureGalleryModuleID = PictureGalleryModules.PictureGalleryModuleID WHERE PictureGalleryModulePictures.PictureGalleryModuleID = " + galleryID.ToString() + " AND PageID = " + pageID.ToString();
             SQLiteCommand cmd = new SQLiteCommand(App.Connection);
             cmd.CommandText = sqlCmdStr;
 
@@ -197,7 +197,7 @@ namespace PictureGalleryData
             // Erzeuge den Insert-Command
             SQLiteDataAdapter adapter = new SQLiteDataAdapter(cmd);
 
-            adapter.InsertCommand = new SQLiteCommand("INSERT INTO CloudPictureGalleryModules (PictureGalleryModuleID, PictureGalleryModuleName, PictureID, NextButtonID, PreviousButtonID, PictureGalleryModuleLeft, PictureGalleryModuleTop, FirstButtonID, LastButtonID, TransitionID) VALUES (CloudPictureGalleryModules.PictureGalleryModuleID, CloudPictureGalleryModules.PictureGalleryModuleName, CloudPictureGalleryModules.PictureID, CloudPictureGalleryModules.NextButtonID, CloudPictureGalleryModules.PreviousButtonID, CloudPictureGalleryModules.PictureGalleryModuleLeft, CloudPictureGalleryModules.PictureGalleryModuleTop, CloudPictureGalleryModules.FirstButtonID, CloudPictureGalleryModules.LastButtonID, CloudPictureGalleryModules.TransitionID", App.Connection);
+            adapter.InsertCommand = new SQLiteCommand("INSERT INTO PictureGalleryModules (PictureGalleryModuleID, PageID, PictureGalleryModuleName, PictureID, NextButtonID, PreviousButtonID, PictureGalleryModuleLeft, PictureGalleryModuleTop, FirstButtonID, LastButtonID, TransitionID) VALUES (@PictureGalleryModuleID, @PageID, @PictureGalleryModuleName, @PictureID, @NextButtonID, @PreviousButtonID, @PictureGalleryModuleLeft, @PictureGalleryModuleTop, @FirstButtonID, @LastButtonID, @TransitionID)", App.Connection);
             adapter.InsertCommand.Parameters.Add("@PictureGalleryModuleID", DbType.Int32, 4, "PictureGalleryModuleID");
             adapter.InsertCommand.Parameters.Add("@PageID", DbType.Int32, 4, "PageID");
             adapter.InsertCommand.Parameters.Add("@PictureGalleryModuleName", DbType.String, 255, "PictureGalleryModuleName");
@@ -211,7 +211,7 @@ namespace PictureGalleryData
             adapter.InsertCommand.Parameters.Add("@TransitionID", DbType.Int32, 4, "TransitionID");
 
             // Erzeuge den Update-Command
-            adapter.UpdateCommand = new SQLiteCommand("UPDATE CloudPictureGalleryModules SET CloudPictureGalleryModules.PictureGalleryModuleName = @PictureGalleryModuleName, CloudPictureGalleryModules.PictureID = @PictureID, CloudPictureGalleryModules.NextButtonID = @NextButtonID, CloudPictureGalleryModules.PreviousButtonID = @PreviousButtonID, CloudPictureGalleryModules.PictureGalleryModuleLeft = @PictureGalleryModuleLeft, CloudPictureGalleryModules.PictureGalleryModuleTop = @PictureGalleryModuleTop, CloudPictureGalleryModules.FirstButtonID = @FirstButtonID, CloudPictureGalleryModules.LastButtonID = @LastButtonID, CloudPictureGalleryModules.TransitionID = @TransitionID", App.Connection);
+            adapter.UpdateCommand = new SQLiteCommand("UPDATE PictureGalleryModules SET PictureGalleryModuleName = @PictureGalleryModuleName, PictureID = @PictureID, NextButtonID = @NextButtonID, PreviousButtonID = @PreviousButtonID, PictureGalleryModuleLeft = @PictureGalleryModuleLeft, PictureGalleryModuleTop = @PictureGalleryModuleTop, FirstButtonID = @FirstButtonID, LastButtonID = @LastButtonID, TransitionID = @TransitionID WHERE PictureGalleryModuleID = @PictureGalleryModuleID", App.Connection);
             adapter.UpdateCommand.Parameters.Add("@PictureGalleryModuleID", DbType.Int32, 4, "PictureGalleryModuleID");
             adapter.UpdateCommand.Parameters.Add("@PageID", DbType.Int32, 4, "PageID");
             adapter.UpdateCommand.Parameters.Add("@PictureGalleryModuleName", DbType.String, 255, "PictureGalleryModuleName");
