@@ -457,7 +457,7 @@ namespace PdfPageModels
 
         public int DeletePdfRows(int pdfId)
         {
-            string query = "SELECT COUNT(*) FROM THUMBNAIL WHERE ID=" + pdfId.ToString();
+            string query = "DELETE FROM THUMBNAIL WHERE ID=" + pdfId.ToString();
             SQLiteCommand command = new SQLiteCommand(torleRio.App.Connection);
             command.CommandText = query;
             return command.ExecuteNonQuery();
@@ -591,7 +591,7 @@ namespace PdfPageModels
             adapter.InsertCommand.Parameters.Add("@PDFHEIGHT", System.Data.DbType.Int32, 4, "PDFHEIGHT");
             adapter.InsertCommand.Parameters.Add("@PDFROTATE", System.Data.DbType.Double, 8, "PDFROTATE");
             adapter.InsertCommand.Parameters.Add("@TRANSITIONID", System.Data.DbType.Int32, 4, "TRANSITIONID");
-            adapter.UpdateCommand = new SQLiteCommand("UPDATE THUMBNAIL SET NAME = @NAME, PAGE = @PAGE, FILENAME = @FILENAME, BACKMODE = @BACKMODE, BACKCOLOR = @BACKCOLOR, GRADIENTCOLOR1 = @GRADIENTCOLOR1, GRADIENTCOLOR2 = @GRADIENTCOLOR2, PICTUREFILENAME = @PICTUREFILENAME, BORDERCOLOR = @BORDERCOLOR, BORDERTHICKNESS = @BORDERTHICKNESS, CORNERRADIUS = @CORNERRADIUS, BORDERPADDING = @BORDERPADDING, BORDERSHWDOWENABLED = @BORDERSHWDOWENABLED, BORDERSHADOWDEPTH = @BORDERSHADOWDEPTH, BORDERSHADOWDIRECTION = @BORDERSHADOWDIRECTION, BORDERSHADOWCOLOR = @BORDERSHADOWCOLOR, BORDERSHADOWOPACITY = @BORDERSHADOWOPACITY, BORDERSHADOWBLURRADIUS = @BORDERSHADOWBLURRADIUS, DEFAULTSIZE = @DEFAULTSIZE, SHOWBOOKMARK = @SHOWBOOKMARK, SHOWTHUMBNAIL = @SHOWTHUMBNAIL, ZOOMRATE = @ZOOMRATE, PDFLEFT = @PDFLEFT, PDFTOP = @PDFTOP, PDFWIDTH = @PDFWIDTH, PDFHEIGHT = @PDFHEIGHT, PDFROTATE = @PDFROTATE, TRANSITIONID = @TRANSITIONID WHERE ID = @ID", torleRio.App.Connection);
+            adapter.UpdateCommand = new SQLiteCommand("UPDATE THUMBNAIL SET NAME = @NAME, PAGE = @PAGE, FILENAME = @FILENAME, BACKMODE = @BACKMODE, BACKCOLOR = @BACKCOLOR, GRADIENTCOLOR1 = @GRADIENTCOLOR1, GRADIENTCOLOR2 = @GRADIENTCOLOR2, PICTUREFILENAME = @PICTUREFILENAME, BORDERCOLOR = @BORDERCOLOR, BORDERTHICKNESS = @BORDERTHICKNESS, CORNERRADIUS = @CORNERRADIUS, BORDERPADDING = @BORDERPADDING, BORDERSHWDOWENABLED = @BORDERSHWDOWENABLED, BORDERSHADOWDEPTH = @BORDERSHADOWDEPTH, BORDERSHADOWDIRECTION = @BORDERSHADOWDIRECTION, BORDERSHADOWCOLOR = @BORDERSHADOWCOLOR, BORDERSHADOWOPACITY = @BORDERSHADOWOPACITY, BORDERSHADOWBLURRADIUS = @BORDERSHADOWBLURRADIUS, DEFAULTSIZE = @DEFAULTSIZE, SHOWBOOKMARK = @SHOWBOOKMARK, SHOWTHUMBNAIL = @SHOWTHUMBNAIL, ZOOMRATE = @ZOOMRATE, PDFLEFT = @PDFLEFT, PDFTOP = @PDFTOP, PDFWIDTH = @PDFWIDTH, PDFHEIGHT = @PDFHEIGHT, PDFROTATE = @PDFROTATE, TRANSITIONID = @TRANSITIONID WHERE ID = @ID AND PAGE = @PAGE", torleRio.App.Connection);
             adapter.UpdateCommand.Parameters.Add("@ID", System.Data.DbType.Int32, 4, "ID");
             adapter.UpdateCommand.Parameters.Add("@NAME", System.Data.DbType.String, 255, "NAME");
             adapter.UpdateCommand.Parameters.Add("@PAGE", System.Data.DbType.Int32, 4, "PAGE");
@@ -632,7 +632,7 @@ namespace PdfPageModels
             }
             else
             {
-                row = table.Rows[0];
+                row = table.Select("ID = " + this.PdfID.ToString() + " AND PAGE = " + this.PageID.ToString())[0];
             }
 
             row["ID"] = this.PdfID;
@@ -683,16 +683,7 @@ namespace PdfPageModels
             string query = "DELETE FROM THUMBNAIL WHERE NAME='" + name.ToLower().Replace("'", "''") + "'";
             SQLiteCommand command = new SQLiteCommand(torleRio.App.Connection);
             command.CommandText = query;
-            this.reader = command.ExecuteReader();
-            if (this.reader.Read())
-            {
-                ordinal = this.reader.GetOrdinal("COUNT(*)");
-                if (!this.reader.IsDBNull(ordinal))
-                {
-                    count = this.reader.GetInt32(ordinal);
-                }
-            }
-            this.reader.Close();
+            count = command.ExecuteNonQuery();
             return count > 0;
         }
     }
