@@ -159,7 +159,7 @@ namespace WebModuleStorage
 
         public int DeleteByModuleAndPage(int pPageID, int pWebID)
         {
-            string Sql = "Select Count(WebModuleID) From WebModule Where PageID = " + pPageID.ToString() + " And WebID = " + pWebID.ToString();
+            string Sql = "Delete From WebModule Where PageID = " + pPageID.ToString() + " And WebID = " + pWebID.ToString();
 
             SQLiteCommand command = new SQLiteCommand(torleRio.App.Connection);
             command.CommandText = Sql;
@@ -168,7 +168,7 @@ namespace WebModuleStorage
 
         public int DeleteByWebModuleId(int pWebID)
         {
-            string Sql = "Select Count(WebModuleID) From WebModule Where WebID = " + pWebID.ToString();
+            string Sql = "Delete From WebModule Where WebID = " + pWebID.ToString();
 
             SQLiteCommand command = new SQLiteCommand(torleRio.App.Connection);
             command.CommandText = Sql;
