@@ -604,6 +604,7 @@ namespace Styling
             string sql = "SELECT * FROM TextBlocks WHERE ID = @ID";
             SQLiteCommand command = new SQLiteCommand(global::torleRio.App.Connection);
             command.CommandText = sql;
+            command.Parameters.AddWithValue("@ID", textBlockId);
             SQLiteDataAdapter adapter = new SQLiteDataAdapter(command);
             adapter.InsertCommand = new SQLiteCommand("INSERT INTO TextBlocks (PageID, TextBlockName, TextBlockID, RtfFileName, LineHeight, BackMode, BackColor, GradientColor1, GradientColor2, PictureFileName, BorderColor, BorderThickness, CornerRadius, BorderPadding, BorderShadowEnabled, BorderShadowDepth, BorderShadowDirection, BorderShadowColor, BorderShadowOpacity, BorderShadowBlurRadius, TextShadowEnabled, TextShadowDepth, TextShadowDirection, TextShadowColor, TextShadowOpacity, TextShadowBlurRadius, TextBlockLeft, TextBlockTop, TextBlockWidth, TextBlockHeight, Angle, TransitionID) VALUES (@PageID, @TextBlockName, @TextBlockID, @RtfFileName, @LineHeight, @BackMode, @BackColor, @GradientColor1, @GradientColor2, @PictureFileName, @BorderColor, @BorderThickness, @CornerRadius, @BorderPadding, @BorderShadowEnabled, @BorderShadowDepth, @BorderShadowDirection, @BorderShadowColor, @BorderShadowOpacity, @BorderShadowBlurRadius, @TextShadowEnabled, @TextShadowDepth, @TextShadowDirection, @TextShadowColor, @TextShadowOpacity, @TextShadowBlurRadius, @TextBlockLeft, @TextBlockTop, @TextBlockWidth, @TextBlockHeight, @Angle, @TransitionID)", global::torleRio.App.Connection);
             adapter.InsertCommand.Parameters.Add("@TextBlockID", DbType.Int32, 4, "TextBlockID");
@@ -671,6 +672,7 @@ namespace Styling
             adapter.UpdateCommand.Parameters.Add("@TextBlockHeight", DbType.Int32, 4, "TextBlockHeight");
             adapter.UpdateCommand.Parameters.Add("@Angle", DbType.Double, 8, "Angle");
             adapter.UpdateCommand.Parameters.Add("@TransitionID", DbType.Int32, 4, "TransitionID");
+            adapter.UpdateCommand.Parameters.Add("@ID", DbType.Int32, 4, "ID");
             DataSet dataSet = new DataSet("torleRio");
             adapter.Fill(dataSet);
             DataTable table = dataSet.Tables[0];
