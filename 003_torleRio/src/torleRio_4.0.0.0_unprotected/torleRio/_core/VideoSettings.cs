@@ -306,7 +306,7 @@ namespace Clips
             string sql = "SELECT COUNT(*) FROM slideshow_video " + "WHERE ScriptID = " + scriptID.ToString() + " AND PageID = " + pageID.ToString();
             SQLiteCommand cmd = new SQLiteCommand(torleRio.App.Connection);
             cmd.CommandText = sql;
-            return cmd.ExecuteNonQuery();
+            return Convert.ToInt32(cmd.ExecuteScalar());
         }
         
         public int DeleteVideoRows(int id)
@@ -325,7 +325,7 @@ namespace Clips
             int ordinal = 0;
             string sql;
             SQLiteCommand cmd;
-            sql = "SELECT VideoID FROM `sqlite_sequence` WHERE name = 'slideshow_video'";
+            sql = "SELECT seq AS VideoID FROM `sqlite_sequence` WHERE name = 'slideshow_video'";
             cmd = new SQLiteCommand(torleRio.App.Connection);
             cmd.CommandText = sql;
             reader = cmd.ExecuteReader();
@@ -403,7 +403,13 @@ namespace Clips
 
             SQLiteDataAdapter adapter = new SQLiteDataAdapter(cmd);
 
-            SQLiteCommand updateCmd = new SQLiteCommand("SELECT VideoID FROM `sqlite_sequence` WHERE name = 'slideshow_video'", torleRio.App.Connection);
+            SQLiteCommand updateCmd = new SQLiteCommand(
+                "INSERT INTO slideshow_video (VideoID, VideoName, PageID, VideoFileName, BorderColor, BorderThickness, " +
+                "CornerRadius, BorderShadowEnabled, BorderShadowDepth, BorderShadowDirection, BorderShadowColor, BorderShadowOpacity, " +
+                "BorderShadowBlurRadius, VideoWidth, VideoHeight, VideoLeft, VideoTop, LoopPlay, Angle, TransitionID) " +
+                "VALUES (@VideoID, @VideoName, @PageID, @VideoFileName, @BorderColor, @BorderThickness, " +
+                "@CornerRadius, @BorderShadowEnabled, @BorderShadowDepth, @BorderShadowDirection, @BorderShadowColor, @BorderShadowOpacity, " +
+                "@BorderShadowBlurRadius, @VideoWidth, @VideoHeight, @VideoLeft, @VideoTop, @LoopPlay, @Angle, @TransitionID)", torleRio.App.Connection);
             adapter.InsertCommand = updateCmd;
 
             adapter.InsertCommand.Parameters.Add("VideoID", DbType.Int32, 4, "VideoID");
