@@ -697,7 +697,7 @@ namespace PresentationData
             }
             else
             {
-                row = table.Rows[0];
+                row = table.Select("TextBlockID = " + textBlockId)[0];
             }
             row["TextBlockID"] = textBlockId;
             row["TextBlockName"] = textBlockName;
