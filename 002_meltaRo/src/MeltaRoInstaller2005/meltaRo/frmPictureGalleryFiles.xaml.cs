@@ -170,7 +170,7 @@ namespace meltaRo
                 return;
             }
 
-            GalleryFilesList.RemoveAt(tvGalleryFiles.FocusedRowHandle);
+            GalleryFilesList.Remove((DataClass.GalleryFileData)gridGalleryFiles.SelectedItem);
             doFillOrder();
             DataChanged = true;
         }
