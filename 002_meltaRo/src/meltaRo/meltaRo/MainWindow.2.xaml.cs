@@ -47,7 +47,7 @@ namespace meltaRo
             {
                 if (button.BackMode == ElementBackModes.Picture)
                 {
-                    var foundButtonControl = FindName("borderButton" + ElementList[cmbElement.SelectedIndex].ElementID) as Border;
+                    var foundButtonControl = FindName("borderButton" + button.ButtonID) as Border;
                     if (foundButtonControl != null)
                     {
                         foundButtonControl.Background = new ImageBrush(imagelogo);
@@ -92,7 +92,7 @@ namespace meltaRo
                 if (WebList[wevIndex].BackMode != ElementBackModes.Picture) continue;
                 if (!WebList[wevIndex].PictureFileName.ToLower().Equals(fullpath.ToLower())) continue;
 
-                var foundWeblControl = FindName("borderWeb" + ElementList[cmbElement.SelectedIndex].ElementID) as Border;
+                var foundWeblControl = FindName("borderWeb" + WebList[wevIndex].WebID) as Border;
                 if (foundWeblControl != null)
                 {
                     foundWeblControl.Background = new ImageBrush(imagelogo);
@@ -118,7 +118,7 @@ namespace meltaRo
                 if (FlashList[flaIndex].BackMode != ElementBackModes.Picture) continue;
                 if (!FlashList[flaIndex].PictureFileName.ToLower().Equals(fullpath.ToLower())) continue;
 
-                var foundFlaControl = FindName("borderFlash" + ElementList[cmbElement.SelectedIndex].ElementID) as Border;
+                var foundFlaControl = FindName("borderFlash" + FlashList[flaIndex].FlashID) as Border;
                 if (foundFlaControl != null)
                 {
                     foundFlaControl.Background = new ImageBrush(imagelogo);
@@ -131,7 +131,7 @@ namespace meltaRo
                 if (GifList[gifIndex].BackMode != ElementBackModes.Picture) continue;
                 if (!GifList[gifIndex].PictureFileName.ToLower().Equals(fullpath.ToLower())) continue;
 
-                var foungGifControl = FindName("borderGif" + ElementList[cmbElement.SelectedIndex].ElementID) as Border;
+                var foungGifControl = FindName("borderGif" + GifList[gifIndex].GifID) as Border;
                 if (foungGifControl != null)
                 {
                     foungGifControl.Background = new ImageBrush(imagelogo);
@@ -143,7 +143,7 @@ namespace meltaRo
             {
                 if (messageBoard.BackMode == ElementBackModes.Picture)
                 {
-                    var foundGifControl = FindName("borderMessageBoard" + ElementList[cmbElement.SelectedIndex].ElementID) as Border;
+                    var foundGifControl = FindName("borderMessageBoard" + messageBoard.MessageBoardID) as Border;
                     if (foundGifControl != null)
                     {
                         foundGifControl.Background = new ImageBrush(imagelogo);
