@@ -46,7 +46,15 @@ namespace meltaRo
 						VideoList[intVideoIndex].VideoPlayer.Close();
 					}
 
-					System.IO.File.Copy(strOldFilename, strNewFilename);
+					try
+					{
+						System.IO.File.Copy(strOldFilename, strNewFilename);
+					}
+					catch (Exception ex)
+					{
+						MessageBox.Show(meltaRo.Resources.StringTable.LOG_ERR_RESEIVED + "\r\n" + ex.Message, App.Title, MessageBoxButton.OK, MessageBoxImage.Error);
+						return;
+					}
 					((TextEdit)sender).Text = dlg.SafeFileName;
 					break;
 				}
@@ -79,7 +87,15 @@ namespace meltaRo
 						WaitUntilFileUnlocked(strNewFilename, 5);
 					}
 
-					System.IO.File.Copy(strOldFilename, strNewFilename, true);
+					try
+					{
+						System.IO.File.Copy(strOldFilename, strNewFilename, true);
+					}
+					catch (Exception ex)
+					{
+						MessageBox.Show(meltaRo.Resources.StringTable.LOG_ERR_RESEIVED + "\r\n" + ex.Message, App.Title, MessageBoxButton.OK, MessageBoxImage.Error);
+						return;
+					}
 					((TextEdit)sender).Text = dlg.SafeFileName;
 				}
 
@@ -156,7 +172,15 @@ namespace meltaRo
 
 				if (!System.IO.File.Exists(strNewFilename))
 				{
-					System.IO.File.Copy(strPath, strNewFilename);
+					try
+					{
+						System.IO.File.Copy(strPath, strNewFilename);
+					}
+					catch (Exception ex)
+					{
+						MessageBox.Show(meltaRo.Resources.StringTable.LOG_ERR_RESEIVED + "\r\n" + ex.Message, App.Title, MessageBoxButton.OK, MessageBoxImage.Error);
+						return;
+					}
 					((TextEdit)sender).Text = dlg.SafeFileName;
 					break;
 				}
@@ -170,7 +194,15 @@ namespace meltaRo
 				result = MessageBox.Show("檔案(" + dlg.SafeFileName + ")已存在，是否要覆蓋？", App.Title, MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
 				if (result == MessageBoxResult.Yes)
 				{
-					System.IO.File.Copy(strPath, strNewFilename, true);
+					try
+					{
+						System.IO.File.Copy(strPath, strNewFilename, true);
+					}
+					catch (Exception ex)
+					{
+						MessageBox.Show(meltaRo.Resources.StringTable.LOG_ERR_RESEIVED + "\r\n" + ex.Message, App.Title, MessageBoxButton.OK, MessageBoxImage.Error);
+						return;
+					}
 					((TextEdit)sender).Text = dlg.SafeFileName;
 				}
 
@@ -217,7 +249,15 @@ namespace meltaRo
 
 				if (!System.IO.File.Exists(strNewFilename))
 				{
-					System.IO.File.Copy(strPath, strNewFilename);
+					try
+					{
+						System.IO.File.Copy(strPath, strNewFilename);
+					}
+					catch (Exception ex)
+					{
+						MessageBox.Show(meltaRo.Resources.StringTable.LOG_ERR_RESEIVED + "\r\n" + ex.Message, App.Title, MessageBoxButton.OK, MessageBoxImage.Error);
+						return;
+					}
 					((TextEdit)sender).Text = dlg.SafeFileName;
 					break;
 				}
@@ -231,7 +271,15 @@ namespace meltaRo
 				result = MessageBox.Show("檔案(" + dlg.SafeFileName + ")已存在，是否要覆蓋？", App.Title, MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
 				if (result == MessageBoxResult.Yes)
 				{
-					System.IO.File.Copy(strPath, strNewFilename, true);
+					try
+					{
+						System.IO.File.Copy(strPath, strNewFilename, true);
+					}
+					catch (Exception ex)
+					{
+						MessageBox.Show(meltaRo.Resources.StringTable.LOG_ERR_RESEIVED + "\r\n" + ex.Message, App.Title, MessageBoxButton.OK, MessageBoxImage.Error);
+						return;
+					}
 					((TextEdit)sender).Text = dlg.SafeFileName;
 				}
 

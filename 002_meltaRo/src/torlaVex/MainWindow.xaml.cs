@@ -259,7 +259,15 @@ namespace meltaRo
                         if (res == System.Windows.MessageBoxResult.Yes)
                         {
                             RefreshPdfViewers(ofd.SafeFileName);
-                            File.Copy(strDestName, strFileName, true);
+                            try
+                            {
+                                File.Copy(strDestName, strFileName, true);
+                            }
+                            catch (Exception ex)
+                            {
+                                MessageBox.Show($"{meltaRo.Resources.StringTable.LOG_ERR_RESEIVED}\r\n{ex.Message}", App.Title, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
+                                return;
+                            }
                             ((DevExpress.Xpf.Editors.TextEdit)sender).Text = ofd.SafeFileName;
                         }
                         if (res == System.Windows.MessageBoxResult.No)
@@ -274,7 +282,15 @@ namespace meltaRo
                 }
                 else
                 {
-                    File.Copy(strDestName, strFileName);
+                    try
+                    {
+                        File.Copy(strDestName, strFileName);
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show($"{meltaRo.Resources.StringTable.LOG_ERR_RESEIVED}\r\n{ex.Message}", App.Title, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
+                        return;
+                    }
                     ((DevExpress.Xpf.Editors.TextEdit)sender).Text = ofd.SafeFileName;
                 }
 
