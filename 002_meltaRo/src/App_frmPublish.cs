@@ -66,25 +66,25 @@ namespace meltaRo
 
             if (this.txtOutputFolder.Text.Length == 0)
             {
-                MessageBox.Show((string)GetResourceString(69128), App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                MessageBox.Show(GetResourceString(69128), App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                 return;
             }
 
             if (!Directory.Exists(this.txtOutputFolder.Text))
             {
-                MessageBox.Show((string)GetResourceString(69150), App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                MessageBox.Show(GetResourceString(69150), App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                 return;
             }
 
             if (Path.GetFullPath(this.txtOutputFolder.Text) == Path.GetDirectoryName(App.ProjectFile))
             {
-                MessageBox.Show((string)GetResourceString(69172), App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                MessageBox.Show(GetResourceString(69172), App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                 return;
             }
 
             if (DirectoryHasFiles(this.txtOutputFolder.Text))
             {
-                if (MessageBox.Show((string)GetResourceString(69214), App.Title, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No)
+                if (MessageBox.Show(GetResourceString(69214), App.Title, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No)
                 {
                     return;
                 }
@@ -107,7 +107,7 @@ namespace meltaRo
             record.CloseReaderIfOpen();
             record = null;
 
-            this.txtLog.Text = (string)GetResourceString(69354);
+            this.txtLog.Text = GetResourceString(69354);
 
             errorCount += CopyProjectFiles();
 
@@ -118,17 +118,17 @@ namespace meltaRo
 
             if (errorCount > 0)
             {
-                string message = (string)GetResourceString(69374) + errorCount.ToString() + (string)GetResourceString(69390);
+                string message = GetResourceString(69374) + errorCount.ToString() + GetResourceString(69390);
                 QueueLogUpdate(message);
 
-                if (MessageBox.Show(message + (string)GetResourceString(69440), App.Title, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No)
+                if (MessageBox.Show(message + GetResourceString(69440), App.Title, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No)
                 {
                     return;
                 }
             }
             else
             {
-                QueueLogUpdate((string)GetResourceString(69466));
+                QueueLogUpdate(GetResourceString(69466));
             }
 
             if (!Publish())
@@ -136,7 +136,7 @@ namespace meltaRo
                 return;
             }
 
-            if (MessageBox.Show((string)GetResourceString(69490), App.Title, MessageBoxButton.YesNo, MessageBoxImage.Asterisk) != MessageBoxResult.Yes)
+            if (MessageBox.Show(GetResourceString(69490), App.Title, MessageBoxButton.YesNo, MessageBoxImage.Asterisk) != MessageBoxResult.Yes)
             {
                 return;
             }
@@ -147,7 +147,7 @@ namespace meltaRo
                 folder = folder.Substring(0, folder.Length - 1);
             }
 
-            string indexFile = folder + (string)GetResourceString(69796);
+            string indexFile = folder + GetResourceString(69796);
             if (File.Exists(indexFile))
             {
                 Process.Start(indexFile);
@@ -186,28 +186,28 @@ namespace meltaRo
 
             FillProjectData();
 
-            message = (string)GetResourceString(69842);
+            message = GetResourceString(69842);
             if (HasPageOfType(this.projectData.HomePageID))
             {
-                message += (string)GetResourceString(69858);
+                message += GetResourceString(69858);
             }
             else
             {
-                message += (string)GetResourceString(69882);
+                message += GetResourceString(69882);
                 errorCount++;
             }
             QueueLogUpdate(message);
 
             if (this.projectData.EnableIdlePage)
             {
-                message = (string)GetResourceString(69842);
+                message = GetResourceString(69842);
                 if (HasPageOfType(this.projectData.IdlePageID))
                 {
-                    message += (string)GetResourceString(69904);
+                    message += GetResourceString(69904);
                 }
                 else
                 {
-                    message += (string)GetResourceString(69930);
+                    message += GetResourceString(69930);
                     errorCount++;
                 }
                 QueueLogUpdate(message);
@@ -223,15 +223,15 @@ namespace meltaRo
 
             if (this.pages[index].BackMode == ElementBackModes.Picture)
             {
-                message = (string)GetResourceString(69950) + this.pages[index].PageName + (string)GetResourceString(69956);
+                message = GetResourceString(69950) + this.pages[index].PageName + GetResourceString(69956);
 
-                if (File.Exists(App.ResourceFolder + (string)GetResourceString(68832) + this.pages[index].PictureFileName))
+                if (File.Exists(App.ResourceFolder + GetResourceString(68832) + this.pages[index].PictureFileName))
                 {
-                    message += (string)GetResourceString(69966);
+                    message += GetResourceString(69966);
                 }
                 else
                 {
-                    message += (string)GetResourceString(69992);
+                    message += GetResourceString(69992);
                     errorCount++;
                 }
 

@@ -342,7 +342,7 @@ namespace SqliteTextBlocks
 
     private static string LookupString(int key)
     {
-      return (string)Resources2.StringTable.Get(key);
+      return Resources2.StringTable.Get(key);
     }
   }
 }

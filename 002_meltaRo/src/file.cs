@@ -25,7 +25,7 @@ namespace meltaRo
 		{
 			for (int i = 0; i < ElementList.Count; i++)
 			{
-				if (((ElementTypes)ElementList[i].ElementType) == et && (int)ElementList[i].ElementID == intElementID)
+				if (ElementList[i].ElementType == et && ElementList[i].ElementID == intElementID)
 				{
 					switch (et)
 					{

@@ -31,8 +31,7 @@ namespace meltaRo
 
         private void QueueLogUpdate(string message)
         {
-            ProcessUpdateLog val = new ProcessUpdateLog(AppendLog);
-            DispatcherInvoke(GetDispatcher(this), DispatcherPriority.Background, (Delegate)val, message);
+            DispatcherInvoke(GetDispatcher(this), DispatcherPriority.Background, new ProcessUpdateLog(AppendLog), message);
         }
 
         private void AppendLog(string message)

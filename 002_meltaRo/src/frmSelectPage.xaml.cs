@@ -27,13 +27,13 @@ namespace meltaRo
             FolderPageData objFolderPageData;
             if (treePage.SelectedItem == null)
             {
-                MessageBox.Show((string)ResourceStrings.GetString(75748), App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                MessageBox.Show(ResourceStrings.GetString(75748), App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                 return;
             }
             objFolderPageData = treePage.SelectedItem as FolderPageData;
             if (objFolderPageData.FolderPageType != FolderPageTypes.Page)
             {
-                MessageBox.Show((string)ResourceStrings.GetString(75748), App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                MessageBox.Show(ResourceStrings.GetString(75748), App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                 return;
             }
             var parent = (MainWindow)Owner;
@@ -41,7 +41,7 @@ namespace meltaRo
             {
                 if (objFolderPageData.FolderPageID == mintPageID)
                 {
-                    MessageBox.Show((string)ResourceStrings.GetString(75768), App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                    MessageBox.Show(ResourceStrings.GetString(75768), App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                     return;
                 }
                 parent.DoSetButtonLintToPage(objFolderPageData.FolderPageID, objFolderPageData.FolderPageName);

@@ -104,8 +104,8 @@ namespace meltaRo
             isRegistered = true;
             InitializeWindow(this);
 
-            SetThreadCulture(GetCurrentThread(), new CultureInfo((string)GetResourceString(82894)));
-            SetThreadUICulture(GetCurrentThread(), new CultureInfo((string)GetResourceString(82894)));
+            SetThreadCulture(GetCurrentThread(), new CultureInfo(GetResourceString(82894)));
+            SetThreadUICulture(GetCurrentThread(), new CultureInfo(GetResourceString(82894)));
             DevExpress.Utils.Localization.XtraLocalizer<DevExpress.Xpf.Grid.GridControlStringId>.Active = new CustomDXGridLocalizer();
             DevExpress.Xpf.Editors.EditorLocalizer.Active = new CustomDXEditorLocalizer();
             DevExpress.Utils.Localization.XtraLocalizer<DevExpress.Xpf.PropertyGrid.PropertyGridControlStringID>.Active = new CustomDXPropertyGridLocalizer();

@@ -155,7 +155,7 @@ namespace FolderCounting
 
         private static string LookupString(int id)
         {
-            return (string)Resources2.StringTable.TQAOyyL3Eq(id);
+            return Resources2.StringTable.TQAOyyL3Eq(id);
         }
 
 
@@ -300,27 +300,27 @@ namespace FolderCounting
                 //Get the Page_ID
                 column = data_reader.GetOrdinal("PAGE_ID");
 
-                mPage_ID = (Int32)Convert.ToInt32((data_reader.GetInt32(column)));
+                mPage_ID = data_reader.GetInt32(column);
 
 
 
                 //Get the PageName
                 column = data_reader.GetOrdinal("PAGE_NAME");
 
-                mPageName = (String)data_reader.GetString(column);
+                mPageName = data_reader.GetString(column);
 
 
 
                 //Get the Folder_ID
                 column = data_reader.GetOrdinal("FOLDER_ID");
 
-                mFolder_ID = (Int32)Convert.ToInt32((data_reader.GetInt32(column)));
+                mFolder_ID = data_reader.GetInt32(column);
 
 
                 //Get the Page Order
                 column = data_reader.GetOrdinal("PAGE_ORDER");
 
-                mPage_Order = (Int32)Convert.ToInt32((data_reader.GetInt32(column)));
+                mPage_Order = data_reader.GetInt32(column);
 
 
 
@@ -329,39 +329,39 @@ namespace FolderCounting
                 //Get the Background Mode
                 column = data_reader.GetOrdinal("BACK_MODE");
 
-                mBack_Mode = (Int32)Convert.ToInt32((data_reader.GetInt32(column)));
+                mBack_Mode = data_reader.GetInt32(column);
 
 
 
                 //Get the Background Color
                 column = data_reader.GetOrdinal("BACK_COLOR");
 
-                mBack_Color = (String)data_reader.GetString(column);
+                mBack_Color = data_reader.GetString(column);
 
 
 
                 //Get the Gradient Color 1
                 column = data_reader.GetOrdinal("GRADIENT_COLOR1");
 
-                mGradient_Color1 = (String)data_reader.GetString(column);
+                mGradient_Color1 = data_reader.GetString(column);
 
 
 
                 //Get the Gradient Color 2
                 column = data_reader.GetOrdinal("GRADIENT_COLOR2");
 
-                mGradient_Color2 = (String)data_reader.GetString(column);
+                mGradient_Color2 = data_reader.GetString(column);
 
 
 
                 //Get the Picture FileName
                 column = data_reader.GetOrdinal("PICTURE_FILENAME");
 
-                mPicture_FileName = (String)data_reader.GetString(column);
+                mPicture_FileName = data_reader.GetString(column);
 
                 column = data_reader.GetOrdinal("TRANSITION_ID");
 
-                mTransition_ID = (Int32)Convert.ToInt32((data_reader.GetInt32(column)));
+                mTransition_ID = data_reader.GetInt32(column);
 
                 return true;
             }

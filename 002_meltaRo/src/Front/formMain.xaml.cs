@@ -194,7 +194,7 @@ namespace meltaRo
         private void RebuildFolderPages()
         {
             bool found = false;
-            string folderName = (string)LookupString(113824);
+            string folderName = LookupString(113824);
             int number = 1;
             for (int i = 0; i < GetFolderPageCount(FolderPageList); i++)
             {

@@ -35,7 +35,7 @@ namespace meltaRo
                 return;
             }
 
-            (((Window)this.Owner) as MainWindow).DoMovePageToFolder(oSelectedPage.KeyID);
+            (this.Owner as MainWindow).DoMovePageToFolder(oSelectedPage.KeyID);
             this.Close();
         }
 

@@ -54,7 +54,7 @@ namespace meltaRo
             }
 
             o.BorderBrush = new SolidColorBrush(TextBlockList[j].BorderColor);
-            o.BorderThickness = new Thickness((double)TextBlockList[j].BorderThickness);
+            o.BorderThickness = new Thickness(TextBlockList[j].BorderThickness);
             o.CornerRadius = new CornerRadius(TextBlockList[j].CornerRadius);
             o.Padding = new Thickness(TextBlockList[j].BorderPadding);
 
@@ -185,7 +185,7 @@ namespace meltaRo
             }
 
             o.BorderBrush = new SolidColorBrush(VideoList[j].BorderColor);
-            o.BorderThickness = new Thickness((double)VideoList[j].BorderThickness);
+            o.BorderThickness = new Thickness(VideoList[j].BorderThickness);
             o.CornerRadius = new CornerRadius(VideoList[j].CornerRadius);
 
             if (VideoList[j].BorderShadowEnabled)

@@ -36,7 +36,7 @@ namespace meltaRo
 				App.LatestVideoFolder = System.IO.Path.GetDirectoryName(dlg.FileName);
 				intVideoIndex = FindVideoIndex(ElementList[cmbElement.SelectedIndex].ElementID);
 				strOldFilename = dlg.FileName;
-				strNewFilename = System.Convert.ToString(App.ResourceFolder + "\\video\\" + dlg.SafeFileName);
+				strNewFilename = App.ResourceFolder + "\\video\\" + dlg.SafeFileName;
 
 				if (!System.IO.File.Exists(strNewFilename))
 				{
@@ -166,9 +166,9 @@ namespace meltaRo
 					return;
 				}
 
-				App.LatestFlashFolder = (string)(System.IO.Path.GetDirectoryName(dlg.FileName));
+				App.LatestFlashFolder = System.IO.Path.GetDirectoryName(dlg.FileName);
 				strPath = dlg.FileName;
-				strNewFilename = (string)(App.ResourceFolder + @"\flash\" + dlg.SafeFileName);
+				strNewFilename = App.ResourceFolder + @"\flash\" + dlg.SafeFileName;
 
 				if (!System.IO.File.Exists(strNewFilename))
 				{
@@ -243,9 +243,9 @@ namespace meltaRo
 					return;
 				}
 
-				App.LatestGifFolder = (string)(System.IO.Path.GetDirectoryName(dlg.FileName));
+				App.LatestGifFolder = System.IO.Path.GetDirectoryName(dlg.FileName);
 				strPath = dlg.FileName;
-				strNewFilename = (string)(App.ResourceFolder + @"\gif\" + dlg.SafeFileName);
+				strNewFilename = App.ResourceFolder + @"\gif\" + dlg.SafeFileName;
 
 				if (!System.IO.File.Exists(strNewFilename))
 				{
@@ -312,7 +312,7 @@ namespace meltaRo
 				return;
 			}
 
-			strPath = (string)(dlg.SelectedPath);
+			strPath = dlg.SelectedPath;
 
 			((TextEdit)sender).Text = strPath;
 			intMessageBoardIndex = FindMessageBoardIndex(ElementList[cmbElement.SelectedIndex].ElementID);

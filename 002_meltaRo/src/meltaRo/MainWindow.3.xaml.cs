@@ -49,7 +49,7 @@ namespace meltaRo
 			OpenPage(page);
 			while (PageHasContent(page))
 			{
-				var parentId = (string)LookupString(75920);
+				var parentId = LookupString(75920);
 				if (GetPageFolderID(page) > 0)
 					parentId = (string)ConcatStrings(LookupString(84566), GetPageFolderID(page).ToString());
 

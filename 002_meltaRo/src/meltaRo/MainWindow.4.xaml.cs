@@ -39,7 +39,7 @@ namespace meltaRo {
                 }
             }
             pageItem.BorderBrush = new SolidColorBrush(ButtonList[i].BorderColor);
-            pageItem.BorderThickness = new Thickness((double)ButtonList[i].BorderThickness);
+            pageItem.BorderThickness = new Thickness(ButtonList[i].BorderThickness);
             pageItem.CornerRadius = new CornerRadius(ButtonList[i].CornerRadius);
 
             //添加item折射阴影
@@ -136,7 +136,7 @@ namespace meltaRo {
                 pageItem.Background = Brushes.Transparent;
             }
             pageItem.BorderBrush = new SolidColorBrush(PictureList[i].BorderColor);
-            pageItem.BorderThickness = new Thickness((double)PictureList[i].BorderThickness);
+            pageItem.BorderThickness = new Thickness(PictureList[i].BorderThickness);
             pageItem.CornerRadius = new CornerRadius(PictureList[i].CornerRadius);
 
             //添加item折射阴影

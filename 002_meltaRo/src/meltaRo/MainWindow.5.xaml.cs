@@ -48,8 +48,8 @@ namespace meltaRo
             if (hasDuplicate)
                 ShowMessageBox(ConcatStringArray(new[]
                     {
-                        (string)DecryptString(88216), moduleName, (string)DecryptString(88236), firstValue,
-                        (string)DecryptString(88252), secondValue, (string)DecryptString(88266)
+                        DecryptString(88216), moduleName, DecryptString(88236), firstValue,
+                        DecryptString(88252), secondValue, DecryptString(88266)
                     }), App.Title,
                     MessageBoxButton.OK, MessageBoxImage.Exclamation);
             return hasDuplicate;
@@ -81,8 +81,8 @@ namespace meltaRo
             if (hasDuplicate)
                 ShowMessageBox(ConcatStringArray(new[]
                     {
-                        (string)DecryptString(88292), moduleName, (string)DecryptString(88236), firstValue,
-                        (string)DecryptString(88252), secondValue, (string)DecryptString(88266)
+                        DecryptString(88292), moduleName, DecryptString(88236), firstValue,
+                        DecryptString(88252), secondValue, DecryptString(88266)
                     }), App.Title,
                     MessageBoxButton.OK, MessageBoxImage.Exclamation);
             return hasDuplicate;
@@ -117,8 +117,8 @@ namespace meltaRo
             if (hasDuplicate)
                 ShowMessageBox(ConcatStringArray(new[]
                     {
-                        (string)DecryptString(88398), moduleName, (string)DecryptString(88236), firstValue,
-                        (string)DecryptString(88252), secondValue, (string)DecryptString(88266)
+                        DecryptString(88398), moduleName, DecryptString(88236), firstValue,
+                        DecryptString(88252), secondValue, DecryptString(88266)
                     }), App.Title,
                     MessageBoxButton.OK, MessageBoxImage.Exclamation);
             return hasDuplicate;

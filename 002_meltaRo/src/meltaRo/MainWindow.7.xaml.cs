@@ -21,7 +21,7 @@ namespace meltaRo
 			
 			if (treePage.SelectedItem == null)
 			{
-				MessageBox.Show((string)OesurjrXCusgAUc763f(113488), App.Title, MessageBoxButton.OK, MessageBoxImage.Asterisk);
+				MessageBox.Show(OesurjrXCusgAUc763f(113488), App.Title, MessageBoxButton.OK, MessageBoxImage.Asterisk);
 				return;
 			}
 			
@@ -30,11 +30,11 @@ namespace meltaRo
 			intId = GetFolderPageID(dataFolderPage);
 			if (GetFolderPageType(dataFolderPage) == FolderPageTypes.Folder)
 			{
-				strMsg = (string)OesurjrXCusgAUc763f(113524);
+				strMsg = OesurjrXCusgAUc763f(113524);
 			}
 			else
 			{
-				strMsg = (string)OesurjrXCusgAUc763f(113600);
+				strMsg = OesurjrXCusgAUc763f(113600);
 			}
 			if (MessageBox.Show(strMsg, App.Title, MessageBoxButton.YesNo, MessageBoxImage.Question) != MessageBoxResult.Yes)
 			{
@@ -203,7 +203,7 @@ namespace meltaRo
 			
 			if (GetFolderPageType(dataRow) == FolderPageTypes.Project)
 			{
-				strMsg = (string)OesurjrXCusgAUc763f(75950);
+				strMsg = OesurjrXCusgAUc763f(75950);
 				dataElement = new ElementData();
 				SetElementDataType(dataElement, ElementTypes.Project);
 				SetElementZOrder(dataElement, 0);

@@ -50,22 +50,22 @@ namespace meltaRo
 			}
 
 			DoAddButton(x, y);
-			SetButtonText(GetButtonCount(ButtonList) - 1, (string)DecryptString(114740));
+			SetButtonText(GetButtonCount(ButtonList) - 1, DecryptString(114740));
 			SetVideoGalleryDataFirstButtonId(VideoGalleryModuleList[GetVideoGalleryDataCount(VideoGalleryModuleList) - 1], GetButtonId(ButtonList[GetButtonCount(ButtonList) - 1]));
 
 			x += GetButtonWidth(ButtonList[GetButtonCount(ButtonList) - 1]) + 20;
 			DoAddButton(x, y);
-			SetButtonText(GetButtonCount(ButtonList) - 1, (string)DecryptString(114750));
+			SetButtonText(GetButtonCount(ButtonList) - 1, DecryptString(114750));
 			SetVideoGalleryDataPreviousButtonId(VideoGalleryModuleList[GetVideoGalleryDataCount(VideoGalleryModuleList) - 1], GetButtonId(ButtonList[GetButtonCount(ButtonList) - 1]));
 
 			x += GetButtonWidth(ButtonList[GetButtonCount(ButtonList) - 1]) + 20;
 			DoAddButton(x, y);
-			SetButtonText(GetButtonCount(ButtonList) - 1, (string)DecryptString(114758));
+			SetButtonText(GetButtonCount(ButtonList) - 1, DecryptString(114758));
 			SetVideoGalleryDataNextButtonId(VideoGalleryModuleList[GetVideoGalleryDataCount(VideoGalleryModuleList) - 1], GetButtonId(ButtonList[GetButtonCount(ButtonList) - 1]));
 
 			x += GetButtonWidth(ButtonList[GetButtonCount(ButtonList) - 1]) + 20;
 			DoAddButton(x, y);
-			SetButtonText(GetButtonCount(ButtonList) - 1, (string)DecryptString(114766));
+			SetButtonText(GetButtonCount(ButtonList) - 1, DecryptString(114766));
 			SetVideoGalleryDataLastButtonId(VideoGalleryModuleList[GetVideoGalleryDataCount(VideoGalleryModuleList) - 1], GetButtonId(ButtonList[GetButtonCount(ButtonList) - 1]));
 
 			ApplyVideoGalleryModuleButtons(GetVideoGalleryModuleId(VideoGalleryModuleList[GetVideoGalleryDataCount(VideoGalleryModuleList) - 1]), (string)GetVideoGalleryDataName(VideoGalleryModuleList[GetVideoGalleryDataCount(VideoGalleryModuleList) - 1]));
@@ -124,38 +124,38 @@ namespace meltaRo
 			}
 
 			DoAddButton(x, y);
-			SetButtonText(GetButtonCount(ButtonList) - 1, (string)DecryptString(84508));
+			SetButtonText(GetButtonCount(ButtonList) - 1, DecryptString(84508));
 			SetWebModuleDataButton1Id(WebModuleList[GetWebModuleCount(WebModuleList) - 1], GetButtonId(ButtonList[GetButtonCount(ButtonList) - 1]));
 
 			x += GetButtonWidth(ButtonList[GetButtonCount(ButtonList) - 1]) + 20;
 			DoAddButton(x, y);
-			SetButtonText(GetButtonCount(ButtonList) - 1, (string)DecryptString(114894));
+			SetButtonText(GetButtonCount(ButtonList) - 1, DecryptString(114894));
 			SetWebModuleDataButton2Id(WebModuleList[GetWebModuleCount(WebModuleList) - 1], GetButtonId(ButtonList[GetButtonCount(ButtonList) - 1]));
 
 			x += GetButtonWidth(ButtonList[GetButtonCount(ButtonList) - 1]) + 20;
 			DoAddButton(x, y);
-			SetButtonText(GetButtonCount(ButtonList) - 1, (string)DecryptString(114902));
+			SetButtonText(GetButtonCount(ButtonList) - 1, DecryptString(114902));
 			SetWebModuleDataButton3Id(WebModuleList[GetWebModuleCount(WebModuleList) - 1], GetButtonId(ButtonList[GetButtonCount(ButtonList) - 1]));
 
 			x += GetButtonWidth(ButtonList[GetButtonCount(ButtonList) - 1]) + 20;
 			DoAddButton(x, y);
-			SetButtonText(GetButtonCount(ButtonList) - 1, (string)DecryptString(114910));
+			SetButtonText(GetButtonCount(ButtonList) - 1, DecryptString(114910));
 			SetWebModuleDataButton4Id(WebModuleList[GetWebModuleCount(WebModuleList) - 1], GetButtonId(ButtonList[GetButtonCount(ButtonList) - 1]));
 
 			x = GetButtonLeft(ButtonList[GetButtonCount(ButtonList) - 4]);
 			y += GetButtonHeight(ButtonList[GetButtonCount(ButtonList) - 1]) + 20;
 			DoAddButton(x, y);
-			SetButtonText(GetButtonCount(ButtonList) - 1, (string)DecryptString(114918));
+			SetButtonText(GetButtonCount(ButtonList) - 1, DecryptString(114918));
 			SetWebModuleDataButton5Id(WebModuleList[GetWebModuleCount(WebModuleList) - 1], GetButtonId(ButtonList[GetButtonCount(ButtonList) - 1]));
 
 			x += GetButtonWidth(ButtonList[GetButtonCount(ButtonList) - 1]) + 20;
 			DoAddButton(x, y);
-			SetButtonText(GetButtonCount(ButtonList) - 1, (string)DecryptString(114926));
+			SetButtonText(GetButtonCount(ButtonList) - 1, DecryptString(114926));
 			SetWebModuleDataButton6Id(WebModuleList[GetWebModuleCount(WebModuleList) - 1], GetButtonId(ButtonList[GetButtonCount(ButtonList) - 1]));
 
 			x += GetButtonWidth(ButtonList[GetButtonCount(ButtonList) - 1]) + 20;
 			DoAddButton(x, y);
-			SetButtonText(GetButtonCount(ButtonList) - 1, (string)DecryptString(114934));
+			SetButtonText(GetButtonCount(ButtonList) - 1, DecryptString(114934));
 			SetWebModuleDataButton7Id(WebModuleList[GetWebModuleCount(WebModuleList) - 1], GetButtonId(ButtonList[GetButtonCount(ButtonList) - 1]));
 
 			ApplyWebModuleButtons(GetWebModuleId(WebModuleList[GetWebModuleCount(WebModuleList) - 1]), (string)GetWebModuleName(WebModuleList[GetWebModuleCount(WebModuleList) - 1]));

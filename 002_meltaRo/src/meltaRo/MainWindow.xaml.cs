@@ -66,21 +66,21 @@ namespace meltaRo
             string ServerVersion = "";
             string s_code = "";
 
-            int s1 = source.LastIndexOf((string)LookupString(83480));
-            int e1 = source.LastIndexOf((string)LookupString(83502));
+            int s1 = source.LastIndexOf(LookupString(83480));
+            int e1 = source.LastIndexOf(LookupString(83502));
             if (e1 > s1)
             {
                 ServerVersion = source.Substring(s1 + 9, e1 - s1 - 9);
             }
-            int s2 = source.LastIndexOf((string)LookupString(83526));
-            int e2 = source.LastIndexOf((string)LookupString(83540));
+            int s2 = source.LastIndexOf(LookupString(83526));
+            int e2 = source.LastIndexOf(LookupString(83540));
             if (e2 > s2)
             {
                 s_code = source.Substring(s2 + 5, e2 - s2 - 5);
             }
             if (ServerVersion.Trim().Length == 0)
             {
-                ServerVersion = (string)LookupString(83556);
+                ServerVersion = LookupString(83556);
             }
 
             string localVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
@@ -253,7 +253,7 @@ namespace meltaRo
         {
             if (treePage.SelectedItem == null)
                 e.CanExecute = false;
-            else if ((int)(treePage.SelectedItem as FolderPageData).FolderPageType != 0)
+            else if ((treePage.SelectedItem as FolderPageData).FolderPageType != FolderPageTypes.Project)
                 e.CanExecute = true;
             else
                 e.CanExecute = false;
@@ -262,7 +262,7 @@ namespace meltaRo
         {
             if (treePage.SelectedItem == null)
                 e.CanExecute = false;
-            else if ((int)(treePage.SelectedItem as FolderPageData).FolderPageType != 0)
+            else if ((treePage.SelectedItem as FolderPageData).FolderPageType != FolderPageTypes.Project)
                 e.CanExecute = true;
             else
                 e.CanExecute = false;
@@ -271,7 +271,7 @@ namespace meltaRo
         {
             if (treePage.SelectedItem == null)
                 e.CanExecute = false;
-            else if ((int)(treePage.SelectedItem as FolderPageData).FolderPageType != 0)
+            else if ((treePage.SelectedItem as FolderPageData).FolderPageType != FolderPageTypes.Project)
                 e.CanExecute = true;
             else
                 e.CanExecute = false;

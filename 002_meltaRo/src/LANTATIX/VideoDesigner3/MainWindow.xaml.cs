@@ -32,7 +32,7 @@ namespace meltaRo
 
             for (int i = 0; i < buttons.Count; i++)
             {
-                if (buttons[i].ButtonType == default(ButtonTypes))
+                if (buttons[i].ButtonType == ButtonTypes.Link)
                 {
                     message = string.Concat(GetResourceString(69950), prefix, GetResourceString(70016), buttons[i].ButtonName, GetResourceString(69956));
 

@@ -61,7 +61,7 @@ namespace meltaRo
 			}
 
 			border.BorderBrush = new SolidColorBrush(pdf.BorderColor);
-			border.BorderThickness = new System.Windows.Thickness((double)pdf.BorderThickness);
+			border.BorderThickness = new System.Windows.Thickness(pdf.BorderThickness);
 			border.CornerRadius = new System.Windows.CornerRadius(pdf.CornerRadius);
 			border.Padding = new System.Windows.Thickness(pdf.BorderPadding);
 

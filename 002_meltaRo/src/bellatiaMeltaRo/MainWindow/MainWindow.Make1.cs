@@ -44,7 +44,7 @@ namespace meltaRo {
 
       // 外界面板
       brd.BorderBrush = new SolidColorBrush(FlashList[i].BorderColor);
-      brd.BorderThickness = new Thickness((double)FlashList[i].BorderThickness);
+      brd.BorderThickness = new Thickness(FlashList[i].BorderThickness);
       brd.CornerRadius = new CornerRadius(FlashList[i].CornerRadius);
       brd.Padding = new Thickness(FlashList[i].BorderPadding);
 

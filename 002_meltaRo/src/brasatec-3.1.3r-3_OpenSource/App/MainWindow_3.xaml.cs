@@ -176,7 +176,7 @@ namespace meltaRo
             SetPropertyHeader(definition, LookupString(118338));
             SetPropertyDescription(definition, LookupString(118350));
             readOnlyBinding = new Binding();
-            SetBindingPath(readOnlyBinding, new PropertyPath((string)LookupString(118384), new object[0]));
+            SetBindingPath(readOnlyBinding, new PropertyPath(LookupString(118384), new object[0]));
             SetBindingElementName(readOnlyBinding, LookupString(115498));
             SetBindingConverter(readOnlyBinding, new BoolInverseConverter());
             BindingOperations.SetBinding(definition, PropertyDefinitionBase.IsReadOnlyProperty, readOnlyBinding);
@@ -196,7 +196,7 @@ namespace meltaRo
             SetPropertyHeader(definition, LookupString(118446));
             SetPropertyDescription(definition, LookupString(118458));
             readOnlyBinding = new Binding();
-            SetBindingPath(readOnlyBinding, new PropertyPath((string)LookupString(118384), new object[0]));
+            SetBindingPath(readOnlyBinding, new PropertyPath(LookupString(118384), new object[0]));
             SetBindingElementName(readOnlyBinding, LookupString(115498));
             SetBindingConverter(readOnlyBinding, new BoolInverseConverter());
             BindingOperations.SetBinding(definition, PropertyDefinitionBase.IsReadOnlyProperty, readOnlyBinding);

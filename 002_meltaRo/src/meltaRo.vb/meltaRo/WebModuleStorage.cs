@@ -332,20 +332,20 @@ namespace WebModuleStorage
             {
                 row = (System.Data.DataRow)GetRowAt(GetRows(table), 0);
             }
-            SetColumnValue(row, LookupString(63960), (object)webModuleId);
-            SetColumnValue(row, LookupString(1084), (object)pageId);
+            SetColumnValue(row, LookupString(63960), webModuleId);
+            SetColumnValue(row, LookupString(1084), pageId);
             SetColumnValue(row, LookupString(63986), webModuleName);
-            SetColumnValue(row, LookupString(64016), (object)webModuleLeft);
-            SetColumnValue(row, LookupString(64046), (object)webModuleTop);
-            SetColumnValue(row, LookupString(60398), (object)webId);
-            SetColumnValue(row, LookupString(64074), (object)homeButtonId);
-            SetColumnValue(row, LookupString(64102), (object)goBackButtonId);
-            SetColumnValue(row, LookupString(64134), (object)goForwardButtonId);
-            SetColumnValue(row, LookupString(64172), (object)refreshButtonId);
-            SetColumnValue(row, LookupString(27764), (object)scrollUpButtonId);
-            SetColumnValue(row, LookupString(27800), (object)scrollDownButtonId);
-            SetColumnValue(row, LookupString(64206), (object)keyboardButtonId);
-            SetColumnValue(row, LookupString(2072), (object)transitionId);
+            SetColumnValue(row, LookupString(64016), webModuleLeft);
+            SetColumnValue(row, LookupString(64046), webModuleTop);
+            SetColumnValue(row, LookupString(60398), webId);
+            SetColumnValue(row, LookupString(64074), homeButtonId);
+            SetColumnValue(row, LookupString(64102), goBackButtonId);
+            SetColumnValue(row, LookupString(64134), goForwardButtonId);
+            SetColumnValue(row, LookupString(64172), refreshButtonId);
+            SetColumnValue(row, LookupString(27764), scrollUpButtonId);
+            SetColumnValue(row, LookupString(27800), scrollDownButtonId);
+            SetColumnValue(row, LookupString(64206), keyboardButtonId);
+            SetColumnValue(row, LookupString(2072), transitionId);
             UpdateDataSet(adapter, dataSet);
             return true;
         }

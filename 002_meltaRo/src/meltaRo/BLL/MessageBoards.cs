@@ -369,7 +369,7 @@ namespace MessageBoardExport
 
             ds = new DataSet("X");
             da.Fill(ds);
-            dt = (DataTable)ds.Tables[0];
+            dt = ds.Tables[0];
             if (this.IsExisting)
             {
                 dw = dt.NewRow();

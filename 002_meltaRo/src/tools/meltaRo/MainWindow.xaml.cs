@@ -38,7 +38,7 @@ namespace meltaRo
             }
 
             nameExists = false;
-            pageName = (string)OesurjrXCusgAUc763f(113846);
+            pageName = OesurjrXCusgAUc763f(113846);
             pageNumber = 1;
             for (int i = 0; i < GetFolderPageCount(FolderPageList); i++)
             {
@@ -82,7 +82,7 @@ namespace meltaRo
             SetPageTransitionId(page, -1);
             IsPageEnabled(page);
 
-            parentId = (string)OesurjrXCusgAUc763f(75920);
+            parentId = OesurjrXCusgAUc763f(75920);
             if (folderId > 0)
                 parentId = (string)ConcatStrings(OesurjrXCusgAUc763f(84566), folderId.ToString());
 
@@ -119,8 +119,8 @@ namespace meltaRo
         {
             int buttonId = GetMaxButtonValue() + 1;
             bool nameExists = false;
-            string buttonName = (string)OesurjrXCusgAUc763f(113856);
-            string buttonText = (string)OesurjrXCusgAUc763f(113868);
+            string buttonName = OesurjrXCusgAUc763f(113856);
+            string buttonText = OesurjrXCusgAUc763f(113868);
             int buttonNumber = 1;
 
             for (int i = 0; i < ButtonList.Count; i++)
@@ -174,7 +174,7 @@ namespace meltaRo
             SetButtonTextColor(button, GetDarkBlueBrush().ToString());
             SetTextColor(button, GetDarkBlueColor());
             SetFontName(button, OesurjrXCusgAUc763f(113940));
-            SetFontFamilyName(button, new FontFamily((string)OesurjrXCusgAUc763f(113940)));
+            SetFontFamilyName(button, new FontFamily(OesurjrXCusgAUc763f(113940)));
             SetFontSize(button, 24d);
             SetFontBold(button, false);
             SetFontItalic(button, false);

@@ -195,8 +195,7 @@ namespace FlashPageStore
 		public void DeleteByPage(int pageId)
 		{
 			SQLiteCommand command = new SQLiteCommand(App.Connection);
-			string text = "DELETE FROM flash WHERE PAGEID = @paid";
-			command.CommandText = text;
+			command.CommandText = "DELETE FROM flash WHERE PAGEID = @paid";
 			command.Parameters.AddWithValue("@paid", pageId);
 			this.reader = command.ExecuteReader();
 		}
@@ -204,8 +203,7 @@ namespace FlashPageStore
 		public void DeleteFlash(int flashId, int pageId)
 		{
 			SQLiteCommand command = new SQLiteCommand(App.Connection);
-			string text = "DELETE FROM flash WHERE FLASHID = @flid AND PAGEID = @paid";
-			command.CommandText = text;
+			command.CommandText = "DELETE FROM flash WHERE FLASHID = @flid AND PAGEID = @paid";
 			command.Parameters.AddWithValue("@flid", flashId);
 			command.Parameters.AddWithValue("@paid", pageId);
 			this.reader = command.ExecuteReader();
@@ -273,8 +271,7 @@ namespace FlashPageStore
 		public int GetMaxPageId()
 		{
 			SQLiteCommand sqliteCommand = new SQLiteCommand(App.Connection);
-			string text = "SELECT MAX(paid) AS res FROM pages WHERE Pagetype = 'flash';";
-			sqliteCommand.CommandText = text;
+			sqliteCommand.CommandText = "SELECT MAX(paid) AS res FROM pages WHERE Pagetype = 'flash';";
 			this.reader = sqliteCommand.ExecuteReader();
 			int result = 0;
 			if (this.reader.Read())
@@ -292,8 +289,7 @@ namespace FlashPageStore
 		public void OpenReaderForIdRange(int pageId, int flashId)
 		{
 			SQLiteCommand command = new SQLiteCommand(App.Connection);
-			string text = "SELECT * FROM flash WHERE PAGEID = @paid AND FLASHID >= @flid ORDER BY FLASHID";
-			command.CommandText = text;
+			command.CommandText = "SELECT * FROM flash WHERE PAGEID = @paid AND FLASHID >= @flid ORDER BY FLASHID";
 			command.Parameters.AddWithValue("@paid", pageId);
 			command.Parameters.AddWithValue("@flid", flashId);
 			this.reader = command.ExecuteReader();
@@ -305,56 +301,31 @@ namespace FlashPageStore
 			{
 				return false;
 			}
-			int ordinal = this.reader.GetOrdinal("FLASHID");
-			this.flashId = this.reader.GetInt32(ordinal);
-			int ordinal2 = this.reader.GetOrdinal("FLASHNAME");
-			this.flashName = this.reader.GetString(ordinal2);
-			int ordinal3 = this.reader.GetOrdinal("PAGEID");
-			this.pageId = this.reader.GetInt32(ordinal3);
-			int ordinal4 = this.reader.GetOrdinal("FLASHFILENAME");
-			this.flashFileName = this.reader.GetString(ordinal4);
-			int ordinal5 = this.reader.GetOrdinal("BACKMODE");
-			this.backMode = this.reader.GetInt32(ordinal5);
-			int ordinal6 = this.reader.GetOrdinal("BACKCOLOR");
-			this.backColor = this.reader.GetString(ordinal6);
-			int ordinal7 = this.reader.GetOrdinal("GradientColor1");
-			this.gradientColor1 = this.reader.GetString(ordinal7);
-			int ordinal8 = this.reader.GetOrdinal("GradientColor2");
-			this.gradientColor2 = this.reader.GetString(ordinal8);
-			int ordinal9 = this.reader.GetOrdinal("PictureFileName");
-			this.pictureFileName = this.reader.GetString(ordinal9);
-			int ordinal10 = this.reader.GetOrdinal("BORDERCOLOR");
-			this.borderColor = this.reader.GetString(ordinal10);
-			int ordinal11 = this.reader.GetOrdinal("BorderThickness");
-			this.borderThickness = this.reader.GetInt32(ordinal11);
-			int ordinal12 = this.reader.GetOrdinal("CornerRadius");
-			this.cornerRadius = this.reader.GetDouble(ordinal12);
-			int ordinal13 = this.reader.GetOrdinal("BorderPadding");
-			this.borderPadding = this.reader.GetDouble(ordinal13);
-			int ordinal14 = this.reader.GetOrdinal("BorderShadowEnabled");
-			this.borderShadowEnabled = (this.reader.GetInt32(ordinal14) == 1);
-			int ordinal15 = this.reader.GetOrdinal("BORDERSHADOWDEPTH");
-			this.borderShadowDepth = this.reader.GetDouble(ordinal15);
-			int ordinal16 = this.reader.GetOrdinal("BORDERSHADOWDIRECTION");
-			this.borderShadowDirection = this.reader.GetDouble(ordinal16);
-			int ordinal17 = this.reader.GetOrdinal("BORDERSHADOWCOLOR");
-			this.borderShadowColor = this.reader.GetString(ordinal17);
-			int ordinal18 = this.reader.GetOrdinal("BORDERSHADOWOPACITY");
-			this.borderShadowOpacity = this.reader.GetDouble(ordinal18);
-			int ordinal19 = this.reader.GetOrdinal("BORDERSHADOWBLURRADIUS");
-			this.borderShadowBlurRadius = this.reader.GetDouble(ordinal19);
-			int ordinal20 = this.reader.GetOrdinal("FlashLeft");
-			this.flashLeft = this.reader.GetInt32(ordinal20);
-			int ordinal21 = this.reader.GetOrdinal("FlashTop");
-			this.flashTop = this.reader.GetInt32(ordinal21);
-			int ordinal22 = this.reader.GetOrdinal("FlashWidth");
-			this.flashWidth = this.reader.GetInt32(ordinal22);
-			int ordinal23 = this.reader.GetOrdinal("FlashHeight");
-			this.flashHeight = this.reader.GetInt32(ordinal23);
-			int ordinal24 = this.reader.GetOrdinal("Angle");
-			this.angle = this.reader.GetDouble(ordinal24);
-			int ordinal25 = this.reader.GetOrdinal("TransitionID");
-			this.transitionId = this.reader.GetInt32(ordinal25);
+			this.flashId = this.reader.GetInt32(this.reader.GetOrdinal("FLASHID"));
+			this.flashName = this.reader.GetString(this.reader.GetOrdinal("FLASHNAME"));
+			this.pageId = this.reader.GetInt32(this.reader.GetOrdinal("PAGEID"));
+			this.flashFileName = this.reader.GetString(this.reader.GetOrdinal("FLASHFILENAME"));
+			this.backMode = this.reader.GetInt32(this.reader.GetOrdinal("BACKMODE"));
+			this.backColor = this.reader.GetString(this.reader.GetOrdinal("BACKCOLOR"));
+			this.gradientColor1 = this.reader.GetString(this.reader.GetOrdinal("GradientColor1"));
+			this.gradientColor2 = this.reader.GetString(this.reader.GetOrdinal("GradientColor2"));
+			this.pictureFileName = this.reader.GetString(this.reader.GetOrdinal("PictureFileName"));
+			this.borderColor = this.reader.GetString(this.reader.GetOrdinal("BORDERCOLOR"));
+			this.borderThickness = this.reader.GetInt32(this.reader.GetOrdinal("BorderThickness"));
+			this.cornerRadius = this.reader.GetDouble(this.reader.GetOrdinal("CornerRadius"));
+			this.borderPadding = this.reader.GetDouble(this.reader.GetOrdinal("BorderPadding"));
+			this.borderShadowEnabled = (this.reader.GetInt32(this.reader.GetOrdinal("BorderShadowEnabled")) == 1);
+			this.borderShadowDepth = this.reader.GetDouble(this.reader.GetOrdinal("BORDERSHADOWDEPTH"));
+			this.borderShadowDirection = this.reader.GetDouble(this.reader.GetOrdinal("BORDERSHADOWDIRECTION"));
+			this.borderShadowColor = this.reader.GetString(this.reader.GetOrdinal("BORDERSHADOWCOLOR"));
+			this.borderShadowOpacity = this.reader.GetDouble(this.reader.GetOrdinal("BORDERSHADOWOPACITY"));
+			this.borderShadowBlurRadius = this.reader.GetDouble(this.reader.GetOrdinal("BORDERSHADOWBLURRADIUS"));
+			this.flashLeft = this.reader.GetInt32(this.reader.GetOrdinal("FlashLeft"));
+			this.flashTop = this.reader.GetInt32(this.reader.GetOrdinal("FlashTop"));
+			this.flashWidth = this.reader.GetInt32(this.reader.GetOrdinal("FlashWidth"));
+			this.flashHeight = this.reader.GetInt32(this.reader.GetOrdinal("FlashHeight"));
+			this.angle = this.reader.GetDouble(this.reader.GetOrdinal("Angle"));
+			this.transitionId = this.reader.GetInt32(this.reader.GetOrdinal("TransitionID"));
 			return true;
 		}
 

@@ -40,7 +40,7 @@ namespace VideoOverlay
             if (this.reader != null)
             {
                 DisposeReader(this.reader);
-                this.reader = (object)null;
+                this.reader = null;
             }
         }
 
@@ -86,7 +86,7 @@ namespace VideoOverlay
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                this.videoName = (object)value;
+                this.videoName = value;
             }
         }
 
@@ -114,7 +114,7 @@ namespace VideoOverlay
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                this.videoFileName = (object)value;
+                this.videoFileName = value;
             }
         }
 
@@ -128,7 +128,7 @@ namespace VideoOverlay
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                this.borderColor = (object)value;
+                this.borderColor = value;
             }
         }
 
@@ -212,7 +212,7 @@ namespace VideoOverlay
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                this.borderShadowColor = (object)value;
+                this.borderShadowColor = value;
             }
         }
 
@@ -348,7 +348,7 @@ namespace VideoOverlay
             string currentCommandText = "SELECT * FROM `TBL_VIDEO` WHERE (`PAGE_ID`=" + e.ToString() + ")";
             SQLiteCommand cmdDel = new SQLiteCommand(App.Connection);
             cmdDel.CommandText = currentCommandText;
-            this.reader = (object)cmdDel.ExecuteReader();
+            this.reader = cmdDel.ExecuteReader();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -357,7 +357,7 @@ namespace VideoOverlay
             string currentCommandText = "SELECT * FROM `TBL_VIDEO` WHERE (`VIDEO_ID`=" + e.ToString() + " AND PAGE_ID=" + o.ToString() + ")";
             SQLiteCommand cmdDel = new SQLiteCommand(App.Connection);
             cmdDel.CommandText = currentCommandText;
-            this.reader = (object)cmdDel.ExecuteReader();
+            this.reader = cmdDel.ExecuteReader();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -368,7 +368,7 @@ namespace VideoOverlay
             SQLiteCommand cmd = new SQLiteCommand(App.Connection);
             cmd.CommandText = str;
             cmd.Parameters.AddWithValue("@fileName", e.ToLower());
-            this.reader = (object)cmd.ExecuteReader();
+            this.reader = cmd.ExecuteReader();
             if ((this.reader as SQLiteDataReader).Read())
             {
                 int column = 0;
@@ -403,7 +403,7 @@ namespace VideoOverlay
             int num1 = 0;
             SQLiteCommand cmd = new SQLiteCommand(App.Connection);
             cmd.CommandText = "SELECT ID FROM TBL_VIDEO ORDER BY ID DESC LIMIT 1";
-            this.reader = (object)cmd.ExecuteReader();
+            this.reader = cmd.ExecuteReader();
             if ((this.reader as SQLiteDataReader).Read())
             {
                 int num3 = (this.reader as SQLiteDataReader).GetOrdinal("ID");
@@ -530,26 +530,26 @@ namespace VideoOverlay
             }
             else
                 currentdatarow = dbset.Tables[0].Rows[0];
-            currentdatarow["VIDEO_ID"] = (object)this.videoId;
-            currentdatarow["VIDEO_NAME"] = (object)this.videoName;
-            currentdatarow["PAGE_ID"] = (object)this.pageId;
+            currentdatarow["VIDEO_ID"] = this.videoId;
+            currentdatarow["VIDEO_NAME"] = this.videoName;
+            currentdatarow["PAGE_ID"] = this.pageId;
             currentdatarow["VIDEO_FILE_NAME"] = this.videoFileName;
             currentdatarow["BORDER_COLOR"] = this.borderColor;
-            currentdatarow["BORDER_THICKNESS"] = (object)this.borderThickness;
-            currentdatarow["CORNER_RADIUS"] = (object)this.cornerRadius;
-            currentdatarow["BORDER_SHADOW_ENABLED"] = (object)this.borderShadowEnabled;
-            currentdatarow["BORDER_SHADOW_DEPTH"] = (object)this.borderShadowDepth;
-            currentdatarow["BORDER_SHADOW_DIRECTION"] = (object)this.borderShadowDirection;
+            currentdatarow["BORDER_THICKNESS"] = this.borderThickness;
+            currentdatarow["CORNER_RADIUS"] = this.cornerRadius;
+            currentdatarow["BORDER_SHADOW_ENABLED"] = this.borderShadowEnabled;
+            currentdatarow["BORDER_SHADOW_DEPTH"] = this.borderShadowDepth;
+            currentdatarow["BORDER_SHADOW_DIRECTION"] = this.borderShadowDirection;
             currentdatarow["BORDER_SHADOW_COLOR"] = this.borderShadowColor;
-            currentdatarow["BORDER_SHADOW_OPACITY"] = (object)this.borderShadowOpacity;
-            currentdatarow["BORDER_SHADOW_BLUR_RADIUS"] = (object)this.borderShadowBlurRadius;
-            currentdatarow["VIDEO_LEFT"] = (object)this.videoLeft;
-            currentdatarow["VIDEO_TOP"] = (object)this.videoTop;
-            currentdatarow["VIDEO_WIDTH"] = (object)this.videoWidth;
-            currentdatarow["VIDEO_HEIGHT"] = (object)this.videoHeight;
-            currentdatarow["Angle"] = (object)this.angle;
-            currentdatarow["LOOP_PLAY"] = (object)this.loopPlay;
-            currentdatarow["TRANSITION_ID"] = (object)this.transitionId;
+            currentdatarow["BORDER_SHADOW_OPACITY"] = this.borderShadowOpacity;
+            currentdatarow["BORDER_SHADOW_BLUR_RADIUS"] = this.borderShadowBlurRadius;
+            currentdatarow["VIDEO_LEFT"] = this.videoLeft;
+            currentdatarow["VIDEO_TOP"] = this.videoTop;
+            currentdatarow["VIDEO_WIDTH"] = this.videoWidth;
+            currentdatarow["VIDEO_HEIGHT"] = this.videoHeight;
+            currentdatarow["Angle"] = this.angle;
+            currentdatarow["LOOP_PLAY"] = this.loopPlay;
+            currentdatarow["TRANSITION_ID"] = this.transitionId;
             dbadapter.Update(dbset);
             return true;
         }
@@ -567,10 +567,10 @@ namespace VideoOverlay
         {
             loopPlay = true;
             TransitionID = -1;
-            this.videoName = (object)"";
-            this.videoFileName = (object)"";
-            this.borderColor = (object)"";
-            this.borderShadowColor = (object)"";
+            this.videoName = "";
+            this.videoFileName = "";
+            this.borderColor = "";
+            this.borderShadowColor = "";
         }
     }
 }

@@ -376,6 +376,6 @@ internal class MessageBoardModuleStore : IDisposable
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	private static string LookupString(int id)
 	{
-		return (string)Resources2.StringTable.Lookup(id);
+		return Resources2.StringTable.Lookup(id);
 	}
 }

@@ -188,22 +188,22 @@ namespace meltaRo
             }
 
             DoAddButton(left, top);
-            SetButtonText(ButtonList.Count - 1, (string)DecryptString(114740));
+            SetButtonText(ButtonList.Count - 1, DecryptString(114740));
             SetDataFirstButtonId(PictureGalleryModuleList[PictureGalleryModuleList.Count - 1], GetButtonId(ButtonList[ButtonList.Count - 1]));
             left += GetButtonWidth(ButtonList[ButtonList.Count - 1]) + 20d;
 
             DoAddButton(left, top);
-            SetButtonText(ButtonList.Count - 1, (string)DecryptString(114750));
+            SetButtonText(ButtonList.Count - 1, DecryptString(114750));
             SetDataPreviousButtonId(PictureGalleryModuleList[PictureGalleryModuleList.Count - 1], GetButtonId(ButtonList[ButtonList.Count - 1]));
             left += GetButtonWidth(ButtonList[ButtonList.Count - 1]) + 20d;
 
             DoAddButton(left, top);
-            SetButtonText(ButtonList.Count - 1, (string)DecryptString(114758));
+            SetButtonText(ButtonList.Count - 1, DecryptString(114758));
             SetDataNextButtonId(PictureGalleryModuleList[PictureGalleryModuleList.Count - 1], GetButtonId(ButtonList[ButtonList.Count - 1]));
             left += GetButtonWidth(ButtonList[ButtonList.Count - 1]) + 20d;
 
             DoAddButton(left, top);
-            SetButtonText(ButtonList.Count - 1, (string)DecryptString(114766));
+            SetButtonText(ButtonList.Count - 1, DecryptString(114766));
             SetDataLastButtonId(PictureGalleryModuleList[PictureGalleryModuleList.Count - 1], GetButtonId(ButtonList[ButtonList.Count - 1]));
 
             ApplyPictureGalleryModuleButtons(GetDataPictureGalleryModuleId(PictureGalleryModuleList[PictureGalleryModuleList.Count - 1]), GetPictureGalleryName(PictureGalleryModuleList[PictureGalleryModuleList.Count - 1]) as string);

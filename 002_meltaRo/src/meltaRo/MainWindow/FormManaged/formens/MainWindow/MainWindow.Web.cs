@@ -26,7 +26,7 @@ namespace meltaRo
 
                     break;
                 case ElementBackModes.GradientColor:
-                    br.Background = (Brush)new LinearGradientBrush(WebList[i].GradientColor1, WebList[i].GradientColor2, 30);
+                    br.Background = new LinearGradientBrush(WebList[i].GradientColor1, WebList[i].GradientColor2, 30);
 
                     break;
                 case ElementBackModes.Picture:
