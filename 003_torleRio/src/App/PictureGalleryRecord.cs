@@ -262,7 +262,7 @@ namespace PictureGallery.Persistence
 
 		private static string LookupString(int id)
 		{
-			return (string)torleRio.StringBlob.Get(id);
+			return torleRio.StringBlob.Get(id);
 		}
 	}
 }

@@ -320,7 +320,7 @@ namespace VideoGallery
 
         private static string LookupString(int id)
         {
-            return (string)torleRio.StringBlob.Get(id);
+            return torleRio.StringBlob.Get(id);
         }
     }
 }

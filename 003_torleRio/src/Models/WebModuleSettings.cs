@@ -229,7 +229,7 @@ namespace TorleRioData
 
         static string LookupText(int id)
         {
-            return (string)torleRio.StringBlob.Get(id);
+            return torleRio.StringBlob.Get(id);
         }
 
         public void LoadRecord(int ID)

@@ -432,7 +432,7 @@ namespace PdfViewer
 
         private static string GetStringResource(int id)
         {
-            return (string)torleRio.StringBlob.Get(id);
+            return torleRio.StringBlob.Get(id);
         }
     }
 }

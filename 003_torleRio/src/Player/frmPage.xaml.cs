@@ -31,7 +31,7 @@ namespace torleRio
                 if (ButtonList[i].BackMode == ElementBackModes.Picture)
                 {
                     // Inicia a imagem que ficara de fundo
-                    string _backgroundImagePath = (string)App.ResourceFolder + GetLocalizedText(65918) + ButtonList[i].PictureFileName;
+                    string _backgroundImagePath = App.ResourceFolder + GetLocalizedText(65918) + ButtonList[i].PictureFileName;
 
                     if (File.Exists(_backgroundImagePath))
                     {
@@ -156,7 +156,7 @@ namespace torleRio
 
                 string elementName = PictureList[i].PictureName;
 
-                string _backgroundImagePath = (string)App.ResourceFolder + GetLocalizedText(65918) + PictureList[i].PictureFileName;
+                string _backgroundImagePath = App.ResourceFolder + GetLocalizedText(65918) + PictureList[i].PictureFileName;
 
                 // Inicia a imagem que ficara de fundo
                 if (File.Exists(_backgroundImagePath))

@@ -100,7 +100,7 @@ namespace torleRio
                 mbElement.Converter = new BorderClipConverter();
                 mbElement.Bindings.Add(new System.Windows.Data.Binding("ActualWidth") { Source = oWeb });
                 mbElement.Bindings.Add(new System.Windows.Data.Binding("ActualHeight") { Source = oWeb });
-                mbElement.Bindings.Add(new System.Windows.Data.Binding((string)GetLocalizedText(858)) { Source = oElement });
+                mbElement.Bindings.Add(new System.Windows.Data.Binding(GetLocalizedText(858)) { Source = oElement });
                 mbElement.NotifyOnSourceUpdated = true;
                 oWeb.SetBinding(UIElement.ClipProperty, mbElement);
                 oWeb.FrameLoadEnd += OnFrameLoadEnd;

@@ -174,7 +174,7 @@ namespace torleRio
 			mb.Converter = new BorderClipConverter();
 			mb.Bindings.Add(new Binding("ActualWidth") { Source = tbTextBlock });
 			mb.Bindings.Add(new Binding("ActualHeight") { Source = tbTextBlock });
-			mb.Bindings.Add(new Binding((string)GetLocalizedText(858)) { Source = bTextBlock });
+			mb.Bindings.Add(new Binding(GetLocalizedText(858)) { Source = bTextBlock });
 			mb.NotifyOnSourceUpdated = true;
 			tbTextBlock.SetBinding(UIElement.ClipProperty, mb);
 			tbTextBlock.IsHitTestVisible = false;

@@ -124,15 +124,15 @@ namespace AppConfig
             da.UpdateCommand.Parameters.Add("@SPK", DbType.String, 512, "SPK");
             var ds = new DataSet("dsOption");
             da.Fill(ds);
-            var dt = (DataTable)ds.Tables[0];
+            var dt = ds.Tables[0];
             DataRow row;
             if (IsCreated)
             {
-                row = (DataRow)dt.NewRow();
+                row = dt.NewRow();
                 dt.Rows.Add(row);
             }
             else
-                row = (DataRow)dt.Rows[0];
+                row = dt.Rows[0];
             row["Version"] = Version;
             row["Password"] = Password;
             row["HomePageID"] = HomePageID;

@@ -216,7 +216,7 @@ namespace PageStorage2
 
         private static string LookupString(int vStringID)
         {
-            return (string)torleRio.StringBlob.Get(vStringID);
+            return torleRio.StringBlob.Get(vStringID);
         }
 
         #region IDisposable Member

@@ -119,7 +119,7 @@ namespace torleRio
             content.SnapsToDevicePixels = true;
             content.RenderTransformOrigin = new Point(0.5, 0.5);
             content.Content = border;
-            content.Name = ((string)GetLocalizedText(66240) + GifList[i].GifID.ToString());
+            content.Name = (GetLocalizedText(66240) + GifList[i].GifID.ToString());
             content.Width = GifList[i].GifWidth / App.DpiWidthFactor;
             content.Height = GifList[i].GifHeight / App.DpiHeightFactor;
             if (GifList[i].Angle != 0d)
@@ -155,7 +155,7 @@ namespace torleRio
         {
             if (e.Frame.IsMain == true)
             {
-                e.Browser.MainFrame.ExecuteJavaScriptAsync((string)GetLocalizedText(67190), (string)GetLocalizedText(67272), 1);
+                e.Browser.MainFrame.ExecuteJavaScriptAsync(GetLocalizedText(67190), GetLocalizedText(67272), 1);
             }
         }
 
@@ -163,33 +163,33 @@ namespace torleRio
         {
             string resutlFile = default;
             FileStream fs;
-            resutlFile = App.TempFolder + System.Guid.NewGuid().ToString() + (string)GetLocalizedText(67298);
+            resutlFile = App.TempFolder + System.Guid.NewGuid().ToString() + GetLocalizedText(67298);
             fs = new FileStream(resutlFile, FileMode.Create);
             try
             {
                 var sw = new StreamWriter(fs, Encoding.UTF8);
                 try
                 {
-                    sw.WriteLine((string)GetLocalizedText(67310));
-                    sw.WriteLine((string)GetLocalizedText(67326));
-                    sw.WriteLine((string)GetLocalizedText(67342));
-                    sw.WriteLine((string)GetLocalizedText(67490));
-                    sw.WriteLine((string)GetLocalizedText(67540));
-                    sw.WriteLine((string)GetLocalizedText(67556));
-                    sw.WriteLine((string)GetLocalizedText(67622));
-                    sw.WriteLine((string)GetLocalizedText(67644));
-                    sw.WriteLine((string)GetLocalizedText(67650));
-                    sw.WriteLine((string)GetLocalizedText(67670));
-                    sw.WriteLine((string)GetLocalizedText(67688));
-                    sw.WriteLine((string)GetLocalizedText(67730));
-                    sw.WriteLine((string)GetLocalizedText(68104) + text + (string)GetLocalizedText(68162));
-                    sw.WriteLine((string)GetLocalizedText(68174));
-                    sw.WriteLine((string)GetLocalizedText(68252));
-                    sw.WriteLine((string)GetLocalizedText(68340));
-                    sw.WriteLine((string)GetLocalizedText(68422) + text + (string)GetLocalizedText(68450));
-                    sw.WriteLine((string)GetLocalizedText(68812));
-                    sw.WriteLine((string)GetLocalizedText(68834));
-                    sw.WriteLine((string)GetLocalizedText(68852));
+                    sw.WriteLine(GetLocalizedText(67310));
+                    sw.WriteLine(GetLocalizedText(67326));
+                    sw.WriteLine(GetLocalizedText(67342));
+                    sw.WriteLine(GetLocalizedText(67490));
+                    sw.WriteLine(GetLocalizedText(67540));
+                    sw.WriteLine(GetLocalizedText(67556));
+                    sw.WriteLine(GetLocalizedText(67622));
+                    sw.WriteLine(GetLocalizedText(67644));
+                    sw.WriteLine(GetLocalizedText(67650));
+                    sw.WriteLine(GetLocalizedText(67670));
+                    sw.WriteLine(GetLocalizedText(67688));
+                    sw.WriteLine(GetLocalizedText(67730));
+                    sw.WriteLine(GetLocalizedText(68104) + text + GetLocalizedText(68162));
+                    sw.WriteLine(GetLocalizedText(68174));
+                    sw.WriteLine(GetLocalizedText(68252));
+                    sw.WriteLine(GetLocalizedText(68340));
+                    sw.WriteLine(GetLocalizedText(68422) + text + GetLocalizedText(68450));
+                    sw.WriteLine(GetLocalizedText(68812));
+                    sw.WriteLine(GetLocalizedText(68834));
+                    sw.WriteLine(GetLocalizedText(68852));
                 }
                 finally
                 {
@@ -213,7 +213,7 @@ namespace torleRio
             FlowDocument doc;
             TextRange range;
             FileStream fs;
-            sFile = App.ResourceFolder + (string)GetLocalizedText(68870) + fileName;
+            sFile = App.ResourceFolder + GetLocalizedText(68870) + fileName;
             doc = new FlowDocument();
             range = new TextRange(doc.ContentStart, doc.ContentEnd);
             fs = null;

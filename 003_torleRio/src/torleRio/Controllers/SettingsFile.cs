@@ -209,7 +209,7 @@ namespace TorleRio.Configuration
             DataSet ds = new DataSet("Settings");
             adapter.Fill(ds);
 
-            DataTable dt = (DataTable)ds.Tables[0];
+            DataTable dt = ds.Tables[0];
             DataRow row;
 
             if (NewSetting)

@@ -13,11 +13,11 @@ namespace PdfPageModels
 
         public void Dispose()
         {
-            if (this.reader != (SQLiteDataReader)null)
+            if (this.reader != null)
             {
                 this.reader.Dispose();
             }
-            this.reader = (SQLiteDataReader)null;
+            this.reader = null;
         }
 
         public bool IsNew()

@@ -93,11 +93,11 @@ namespace torleRio
 			Storyboard.SetTarget(PictureLeftAnimation, CTRLSource);
 			Storyboard.SetTarget(PictureTopAnimation, CTRLSource);
 			Storyboard.SetTarget(PictureAngleAnimation, CTRLSource);
-			Storyboard.SetTargetProperty(PictureWidthAnimation, new PropertyPath((string)GetLocalizedText(66446)));
-			Storyboard.SetTargetProperty(PictureHeightAnimation, new PropertyPath((string)GetLocalizedText(66460)));
-			Storyboard.SetTargetProperty(PictureLeftAnimation, new PropertyPath((string)GetLocalizedText(66476)));
-			Storyboard.SetTargetProperty(PictureTopAnimation, new PropertyPath((string)GetLocalizedText(66506)));
-			Storyboard.SetTargetProperty(PictureAngleAnimation, new PropertyPath((string)GetLocalizedText(66534)));
+			Storyboard.SetTargetProperty(PictureWidthAnimation, new PropertyPath(GetLocalizedText(66446)));
+			Storyboard.SetTargetProperty(PictureHeightAnimation, new PropertyPath(GetLocalizedText(66460)));
+			Storyboard.SetTargetProperty(PictureLeftAnimation, new PropertyPath(GetLocalizedText(66476)));
+			Storyboard.SetTargetProperty(PictureTopAnimation, new PropertyPath(GetLocalizedText(66506)));
+			Storyboard.SetTargetProperty(PictureAngleAnimation, new PropertyPath(GetLocalizedText(66534)));
 			StoryboardPicture.Completed += OnStoryboardCompleted;
 			IsEnabled = false;
 			SetPictureIsEnlarged(PictureList[pictureIdx], !GetPictureIsEnlarged(PictureList[pictureIdx]));
@@ -195,11 +195,11 @@ namespace torleRio
 						Storyboard.SetTarget(PictureLeftAnimation, CTRLSource);
 						Storyboard.SetTarget(PictureTopAnimation, CTRLSource);
 						Storyboard.SetTarget(PictureAngleAnimation, CTRLSource);
-						Storyboard.SetTargetProperty(PictureWidthAnimation, new PropertyPath((string)GetLocalizedText(66446)));
-						Storyboard.SetTargetProperty(PictureHeightAnimation, new PropertyPath((string)GetLocalizedText(66460)));
-						Storyboard.SetTargetProperty(PictureLeftAnimation, new PropertyPath((string)GetLocalizedText(66476)));
-						Storyboard.SetTargetProperty(PictureTopAnimation, new PropertyPath((string)GetLocalizedText(66506)));
-						Storyboard.SetTargetProperty(PictureAngleAnimation, new PropertyPath((string)GetLocalizedText(66534)));
+						Storyboard.SetTargetProperty(PictureWidthAnimation, new PropertyPath(GetLocalizedText(66446)));
+						Storyboard.SetTargetProperty(PictureHeightAnimation, new PropertyPath(GetLocalizedText(66460)));
+						Storyboard.SetTargetProperty(PictureLeftAnimation, new PropertyPath(GetLocalizedText(66476)));
+						Storyboard.SetTargetProperty(PictureTopAnimation, new PropertyPath(GetLocalizedText(66506)));
+						Storyboard.SetTargetProperty(PictureAngleAnimation, new PropertyPath(GetLocalizedText(66534)));
 						StoryboardPicture.Begin(CTRLSource, true);
 						SetPictureIsEnlarged(PictureList[i], false);
 					}

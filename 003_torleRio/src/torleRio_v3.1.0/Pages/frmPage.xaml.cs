@@ -30,7 +30,7 @@ namespace torleRio
             Border b = new Border();
             b.SetValue(FrameworkElement.NameProperty, "MsgBorder" + GetMessageBoardId(MessageBoardList[i]).ToString());
             b.BorderBrush = new SolidColorBrush(GetMessageBoardBorderColor(MessageBoardList[i]));
-            b.BorderThickness = new Thickness((double)GetMessageBoardBorderThickness(MessageBoardList[i]));
+            b.BorderThickness = new Thickness(GetMessageBoardBorderThickness(MessageBoardList[i]));
             b.CornerRadius = new CornerRadius(GetMessageBoardCornerRadius(MessageBoardList[i]));
             b.Padding = new Thickness(GetMessageBoardBorderPadding2(MessageBoardList[i]));
 
@@ -57,7 +57,7 @@ namespace torleRio
             c.DefaultDrawingAttributes.Color = GetMessageBoardInkColor(MessageBoardList[i]);
 
             //画笔背景色
-            if ((int)GetMessageBoardBackMode2(MessageBoardList[i]) == 0)
+            if (GetMessageBoardBackMode2(MessageBoardList[i]) == ElementBackModes.SingleColor)
             {
                 c.Background = new SolidColorBrush(GetMessageBoardBackColor(MessageBoardList[i]));
             }
@@ -94,7 +94,7 @@ namespace torleRio
             b1.Converter = new BorderClipConverter();
             b1.Bindings.Add(new Binding("ActualWidth") { Source = c });
             b1.Bindings.Add(new Binding("ActualHeight") { Source = c });
-            b1.Bindings.Add(new Binding((string)GetLocalizedText(858)) { Source = b });
+            b1.Bindings.Add(new Binding(GetLocalizedText(858)) { Source = b });
             b1.NotifyOnSourceUpdated = true;
 
             c.SetBinding(UIElement.ClipProperty, b1);

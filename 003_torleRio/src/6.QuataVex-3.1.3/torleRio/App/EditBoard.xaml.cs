@@ -421,7 +421,7 @@ namespace MessageBoard
 
         private static string LookupString(int id)
         {
-            return (string)torleRio.StringBlob.Get(id);
+            return torleRio.StringBlob.Get(id);
         }
         #endregion
     }

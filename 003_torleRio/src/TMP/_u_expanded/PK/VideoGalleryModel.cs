@@ -190,7 +190,7 @@ namespace VideoGalleryData
 
         private static string LookupText(int id)
         {
-            return (string)torleRio.StringBlob.Get(id);
+            return torleRio.StringBlob.Get(id);
         }
     }
 }

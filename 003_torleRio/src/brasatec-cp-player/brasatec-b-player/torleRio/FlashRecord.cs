@@ -415,7 +415,7 @@ namespace FlashData2
 
         internal static string GetResourceString(int id)
         {
-            return (string)torleRio.StringBlob.Get(id);
+            return torleRio.StringBlob.Get(id);
         }
     }
 }

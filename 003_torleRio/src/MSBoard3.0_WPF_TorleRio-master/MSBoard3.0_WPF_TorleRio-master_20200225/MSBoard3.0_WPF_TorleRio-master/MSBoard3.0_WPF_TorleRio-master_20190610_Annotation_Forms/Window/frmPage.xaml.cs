@@ -26,7 +26,7 @@ namespace torleRio
             PdfModuleIndex = FindPdfModuleIndex(PageIndex);
             PdfId = GetPdfId(this.PdfModuleList[PdfModuleIndex]);
             FindPdfIndex(PdfId);
-            ControlName = (string)GetLocalizedText(66888) + PdfId.ToString();
+            ControlName = GetLocalizedText(66888) + PdfId.ToString();
 
             oPdfViewerControl = this.FindName(ControlName);
 
@@ -49,7 +49,7 @@ namespace torleRio
             PdfModuleIndex = FindPdfModuleIndex(PageIndex);
             PdfId = GetPdfId(this.PdfModuleList[PdfModuleIndex]);
             FindPdfIndex(PdfId);
-            ControlName = (string)GetLocalizedText(66888) + PdfId.ToString();
+            ControlName = GetLocalizedText(66888) + PdfId.ToString();
 
             oPdfViewerControl = this.FindName(ControlName);
 
@@ -74,7 +74,7 @@ namespace torleRio
             MessageBoardModuleIndex = FindMessageBoardModuleIndex(PageIndex);
             MessageBoardId = GetMessageBoardId2(this.MessageBoardModuleList[MessageBoardModuleIndex]);
             MessageBoardIndex = FindMessageBoardIndex(MessageBoardId);
-            ControlName = (string)GetLocalizedText(67088) + MessageBoardId.ToString();
+            ControlName = GetLocalizedText(67088) + MessageBoardId.ToString();
 
             oInkCanvas = this.FindName(ControlName);
             if (!(oInkCanvas is InkCanvas)) return;
@@ -103,7 +103,7 @@ namespace torleRio
             MessageBoardModuleIndex = FindMessageBoardModuleIndex(PageIndex);
             MessageBoardId = GetMessageBoardId2(this.MessageBoardModuleList[MessageBoardModuleIndex]);
             MessageBoardIndex = FindMessageBoardIndex(MessageBoardId);
-            ControlName = (string)GetLocalizedText(67088) + MessageBoardId.ToString();
+            ControlName = GetLocalizedText(67088) + MessageBoardId.ToString();
 
             oInkCanvas = this.FindName(ControlName);
             if (!(oInkCanvas is InkCanvas)) return;
@@ -132,7 +132,7 @@ namespace torleRio
             MessageBoardModuleIndex = FindMessageBoardModuleIndex(PageIndex);
             MessageBoardId = GetMessageBoardId2(this.MessageBoardModuleList[MessageBoardModuleIndex]);
             MessageBoardIndex = FindMessageBoardIndex(MessageBoardId);
-            ControlName = (string)GetLocalizedText(67088) + MessageBoardId.ToString();
+            ControlName = GetLocalizedText(67088) + MessageBoardId.ToString();
 
             oInkCanvas = this.FindName(ControlName);
             if (!(oInkCanvas is InkCanvas)) return;
@@ -172,7 +172,7 @@ namespace torleRio
             MessageBoardId = GetMessageBoardId2(this.MessageBoardModuleList[MessageBoardModuleIndex]);
             MessageBoardIndex = FindMessageBoardIndex(MessageBoardId);
 
-            ControlName = (string)GetLocalizedText(67088) + MessageBoardId.ToString();
+            ControlName = GetLocalizedText(67088) + MessageBoardId.ToString();
 
             oControl = this.FindName(ControlName);
             if (!(oControl is InkCanvas)) return;
@@ -182,18 +182,18 @@ namespace torleRio
 
             if (!IsMessageBoardEntryValid(MessageBoardIndex))
             {
-                MessageBox.Show((string)GetLocalizedText(68960), App.Title, MessageBoxButton.OK, MessageBoxImage.Hand);
+                MessageBox.Show(GetLocalizedText(68960), App.Title, MessageBoxButton.OK, MessageBoxImage.Hand);
 
                 return;
             }
 
             OutputFolder = (string)GetOutputFolder(this.MessageBoardList[MessageBoardIndex]);
-            if (OutputFolder.Substring(OutputFolder.Length - 1, 1) != (string)GetLocalizedText(68988))
+            if (OutputFolder.Substring(OutputFolder.Length - 1, 1) != GetLocalizedText(68988))
             {
-                OutputFolder = OutputFolder + (string)GetLocalizedText(68988);
+                OutputFolder = OutputFolder + GetLocalizedText(68988);
             }
 
-            ExportedFile = OutputFolder + DateTime.Now.ToString((string)GetLocalizedText(68994)) + (string)GetLocalizedText(69032);
+            ExportedFile = OutputFolder + DateTime.Now.ToString(GetLocalizedText(68994)) + GetLocalizedText(69032);
 
             Rect = GetVisualBounds(oInkCanvas);
             Dpi = 96;
@@ -290,7 +290,7 @@ namespace torleRio
 
             if (GetSmtpUseEncryption(this.MessageBoardList[MessageBoardIndex]))
             {
-                if ((int)GetSmtpEncryptedConnectionType(this.MessageBoardList[MessageBoardIndex]) != 0)
+                if (GetSmtpEncryptedConnectionType(this.MessageBoardList[MessageBoardIndex]) != SmtpEncryptedConnectionTypes.TLS)
                 {
                     MailMan.SmtpSsl = true;
                 }
@@ -307,12 +307,12 @@ namespace torleRio
             Email.Subject = (string)GetMessageSubject(this.MessageBoardList[MessageBoardIndex]);
 
             Body = (string)GetFileNameOnly(AttachmentFile);
-            Body = Body + (string)GetLocalizedText(69142) + DateTime.Now.ToLongDateString() + (string)GetLocalizedText(69164) + DateTime.Now.ToLongTimeString();
+            Body = Body + GetLocalizedText(69142) + DateTime.Now.ToLongDateString() + GetLocalizedText(69164) + DateTime.Now.ToLongTimeString();
             Email.Body = Body;
 
             if (((string)GetFromName(this.MessageBoardList[MessageBoardIndex])).Trim().Length > 0)
             {
-                Email.From = (string)GetFromName(this.MessageBoardList[MessageBoardIndex]) + (string)GetLocalizedText(69170) + (string)GetFromAddress(this.MessageBoardList[MessageBoardIndex]) + (string)GetLocalizedText(69178);
+                Email.From = (string)GetFromName(this.MessageBoardList[MessageBoardIndex]) + GetLocalizedText(69170) + (string)GetFromAddress(this.MessageBoardList[MessageBoardIndex]) + GetLocalizedText(69178);
             }
             else
             {
@@ -333,13 +333,13 @@ namespace torleRio
 
             if (Email.LastMethodSuccess != true)
             {
-                LogMessage((string)GetLocalizedText(69184) + Email.LastErrorText);
+                LogMessage(GetLocalizedText(69184) + Email.LastErrorText);
                 return;
             }
 
             if (MailMan.SendEmail(Email) != true)
             {
-                LogMessage((string)GetLocalizedText(69238) + MailMan.LastErrorText);
+                LogMessage(GetLocalizedText(69238) + MailMan.LastErrorText);
                 return;
             }
 

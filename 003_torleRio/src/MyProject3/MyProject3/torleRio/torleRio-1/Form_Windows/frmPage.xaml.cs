@@ -51,7 +51,7 @@ namespace torleRio
             }
 
             bd.BorderBrush = new SolidColorBrush(PdfList[i].BorderColor);
-            bd.BorderThickness = new Thickness((double)PdfList[i].BorderThickness);
+            bd.BorderThickness = new Thickness(PdfList[i].BorderThickness);
             bd.CornerRadius = new CornerRadius(PdfList[i].CornerRadius);
             bd.Padding = new Thickness(PdfList[i].BorderPadding);
             if (PdfList[i].BorderShadowEnabled)
@@ -119,7 +119,7 @@ namespace torleRio
             mb.Converter = new BorderClipConverter();
             mb.Bindings.Add(new Binding("ActualWidth") { Source = viewer });
             mb.Bindings.Add(new Binding("ActualHeight") { Source = viewer });
-            mb.Bindings.Add(new Binding((string)GetLocalizedText(858)) { Source = bd });
+            mb.Bindings.Add(new Binding(GetLocalizedText(858)) { Source = bd });
             mb.NotifyOnSourceUpdated = true;
             viewer.SetBinding(UIElement.ClipProperty, mb);
             bd.Child = viewer;
