@@ -27,7 +27,7 @@ namespace meltaRo
             }
 
             double deltaWidth = newWidth - oldWidth;
-            SetCanvasTop2(designerItem, GetCanvasTop(designerItem) + deltaWidth * ComputeSine(angle) - myPoint.X * deltaWidth * ComputeSine(angle));
+            SetCanvasTop(designerItem, GetCanvasTop(designerItem) + deltaWidth * ComputeSine(angle) - myPoint.X * deltaWidth * ComputeSine(angle));
             SetCanvasLeft(designerItem, GetCanvasLeft(designerItem) - deltaWidth * myPoint.X * (1 - ComputeCosine(angle)));
             SetElementWidth(designerItem, GetElementWidth(designerItem) + deltaWidth);
         }
@@ -48,7 +48,7 @@ namespace meltaRo
             }
 
             double deltaHeight = newHeight - oldHeight;
-            SetCanvasTop2(designerItem, GetCanvasTop(designerItem) - myPoint.Y * deltaHeight * (1 - ComputeCosine(-angle)));
+            SetCanvasTop(designerItem, GetCanvasTop(designerItem) - myPoint.Y * deltaHeight * (1 - ComputeCosine(-angle)));
             SetCanvasLeft(designerItem, GetCanvasLeft(designerItem) + deltaHeight * myPoint.Y * ComputeSine(-angle));
             SetElementHeight(designerItem, GetElementHeight(designerItem) + deltaHeight);
         }

@@ -141,7 +141,7 @@ namespace meltaRo
                 SetWebBorderShadowDepth(webData, GetWebBorderShadowDepth(WebList[webIdx]));
                 SetWebBorderShadowDirection(webData, GetWebBorderShadowDirection(WebList[webIdx]));
                 SetWebBorderShadowOpacity(webData, GetWebBorderShadowOpacity(WebList[webIdx]));
-                SetWebBorderShadowColor2(webData, GetWebBorderShadowColor(WebList[webIdx]).ToString());
+                SetWebBorderShadowColor(webData, GetWebBorderShadowColor(WebList[webIdx]).ToString());
                 SetWebLeft(webData, (int)GetWebLeft(WebList[webIdx]));
                 SetWebTop(webData, (int)GetWebTop(WebList[webIdx]));
                 SetWebWidth(webData, (int)GetWebWidth(WebList[webIdx]));
@@ -215,7 +215,7 @@ namespace meltaRo
                 SetFlashBorderShadowDepth(flashData, GetFlashBorderShadowDepth(FlashList[flashIdx]));
                 SetFlashBorderShadowDirection(flashData, GetFlashBorderShadowDirection(FlashList[flashIdx]));
                 SetFlashBorderShadowOpacity(flashData, GetFlashBorderShadowOpacity(FlashList[flashIdx]));
-                SetFlashBorderShadowColor2(flashData, GetFlashBorderShadowColor(FlashList[flashIdx]).ToString());
+                SetFlashBorderShadowColor(flashData, GetFlashBorderShadowColor(FlashList[flashIdx]).ToString());
                 SetFlashBorderPadding(flashData, GetFlashBorderPadding(FlashList[flashIdx]));
                 SetFlashLeft(flashData, (int)GetFlashLeft(FlashList[flashIdx]));
                 SetFlashTop(flashData, (int)GetFlashTop(FlashList[flashIdx]));

@@ -125,38 +125,38 @@ namespace meltaRo
 
 			DoAddButton(x, y);
 			SetButtonText(GetButtonCount(ButtonList) - 1, DecryptString(84508));
-			SetWebModuleDataButton1Id(WebModuleList[GetWebModuleCount(WebModuleList) - 1], GetButtonId(ButtonList[GetButtonCount(ButtonList) - 1]));
+			SetWebModuleHomeButtonId(WebModuleList[GetWebModuleCount(WebModuleList) - 1], GetButtonId(ButtonList[GetButtonCount(ButtonList) - 1]));
 
 			x += GetButtonWidth(ButtonList[GetButtonCount(ButtonList) - 1]) + 20;
 			DoAddButton(x, y);
 			SetButtonText(GetButtonCount(ButtonList) - 1, DecryptString(114894));
-			SetWebModuleDataButton2Id(WebModuleList[GetWebModuleCount(WebModuleList) - 1], GetButtonId(ButtonList[GetButtonCount(ButtonList) - 1]));
+			SetWebModuleGoBackButtonId(WebModuleList[GetWebModuleCount(WebModuleList) - 1], GetButtonId(ButtonList[GetButtonCount(ButtonList) - 1]));
 
 			x += GetButtonWidth(ButtonList[GetButtonCount(ButtonList) - 1]) + 20;
 			DoAddButton(x, y);
 			SetButtonText(GetButtonCount(ButtonList) - 1, DecryptString(114902));
-			SetWebModuleDataButton3Id(WebModuleList[GetWebModuleCount(WebModuleList) - 1], GetButtonId(ButtonList[GetButtonCount(ButtonList) - 1]));
+			SetWebModuleGoForwardButtonId(WebModuleList[GetWebModuleCount(WebModuleList) - 1], GetButtonId(ButtonList[GetButtonCount(ButtonList) - 1]));
 
 			x += GetButtonWidth(ButtonList[GetButtonCount(ButtonList) - 1]) + 20;
 			DoAddButton(x, y);
 			SetButtonText(GetButtonCount(ButtonList) - 1, DecryptString(114910));
-			SetWebModuleDataButton4Id(WebModuleList[GetWebModuleCount(WebModuleList) - 1], GetButtonId(ButtonList[GetButtonCount(ButtonList) - 1]));
+			SetWebModuleRefreshButtonId(WebModuleList[GetWebModuleCount(WebModuleList) - 1], GetButtonId(ButtonList[GetButtonCount(ButtonList) - 1]));
 
 			x = GetButtonLeft(ButtonList[GetButtonCount(ButtonList) - 4]);
 			y += GetButtonHeight(ButtonList[GetButtonCount(ButtonList) - 1]) + 20;
 			DoAddButton(x, y);
 			SetButtonText(GetButtonCount(ButtonList) - 1, DecryptString(114918));
-			SetWebModuleDataButton5Id(WebModuleList[GetWebModuleCount(WebModuleList) - 1], GetButtonId(ButtonList[GetButtonCount(ButtonList) - 1]));
+			SetWebModuleScrollUpButtonId(WebModuleList[GetWebModuleCount(WebModuleList) - 1], GetButtonId(ButtonList[GetButtonCount(ButtonList) - 1]));
 
 			x += GetButtonWidth(ButtonList[GetButtonCount(ButtonList) - 1]) + 20;
 			DoAddButton(x, y);
 			SetButtonText(GetButtonCount(ButtonList) - 1, DecryptString(114926));
-			SetWebModuleDataButton6Id(WebModuleList[GetWebModuleCount(WebModuleList) - 1], GetButtonId(ButtonList[GetButtonCount(ButtonList) - 1]));
+			SetWebModuleScrollDownButtonId(WebModuleList[GetWebModuleCount(WebModuleList) - 1], GetButtonId(ButtonList[GetButtonCount(ButtonList) - 1]));
 
 			x += GetButtonWidth(ButtonList[GetButtonCount(ButtonList) - 1]) + 20;
 			DoAddButton(x, y);
 			SetButtonText(GetButtonCount(ButtonList) - 1, DecryptString(114934));
-			SetWebModuleDataButton7Id(WebModuleList[GetWebModuleCount(WebModuleList) - 1], GetButtonId(ButtonList[GetButtonCount(ButtonList) - 1]));
+			SetWebModuleKeyboardButtonId(WebModuleList[GetWebModuleCount(WebModuleList) - 1], GetButtonId(ButtonList[GetButtonCount(ButtonList) - 1]));
 
 			ApplyWebModuleButtons(GetWebModuleId(WebModuleList[GetWebModuleCount(WebModuleList) - 1]), (string)GetWebModuleName(WebModuleList[GetWebModuleCount(WebModuleList) - 1]));
 

@@ -131,42 +131,42 @@ namespace meltaRo
             return ((ButtonBuilding.ButtonRecord)e).PageID;
         }
 
-        internal static int GetButtonType2(object e)
+        internal static int GetButtonRecordType(object e)
         {
             return ((ButtonBuilding.ButtonRecord)e).ButtonType;
         }
 
-        internal static object GetButtonValue1(object e)
+        internal static object GetButtonRecordPictureFileName(object e)
         {
             return ((ButtonBuilding.ButtonRecord)e).PictureFileName;
         }
 
-        internal static int GetButtonValue2(object e)
+        internal static int GetButtonRecordLeft(object e)
         {
             return ((ButtonBuilding.ButtonRecord)e).ButtonLeft;
         }
 
-        internal static int GetButtonValue3(object e)
+        internal static int GetButtonRecordTop(object e)
         {
             return ((ButtonBuilding.ButtonRecord)e).ButtonTop;
         }
 
-        internal static int GetButtonValue4(object e)
+        internal static int GetButtonRecordWidth(object e)
         {
             return ((ButtonBuilding.ButtonRecord)e).ButtonWidth;
         }
 
-        internal static int GetButtonValue5(object e)
+        internal static int GetButtonRecordHeight(object e)
         {
             return ((ButtonBuilding.ButtonRecord)e).ButtonHeight;
         }
 
-        internal static double GetButtonValue6(object e)
+        internal static double GetButtonRecordAngle(object e)
         {
             return ((ButtonBuilding.ButtonRecord)e).Angle;
         }
 
-        internal static int GetButtonValue7(object e)
+        internal static int GetButtonRecordTransitionID(object e)
         {
             return ((ButtonBuilding.ButtonRecord)e).TransitionID;
         }
@@ -321,7 +321,7 @@ namespace meltaRo
             ((FlashPageStore.FlashPage)e).BorderShadowBlurRadius = o;
         }
 
-        internal static void SetFlashBorderShadowColor2(object e, object o)
+        internal static void SetFlashBorderShadowColor(object e, object o)
         {
             ((FlashPageStore.FlashPage)e).BorderShadowColor = (string)o;
         }
@@ -421,7 +421,7 @@ namespace meltaRo
             return ((FolderCounting.PageRecord)e).PageID;
         }
 
-        internal static object GetPageName2(object e)
+        internal static object GetPageRecordName(object e)
         {
             return ((FolderCounting.PageRecord)e).PageName;
         }
@@ -432,11 +432,6 @@ namespace meltaRo
         }
 
         internal static void SetPageBackImage(object e, object o)
-        {
-            ((FolderCounting.PageRecord)e).PictureFileName = (string)o;
-        }
-
-        internal static void zibpAKNF7lOrtadk4SO(object e, object o)
         {
             ((FolderCounting.PageRecord)e).PictureFileName = (string)o;
         }
@@ -681,52 +676,52 @@ namespace meltaRo
             return ((PictureBuilding.PictureRecord)e).BorderShadowOpacity;
         }
 
-        internal static object GetPictureValue1(object e)
+        internal static object GetPictureRecordFileName(object e)
         {
             return ((PictureBuilding.PictureRecord)e).PictureFileName;
         }
 
-        internal static int GetPictureValue10(object e)
+        internal static int GetPictureRecordTransitionID(object e)
         {
             return ((PictureBuilding.PictureRecord)e).TransitionID;
         }
 
-        internal static double GetPictureValue2(object e)
+        internal static double GetPictureRecordLeft(object e)
         {
             return ((PictureBuilding.PictureRecord)e).PictureLeft;
         }
 
-        internal static double GetPictureValue3(object e)
+        internal static double GetPictureRecordTop(object e)
         {
             return ((PictureBuilding.PictureRecord)e).PictureTop;
         }
 
-        internal static double GetPictureValue4(object e)
+        internal static double GetPictureRecordWidth(object e)
         {
             return ((PictureBuilding.PictureRecord)e).PictureWidth;
         }
 
-        internal static double GetPictureValue5(object e)
+        internal static double GetPictureRecordHeight(object e)
         {
             return ((PictureBuilding.PictureRecord)e).PictureHeight;
         }
 
-        internal static double GetPictureValue6(object e)
+        internal static double GetPictureRecordAngle(object e)
         {
             return ((PictureBuilding.PictureRecord)e).Angle;
         }
 
-        internal static bool GetPictureValue7(object e)
+        internal static bool GetPictureRecordEnlargeEnabled(object e)
         {
             return ((PictureBuilding.PictureRecord)e).EnlargeEnabled;
         }
 
-        internal static double GetPictureValue8(object e)
+        internal static double GetPictureRecordEnlargeScale(object e)
         {
             return ((PictureBuilding.PictureRecord)e).EnlargeScale;
         }
 
-        internal static int GetPictureValue9(object e)
+        internal static int GetPictureRecordEnlargeAnimationDuration(object e)
         {
             return ((PictureBuilding.PictureRecord)e).EnlargeAnimationDuration;
         }
@@ -781,7 +776,7 @@ namespace meltaRo
             ((PictureGalleryData.PictureGalleryItem)e).PictureOrder = o;
         }
 
-        internal static void SetPictureItemPageId2(object e, int o)
+        internal static void SetPictureGalleryItemPageId(object e, int o)
         {
             ((PictureGalleryData.PictureGalleryItem)e).PageID = o;
         }
@@ -796,157 +791,157 @@ namespace meltaRo
             return e.BackMode;
         }
 
-        internal static object GetTextBlockColor1(object e)
+        internal static object GetTextBlockRecordBackColor(object e)
         {
             return ((SqliteTextBlocks.TextBlockRecord)e).BackColor;
         }
 
-        internal static object GetTextBlockColor2(object e)
+        internal static object GetTextBlockRecordGradientColor1(object e)
         {
             return ((SqliteTextBlocks.TextBlockRecord)e).GradientColor1;
         }
 
-        internal static object GetTextBlockColor3(object e)
+        internal static object GetTextBlockRecordGradientColor2(object e)
         {
             return ((SqliteTextBlocks.TextBlockRecord)e).GradientColor2;
         }
 
-        internal static object GetTextBlockColor4(object e)
+        internal static object GetTextBlockRecordBorderColor(object e)
         {
             return ((SqliteTextBlocks.TextBlockRecord)e).BorderColor;
         }
 
-        internal static object GetTextBlockColor5(object e)
+        internal static object GetTextBlockRecordBorderShadowColor(object e)
         {
             return ((SqliteTextBlocks.TextBlockRecord)e).BorderShadowColor;
         }
 
-        internal static object GetTextBlockColor6(object e)
+        internal static object GetTextBlockRecordTextShadowColor(object e)
         {
             return ((SqliteTextBlocks.TextBlockRecord)e).TextShadowColor;
         }
 
-        internal static int GetTextBlockValue1(object e)
+        internal static int GetTextBlockRecordId(object e)
         {
             return ((SqliteTextBlocks.TextBlockRecord)e).TextBlockID;
         }
 
-        internal static double GetTextBlockValue10(object e)
+        internal static double GetTextBlockRecordBorderShadowDepth(object e)
         {
             return ((SqliteTextBlocks.TextBlockRecord)e).BorderShadowDepth;
         }
 
-        internal static double GetTextBlockValue11(object e)
+        internal static double GetTextBlockRecordBorderShadowDirection(object e)
         {
             return ((SqliteTextBlocks.TextBlockRecord)e).BorderShadowDirection;
         }
 
-        internal static double GetTextBlockValue12(object e)
+        internal static double GetTextBlockRecordBorderShadowOpacity(object e)
         {
             return ((SqliteTextBlocks.TextBlockRecord)e).BorderShadowOpacity;
         }
 
-        internal static object GetTextBlockValue13(object e)
+        internal static object GetTextBlockRecordRtfFileName(object e)
         {
             return ((SqliteTextBlocks.TextBlockRecord)e).RtfFileName;
         }
 
-        internal static double GetTextBlockValue14(object e)
+        internal static double GetTextBlockRecordLineHeight(object e)
         {
             return ((SqliteTextBlocks.TextBlockRecord)e).LineHeight;
         }
 
-        internal static bool GetTextBlockValue15(object e)
+        internal static bool GetTextBlockRecordTextShadowEnabled(object e)
         {
             return ((SqliteTextBlocks.TextBlockRecord)e).TextShadowEnabled;
         }
 
-        internal static double GetTextBlockValue16(object e)
+        internal static double GetTextBlockRecordTextShadowBlurRadius(object e)
         {
             return ((SqliteTextBlocks.TextBlockRecord)e).TextShadowBlurRadius;
         }
 
-        internal static double GetTextBlockValue17(object e)
+        internal static double GetTextBlockRecordTextShadowDepth(object e)
         {
             return ((SqliteTextBlocks.TextBlockRecord)e).TextShadowDepth;
         }
 
-        internal static double GetTextBlockValue18(object e)
+        internal static double GetTextBlockRecordTextShadowDirection(object e)
         {
             return ((SqliteTextBlocks.TextBlockRecord)e).TextShadowDirection;
         }
 
-        internal static double GetTextBlockValue19(object e)
+        internal static double GetTextBlockRecordTextShadowOpacity(object e)
         {
             return ((SqliteTextBlocks.TextBlockRecord)e).TextShadowOpacity;
         }
 
-        internal static object GetTextBlockValue2(object e)
+        internal static object GetTextBlockRecordName(object e)
         {
             return ((SqliteTextBlocks.TextBlockRecord)e).TextBlockName;
         }
 
-        internal static int GetTextBlockValue20(object e)
+        internal static int GetTextBlockRecordLeft(object e)
         {
             return ((SqliteTextBlocks.TextBlockRecord)e).TextBlockLeft;
         }
 
-        internal static int GetTextBlockValue21(object e)
+        internal static int GetTextBlockRecordTop(object e)
         {
             return ((SqliteTextBlocks.TextBlockRecord)e).TextBlockTop;
         }
 
-        internal static int GetTextBlockValue22(object e)
+        internal static int GetTextBlockRecordWidth(object e)
         {
             return ((SqliteTextBlocks.TextBlockRecord)e).TextBlockWidth;
         }
 
-        internal static int GetTextBlockValue23(object e)
+        internal static int GetTextBlockRecordHeight(object e)
         {
             return ((SqliteTextBlocks.TextBlockRecord)e).TextBlockHeight;
         }
 
-        internal static double GetTextBlockValue24(object e)
+        internal static double GetTextBlockRecordAngle(object e)
         {
             return ((SqliteTextBlocks.TextBlockRecord)e).Angle;
         }
 
-        internal static int GetTextBlockValue25(object e)
+        internal static int GetTextBlockRecordTransitionID(object e)
         {
             return ((SqliteTextBlocks.TextBlockRecord)e).TransitionID;
         }
 
-        internal static int GetTextBlockValue3(object e)
+        internal static int GetTextBlockRecordPageID(object e)
         {
             return ((SqliteTextBlocks.TextBlockRecord)e).PageID;
         }
 
-        internal static object GetTextBlockValue4(object e)
+        internal static object GetTextBlockRecordPictureFileName(object e)
         {
             return ((SqliteTextBlocks.TextBlockRecord)e).PictureFileName;
         }
 
-        internal static int GetTextBlockValue5(object e)
+        internal static int GetTextBlockRecordBorderThickness(object e)
         {
             return ((SqliteTextBlocks.TextBlockRecord)e).BorderThickness;
         }
 
-        internal static double GetTextBlockValue6(object e)
+        internal static double GetTextBlockRecordCornerRadius(object e)
         {
             return ((SqliteTextBlocks.TextBlockRecord)e).CornerRadius;
         }
 
-        internal static double GetTextBlockValue7(object e)
+        internal static double GetTextBlockRecordBorderPadding(object e)
         {
             return ((SqliteTextBlocks.TextBlockRecord)e).BorderPadding;
         }
 
-        internal static bool GetTextBlockValue8(object e)
+        internal static bool GetTextBlockRecordBorderShadowEnabled(object e)
         {
             return ((SqliteTextBlocks.TextBlockRecord)e).BorderShadowEnabled;
         }
 
-        internal static double GetTextBlockValue9(object e)
+        internal static double GetTextBlockRecordBorderShadowBlurRadius(object e)
         {
             return ((SqliteTextBlocks.TextBlockRecord)e).BorderShadowBlurRadius;
         }
@@ -986,7 +981,7 @@ namespace meltaRo
             ((VideoGallery.VideoGalleryEntry)e).CloseReaderIfOpen();
         }
 
-        internal static void SetVideoGalleryModuleId2(object e, int o)
+        internal static void SetVideoItemModuleId(object e, int o)
         {
             ((VideoGallery.VideoGalleryEntry)e).VideoGalleryModuleID = o;
         }
@@ -1111,7 +1106,7 @@ namespace meltaRo
             ((WebModels.PageSettingsRecord)e).BorderShadowBlurRadius = o;
         }
 
-        internal static void SetWebBorderShadowColor2(object e, object o)
+        internal static void SetWebBorderShadowColor(object e, object o)
         {
             ((WebModels.PageSettingsRecord)e).BorderShadowColor = (string)o;
         }
@@ -1216,42 +1211,42 @@ namespace meltaRo
             return ((WebModuleStorage.WebModuleRecord)e).WebModuleTop;
         }
 
-        internal static int GetModuleRecordValue10(object e)
+        internal static int GetModuleRecordRefreshButtonId(object e)
         {
             return ((WebModuleStorage.WebModuleRecord)e).RefreshButtonID;
         }
 
-        internal static int GetModuleRecordValue11(object e)
+        internal static int GetModuleRecordScrollUpButtonId(object e)
         {
             return ((WebModuleStorage.WebModuleRecord)e).ScrollUpButtonID;
         }
 
-        internal static int GetModuleRecordValue12(object e)
+        internal static int GetModuleRecordScrollDownButtonId(object e)
         {
             return ((WebModuleStorage.WebModuleRecord)e).ScrollDownButtonID;
         }
 
-        internal static int GetModuleRecordValue13(object e)
+        internal static int GetModuleRecordKeyboardButtonId(object e)
         {
             return ((WebModuleStorage.WebModuleRecord)e).KeyboardButtonID;
         }
 
-        internal static int GetModuleRecordValue14(object e)
+        internal static int GetModuleRecordTransitionId(object e)
         {
             return ((WebModuleStorage.WebModuleRecord)e).TransitionID;
         }
 
-        internal static int GetModuleRecordValue7(object e)
+        internal static int GetModuleRecordHomeButtonId(object e)
         {
             return ((WebModuleStorage.WebModuleRecord)e).HomeButtonID;
         }
 
-        internal static int GetModuleRecordValue8(object e)
+        internal static int GetModuleRecordGoBackButtonId(object e)
         {
             return ((WebModuleStorage.WebModuleRecord)e).GoBackButtonID;
         }
 
-        internal static int GetModuleRecordValue9(object e)
+        internal static int GetModuleRecordGoForwardButtonId(object e)
         {
             return ((WebModuleStorage.WebModuleRecord)e).GoForwardButtonID;
         }
@@ -1269,11 +1264,6 @@ namespace meltaRo
         internal static void SetWebModuleTrigger(object e, int o)
         {
             ((WebModuleStorage.WebModuleRecord)e).OpenPageReader(o);
-        }
-
-        internal static void FjmBOnvrkLnXKMEPRYR(object e, bool o)
-        {
-            ((ButtonData)e).Enabled = o;
         }
 
         internal static double GetButtonAngle(object e)
@@ -1406,21 +1396,6 @@ namespace meltaRo
             return ((ButtonData)e).ButtonWidth;
         }
 
-        internal static void N4JJoZvX2LEo5aK6yQM(object e, double o)
-        {
-            ((ButtonData)e).ButtonLeft = o;
-        }
-
-        internal static void NBK0qwvlOjYcyqlxuRD(object e, double o)
-        {
-            ((ButtonData)e).ButtonWidth = o;
-        }
-
-        internal static void NM9pVUv7ie9aK7mJJYf(object e, int o)
-        {
-            ((ButtonData)e).TransitionID = o;
-        }
-
         internal static void SetBackColor(object e, Color o)
         {
             ((ButtonData)e).BackColor = o;
@@ -1521,37 +1496,27 @@ namespace meltaRo
             ((ButtonData)e).ButtonType = o;
         }
 
-        internal static void SetButtonValue1(object e, object o)
+        internal static void SetButtonDataPictureFileName(object e, object o)
         {
             ((ButtonData)e).PictureFileName = (string)o;
         }
 
-        internal static void SetButtonValue2(object e, double o)
-        {
-            ((ButtonData)e).ButtonLeft = o;
-        }
-
-        internal static void SetButtonValue3(object e, double o)
-        {
-            ((ButtonData)e).ButtonTop = o;
-        }
-
-        internal static void SetButtonValue4(object e, double o)
+        internal static void SetButtonDataWidth(object e, double o)
         {
             ((ButtonData)e).ButtonWidth = o;
         }
 
-        internal static void SetButtonValue5(object e, double o)
+        internal static void SetButtonDataHeight(object e, double o)
         {
             ((ButtonData)e).ButtonHeight = o;
         }
 
-        internal static void SetButtonValue6(object e, double o)
+        internal static void SetButtonDataAngle(object e, double o)
         {
             ((ButtonData)e).Angle = o;
         }
 
-        internal static void SetButtonValue7(object e, int o)
+        internal static void SetButtonDataTransitionID(object e, int o)
         {
             ((ButtonData)e).TransitionID = o;
         }
@@ -1644,51 +1609,6 @@ namespace meltaRo
         internal static void SetTextShadowOpacity(object e, double o)
         {
             ((ButtonData)e).TextShadowOpacity = o;
-        }
-
-        internal static void YN8T34v3hgD4J3JJVQ0(object e, double o)
-        {
-            ((ButtonData)e).ButtonTop = o;
-        }
-
-        internal static object fKs6APA1F4Qn416FRNi(object e)
-        {
-            return ((ButtonData)e).ButtonName;
-        }
-
-        internal static void m1N3SlvWb2mtws9fDvB(object e, double o)
-        {
-            ((ButtonData)e).ButtonHeight = o;
-        }
-
-        internal static void nyj8ynv0Zut8GhqRwsP(object e, Color o)
-        {
-            ((ButtonData)e).TextShadowColor = o;
-        }
-
-        internal static void ocT6LGvQ5VUC1kVqIE4(object e, object o)
-        {
-            ((ButtonData)e).PictureFileName = (string)o;
-        }
-
-        internal static void poNojCvqSLSp06spNUl(object e, double o)
-        {
-            ((ButtonData)e).TextShadowOpacity = o;
-        }
-
-        internal static void s6IHDkvDj4yeM7sEIuw(object e, double o)
-        {
-            ((ButtonData)e).TextShadowDepth = o;
-        }
-
-        internal static void ssVKyyvfSZ0hZd3eugp(object e, double o)
-        {
-            ((ButtonData)e).TextShadowDirection = o;
-        }
-
-        internal static void z1cLCkvh1MlmZu9yhXs(object e, double o)
-        {
-            ((ButtonData)e).Angle = o;
         }
 
         internal static void SetElementDataId(object e, int o)
@@ -2706,41 +2626,6 @@ namespace meltaRo
             return ((WebModuleData)e).WebModuleTop;
         }
 
-        internal static void SetWebModuleDataButton1Id(object e, int o)
-        {
-            ((WebModuleData)e).HomeButtonID = o;
-        }
-
-        internal static void SetWebModuleDataButton2Id(object e, int o)
-        {
-            ((WebModuleData)e).GoBackButtonID = o;
-        }
-
-        internal static void SetWebModuleDataButton3Id(object e, int o)
-        {
-            ((WebModuleData)e).GoForwardButtonID = o;
-        }
-
-        internal static void SetWebModuleDataButton4Id(object e, int o)
-        {
-            ((WebModuleData)e).RefreshButtonID = o;
-        }
-
-        internal static void SetWebModuleDataButton5Id(object e, int o)
-        {
-            ((WebModuleData)e).ScrollUpButtonID = o;
-        }
-
-        internal static void SetWebModuleDataButton6Id(object e, int o)
-        {
-            ((WebModuleData)e).ScrollDownButtonID = o;
-        }
-
-        internal static void SetWebModuleDataButton7Id(object e, int o)
-        {
-            ((WebModuleData)e).KeyboardButtonID = o;
-        }
-
         internal static void SetWebModuleDataId(object e, int o)
         {
             ((WebModuleData)e).WebID = o;
@@ -2771,44 +2656,9 @@ namespace meltaRo
             ((WebModuleData)e).WebModuleTop = o;
         }
 
-        internal static void SetWebModuleDataValue10(object e, int o)
-        {
-            ((WebModuleData)e).RefreshButtonID = o;
-        }
-
-        internal static void SetWebModuleDataValue11(object e, int o)
-        {
-            ((WebModuleData)e).ScrollUpButtonID = o;
-        }
-
-        internal static void SetWebModuleDataValue12(object e, int o)
-        {
-            ((WebModuleData)e).ScrollDownButtonID = o;
-        }
-
-        internal static void SetWebModuleDataValue13(object e, int o)
-        {
-            ((WebModuleData)e).KeyboardButtonID = o;
-        }
-
-        internal static void SetWebModuleDataValue14(object e, int o)
+        internal static void SetWebModuleDataTransitionId(object e, int o)
         {
             ((WebModuleData)e).TransitionID = o;
-        }
-
-        internal static void SetWebModuleDataValue7(object e, int o)
-        {
-            ((WebModuleData)e).HomeButtonID = o;
-        }
-
-        internal static void SetWebModuleDataValue8(object e, int o)
-        {
-            ((WebModuleData)e).GoBackButtonID = o;
-        }
-
-        internal static void SetWebModuleDataValue9(object e, int o)
-        {
-            ((WebModuleData)e).GoForwardButtonID = o;
         }
 
         internal static void SetWebModuleGoBackButtonId(object e, int o)
@@ -3016,52 +2866,42 @@ namespace meltaRo
             ((PictureData)e).BorderShadowOpacity = o;
         }
 
-        internal static void SetPictureValue1(object e, object o)
+        internal static void SetPictureDataFileName(object e, object o)
         {
             ((PictureData)e).PictureFileName = (string)o;
         }
 
-        internal static void SetPictureValue10(object e, int o)
+        internal static void SetPictureDataTransitionID(object e, int o)
         {
             ((PictureData)e).TransitionID = o;
         }
 
-        internal static void SetPictureValue2(object e, double o)
-        {
-            ((PictureData)e).PictureLeft = o;
-        }
-
-        internal static void SetPictureValue3(object e, double o)
-        {
-            ((PictureData)e).PictureTop = o;
-        }
-
-        internal static void SetPictureValue4(object e, double o)
+        internal static void SetPictureDataWidth(object e, double o)
         {
             ((PictureData)e).PictureWidth = o;
         }
 
-        internal static void SetPictureValue5(object e, double o)
+        internal static void SetPictureDataHeight(object e, double o)
         {
             ((PictureData)e).PictureHeight = o;
         }
 
-        internal static void SetPictureValue6(object e, double o)
+        internal static void SetPictureDataAngle(object e, double o)
         {
             ((PictureData)e).Angle = o;
         }
 
-        internal static void SetPictureValue7(object e, bool o)
+        internal static void SetPictureDataEnlargeEnabled(object e, bool o)
         {
             ((PictureData)e).EnlargeEnabled = o;
         }
 
-        internal static void SetPictureValue8(object e, double o)
+        internal static void SetPictureDataEnlargeScale(object e, double o)
         {
             ((PictureData)e).EnlargeScale = o;
         }
 
-        internal static void SetPictureValue9(object e, int o)
+        internal static void SetPictureDataEnlargeAnimationDuration(object e, int o)
         {
             ((PictureData)e).EnlargeAnimationDuration = o;
         }
@@ -3206,32 +3046,32 @@ namespace meltaRo
             e.BackMode = o;
         }
 
-        internal static void SetTextBlockColor1(object e, Color o)
+        internal static void SetTextBlockDataBackColor(object e, Color o)
         {
             ((TextBlockData)e).BackColor = o;
         }
 
-        internal static void SetTextBlockColor2(object e, Color o)
+        internal static void SetTextBlockDataGradientColor1(object e, Color o)
         {
             ((TextBlockData)e).GradientColor1 = o;
         }
 
-        internal static void SetTextBlockColor3(object e, Color o)
+        internal static void SetTextBlockDataGradientColor2(object e, Color o)
         {
             ((TextBlockData)e).GradientColor2 = o;
         }
 
-        internal static void SetTextBlockColor4(object e, Color o)
+        internal static void SetTextBlockDataBorderColor(object e, Color o)
         {
             ((TextBlockData)e).BorderColor = o;
         }
 
-        internal static void SetTextBlockColor5(object e, Color o)
+        internal static void SetTextBlockDataBorderShadowColor(object e, Color o)
         {
             ((TextBlockData)e).BorderShadowColor = o;
         }
 
-        internal static void SetTextBlockColor6(object e, Color o)
+        internal static void SetTextBlockDataTextShadowColor(object e, Color o)
         {
             ((TextBlockData)e).TextShadowColor = o;
         }
@@ -3251,127 +3091,117 @@ namespace meltaRo
             ((TextBlockData)e).Enabled = o;
         }
 
-        internal static void SetTextBlockValue1(object e, int o)
+        internal static void SetTextBlockDataId(object e, int o)
         {
             ((TextBlockData)e).TextBlockID = o;
         }
 
-        internal static void SetTextBlockValue10(object e, double o)
+        internal static void SetTextBlockDataBorderShadowDepth(object e, double o)
         {
             ((TextBlockData)e).BorderShadowDepth = o;
         }
 
-        internal static void SetTextBlockValue11(object e, double o)
+        internal static void SetTextBlockDataBorderShadowDirection(object e, double o)
         {
             ((TextBlockData)e).BorderShadowDirection = o;
         }
 
-        internal static void SetTextBlockValue12(object e, double o)
+        internal static void SetTextBlockDataBorderShadowOpacity(object e, double o)
         {
             ((TextBlockData)e).BorderShadowOpacity = o;
         }
 
-        internal static void SetTextBlockValue13(object e, object o)
+        internal static void SetTextBlockDataRtfFileName(object e, object o)
         {
             ((TextBlockData)e).RtfFileName = (string)o;
         }
 
-        internal static void SetTextBlockValue14(object e, double o)
+        internal static void SetTextBlockDataLineHeight(object e, double o)
         {
             ((TextBlockData)e).LineHeight = o;
         }
 
-        internal static void SetTextBlockValue15(object e, bool o)
+        internal static void SetTextBlockDataTextShadowEnabled(object e, bool o)
         {
             ((TextBlockData)e).TextShadowEnabled = o;
         }
 
-        internal static void SetTextBlockValue16(object e, double o)
+        internal static void SetTextBlockDataTextShadowBlurRadius(object e, double o)
         {
             ((TextBlockData)e).TextShadowBlurRadius = o;
         }
 
-        internal static void SetTextBlockValue17(object e, double o)
+        internal static void SetTextBlockDataTextShadowDepth(object e, double o)
         {
             ((TextBlockData)e).TextShadowDepth = o;
         }
 
-        internal static void SetTextBlockValue18(object e, double o)
+        internal static void SetTextBlockDataTextShadowDirection(object e, double o)
         {
             ((TextBlockData)e).TextShadowDirection = o;
         }
 
-        internal static void SetTextBlockValue19(object e, double o)
+        internal static void SetTextBlockDataTextShadowOpacity(object e, double o)
         {
             ((TextBlockData)e).TextShadowOpacity = o;
         }
 
-        internal static void SetTextBlockValue2(object e, object o)
+        internal static void SetTextBlockDataName(object e, object o)
         {
             ((TextBlockData)e).TextBlockName = (string)o;
         }
 
-        internal static void SetTextBlockValue20(object e, double o)
-        {
-            ((TextBlockData)e).TextBlockLeft = o;
-        }
-
-        internal static void SetTextBlockValue21(object e, double o)
-        {
-            ((TextBlockData)e).TextBlockTop = o;
-        }
-
-        internal static void SetTextBlockValue22(object e, double o)
+        internal static void SetTextBlockDataWidth(object e, double o)
         {
             ((TextBlockData)e).TextBlockWidth = o;
         }
 
-        internal static void SetTextBlockValue23(object e, double o)
+        internal static void SetTextBlockDataHeight(object e, double o)
         {
             ((TextBlockData)e).TextBlockHeight = o;
         }
 
-        internal static void SetTextBlockValue24(object e, double o)
+        internal static void SetTextBlockDataAngle(object e, double o)
         {
             ((TextBlockData)e).Angle = o;
         }
 
-        internal static void SetTextBlockValue25(object e, int o)
+        internal static void SetTextBlockDataTransitionID(object e, int o)
         {
             ((TextBlockData)e).TransitionID = o;
         }
 
-        internal static void SetTextBlockValue3(object e, int o)
+        internal static void SetTextBlockDataPageID(object e, int o)
         {
             ((TextBlockData)e).PageID = o;
         }
 
-        internal static void SetTextBlockValue4(object e, object o)
+        internal static void SetTextBlockDataPictureFileName(object e, object o)
         {
             ((TextBlockData)e).PictureFileName = (string)o;
         }
 
-        internal static void SetTextBlockValue5(object e, int o)
+        internal static void SetTextBlockDataBorderThickness(object e, int o)
         {
             ((TextBlockData)e).BorderThickness = o;
         }
 
-        internal static void SetTextBlockValue6(object e, double o)
+        internal static void SetTextBlockDataCornerRadius(object e, double o)
         {
             ((TextBlockData)e).CornerRadius = o;
         }
 
-        internal static void SetTextBlockValue7(object e, double o)
+        internal static void SetTextBlockDataBorderPadding(object e, double o)
         {
             ((TextBlockData)e).BorderPadding = o;
         }
 
-        internal static void SetTextBlockValue8(object e, bool o)
+        internal static void SetTextBlockDataBorderShadowEnabled(object e, bool o)
         {
             ((TextBlockData)e).BorderShadowEnabled = o;
         }
 
-        internal static void SetTextBlockValue9(object e, double o)
+        internal static void SetTextBlockDataBorderShadowBlurRadius(object e, double o)
         {
             ((TextBlockData)e).BorderShadowBlurRadius = o;
         }
@@ -3546,7 +3376,7 @@ namespace meltaRo
             Canvas.SetLeft((UIElement)e, o);
         }
 
-        internal static void SetCanvasTop2(object e, double o)
+        internal static void SetCanvasTop(object e, double o)
         {
             Canvas.SetTop((UIElement)e, o);
         }

@@ -64,7 +64,7 @@ namespace meltaRo
             return ((FrameworkElement) e).Width;
         }
 
-        internal static void SetCanvasLeft2(object e, double o)
+        internal static void SetInkCanvasLeft(object e, double o)
         {
             InkCanvas.SetLeft((UIElement) e, o);
         }
@@ -74,7 +74,7 @@ namespace meltaRo
             return ((FrameworkElement) e).Height;
         }
 
-        internal static void SetCanvasTop(object e, double o)
+        internal static void SetInkCanvasTop(object e, double o)
         {
             InkCanvas.SetTop((UIElement) e, o);
         }

@@ -54,7 +54,7 @@ namespace meltaRo
                 PictureItem = new PictureGalleryItem();
                 SetPictureItemFlag(PictureItem, true);
                 SetPictureItemModuleId(PictureItem, GetDataPictureGalleryModuleId(PictureGalleryModuleList[intPictureGalleryModuleIndex]));
-                SetPictureItemPageId2(PictureItem, intPageId);
+                SetPictureGalleryItemPageId(PictureItem, intPageId);
                 SetPictureItemFileName(PictureItem, GetGalleryFileName(PictureGalleryModuleList[intPictureGalleryModuleIndex].GalleryFileList[i]));
                 SetPictureItemOrder(PictureItem, GetGalleryFileOrder(PictureGalleryModuleList[intPictureGalleryModuleIndex].GalleryFileList[i]));
                 IsPictureItemReady(PictureItem);
@@ -100,7 +100,7 @@ namespace meltaRo
             {
                 VideoItem = new VideoGalleryEntry();
                 SetVideoItemFlag(VideoItem, true);
-                SetVideoGalleryModuleId2(VideoItem, GetVideoGalleryModuleId(VideoGalleryModuleList[intVideoGalleryModuleIndex]));
+                SetVideoItemModuleId(VideoItem, GetVideoGalleryModuleId(VideoGalleryModuleList[intVideoGalleryModuleIndex]));
                 SetVideoItemPageId(VideoItem, intPageId);
                 SetVideoItemFileName(VideoItem, GetGalleryFileName(VideoGalleryModuleList[intVideoGalleryModuleIndex].GalleryFileList[i]));
                 SetVideoItemOrder(VideoItem, GetGalleryFileOrder(VideoGalleryModuleList[intVideoGalleryModuleIndex].GalleryFileList[i]));
@@ -153,7 +153,7 @@ namespace meltaRo
                 RegisterElementName(cvPage, GetElementName(VideoGalleryItem), VideoGalleryItem);
                 RegisterElementName(cvPage, GetElementName(BorderControl), BorderControl);
                 SetCanvasLeft(VideoGalleryItem, GetVideoGalleryDataLeft(VideoGalleryModuleList[i]));
-                SetCanvasTop2(VideoGalleryItem, GetVideoGalleryDataTop(VideoGalleryModuleList[i]));
+                SetCanvasTop(VideoGalleryItem, GetVideoGalleryDataTop(VideoGalleryModuleList[i]));
 
                 string strDescription = (string)ConcatStrings(GetVideoViewName(VideoRecord), "");
 
@@ -188,14 +188,14 @@ namespace meltaRo
                 SetWebModuleDataLeft(ModuleData, GetModuleRecordLeft(WebRecord));
                 SetWebModuleDataTop(ModuleData, GetModuleRecordTop(WebRecord));
                 SetWebModuleDataId(ModuleData, GetModuleRecordId(WebRecord));
-                SetWebModuleDataValue7(ModuleData, GetModuleRecordValue7(WebRecord));
-                SetWebModuleDataValue8(ModuleData, GetModuleRecordValue8(WebRecord));
-                SetWebModuleDataValue9(ModuleData, GetModuleRecordValue9(WebRecord));
-                SetWebModuleDataValue10(ModuleData, GetModuleRecordValue10(WebRecord));
-                SetWebModuleDataValue11(ModuleData, GetModuleRecordValue11(WebRecord));
-                SetWebModuleDataValue12(ModuleData, GetModuleRecordValue12(WebRecord));
-                SetWebModuleDataValue13(ModuleData, GetModuleRecordValue13(WebRecord));
-                SetWebModuleDataValue14(ModuleData, GetModuleRecordValue14(WebRecord));
+                SetWebModuleHomeButtonId(ModuleData, GetModuleRecordHomeButtonId(WebRecord));
+                SetWebModuleGoBackButtonId(ModuleData, GetModuleRecordGoBackButtonId(WebRecord));
+                SetWebModuleGoForwardButtonId(ModuleData, GetModuleRecordGoForwardButtonId(WebRecord));
+                SetWebModuleRefreshButtonId(ModuleData, GetModuleRecordRefreshButtonId(WebRecord));
+                SetWebModuleScrollUpButtonId(ModuleData, GetModuleRecordScrollUpButtonId(WebRecord));
+                SetWebModuleScrollDownButtonId(ModuleData, GetModuleRecordScrollDownButtonId(WebRecord));
+                SetWebModuleKeyboardButtonId(ModuleData, GetModuleRecordKeyboardButtonId(WebRecord));
+                SetWebModuleDataTransitionId(ModuleData, GetModuleRecordTransitionId(WebRecord));
                 WebModuleList.Add(ModuleData);
 
                 int i = GetWebModuleDataCount(WebModuleList) - 1;
@@ -219,7 +219,7 @@ namespace meltaRo
                 RegisterElementName(cvPage, GetElementName(WebModuleItem), WebModuleItem);
                 RegisterElementName(cvPage, GetElementName(BorderControl), BorderControl);
                 SetCanvasLeft(WebModuleItem, GetWebModuleDataLeft(WebModuleList[i]));
-                SetCanvasTop2(WebModuleItem, GetWebModuleDataTop(WebModuleList[i]));
+                SetCanvasTop(WebModuleItem, GetWebModuleDataTop(WebModuleList[i]));
 
                 string strDescription = (string)ConcatStrings(GetModuleRecordName(WebRecord), "");
 

@@ -77,7 +77,7 @@ namespace meltaRo
             SetPageGradientColor1(page, color.ToString());
             color = GetCornflowerBlueColor();
             SetPageGradientColor2(page, color.ToString());
-            zibpAKNF7lOrtadk4SO(page, "");
+            SetPageBackImage(page, "");
             SetPageFolderId(page, folderId);
             SetPageTransitionId(page, -1);
             IsPageEnabled(page);
@@ -131,7 +131,7 @@ namespace meltaRo
                 nameExists = false;
                 for (int j = 0; j < ButtonList.Count; j++)
                 {
-                    if (StringEquals(fKs6APA1F4Qn416FRNi(ButtonList[j]), buttonName))
+                    if (StringEquals(GetButtonName(ButtonList[j]), buttonName))
                     {
                         nameExists = true;
                         break;
@@ -179,20 +179,20 @@ namespace meltaRo
             SetFontBold(button, false);
             SetFontItalic(button, false);
             SetTextShadowEnabled(button, false);
-            s6IHDkvDj4yeM7sEIuw(button, 5d);
-            ssVKyyvfSZ0hZd3eugp(button, 315d);
+            SetTextShadowDepth(button, 5d);
+            SetTextShadowDirection(button, 315d);
             SetButtonTextShadowColor(button, GetBlackColor().ToString());
-            nyj8ynv0Zut8GhqRwsP(button, GetBlackColor());
+            SetTextShadowColor(button, GetBlackColor());
             SetTextShadowBlurRadius(button, 5d);
-            poNojCvqSLSp06spNUl(button, 0.8);
-            ocT6LGvQ5VUC1kVqIE4(button, "");
-            N4JJoZvX2LEo5aK6yQM(button, dblLeft);
-            YN8T34v3hgD4J3JJVQ0(button, dblTop);
-            NBK0qwvlOjYcyqlxuRD(button, 180d);
-            m1N3SlvWb2mtws9fDvB(button, 60d);
-            FjmBOnvrkLnXKMEPRYR(button, true);
-            z1cLCkvh1MlmZu9yhXs(button, 0d);
-            NM9pVUv7ie9aK7mJJYf(button, -1);
+            SetTextShadowOpacity(button, 0.8);
+            SetButtonDataPictureFileName(button, "");
+            SetButtonDataLeft(button, dblLeft);
+            SetButtonDataTop(button, dblTop);
+            SetButtonDataWidth(button, 180d);
+            SetButtonDataHeight(button, 60d);
+            SetButtonFlag(button, true);
+            SetButtonDataAngle(button, 0d);
+            SetButtonDataTransitionID(button, -1);
             buttons.Add(button);
 
             BuildButtonElements();
