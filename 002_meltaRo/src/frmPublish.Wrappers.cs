@@ -1362,52 +1362,52 @@ namespace meltaRo
             return ((PdfViewer.StateStore.ViewerStateStore)e).PdfID;
         }
 
-        internal static int GetViewerStateButton1Id(object e)
+        internal static int GetViewerStateFirstButtonId(object e)
         {
             return ((PdfViewer.StateStore.ViewerStateStore)e).FirstButtonID;
         }
 
-        internal static int GetViewerStateButton2Id(object e)
+        internal static int GetViewerStatePreviousButtonId(object e)
         {
             return ((PdfViewer.StateStore.ViewerStateStore)e).PreviousButtonID;
         }
 
-        internal static int GetViewerStateButton3Id(object e)
+        internal static int GetViewerStateNextButtonId(object e)
         {
             return ((PdfViewer.StateStore.ViewerStateStore)e).NextButtonID;
         }
 
-        internal static int GetViewerStateButton4Id(object e)
+        internal static int GetViewerStateLastButtonId(object e)
         {
             return ((PdfViewer.StateStore.ViewerStateStore)e).LastButtonID;
         }
 
-        internal static int GetViewerStateButton5Id(object e)
+        internal static int GetViewerStateScrollUpButtonId(object e)
         {
             return ((PdfViewer.StateStore.ViewerStateStore)e).ScrollUpButtonID;
         }
 
-        internal static int GetViewerStateButton6Id(object e)
+        internal static int GetViewerStateScrollDownButtonId(object e)
         {
             return ((PdfViewer.StateStore.ViewerStateStore)e).ScrollDownButtonID;
         }
 
-        internal static int GetViewerStateButton7Id(object e)
+        internal static int GetViewerStateZoomInButtonId(object e)
         {
             return ((PdfViewer.StateStore.ViewerStateStore)e).ZoomInButtonID;
         }
 
-        internal static int GetViewerStateButton8Id(object e)
+        internal static int GetViewerStateZoomOutButtonId(object e)
         {
             return ((PdfViewer.StateStore.ViewerStateStore)e).ZoomOutButtonID;
         }
 
-        internal static int GetViewerStateButton9Id(object e)
+        internal static int GetViewerStateFitWidthButtonId(object e)
         {
             return ((PdfViewer.StateStore.ViewerStateStore)e).FitWidthButtonID;
         }
 
-        internal static int GetViewerStateButton10Id(object e)
+        internal static int GetViewerStateWholePageButtonId(object e)
         {
             return ((PdfViewer.StateStore.ViewerStateStore)e).WholePageButtonID;
         }
@@ -1427,52 +1427,52 @@ namespace meltaRo
             ((PdfModuleData)e).PdfID = o;
         }
 
-        internal static void SetPdfModuleButton1Id(object e, int o)
+        internal static void SetPdfModuleFirstButtonId(object e, int o)
         {
             ((PdfModuleData)e).FirstButtonID = o;
         }
 
-        internal static void SetPdfModuleButton2Id(object e, int o)
+        internal static void SetPdfModulePreviousButtonId(object e, int o)
         {
             ((PdfModuleData)e).PreviousButtonID = o;
         }
 
-        internal static void SetPdfModuleButton3Id(object e, int o)
+        internal static void SetPdfModuleNextButtonId(object e, int o)
         {
             ((PdfModuleData)e).NextButtonID = o;
         }
 
-        internal static void SetPdfModuleButton4Id(object e, int o)
+        internal static void SetPdfModuleLastButtonId(object e, int o)
         {
             ((PdfModuleData)e).LastButtonID = o;
         }
 
-        internal static void SetPdfModuleButton5Id(object e, int o)
+        internal static void SetPdfModuleScrollUpButtonId(object e, int o)
         {
             ((PdfModuleData)e).ScrollUpButtonID = o;
         }
 
-        internal static void SetPdfModuleButton6Id(object e, int o)
+        internal static void SetPdfModuleScrollDownButtonId(object e, int o)
         {
             ((PdfModuleData)e).ScrollDownButtonID = o;
         }
 
-        internal static void SetPdfModuleButton7Id(object e, int o)
+        internal static void SetPdfModuleZoomInButtonId(object e, int o)
         {
             ((PdfModuleData)e).ZoomInButtonID = o;
         }
 
-        internal static void SetPdfModuleButton8Id(object e, int o)
+        internal static void SetPdfModuleZoomOutButtonId(object e, int o)
         {
             ((PdfModuleData)e).ZoomOutButtonID = o;
         }
 
-        internal static void SetPdfModuleButton9Id(object e, int o)
+        internal static void SetPdfModuleFitWidthButtonId(object e, int o)
         {
             ((PdfModuleData)e).FitWidthButtonID = o;
         }
 
-        internal static void SetPdfModuleButton10Id(object e, int o)
+        internal static void SetPdfModuleWholePageButtonId(object e, int o)
         {
             ((PdfModuleData)e).WholePageButtonID = o;
         }
@@ -1487,52 +1487,52 @@ namespace meltaRo
             return ((PdfModuleData)e).PdfID;
         }
 
-        internal static int GetPdfModuleButton1Id(object e)
+        internal static int GetPdfModuleFirstButtonId(object e)
         {
             return ((PdfModuleData)e).FirstButtonID;
         }
 
-        internal static int GetPdfModuleButton2Id(object e)
+        internal static int GetPdfModulePreviousButtonId(object e)
         {
             return ((PdfModuleData)e).PreviousButtonID;
         }
 
-        internal static int GetPdfModuleButton3Id(object e)
+        internal static int GetPdfModuleNextButtonId(object e)
         {
             return ((PdfModuleData)e).NextButtonID;
         }
 
-        internal static int GetPdfModuleButton4Id(object e)
+        internal static int GetPdfModuleLastButtonId(object e)
         {
             return ((PdfModuleData)e).LastButtonID;
         }
 
-        internal static int GetPdfModuleButton5Id(object e)
+        internal static int GetPdfModuleScrollUpButtonId(object e)
         {
             return ((PdfModuleData)e).ScrollUpButtonID;
         }
 
-        internal static int GetPdfModuleButton6Id(object e)
+        internal static int GetPdfModuleScrollDownButtonId(object e)
         {
             return ((PdfModuleData)e).ScrollDownButtonID;
         }
 
-        internal static int GetPdfModuleButton7Id(object e)
+        internal static int GetPdfModuleZoomInButtonId(object e)
         {
             return ((PdfModuleData)e).ZoomInButtonID;
         }
 
-        internal static int GetPdfModuleButton8Id(object e)
+        internal static int GetPdfModuleZoomOutButtonId(object e)
         {
             return ((PdfModuleData)e).ZoomOutButtonID;
         }
 
-        internal static int GetPdfModuleButton9Id(object e)
+        internal static int GetPdfModuleFitWidthButtonId(object e)
         {
             return ((PdfModuleData)e).FitWidthButtonID;
         }
 
-        internal static int GetPdfModuleButton10Id(object e)
+        internal static int GetPdfModuleWholePageButtonId(object e)
         {
             return ((PdfModuleData)e).WholePageButtonID;
         }

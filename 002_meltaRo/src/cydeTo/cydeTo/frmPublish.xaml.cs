@@ -20,16 +20,16 @@ namespace meltaRo
                 SetPdfModuleId(module, GetViewerStateId(reader));
                 SetPdfModuleName(module, GetViewerStateName(reader));
                 SetPdfModulePdfId(module, GetViewerStatePdfId(reader));
-                SetPdfModuleButton1Id(module, GetViewerStateButton1Id(reader));
-                SetPdfModuleButton2Id(module, GetViewerStateButton2Id(reader));
-                SetPdfModuleButton3Id(module, GetViewerStateButton3Id(reader));
-                SetPdfModuleButton4Id(module, GetViewerStateButton4Id(reader));
-                SetPdfModuleButton5Id(module, GetViewerStateButton5Id(reader));
-                SetPdfModuleButton6Id(module, GetViewerStateButton6Id(reader));
-                SetPdfModuleButton7Id(module, GetViewerStateButton7Id(reader));
-                SetPdfModuleButton8Id(module, GetViewerStateButton8Id(reader));
-                SetPdfModuleButton9Id(module, GetViewerStateButton9Id(reader));
-                SetPdfModuleButton10Id(module, GetViewerStateButton10Id(reader));
+                SetPdfModuleFirstButtonId(module, GetViewerStateFirstButtonId(reader));
+                SetPdfModulePreviousButtonId(module, GetViewerStatePreviousButtonId(reader));
+                SetPdfModuleNextButtonId(module, GetViewerStateNextButtonId(reader));
+                SetPdfModuleLastButtonId(module, GetViewerStateLastButtonId(reader));
+                SetPdfModuleScrollUpButtonId(module, GetViewerStateScrollUpButtonId(reader));
+                SetPdfModuleScrollDownButtonId(module, GetViewerStateScrollDownButtonId(reader));
+                SetPdfModuleZoomInButtonId(module, GetViewerStateZoomInButtonId(reader));
+                SetPdfModuleZoomOutButtonId(module, GetViewerStateZoomOutButtonId(reader));
+                SetPdfModuleFitWidthButtonId(module, GetViewerStateFitWidthButtonId(reader));
+                SetPdfModuleWholePageButtonId(module, GetViewerStateWholePageButtonId(reader));
                 pdfModules.Add(module);
             }
             CloseViewerStateStore(reader);
@@ -49,7 +49,7 @@ namespace meltaRo
                 QueueLogUpdate(message);
 
                 message = GetResourceString(69950) + title + GetResourceString(70016) + GetPdfModuleName(pdfModules[i]) + GetResourceString(69956);
-                if (HasButton(GetPdfModuleButton1Id(pdfModules[i])))
+                if (HasButton(GetPdfModuleFirstButtonId(pdfModules[i])))
                 {
                     message = message + GetResourceString(70416);
                 }
@@ -60,7 +60,7 @@ namespace meltaRo
                 QueueLogUpdate(message);
 
                 message = GetResourceString(69950) + title + GetResourceString(70016) + GetPdfModuleName(pdfModules[i]) + GetResourceString(69956);
-                if (HasButton(GetPdfModuleButton2Id(pdfModules[i])))
+                if (HasButton(GetPdfModulePreviousButtonId(pdfModules[i])))
                 {
                     message = message + GetResourceString(70466);
                 }
@@ -72,7 +72,7 @@ namespace meltaRo
                 QueueLogUpdate(message);
 
                 message = GetResourceString(69950) + title + GetResourceString(70016) + GetPdfModuleName(pdfModules[i]) + GetResourceString(69956);
-                if (HasButton(GetPdfModuleButton3Id(pdfModules[i])))
+                if (HasButton(GetPdfModuleNextButtonId(pdfModules[i])))
                 {
                     message = message + GetResourceString(70516);
                 }
@@ -84,7 +84,7 @@ namespace meltaRo
                 QueueLogUpdate(message);
 
                 message = GetResourceString(69950) + title + GetResourceString(70016) + GetPdfModuleName(pdfModules[i]) + GetResourceString(69956);
-                if (HasButton(GetPdfModuleButton4Id(pdfModules[i])))
+                if (HasButton(GetPdfModuleLastButtonId(pdfModules[i])))
                 {
                     message = message + GetResourceString(70566);
                 }
@@ -95,7 +95,7 @@ namespace meltaRo
                 QueueLogUpdate(message);
 
                 message = GetResourceString(69950) + title + GetResourceString(70016) + GetPdfModuleName(pdfModules[i]) + GetResourceString(69956);
-                if (HasButton(GetPdfModuleButton5Id(pdfModules[i])))
+                if (HasButton(GetPdfModuleScrollUpButtonId(pdfModules[i])))
                 {
                     message = message + GetResourceString(70892);
                 }
@@ -106,7 +106,7 @@ namespace meltaRo
                 QueueLogUpdate(message);
 
                 message = GetResourceString(69950) + title + GetResourceString(70016) + GetPdfModuleName(pdfModules[i]) + GetResourceString(69956);
-                if (HasButton(GetPdfModuleButton6Id(pdfModules[i])))
+                if (HasButton(GetPdfModuleScrollDownButtonId(pdfModules[i])))
                 {
                     message = message + GetResourceString(70938);
                 }
@@ -117,7 +117,7 @@ namespace meltaRo
                 QueueLogUpdate(message);
 
                 message = GetResourceString(69950) + title + GetResourceString(70016) + GetPdfModuleName(pdfModules[i]) + GetResourceString(69956);
-                if (HasButton(GetPdfModuleButton7Id(pdfModules[i])))
+                if (HasButton(GetPdfModuleZoomInButtonId(pdfModules[i])))
                 {
                     message = message + GetResourceString(71080);
                 }
@@ -128,7 +128,7 @@ namespace meltaRo
                 QueueLogUpdate(message);
 
                 message = GetResourceString(69950) + title + GetResourceString(70016) + GetPdfModuleName(pdfModules[i]) + GetResourceString(69956);
-                if (HasButton(GetPdfModuleButton8Id(pdfModules[i])))
+                if (HasButton(GetPdfModuleZoomOutButtonId(pdfModules[i])))
                 {
                     message = message + GetResourceString(71126);
                 }
@@ -139,7 +139,7 @@ namespace meltaRo
                 QueueLogUpdate(message);
 
                 message = GetResourceString(69950) + title + GetResourceString(70016) + GetPdfModuleName(pdfModules[i]) + GetResourceString(69956);
-                if (HasButton(GetPdfModuleButton9Id(pdfModules[i])))
+                if (HasButton(GetPdfModuleFitWidthButtonId(pdfModules[i])))
                 {
                     message = message + GetResourceString(71172);
                 }
@@ -150,7 +150,7 @@ namespace meltaRo
                 QueueLogUpdate(message);
 
                 message = GetResourceString(69950) + title + GetResourceString(70016) + GetPdfModuleName(pdfModules[i]) + GetResourceString(69956);
-                if (HasButton(GetPdfModuleButton10Id(pdfModules[i])))
+                if (HasButton(GetPdfModuleWholePageButtonId(pdfModules[i])))
                 {
                     message = message + GetResourceString(71226);
                 }
