@@ -84,7 +84,7 @@ namespace torleRio
                 DataClass.MessageBoardModuleData module = new DataClass.MessageBoardModuleData();
                 SetMessageBoardModuleID(module, GetMessageBoardModuleID(record));
                 SetMessageBoardModuleName(module, GetMessageBoardModuleName(record));
-                SetMessageBoardPageID2(module, GetMessageBoardPageID(record));
+                SetMessageBoardModulePageID(module, GetMessageBoardPageID(record));
                 SetMessageBoardModuleLeft(module, GetMessageBoardModuleLeft(record));
                 SetMessageBoardModuleTop(module, GetMessageBoardModuleTop(record));
                 SetMessageBoardID(module, GetMessageBoardID(record));
@@ -93,7 +93,7 @@ namespace torleRio
                 SetClearButtonID(module, GetClearButtonID(record));
                 SetSaveButtonID(module, GetSaveButtonID(record));
                 SetColorButtonID(module, GetColorButtonID(record));
-                SetMessageBoardTransitionID2(module, GetMessageBoardTransitionID(record));
+                SetMessageBoardModuleTransitionID(module, GetMessageBoardTransitionID(record));
                 MessageBoardModuleList.Add(module);
             }
             RefreshMessageBoardModule(record);
@@ -110,7 +110,7 @@ namespace torleRio
                 while (IsPictureValid(record))
                 {
                     DataClass.GalleryFileData objGalleryFileData = new DataClass.GalleryFileData();
-                    SetGalleryFileName(objGalleryFileData, GetPictureFileName3(record));
+                    SetGalleryFileName(objGalleryFileData, GetGalleryPictureFileName(record));
                     SetGalleryFileOrder(objGalleryFileData, GetPictureOrder(record));
                     SetGalleryModuleID(objGalleryFileData, GetPictureGalleryModuleID(PictureGalleryModuleList[galleryIndex]));
                     GalleryPictureList.Add(objGalleryFileData);
@@ -133,13 +133,13 @@ namespace torleRio
             {
                 int fileCount = 0;
                 VideoGalleryData.VideoGalleryRecord record = new VideoGalleryData.VideoGalleryRecord();
-                MoveVideoInGallery(record, GetVideoGalleryModuleID2(VideoGalleryModuleList[galleryIndex]), pageId);
+                MoveVideoInGallery(record, GetVideoGalleryModuleDataId(VideoGalleryModuleList[galleryIndex]), pageId);
                 while (IsVideoValid(record))
                 {
                     DataClass.GalleryFileData objGalleryFileData = new DataClass.GalleryFileData();
-                    SetGalleryFileName(objGalleryFileData, GetVideoFileName2(record));
+                    SetGalleryFileName(objGalleryFileData, GetGalleryVideoFileName(record));
                     SetGalleryFileOrder(objGalleryFileData, GetVideoOrder(record));
-                    SetGalleryModuleID(objGalleryFileData, GetVideoGalleryModuleID2(VideoGalleryModuleList[galleryIndex]));
+                    SetGalleryModuleID(objGalleryFileData, GetVideoGalleryModuleDataId(VideoGalleryModuleList[galleryIndex]));
                     GalleryVideoList.Add(objGalleryFileData);
                     fileCount++;
                 }
@@ -148,7 +148,7 @@ namespace torleRio
                 SetVideoGalleryFileCount(VideoGalleryModuleList[galleryIndex], fileCount);
                 if (fileCount > 0)
                 {
-                    LoadGalleryVideoItem(GetVideoGalleryModuleID2(VideoGalleryModuleList[galleryIndex]), galleryIndex, 1);
+                    LoadGalleryVideoItem(GetVideoGalleryModuleDataId(VideoGalleryModuleList[galleryIndex]), galleryIndex, 1);
                 }
             }
         }

@@ -128,7 +128,7 @@ namespace torleRio
         private void LoadGalleryPictureItem(int moduleId, int moduleIndex, int fileOrder)
         {
             string fileName = "";
-            int pictureId = GetPictureId3(PictureGalleryModuleList[moduleIndex]);
+            int pictureId = GetPictureGalleryModulePictureId(PictureGalleryModuleList[moduleIndex]);
 
             for (int i = 0; i < GalleryPictureList.Count; i++)
             {
@@ -278,7 +278,7 @@ namespace torleRio
         private void RefreshWebModules(int moduleId)
         {
             int moduleIndex = FindWebModuleIndex(moduleId);
-            int webId = GetWebId2(WebModuleList[moduleIndex]);
+            int webId = GetWebId(WebModuleList[moduleIndex]);
             int webIndex = FindWebIndex(webId);
 
             string controlName = GetLocalizedText(66842) + webId.ToString();

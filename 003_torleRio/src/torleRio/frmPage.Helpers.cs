@@ -188,7 +188,7 @@ namespace torleRio
             return ((global::PictureGallery.Data.PicturePageRecord)record).LoadFromReader();
         }
 
-        internal static object GetPictureFileName3(object record)
+        internal static object GetGalleryPictureFileName(object record)
         {
             return ((global::PictureGallery.Data.PicturePageRecord)record).PictureFileName;
         }
@@ -213,7 +213,7 @@ namespace torleRio
             return ((global::VideoGalleryData.VideoGalleryRecord)record).ReadNextVideo();
         }
 
-        internal static object GetVideoFileName2(object record)
+        internal static object GetGalleryVideoFileName(object record)
         {
             return ((global::VideoGalleryData.VideoGalleryRecord)record).VideoFileName;
         }
@@ -342,7 +342,7 @@ namespace torleRio
 
         // Buttons
 
-        internal static ButtonTypes GetButtonType2(object button)
+        internal static ButtonTypes GetButtonDataType(object button)
         {
             return ((ButtonData)button).ButtonType;
         }
@@ -405,22 +405,22 @@ namespace torleRio
             return ((PictureData)picture).IsEnlarged;
         }
 
-        internal static int GetPictureEnlargeAnimationDuration2(object picture)
+        internal static int GetPictureDataEnlargeAnimationDuration(object picture)
         {
             return ((PictureData)picture).EnlargeAnimationDuration;
         }
 
-        internal static double GetPictureEnlargeScale2(object picture)
+        internal static double GetPictureDataEnlargeScale(object picture)
         {
             return ((PictureData)picture).EnlargeScale;
         }
 
-        internal static double GetPictureWidth2(object picture)
+        internal static double GetPictureDataWidth(object picture)
         {
             return ((PictureData)picture).PictureWidth;
         }
 
-        internal static double GetPictureHeight2(object picture)
+        internal static double GetPictureDataHeight(object picture)
         {
             return ((PictureData)picture).PictureHeight;
         }
@@ -430,12 +430,12 @@ namespace torleRio
             return ((PictureData)picture).PictureLeft;
         }
 
-        internal static double GetPictureTop2(object picture)
+        internal static double GetPictureDataTop(object picture)
         {
             return ((PictureData)picture).PictureTop;
         }
 
-        internal static double GetPictureAngle2(object picture)
+        internal static double GetPictureDataAngle(object picture)
         {
             return ((PictureData)picture).Angle;
         }
@@ -447,7 +447,7 @@ namespace torleRio
             return ((PictureGalleryModuleData)module).PictureGalleryModuleID;
         }
 
-        internal static int GetPictureId3(object module)
+        internal static int GetPictureGalleryModulePictureId(object module)
         {
             return ((PictureGalleryModuleData)module).PictureID;
         }
@@ -492,7 +492,7 @@ namespace torleRio
             ((PictureGalleryModuleData)module).FileCount = value;
         }
 
-        internal static int GetVideoGalleryModuleID2(object module)
+        internal static int GetVideoGalleryModuleDataId(object module)
         {
             return ((VideoGalleryModuleData)module).VideoGalleryModuleID;
         }
@@ -626,7 +626,7 @@ namespace torleRio
             return ((WebModuleData)module).WebModuleID;
         }
 
-        internal static int GetWebId2(object module)
+        internal static int GetWebId(object module)
         {
             return ((WebModuleData)module).WebID;
         }
@@ -745,7 +745,7 @@ namespace torleRio
             return ((MessageBoardModuleData)module).MessageBoardModuleID;
         }
 
-        internal static int GetMessageBoardId2(object module)
+        internal static int GetMessageBoardModuleBoardId(object module)
         {
             return ((MessageBoardModuleData)module).MessageBoardID;
         }
@@ -775,12 +775,12 @@ namespace torleRio
             return ((MessageBoardData)board).MessageBoardID;
         }
 
-        internal static object GetMessageBoardName2(object board)
+        internal static object GetMessageBoardDataName(object board)
         {
             return ((MessageBoardData)board).MessageBoardName;
         }
 
-        internal static ElementBackModes GetMessageBoardBackMode2(object board)
+        internal static ElementBackModes GetMessageBoardDataBackMode(object board)
         {
             return ((MessageBoardData)board).BackMode;
         }
@@ -795,7 +795,7 @@ namespace torleRio
             return ((MessageBoardData)board).GradientColor1;
         }
 
-        internal static Color GetMessageBoardGradientColor22(object board)
+        internal static Color GetMessageBoardDataGradientColor2(object board)
         {
             return ((MessageBoardData)board).GradientColor2;
         }
@@ -820,12 +820,12 @@ namespace torleRio
             return ((MessageBoardData)board).CornerRadius;
         }
 
-        internal static double GetMessageBoardBorderPadding2(object board)
+        internal static double GetMessageBoardDataBorderPadding(object board)
         {
             return ((MessageBoardData)board).BorderPadding;
         }
 
-        internal static bool GetMessageBoardBorderShadowEnabled2(object board)
+        internal static bool GetMessageBoardDataBorderShadowEnabled(object board)
         {
             return ((MessageBoardData)board).BorderShadowEnabled;
         }
@@ -845,7 +845,7 @@ namespace torleRio
             return board.BorderShadowDirection;
         }
 
-        internal static Color GetMessageBoardBorderShadowColor2(object board)
+        internal static Color GetMessageBoardDataBorderShadowColor(object board)
         {
             return ((MessageBoardData)board).BorderShadowColor;
         }
@@ -860,7 +860,7 @@ namespace torleRio
             return ((MessageBoardData)board).InkColor;
         }
 
-        internal static int GetMessageBoardInkWidth2(object board)
+        internal static int GetMessageBoardDataInkWidth(object board)
         {
             return ((MessageBoardData)board).InkWidth;
         }
@@ -957,7 +957,7 @@ namespace torleRio
             ((GifData)data).GifFileName = (string)value;
         }
 
-        internal static object GetGifFileName2(object record)
+        internal static object GetGifFileName(object record)
         {
             return ((global::GifPageModels.PageRecord)record).GifFileName;
         }
@@ -1022,12 +1022,12 @@ namespace torleRio
             return ((global::GifPageModels.PageRecord)record).TransitionID;
         }
 
-        internal static void SetMessageBoardID2(object data, int value)
+        internal static void SetMessageBoardDataID(object data, int value)
         {
             ((MessageBoardData)data).MessageBoardID = value;
         }
 
-        internal static int GetMessageBoardID2(object record)
+        internal static int GetMessageBoardRecordID(object record)
         {
             return ((global::MessageBoard.MessageBoardSettings)record).MessageBoardID;
         }
@@ -1047,7 +1047,7 @@ namespace torleRio
             ((MessageBoardData)data).PageID = value;
         }
 
-        internal static int GetMessageBoardPageID2(object record)
+        internal static int GetMessageBoardRecordPageID(object record)
         {
             return ((global::MessageBoard.MessageBoardSettings)record).PageID;
         }
@@ -1077,7 +1077,7 @@ namespace torleRio
             ((MessageBoardData)data).GradientColor1 = value;
         }
 
-        internal static object GetMessageBoardGradientColor12(object record)
+        internal static object GetMessageBoardRecordGradientColor1(object record)
         {
             return ((global::MessageBoard.MessageBoardSettings)record).GradientColor1;
         }
@@ -1097,7 +1097,7 @@ namespace torleRio
             ((MessageBoardData)data).PictureFileName = (string)value;
         }
 
-        internal static object GetMessageBoardPictureFileName2(object record)
+        internal static object GetMessageBoardRecordPictureFileName(object record)
         {
             return ((global::MessageBoard.MessageBoardSettings)record).PictureFileName;
         }
@@ -1107,7 +1107,7 @@ namespace torleRio
             ((MessageBoardData)data).BorderColor = value;
         }
 
-        internal static object GetMessageBoardBorderColor2(object record)
+        internal static object GetMessageBoardRecordBorderColor(object record)
         {
             return ((global::MessageBoard.MessageBoardSettings)record).BorderColor;
         }
@@ -1127,7 +1127,7 @@ namespace torleRio
             ((MessageBoardData)data).CornerRadius = value;
         }
 
-        internal static double GetMessageBoardCornerRadius2(object record)
+        internal static double GetMessageBoardRecordCornerRadius(object record)
         {
             return ((global::MessageBoard.MessageBoardSettings)record).CornerRadius;
         }
@@ -1157,7 +1157,7 @@ namespace torleRio
             ((MessageBoardData)data).BorderShadowBlurRadius = value;
         }
 
-        internal static double GetMessageBoardBorderShadowBlurRadius2(object record)
+        internal static double GetMessageBoardRecordBorderShadowBlurRadius(object record)
         {
             return ((global::MessageBoard.MessageBoardSettings)record).BorderShadowBlurRadius;
         }
@@ -1167,7 +1167,7 @@ namespace torleRio
             ((MessageBoardData)data).BorderShadowDepth = value;
         }
 
-        internal static double GetMessageBoardBorderShadowDepth2(object record)
+        internal static double GetMessageBoardRecordBorderShadowDepth(object record)
         {
             return ((global::MessageBoard.MessageBoardSettings)record).BorderShadowDepth;
         }
@@ -1187,7 +1187,7 @@ namespace torleRio
             ((MessageBoardData)data).BorderShadowOpacity = value;
         }
 
-        internal static double GetMessageBoardBorderShadowOpacity2(object record)
+        internal static double GetMessageBoardRecordBorderShadowOpacity(object record)
         {
             return ((global::MessageBoard.MessageBoardSettings)record).BorderShadowOpacity;
         }
@@ -1217,7 +1217,7 @@ namespace torleRio
             ((MessageBoardData)data).MessageBoardLeft = value;
         }
 
-        internal static double GetMessageBoardLeft2(object record)
+        internal static double GetMessageBoardRecordLeft(object record)
         {
             return ((global::MessageBoard.MessageBoardSettings)record).MessageBoardLeft;
         }
@@ -1227,7 +1227,7 @@ namespace torleRio
             ((MessageBoardData)data).MessageBoardTop = value;
         }
 
-        internal static double GetMessageBoardTop2(object record)
+        internal static double GetMessageBoardRecordTop(object record)
         {
             return ((global::MessageBoard.MessageBoardSettings)record).MessageBoardTop;
         }
@@ -1237,7 +1237,7 @@ namespace torleRio
             ((MessageBoardData)data).MessageBoardWidth = value;
         }
 
-        internal static double GetMessageBoardWidth2(object record)
+        internal static double GetMessageBoardRecordWidth(object record)
         {
             return ((global::MessageBoard.MessageBoardSettings)record).MessageBoardWidth;
         }
@@ -1247,7 +1247,7 @@ namespace torleRio
             ((MessageBoardData)data).MessageBoardHeight = value;
         }
 
-        internal static double GetMessageBoardHeight2(object record)
+        internal static double GetMessageBoardRecordHeight(object record)
         {
             return ((global::MessageBoard.MessageBoardSettings)record).MessageBoardHeight;
         }
@@ -1257,7 +1257,7 @@ namespace torleRio
             ((MessageBoardData)data).Angle = value;
         }
 
-        internal static double GetMessageBoardAngle2(object record)
+        internal static double GetMessageBoardRecordAngle(object record)
         {
             return ((global::MessageBoard.MessageBoardSettings)record).Angle;
         }
@@ -1437,7 +1437,7 @@ namespace torleRio
             ((MessageBoardData)data).TransitionID = value;
         }
 
-        internal static int GetMessageBoardTransitionID2(object record)
+        internal static int GetMessageBoardRecordTransitionID(object record)
         {
             return ((global::MessageBoard.MessageBoardSettings)record).TransitionID;
         }
@@ -1447,7 +1447,7 @@ namespace torleRio
             ((MessageBoardData)data).InkColor = value;
         }
 
-        internal static object GetMessageBoardInkColor2(object record)
+        internal static object GetMessageBoardRecordInkColor(object record)
         {
             return ((global::MessageBoard.MessageBoardSettings)record).InkColor;
         }
@@ -1467,7 +1467,7 @@ namespace torleRio
             ((PictureGalleryModuleData)data).PictureGalleryModuleID = value;
         }
 
-        internal static int GetPictureGalleryModuleID2(object record)
+        internal static int GetPictureGalleryRecordModuleID(object record)
         {
             return ((global::PictureGallery.Persistence.PictureGalleryRecord)record).PictureGalleryModuleID;
         }
@@ -1972,7 +1972,7 @@ namespace torleRio
             return ((global::MessageBoardPages.ModuleRecord)record).MessageBoardModuleName;
         }
 
-        internal static void SetMessageBoardPageID2(object data, int value)
+        internal static void SetMessageBoardModulePageID(object data, int value)
         {
             ((MessageBoardModuleData)data).PageID = value;
         }
@@ -2062,7 +2062,7 @@ namespace torleRio
             return ((global::MessageBoardPages.ModuleRecord)record).ColorButtonID;
         }
 
-        internal static void SetMessageBoardTransitionID2(object data, int value)
+        internal static void SetMessageBoardModuleTransitionID(object data, int value)
         {
             ((MessageBoardModuleData)data).TransitionID = value;
         }

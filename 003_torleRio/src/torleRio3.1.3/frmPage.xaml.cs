@@ -37,7 +37,7 @@ namespace torleRio
 
             BuildPictureAnimations();
 
-            if (GetButtonType2(ButtonList[index]) == ButtonTypes.Link)
+            if (GetButtonDataType(ButtonList[index]) == ButtonTypes.Link)
             {
                 if (GetLinkToPageId(ButtonList[index]) < 1)
                 {
@@ -53,7 +53,7 @@ namespace torleRio
                     StartTimer(idleTimer);
                 }
             }
-            else if (GetButtonType2(ButtonList[index]) == ButtonTypes.Module)
+            else if (GetButtonDataType(ButtonList[index]) == ButtonTypes.Module)
             {
                 for (int x = 0; x < GetPictureGalleryCount(PictureGalleryModuleList); x++)
                 {
@@ -79,19 +79,19 @@ namespace torleRio
                 {
                     if (GetVideoGalleryFirstButtonId(VideoGalleryModuleList[y]) == id)
                     {
-                        RefreshVideoGalleryModules(GetVideoGalleryModuleID2(VideoGalleryModuleList[y]));
+                        RefreshVideoGalleryModules(GetVideoGalleryModuleDataId(VideoGalleryModuleList[y]));
                     }
                     if (GetVideoGalleryPreviousButtonId(VideoGalleryModuleList[y]) == id)
                     {
-                        RefreshVideoGalleryModulesBackward(GetVideoGalleryModuleID2(VideoGalleryModuleList[y]));
+                        RefreshVideoGalleryModulesBackward(GetVideoGalleryModuleDataId(VideoGalleryModuleList[y]));
                     }
                     if (GetVideoGalleryNextButtonId(VideoGalleryModuleList[y]) == id)
                     {
-                        RefreshVideoGalleryItems(GetVideoGalleryModuleID2(VideoGalleryModuleList[y]));
+                        RefreshVideoGalleryItems(GetVideoGalleryModuleDataId(VideoGalleryModuleList[y]));
                     }
                     if (GetVideoGalleryLastButtonId(VideoGalleryModuleList[y]) == id)
                     {
-                        RefreshVideoGalleryItemsByMatch(GetVideoGalleryModuleID2(VideoGalleryModuleList[y]));
+                        RefreshVideoGalleryItemsByMatch(GetVideoGalleryModuleDataId(VideoGalleryModuleList[y]));
                     }
                 }
 

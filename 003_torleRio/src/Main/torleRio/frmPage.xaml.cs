@@ -131,7 +131,7 @@ namespace torleRio
                 SetGifBorderShadowDirection(item, GetGifBorderShadowDirection(record));
                 SetGifBorderShadowOpacity(item, GetGifBorderShadowOpacity(record));
                 SetGifBorderShadowColor(item, (Color)ParseColor(GetGifBorderShadowColor(record)));
-                SetGifFileName(item, GetGifFileName2(record));
+                SetGifFileName(item, GetGifFileName(record));
                 SetGifLeft(item, GetGifLeft(record));
                 SetGifTop(item, GetGifTop(record));
                 SetGifWidth(item, GetGifWidth(record));
@@ -152,31 +152,31 @@ namespace torleRio
             while (IsMessageBoardReady(record))
             {
                 var item = new DataClass.MessageBoardData();
-                SetMessageBoardID2(item, GetMessageBoardID2(record));
+                SetMessageBoardDataID(item, GetMessageBoardRecordID(record));
                 SetMessageBoardName(item, GetMessageBoardName(record));
-                SetMessageBoardPageID(item, GetMessageBoardPageID2(record));
+                SetMessageBoardPageID(item, GetMessageBoardRecordPageID(record));
                 item.UndoStrokes = new System.Collections.Generic.List<System.Windows.Ink.Stroke>();
                 SetMessageBoardBackMode(item, (ElementBackModes)GetMessageBoardBackMode(record));
                 SetMessageBoardBackColor(item, (Color)ParseColor(GetMessageBoardBackColor(record)));
-                SetMessageBoardGradientColor1(item, (Color)ParseColor(GetMessageBoardGradientColor12(record)));
+                SetMessageBoardGradientColor1(item, (Color)ParseColor(GetMessageBoardRecordGradientColor1(record)));
                 SetMessageBoardGradientColor2(item, (Color)ParseColor(GetMessageBoardGradientColor2(record)));
-                SetMessageBoardPictureFileName(item, GetMessageBoardPictureFileName2(record));
-                SetMessageBoardBorderColor(item, (Color)ParseColor(GetMessageBoardBorderColor2(record)));
+                SetMessageBoardPictureFileName(item, GetMessageBoardRecordPictureFileName(record));
+                SetMessageBoardBorderColor(item, (Color)ParseColor(GetMessageBoardRecordBorderColor(record)));
                 SetMessageBoardBorderThickness(item, GetMessageBoardBorderThickness(record));
-                SetMessageBoardCornerRadius(item, GetMessageBoardCornerRadius2(record));
+                SetMessageBoardCornerRadius(item, GetMessageBoardRecordCornerRadius(record));
                 SetMessageBoardBorderPadding(item, GetMessageBoardBorderPadding(record));
                 SetMessageBoardBorderShadowEnabled(item, GetMessageBoardBorderShadowEnabled(record));
-                SetMessageBoardBorderShadowBlurRadius(item, GetMessageBoardBorderShadowBlurRadius2(record));
-                SetMessageBoardBorderShadowDepth(item, GetMessageBoardBorderShadowDepth2(record));
+                SetMessageBoardBorderShadowBlurRadius(item, GetMessageBoardRecordBorderShadowBlurRadius(record));
+                SetMessageBoardBorderShadowDepth(item, GetMessageBoardRecordBorderShadowDepth(record));
                 SetMessageBoardBorderShadowDirection(item, GetMessageBoardBorderShadowDirection(record));
-                SetMessageBoardBorderShadowOpacity(item, GetMessageBoardBorderShadowOpacity2(record));
+                SetMessageBoardBorderShadowOpacity(item, GetMessageBoardRecordBorderShadowOpacity(record));
                 SetMessageBoardBorderShadowColor(item, (Color)ParseColor(GetMessageBoardBorderShadowColor(record)));
                 SetMessageBoardOutputFolder(item, GetMessageBoardOutputFolder(record));
-                SetMessageBoardLeft(item, GetMessageBoardLeft2(record));
-                SetMessageBoardTop(item, GetMessageBoardTop2(record));
-                SetMessageBoardWidth(item, GetMessageBoardWidth2(record));
-                SetMessageBoardHeight(item, GetMessageBoardHeight2(record));
-                SetMessageBoardAngle(item, GetMessageBoardAngle2(record));
+                SetMessageBoardLeft(item, GetMessageBoardRecordLeft(record));
+                SetMessageBoardTop(item, GetMessageBoardRecordTop(record));
+                SetMessageBoardWidth(item, GetMessageBoardRecordWidth(record));
+                SetMessageBoardHeight(item, GetMessageBoardRecordHeight(record));
+                SetMessageBoardAngle(item, GetMessageBoardRecordAngle(record));
                 SetMessageBoardUploadToFtpServer(item, GetMessageBoardUploadToFtpServer(record));
                 SetMessageBoardFtpServer(item, GetMessageBoardFtpServer(record));
                 SetMessageBoardFtpServerPath(item, GetMessageBoardFtpServerPath(record));
@@ -194,8 +194,8 @@ namespace torleRio
                 SetMessageBoardToAddress(item, GetMessageBoardToAddress(record));
                 SetMessageBoardToName(item, GetMessageBoardToName(record));
                 SetMessageBoardSubject(item, GetMessageBoardSubject(record));
-                SetMessageBoardTransitionID(item, GetMessageBoardTransitionID2(record));
-                SetMessageBoardInkColor(item, (Color)ParseColor(GetMessageBoardInkColor2(record)));
+                SetMessageBoardTransitionID(item, GetMessageBoardRecordTransitionID(record));
+                SetMessageBoardInkColor(item, (Color)ParseColor(GetMessageBoardRecordInkColor(record)));
                 SetMessageBoardInkWidth(item, GetMessageBoardInkWidth(record));
                 MessageBoardList.Add(item);
                 RebuildPageElements();
@@ -211,7 +211,7 @@ namespace torleRio
             while (IsPictureGalleryReady(record))
             {
                 var item = new DataClass.PictureGalleryModuleData();
-                SetPictureGalleryModuleID(item, GetPictureGalleryModuleID2(record));
+                SetPictureGalleryModuleID(item, GetPictureGalleryRecordModuleID(record));
                 SetPictureGalleryModuleName(item, GetPictureGalleryModuleName(record));
                 SetPictureGalleryPageID(item, GetPictureGalleryPageID(record));
                 SetPictureGalleryPictureID(item, GetPictureGalleryPictureID(record));

@@ -32,7 +32,7 @@ namespace torleRio
 			Panel.SetZIndex(CTRLSource, 10000);
 
 			Storyboard StoryboardPicture = new Storyboard();
-			Duration PictureDuration = new Duration(TimeSpan.FromMilliseconds(GetPictureEnlargeAnimationDuration2(PictureList[pictureIdx])));
+			Duration PictureDuration = new Duration(TimeSpan.FromMilliseconds(GetPictureDataEnlargeAnimationDuration(PictureList[pictureIdx])));
 			DoubleAnimation PictureWidthAnimation = new DoubleAnimation();
 			DoubleAnimation PictureHeightAnimation = new DoubleAnimation();
 			DoubleAnimation PictureLeftAnimation = new DoubleAnimation();
@@ -47,43 +47,43 @@ namespace torleRio
 			if (GetPictureIsEnlarged(PictureList[pictureIdx]))
 			{
 				PictureWidthAnimation.From = GetTargetWidth(CTRLSource);
-				PictureWidthAnimation.To = GetPictureWidth2(PictureList[pictureIdx]);
+				PictureWidthAnimation.To = GetPictureDataWidth(PictureList[pictureIdx]);
 				PictureWidthAnimation.Duration = PictureDuration;
 				PictureHeightAnimation.From = GetTargetHeight(CTRLSource);
-				PictureHeightAnimation.To = GetPictureHeight2(PictureList[pictureIdx]);
+				PictureHeightAnimation.To = GetPictureDataHeight(PictureList[pictureIdx]);
 				PictureHeightAnimation.Duration = PictureDuration;
 				PictureLeftAnimation.From = Canvas.GetLeft(CTRLSource);
 				PictureLeftAnimation.To = GetPictureLeft(PictureList[pictureIdx]);
 				PictureLeftAnimation.Duration = PictureDuration;
 				PictureTopAnimation.From = Canvas.GetTop(CTRLSource);
-				PictureTopAnimation.To = GetPictureTop2(PictureList[pictureIdx]);
+				PictureTopAnimation.To = GetPictureDataTop(PictureList[pictureIdx]);
 				PictureTopAnimation.Duration = PictureDuration;
 				PictureAngleAnimation.From = 0d;
-				PictureAngleAnimation.To = GetPictureAngle2(PictureList[pictureIdx]);
+				PictureAngleAnimation.To = GetPictureDataAngle(PictureList[pictureIdx]);
 				PictureAngleAnimation.Duration = PictureDuration;
 			}
 			else
 			{
-				PictureWidthAnimation.From = GetPictureWidth2(PictureList[pictureIdx]);
-				if (GetElementWidth(this) / GetElementHeight(this) < GetPictureWidth2(PictureList[pictureIdx]) / GetPictureHeight2(PictureList[pictureIdx]))
+				PictureWidthAnimation.From = GetPictureDataWidth(PictureList[pictureIdx]);
+				if (GetElementWidth(this) / GetElementHeight(this) < GetPictureDataWidth(PictureList[pictureIdx]) / GetPictureDataHeight(PictureList[pictureIdx]))
 				{
-					PictureWidthAnimation.To = GetElementWidth(this) * GetPictureEnlargeScale2(PictureList[pictureIdx]) / 100d;
+					PictureWidthAnimation.To = GetElementWidth(this) * GetPictureDataEnlargeScale(PictureList[pictureIdx]) / 100d;
 				}
 				else
 				{
-					PictureWidthAnimation.To = GetElementHeight(this) * GetPictureEnlargeScale2(PictureList[pictureIdx]) / 100d * GetPictureWidth2(PictureList[pictureIdx]) / GetPictureHeight2(PictureList[pictureIdx]);
+					PictureWidthAnimation.To = GetElementHeight(this) * GetPictureDataEnlargeScale(PictureList[pictureIdx]) / 100d * GetPictureDataWidth(PictureList[pictureIdx]) / GetPictureDataHeight(PictureList[pictureIdx]);
 				}
 				PictureWidthAnimation.Duration = PictureDuration;
-				PictureHeightAnimation.From = GetPictureHeight2(PictureList[pictureIdx]);
-				PictureHeightAnimation.To = PictureWidthAnimation.To * GetPictureHeight2(PictureList[pictureIdx]) / GetPictureWidth2(PictureList[pictureIdx]);
+				PictureHeightAnimation.From = GetPictureDataHeight(PictureList[pictureIdx]);
+				PictureHeightAnimation.To = PictureWidthAnimation.To * GetPictureDataHeight(PictureList[pictureIdx]) / GetPictureDataWidth(PictureList[pictureIdx]);
 				PictureHeightAnimation.Duration = PictureDuration;
 				PictureLeftAnimation.From = Canvas.GetLeft(CTRLSource);
 				PictureLeftAnimation.To = (GetElementWidth(this) - PictureWidthAnimation.To) / 2;
 				PictureLeftAnimation.Duration = PictureDuration;
 				PictureTopAnimation.From = Canvas.GetTop(CTRLSource);
-				PictureTopAnimation.To = (GetElementHeight(this) - PictureWidthAnimation.To * GetPictureHeight2(PictureList[pictureIdx]) / GetPictureWidth2(PictureList[pictureIdx])) / 2;
+				PictureTopAnimation.To = (GetElementHeight(this) - PictureWidthAnimation.To * GetPictureDataHeight(PictureList[pictureIdx]) / GetPictureDataWidth(PictureList[pictureIdx])) / 2;
 				PictureTopAnimation.Duration = PictureDuration;
-				PictureAngleAnimation.From = GetPictureAngle2(PictureList[pictureIdx]);
+				PictureAngleAnimation.From = GetPictureDataAngle(PictureList[pictureIdx]);
 				PictureAngleAnimation.To = 0d;
 				PictureAngleAnimation.Duration = PictureDuration;
 			}
@@ -175,19 +175,19 @@ namespace torleRio
 						StoryboardPicture.Children.Add(PictureAngleAnimation);
 
 						PictureWidthAnimation.From = GetTargetWidth(CTRLSource);
-						PictureWidthAnimation.To = GetPictureWidth2(PictureList[i]);
+						PictureWidthAnimation.To = GetPictureDataWidth(PictureList[i]);
 						PictureWidthAnimation.Duration = PictureDuration;
 						PictureHeightAnimation.From = GetTargetHeight(CTRLSource);
-						PictureHeightAnimation.To = GetPictureHeight2(PictureList[i]);
+						PictureHeightAnimation.To = GetPictureDataHeight(PictureList[i]);
 						PictureHeightAnimation.Duration = PictureDuration;
 						PictureLeftAnimation.From = Canvas.GetLeft(CTRLSource);
 						PictureLeftAnimation.To = GetPictureLeft(PictureList[i]);
 						PictureLeftAnimation.Duration = PictureDuration;
 						PictureTopAnimation.From = Canvas.GetTop(CTRLSource);
-						PictureTopAnimation.To = GetPictureTop2(PictureList[i]);
+						PictureTopAnimation.To = GetPictureDataTop(PictureList[i]);
 						PictureTopAnimation.Duration = PictureDuration;
 						PictureAngleAnimation.From = 0d;
-						PictureAngleAnimation.To = GetPictureAngle2(PictureList[i]);
+						PictureAngleAnimation.To = GetPictureDataAngle(PictureList[i]);
 						PictureAngleAnimation.Duration = PictureDuration;
 
 						Storyboard.SetTarget(PictureWidthAnimation, CTRLSource);

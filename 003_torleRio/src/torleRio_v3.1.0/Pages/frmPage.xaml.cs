@@ -32,15 +32,15 @@ namespace torleRio
             b.BorderBrush = new SolidColorBrush(GetMessageBoardBorderColor(MessageBoardList[i]));
             b.BorderThickness = new Thickness(GetMessageBoardBorderThickness(MessageBoardList[i]));
             b.CornerRadius = new CornerRadius(GetMessageBoardCornerRadius(MessageBoardList[i]));
-            b.Padding = new Thickness(GetMessageBoardBorderPadding2(MessageBoardList[i]));
+            b.Padding = new Thickness(GetMessageBoardDataBorderPadding(MessageBoardList[i]));
 
-            if (GetMessageBoardBorderShadowEnabled2(MessageBoardList[i]))
+            if (GetMessageBoardDataBorderShadowEnabled(MessageBoardList[i]))
             {
                 DropShadowEffect myDropShadow = new DropShadowEffect();
                 myDropShadow.BlurRadius = GetMessageBoardBorderShadowBlurRadius(MessageBoardList[i]);
                 myDropShadow.ShadowDepth = GetMessageBoardBorderShadowDepth(MessageBoardList[i]);
                 myDropShadow.Direction = GetMessageBoardBorderShadowDirection(MessageBoardList[i]);
-                myDropShadow.Color = GetMessageBoardBorderShadowColor2(MessageBoardList[i]);
+                myDropShadow.Color = GetMessageBoardDataBorderShadowColor(MessageBoardList[i]);
                 myDropShadow.Opacity = GetMessageBoardBorderShadowOpacity(MessageBoardList[i]);
 
                 b.Effect = myDropShadow;
@@ -52,23 +52,23 @@ namespace torleRio
             c.Tag = GetMessageBoardId(MessageBoardList[i]);
             c.UseCustomCursor = true;
             c.Cursor = GetPenCursor();
-            c.DefaultDrawingAttributes.Width = GetMessageBoardInkWidth2(MessageBoardList[i]) / App.DpiWidthFactor;
-            c.DefaultDrawingAttributes.Height = GetMessageBoardInkWidth2(MessageBoardList[i]) / App.DpiHeightFactor;
+            c.DefaultDrawingAttributes.Width = GetMessageBoardDataInkWidth(MessageBoardList[i]) / App.DpiWidthFactor;
+            c.DefaultDrawingAttributes.Height = GetMessageBoardDataInkWidth(MessageBoardList[i]) / App.DpiHeightFactor;
             c.DefaultDrawingAttributes.Color = GetMessageBoardInkColor(MessageBoardList[i]);
 
             //画笔背景色
-            if (GetMessageBoardBackMode2(MessageBoardList[i]) == ElementBackModes.SingleColor)
+            if (GetMessageBoardDataBackMode(MessageBoardList[i]) == ElementBackModes.SingleColor)
             {
                 c.Background = new SolidColorBrush(GetMessageBoardBackColor(MessageBoardList[i]));
             }
             //画笔渐变色
-            else if (GetMessageBoardBackMode2(MessageBoardList[i]) == ElementBackModes.GradientColor)
+            else if (GetMessageBoardDataBackMode(MessageBoardList[i]) == ElementBackModes.GradientColor)
             {
                 c.Background = new LinearGradientBrush(
-                GetMessageBoardGradientColor1(MessageBoardList[i]), GetMessageBoardGradientColor22(MessageBoardList[i]), 30);
+                GetMessageBoardGradientColor1(MessageBoardList[i]), GetMessageBoardDataGradientColor2(MessageBoardList[i]), 30);
             }
             //画笔背景图片
-            else if (GetMessageBoardBackMode2(MessageBoardList[i]) == ElementBackModes.Picture)
+            else if (GetMessageBoardDataBackMode(MessageBoardList[i]) == ElementBackModes.Picture)
             {
                 string sImgPath = App.ResourceFolder + GetLocalizedText(65918) + GetMessageBoardPictureFileName(MessageBoardList[i]);
 
@@ -124,7 +124,7 @@ namespace torleRio
             Canvas.SetTop(ctl, GetMessageBoardTop(MessageBoardList[i]) / App.DpiHeightFactor);
             Panel.SetZIndex(ctl, 0);
 
-            string sName = (string)GetMessageBoardName2(MessageBoardList[i]);
+            string sName = (string)GetMessageBoardDataName(MessageBoardList[i]);
 
             ElementData element = new ElementData();
             SetElementType(element, ElementTypes.MessageBoard);

@@ -29,7 +29,7 @@ namespace torleRio
         private void ShowWebModule(int moduleNumber)
         {
             int Index = FindWebModuleIndex(moduleNumber);
-            int webId = GetWebId2(WebModuleList[Index]);
+            int webId = GetWebId(WebModuleList[Index]);
             FindWebIndex(webId);
 
             string childname = GetLocalizedText(66842) + webId.ToString();
@@ -48,7 +48,7 @@ namespace torleRio
         private void ReloadWebModule(int moduleNumber)
         {
             int Index = FindWebModuleIndex(moduleNumber);
-            int webId = GetWebId2(WebModuleList[Index]);
+            int webId = GetWebId(WebModuleList[Index]);
             FindWebIndex(webId);
 
             string childname = GetLocalizedText(66842) + webId.ToString();
@@ -67,7 +67,7 @@ namespace torleRio
         private void HideWebModule(int moduleNumber)
         {
             int Index = FindWebModuleIndex(moduleNumber);
-            int webId = GetWebId2(WebModuleList[Index]);
+            int webId = GetWebId(WebModuleList[Index]);
             FindWebIndex(webId);
 
             string childname = GetLocalizedText(66842) + webId.ToString();
@@ -86,7 +86,7 @@ namespace torleRio
         private void ScrollWebModuleDown(int moduleNumber)
         {
             int Index = FindWebModuleIndex(moduleNumber);
-            int webId = GetWebId2(WebModuleList[Index]);
+            int webId = GetWebId(WebModuleList[Index]);
             FindWebIndex(webId);
 
             string childname = GetLocalizedText(66842) + webId.ToString();
@@ -114,7 +114,7 @@ namespace torleRio
         private void ScrollWebModuleUp(int moduleNumber)
         {
             int Index = FindWebModuleIndex(moduleNumber);
-            int webId = GetWebId2(WebModuleList[Index]);
+            int webId = GetWebId(WebModuleList[Index]);
             FindWebIndex(webId);
 
             string childname = GetLocalizedText(66842) + webId.ToString();

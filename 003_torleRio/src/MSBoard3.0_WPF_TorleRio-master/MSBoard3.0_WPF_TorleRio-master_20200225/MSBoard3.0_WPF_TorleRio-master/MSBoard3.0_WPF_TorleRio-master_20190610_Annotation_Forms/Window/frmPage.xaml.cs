@@ -72,7 +72,7 @@ namespace torleRio
             object oInkCanvas;
 
             MessageBoardModuleIndex = FindMessageBoardModuleIndex(PageIndex);
-            MessageBoardId = GetMessageBoardId2(this.MessageBoardModuleList[MessageBoardModuleIndex]);
+            MessageBoardId = GetMessageBoardModuleBoardId(this.MessageBoardModuleList[MessageBoardModuleIndex]);
             MessageBoardIndex = FindMessageBoardIndex(MessageBoardId);
             ControlName = GetLocalizedText(67088) + MessageBoardId.ToString();
 
@@ -101,7 +101,7 @@ namespace torleRio
             object oInkCanvas;
 
             MessageBoardModuleIndex = FindMessageBoardModuleIndex(PageIndex);
-            MessageBoardId = GetMessageBoardId2(this.MessageBoardModuleList[MessageBoardModuleIndex]);
+            MessageBoardId = GetMessageBoardModuleBoardId(this.MessageBoardModuleList[MessageBoardModuleIndex]);
             MessageBoardIndex = FindMessageBoardIndex(MessageBoardId);
             ControlName = GetLocalizedText(67088) + MessageBoardId.ToString();
 
@@ -130,7 +130,7 @@ namespace torleRio
             object oInkCanvas;
 
             MessageBoardModuleIndex = FindMessageBoardModuleIndex(PageIndex);
-            MessageBoardId = GetMessageBoardId2(this.MessageBoardModuleList[MessageBoardModuleIndex]);
+            MessageBoardId = GetMessageBoardModuleBoardId(this.MessageBoardModuleList[MessageBoardModuleIndex]);
             MessageBoardIndex = FindMessageBoardIndex(MessageBoardId);
             ControlName = GetLocalizedText(67088) + MessageBoardId.ToString();
 
@@ -169,7 +169,7 @@ namespace torleRio
             int MessageBoardIndex;
 
             MessageBoardModuleIndex = FindMessageBoardModuleIndex(PageIndex);
-            MessageBoardId = GetMessageBoardId2(this.MessageBoardModuleList[MessageBoardModuleIndex]);
+            MessageBoardId = GetMessageBoardModuleBoardId(this.MessageBoardModuleList[MessageBoardModuleIndex]);
             MessageBoardIndex = FindMessageBoardIndex(MessageBoardId);
 
             ControlName = GetLocalizedText(67088) + MessageBoardId.ToString();
