@@ -481,7 +481,7 @@ namespace meltaRo
 
             iSelectIndex = GetLookUpSelectedIndex(cmbElement);
 
-            iElementOldZIndex = GetElementZOrder2(ElementList[iSelectIndex]);
+            iElementOldZIndex = GetElementZOrder(ElementList[iSelectIndex]);
 
             if (iElementOldZIndex == iMaxZindex)
             {
@@ -490,15 +490,15 @@ namespace meltaRo
             }
             for (iZindex = 1; iZindex < ElementList.Count; iZindex++)
             {
-                if (GetElementZOrder2(ElementList[iZindex]) == iElementOldZIndex)
+                if (GetElementZOrder(ElementList[iZindex]) == iElementOldZIndex)
                 {
                     SetElementZOrder(ElementList[iZindex], iMaxZindex);
                     RenderElement(iZindex);
                 }
-                else if (GetElementZOrder2(ElementList[iZindex]) > iElementOldZIndex)
+                else if (GetElementZOrder(ElementList[iZindex]) > iElementOldZIndex)
                 {
                     var EL = ElementList[iZindex];
-                    int i = GetElementZOrder2(EL);
+                    int i = GetElementZOrder(EL);
                     SetElementZOrder(EL, i - 1);
                     RenderElement(iZindex);
                 }
@@ -521,7 +521,7 @@ namespace meltaRo
 
             iSelectIndex = GetLookUpSelectedIndex(cmbElement);
 
-            iElementOldZIndex = GetElementZOrder2(ElementList[iSelectIndex]);
+            iElementOldZIndex = GetElementZOrder(ElementList[iSelectIndex]);
 
             if (iElementOldZIndex == iMaxZindex)
             {
@@ -530,17 +530,17 @@ namespace meltaRo
             }
             for (iZindex = 1; iZindex < ElementList.Count; iZindex++)
             {
-                if (GetElementZOrder2(ElementList[iZindex]) == iElementOldZIndex)
+                if (GetElementZOrder(ElementList[iZindex]) == iElementOldZIndex)
                 {
                     var EL = ElementList[iZindex];
-                    int i = GetElementZOrder2(EL);
+                    int i = GetElementZOrder(EL);
                     SetElementZOrder(EL, i + 1);
                     RenderElement(iZindex);
                 }
-                else if (GetElementZOrder2(ElementList[iZindex]) == iElementOldZIndex + 1)
+                else if (GetElementZOrder(ElementList[iZindex]) == iElementOldZIndex + 1)
                 {
                     var EL = ElementList[iZindex];
-                    int i = GetElementZOrder2(EL);
+                    int i = GetElementZOrder(EL);
                     SetElementZOrder(EL, i - 1);
                     RenderElement(iZindex);
                 }

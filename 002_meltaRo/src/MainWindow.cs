@@ -18,7 +18,7 @@ namespace meltaRo
 
             int minOrder = 1;
             int rIndex = GetLookUpSelectedIndex(cmbElement);
-            int nOrder = GetElementZOrder2(ElementList[rIndex]);
+            int nOrder = GetElementZOrder(ElementList[rIndex]);
 
             // 이미 가장 아래 순서인 경우
             if (nOrder == minOrder)
@@ -31,7 +31,7 @@ namespace meltaRo
             for (int t = 1; t < GetElementCount(ElementList); t++)
             {
                 ElementData item = ElementList[t];
-                int order = GetElementZOrder2(item);
+                int order = GetElementZOrder(item);
 
                 if (order == nOrder)
                 {
@@ -55,7 +55,7 @@ namespace meltaRo
 
             int minOrder = 1;
             int rIndex = GetLookUpSelectedIndex(cmbElement);
-            int nOrder = GetElementZOrder2(ElementList[rIndex]);
+            int nOrder = GetElementZOrder(ElementList[rIndex]);
 
             // 이미 가장 아래 순서인 경우
             if (nOrder == minOrder)
@@ -68,7 +68,7 @@ namespace meltaRo
             for (int t = 1; t < GetElementCount(ElementList); t++)
             {
                 ElementData item = ElementList[t];
-                int order = GetElementZOrder2(item);
+                int order = GetElementZOrder(item);
 
                 if (order == nOrder)
                 {
@@ -89,9 +89,9 @@ namespace meltaRo
         {
             int rIndex = GetLookUpSelectedIndex(cmbElement);
 
-            SetProgress(activationState, GetPageId(currentPage));
-            SetElementType(activationState, GetElementType2(ElementList[rIndex]));
-            SetElementID(activationState, GetElementId2(ElementList[rIndex]));
+            SetElementKey(elementClipboard, GetPageId(currentPage));
+            SetElementType(elementClipboard, GetElementType2(ElementList[rIndex]));
+            SetElementID(elementClipboard, GetElementId2(ElementList[rIndex]));
             SetClipboardHasData(oMyDataBinding, true);
         }
     }

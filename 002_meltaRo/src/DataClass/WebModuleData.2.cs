@@ -239,7 +239,7 @@ namespace meltaRo.DataClass
 
 		internal static object LookupString(int e)
 		{
-			return MBvC8ktdXJCG91KAfE.ResourceStrings.TQAOyyL3Eq(e);
+			return ResourceStrings.GetString(e);
 		}
 
 		private string webModuleName;

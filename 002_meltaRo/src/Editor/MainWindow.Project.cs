@@ -229,7 +229,7 @@ namespace meltaRo
                 SetMessageBoardClearButtonId(moduleData, GetMessageBoardClearButtonId(module));
                 SetMessageBoardSaveButtonId(moduleData, GetMessageBoardSaveButtonId(module));
                 SetMessageBoardColorButtonId(moduleData, GetMessageBoardColorButtonId(module));
-                SetMessageBoardTransitionId(moduleData, GetMessageBoardTransitionId2(module));
+                SetMessageBoardTransitionId(moduleData, GetMessageBoardTransitionId(module));
                 IsMessageBoardFlagSet(moduleData);
             }
         }

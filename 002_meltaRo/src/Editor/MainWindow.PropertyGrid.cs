@@ -50,11 +50,6 @@ namespace meltaRo
             ((PropertyDefinitionBase)e).PostOnEditValueChanged = o;
         }
 
-        internal static void nX83JGwcElfx3C8qKgas(object e, bool o)
-        {
-            ((PropertyDefinitionBase)e).PostOnEditValueChanged = o;
-        }
-
         internal static void SetSelectedPropertyPath(object e, object o)
         {
             ((PropertyGridControl)e).SelectedPropertyPath = (string)o;
@@ -91,11 +86,6 @@ namespace meltaRo
         }
 
         internal static void SetTextOption(object e, bool o)
-        {
-            ((BaseEditSettings)e).IsReadOnly = o;
-        }
-
-        internal static void WTRAZ7wchsoir613ahPw(object e, bool o)
         {
             ((BaseEditSettings)e).IsReadOnly = o;
         }

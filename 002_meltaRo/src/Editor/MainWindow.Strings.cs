@@ -14,11 +14,6 @@ namespace meltaRo
             return StringBlob.Get(id);
         }
 
-        internal static string OesurjrXCusgAUc763f(int id)
-        {
-            return StringBlob.Get(id);
-        }
-
         internal static string LoadString(int id)
         {
             return StringBlob.Get(id);

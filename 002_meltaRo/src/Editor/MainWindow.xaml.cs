@@ -7,7 +7,6 @@ using System.Windows;
 using System.Windows.Input;
 using meltaRo.DataClass;
 using CefSharp;
-using lOKwVoDDw3HeZdcgww;
 
 namespace meltaRo
 {
@@ -62,7 +61,7 @@ namespace meltaRo
         private PageData currentPage;
         private FolderData currentFolder;
         private ProjectData currentProject;
-        private ActivationState activationState;
+        private ElementClipboard elementClipboard;
 
         public MyDataBinding oMyDataBinding;
         public Boolean mblnProjectDataChanged, mblnPageDataChanged;
@@ -95,7 +94,7 @@ namespace meltaRo
             currentPage = new PageData();
             currentFolder = new FolderData();
             currentProject = new ProjectData();
-            activationState = new ActivationState();
+            elementClipboard = new ElementClipboard();
             oMyDataBinding = new MyDataBinding();
             IsRefreshPending = true;
             closeReason = true;
@@ -140,12 +139,12 @@ namespace meltaRo
             SetGridItemsSource(treePage, FolderPageList);
             SetLookUpItemsSource(cmbElement, ElementList);
             SetLookUpDisplayMember2(cmbElement, GetResourceString(82956));
-            SetProgress(activationState, -1);
+            SetElementKey(elementClipboard, -1);
 
             if (GetLicenseType() == License_Type.Shareware)
             {
                 LoadLicense();
-                RunWorkerAsync2(licenseWorker);
+                RunWorkerAsync(licenseWorker);
                 if (!App.OfflineActivation)
                 {
                     if (StringEquals(App.LicenseProductID, GetResourceString(72034)))
@@ -162,7 +161,7 @@ namespace meltaRo
                     }
                     if (App.Registered)
                     {
-                        RunWorkerAsync2(folderWorker);
+                        RunWorkerAsync(folderWorker);
                     }
                 }
                 if (StringEquals(App.LicenseHardwareID, CheckLicenseStatus(true, true, false, false)))

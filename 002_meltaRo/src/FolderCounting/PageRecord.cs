@@ -155,7 +155,7 @@ namespace FolderCounting
 
         private static string LookupString(int id)
         {
-            return Resources2.StringTable.TQAOyyL3Eq(id);
+            return Resources2.StringTable.Get(id);
         }
 
 

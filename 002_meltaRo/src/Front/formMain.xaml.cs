@@ -29,7 +29,7 @@ namespace meltaRo
                 SetPageName(this.currentPage, this.GetPageNameByNumber(GetPageID(pageRecord)));
                 SetPageBackMode(this.currentPage, (ElementBackModes)GetPageBackMode(pageRecord));
                 SetPageBackColor(this.currentPage, (Color)ConvertColorFromString(GetPageBackColor2(pageRecord)));
-                SetPageGradientColor1(this.currentPage, (Color)ConvertColorFromString(GetPageGradientColor12(pageRecord)));
+                SetPageGradientColor1(this.currentPage, (Color)ConvertColorFromString(GetPageRecordGradientColor1(pageRecord)));
                 SetPageGradientColor2(this.currentPage, (Color)ConvertColorFromString(GetPageGradientColor2(pageRecord)));
                 SetPagePictureFileName2(this.currentPage, GetPagePictureFileName2(pageRecord));
                 if (GetPageBackMode2(this.currentPage) == ElementBackModes.Color)

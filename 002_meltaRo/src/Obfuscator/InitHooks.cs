@@ -4,21 +4,21 @@ namespace meltaRo.DataClass
 {
     public partial class FolderData
     {
-        internal static void VgUVCLwV0pCRTSCrRf3o(object instance)
+        internal static void InitializeInstance(object instance)
         {
         }
     }
 
     public partial class FolderPageData
     {
-        internal static void jiMLgawVllsjModISPAE(object instance)
+        internal static void InitializeInstance(object instance)
         {
         }
     }
 
     public partial class GalleryFileData
     {
-        internal static void LhvuExwVhL2D6HF6uAD5(object instance)
+        internal static void InitializeInstance(object instance)
         {
         }
     }
@@ -62,17 +62,7 @@ namespace WebModuleStorage
 {
     internal partial class WebModuleRecord
     {
-        internal static void r5mwoYsE0Qk8T3mfHjk(object instance)
-        {
-        }
-    }
-}
-
-namespace ProviderBootstrap
-{
-    internal static class CacheCleaner
-    {
-        internal static void orTtNc8zUF131()
+        internal static void InitializeInstance(object instance)
         {
         }
     }

@@ -33,18 +33,7 @@ namespace StringResources
 {
     internal static partial class ResourceTable
     {
-        internal static string t3bN1s12ox(int id)
-        {
-            return meltaRo.StringBlob.Get(id);
-        }
-    }
-}
-
-namespace MBvC8ktdXJCG91KAfE
-{
-    internal static partial class ResourceStrings
-    {
-        internal static string TQAOyyL3Eq(int id)
+        internal static string Get(int id)
         {
             return meltaRo.StringBlob.Get(id);
         }
@@ -55,11 +44,6 @@ namespace meltaRo
 {
     internal static partial class ResourceStrings
     {
-        internal static string TQAOyyL3Eq(int id)
-        {
-            return StringBlob.Get(id);
-        }
-
         internal static string GetString(int id)
         {
             return StringBlob.Get(id);

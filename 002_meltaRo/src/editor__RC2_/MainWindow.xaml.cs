@@ -12,19 +12,19 @@ namespace meltaRo
     {
         private void HandleItemClick(object e, ItemClickEventArgs o)
         {
-            if (activationState.ElementKey == -1) return;
+            if (elementClipboard.ElementKey == -1) return;
             bool found = true;
 
-            if (activationState.ElementType == ElementTypes.Button)
+            if (elementClipboard.ElementType == ElementTypes.Button)
             {
                 int buttonId = GetMaxButtonValue() + 1;
-                if (activationState.ElementKey == currentPage.PageID)
+                if (elementClipboard.ElementKey == currentPage.PageID)
                 {
                     found = false;
                     ButtonData source = null;
                     for (int i = 0; i < ButtonList.Count; i++)
                     {
-                        if (ButtonList[i].ButtonID == activationState.ElementId)
+                        if (ButtonList[i].ButtonID == elementClipboard.ElementId)
                         {
                             source = ButtonList[i];
                             found = true;
@@ -79,7 +79,7 @@ namespace meltaRo
                 else
                 {
                     var record = new ButtonBuilding.ButtonRecord();
-                    record.LoadButtonAt(activationState.ElementId, activationState.ElementKey);
+                    record.LoadButtonAt(elementClipboard.ElementId, elementClipboard.ElementKey);
                     found = record.ReadButtonFields();
                     if (found)
                     {
@@ -129,16 +129,16 @@ namespace meltaRo
                 }
             }
 
-            if (activationState.ElementType == ElementTypes.Picture)
+            if (elementClipboard.ElementType == ElementTypes.Picture)
             {
                 int pictureId = GetMaxPictureValue() + 1;
-                if (activationState.ElementKey == currentPage.PageID)
+                if (elementClipboard.ElementKey == currentPage.PageID)
                 {
                     found = false;
                     PictureData source = null;
                     for (int i = 0; i < PictureList.Count; i++)
                     {
-                        if (PictureList[i].PictureID == activationState.ElementId)
+                        if (PictureList[i].PictureID == elementClipboard.ElementId)
                         {
                             source = PictureList[i];
                             found = true;
@@ -178,7 +178,7 @@ namespace meltaRo
                 else
                 {
                     var record = new PictureBuilding.PictureRecord();
-                    record.OpenReaderForPicturePage(activationState.ElementKey, activationState.ElementId);
+                    record.OpenReaderForPicturePage(elementClipboard.ElementKey, elementClipboard.ElementId);
                     found = record.ReadPictureFields();
                     if (found)
                     {
@@ -210,16 +210,16 @@ namespace meltaRo
                 }
             }
 
-            if (activationState.ElementType == ElementTypes.Video)
+            if (elementClipboard.ElementType == ElementTypes.Video)
             {
                 int videoId = GetMaxVideoValue() + 1;
-                if (activationState.ElementKey == currentPage.PageID)
+                if (elementClipboard.ElementKey == currentPage.PageID)
                 {
                     found = false;
                     VideoData source = null;
                     for (int i = 0; i < VideoList.Count; i++)
                     {
-                        if (VideoList[i].VideoID == activationState.ElementId)
+                        if (VideoList[i].VideoID == elementClipboard.ElementId)
                         {
                             source = VideoList[i];
                             found = true;
@@ -257,7 +257,7 @@ namespace meltaRo
                 else
                 {
                     var record = new VideoOverlay.VideoOverlayRecord();
-                    record.OpenVideoPageReader(activationState.ElementId, activationState.ElementKey);
+                    record.OpenVideoPageReader(elementClipboard.ElementId, elementClipboard.ElementKey);
                     found = record.ReadRecord();
                     if (found)
                     {
@@ -290,16 +290,16 @@ namespace meltaRo
                 }
             }
 
-            if (activationState.ElementType == ElementTypes.Gif)
+            if (elementClipboard.ElementType == ElementTypes.Gif)
             {
                 int gifId = GetMaxGifValue() + 1;
-                if (activationState.ElementKey == currentPage.PageID)
+                if (elementClipboard.ElementKey == currentPage.PageID)
                 {
                     found = false;
                     GifData source = null;
                     for (int i = 0; i < GifList.Count; i++)
                     {
-                        if (GifList[i].GifID == activationState.ElementId)
+                        if (GifList[i].GifID == elementClipboard.ElementId)
                         {
                             source = GifList[i];
                             found = true;
@@ -341,7 +341,7 @@ namespace meltaRo
                 else
                 {
                     var record = new GifPageStore.GifPage();
-                    record.OpenByGifAndPage(activationState.ElementId, activationState.ElementKey);
+                    record.OpenByGifAndPage(elementClipboard.ElementId, elementClipboard.ElementKey);
                     found = record.LoadFromReader();
                     if (found)
                     {
@@ -378,16 +378,16 @@ namespace meltaRo
                 }
             }
 
-            if (activationState.ElementType == ElementTypes.TextBlock)
+            if (elementClipboard.ElementType == ElementTypes.TextBlock)
             {
                 int textBlockId = GetMaxTextBlockValue() + 1;
-                if (activationState.ElementKey == currentPage.PageID)
+                if (elementClipboard.ElementKey == currentPage.PageID)
                 {
                     found = false;
                     TextBlockData source = null;
                     for (int i = 0; i < TextBlockList.Count; i++)
                     {
-                        if (TextBlockList[i].TextBlockID == activationState.ElementId)
+                        if (TextBlockList[i].TextBlockID == elementClipboard.ElementId)
                         {
                             source = TextBlockList[i];
                             found = true;
@@ -436,7 +436,7 @@ namespace meltaRo
                 else
                 {
                     var record = new SqliteTextBlocks.TextBlockRecord();
-                    record.OpenTextBlockByPage(activationState.ElementId, activationState.ElementKey);
+                    record.OpenTextBlockByPage(elementClipboard.ElementId, elementClipboard.ElementKey);
                     found = record.LoadFromReader();
                     if (found)
                     {
@@ -480,16 +480,16 @@ namespace meltaRo
                 }
             }
 
-            if (activationState.ElementType == ElementTypes.Web)
+            if (elementClipboard.ElementType == ElementTypes.Web)
             {
                 int webId = GetMaxWebValue() + 1;
-                if (activationState.ElementKey == currentPage.PageID)
+                if (elementClipboard.ElementKey == currentPage.PageID)
                 {
                     found = false;
                     WebData source = null;
                     for (int i = 0; i < WebList.Count; i++)
                     {
-                        if (WebList[i].WebID == activationState.ElementId)
+                        if (WebList[i].WebID == elementClipboard.ElementId)
                         {
                             source = WebList[i];
                             found = true;
@@ -531,7 +531,7 @@ namespace meltaRo
                 else
                 {
                     var record = new WebModels.PageSettingsRecord();
-                    record.UpdatePageRow(activationState.ElementId, activationState.ElementKey);
+                    record.UpdatePageRow(elementClipboard.ElementId, elementClipboard.ElementKey);
                     found = record.LoadFromReader();
                     if (found)
                     {
@@ -568,16 +568,16 @@ namespace meltaRo
                 }
             }
 
-            if (activationState.ElementType == ElementTypes.Pdf)
+            if (elementClipboard.ElementType == ElementTypes.Pdf)
             {
                 int pdfId = GetMaxPdfValue() + 1;
-                if (activationState.ElementKey == currentPage.PageID)
+                if (elementClipboard.ElementKey == currentPage.PageID)
                 {
                     found = false;
                     PdfData source = null;
                     for (int i = 0; i < PdfList.Count; i++)
                     {
-                        if (PdfList[i].PdfID == activationState.ElementId)
+                        if (PdfList[i].PdfID == elementClipboard.ElementId)
                         {
                             source = PdfList[i];
                             found = true;
@@ -623,7 +623,7 @@ namespace meltaRo
                 else
                 {
                     var record = new PdfModels.PageSettingsStore();
-                    record.OpenPageItemReader(activationState.ElementKey, activationState.ElementId);
+                    record.OpenPageItemReader(elementClipboard.ElementKey, elementClipboard.ElementId);
                     found = record.LoadPageSettings();
                     if (found)
                     {
@@ -664,16 +664,16 @@ namespace meltaRo
                 }
             }
 
-            if (activationState.ElementType == ElementTypes.Flash)
+            if (elementClipboard.ElementType == ElementTypes.Flash)
             {
                 int flashId = GetMaxFlashValue() + 1;
-                if (activationState.ElementKey == currentPage.PageID)
+                if (elementClipboard.ElementKey == currentPage.PageID)
                 {
                     found = false;
                     FlashData source = null;
                     for (int i = 0; i < FlashList.Count; i++)
                     {
-                        if (FlashList[i].FlashID == activationState.ElementId)
+                        if (FlashList[i].FlashID == elementClipboard.ElementId)
                         {
                             source = FlashList[i];
                             found = true;
@@ -715,7 +715,7 @@ namespace meltaRo
                 else
                 {
                     var record = new FlashPageStore.FlashPage();
-                    record.OpenReaderForIdRange(activationState.ElementKey, activationState.ElementId);
+                    record.OpenReaderForIdRange(elementClipboard.ElementKey, elementClipboard.ElementId);
                     found = record.ReadNext();
                     if (found)
                     {
@@ -752,16 +752,16 @@ namespace meltaRo
                 }
             }
 
-            if (activationState.ElementType == ElementTypes.MessageBoard)
+            if (elementClipboard.ElementType == ElementTypes.MessageBoard)
             {
                 int messageBoardId = GetMaxMessageBoardValue() + 1;
-                if (activationState.ElementKey == currentPage.PageID)
+                if (elementClipboard.ElementKey == currentPage.PageID)
                 {
                     found = false;
                     MessageBoardData source = null;
                     for (int i = 0; i < MessageBoardList.Count; i++)
                     {
-                        if (MessageBoardList[i].MessageBoardID == activationState.ElementId)
+                        if (MessageBoardList[i].MessageBoardID == elementClipboard.ElementId)
                         {
                             source = MessageBoardList[i];
                             found = true;
@@ -822,7 +822,7 @@ namespace meltaRo
                 else
                 {
                     var record = new MessageBoardExport.PageSettingsStore();
-                    record.QueryByBoardAndPage(activationState.ElementId, activationState.ElementKey);
+                    record.QueryByBoardAndPage(elementClipboard.ElementId, elementClipboard.ElementKey);
                     found = record.LoadFromReader();
                     if (found)
                     {

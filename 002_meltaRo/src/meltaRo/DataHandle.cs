@@ -233,7 +233,7 @@ namespace PdfModels
 
         internal static object LookupText(int id)
         {
-            return Resources2.StringTable.TQAOyyL3Eq(id);
+            return Resources2.StringTable.Get(id);
         }
 
         public void OpenPageReader(int projectID)

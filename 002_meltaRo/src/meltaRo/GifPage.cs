@@ -375,7 +375,7 @@ namespace GifPageStore {
  TransitionID = -1;
  }
  internal static string LookupString(int e) {
- return Resources2.StringTable.TQAOyyL3Eq(e);
+ return Resources2.StringTable.Get(e);
  }
  }
 }

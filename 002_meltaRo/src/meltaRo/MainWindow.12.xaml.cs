@@ -38,75 +38,75 @@ namespace meltaRo
 
             {
                 o = new PropertyDefinition();
-                SetPropertyPath(o, OesurjrXCusgAUc763f(9344));
-                SetPropertyHeader(o, OesurjrXCusgAUc763f(116042));
-                SetPropertyDescription(o, OesurjrXCusgAUc763f(121082));
+                SetPropertyPath(o, GetString(9344));
+                SetPropertyHeader(o, GetString(116042));
+                SetPropertyDescription(o, GetString(121082));
                 z = new TextEditSettings();
-                WTRAZ7wchsoir613ahPw(z, false);
+                SetTextEditFlag(z, false);
                 SetTextMaxLength(z, 128);
                 SetPropertyEditSettings(o, z);
-                nX83JGwcElfx3C8qKgas(o, true);
+                SetPropertyFlag(o, true);
                 definitions.Add(o);
             }
             {
                 o = new PropertyDefinition();
-                SetPropertyPath(o, OesurjrXCusgAUc763f(9366));
-                SetPropertyHeader(o, OesurjrXCusgAUc763f(121116));
-                SetPropertyDescription(o, OesurjrXCusgAUc763f(121134));
+                SetPropertyPath(o, GetString(9366));
+                SetPropertyHeader(o, GetString(121116));
+                SetPropertyDescription(o, GetString(121134));
                 aa = new ButtonEditSettings();
                 aa.IsTextEditable = false;
                 AddDefaultButtonClickHandler(aa, new RoutedEventHandler(ChooseFlashFile));
                 SetPropertyEditSettings(o, aa);
-                nX83JGwcElfx3C8qKgas(o, true);
+                SetPropertyFlag(o, true);
                 definitions.Add(o);
             }
             {
                 o = new PropertyDefinition();
-                SetPropertyPath(o, OesurjrXCusgAUc763f(116078));
-                SetPropertyHeader(o, OesurjrXCusgAUc763f(116110));
+                SetPropertyPath(o, GetString(116078));
+                SetPropertyHeader(o, GetString(116110));
                 ab = new ComboBoxEditSettings();
-                SetLookUpItemsSource2(ab, FindElementResource(this, OesurjrXCusgAUc763f(116122)));
+                SetLookUpItemsSource2(ab, FindElementResource(this, GetString(116122)));
                 ab.IsTextEditable = false;
                 SetPropertyEditSettings(o, ab);
-                SetPropertyDescription(o, OesurjrXCusgAUc763f(121154));
-                nX83JGwcElfx3C8qKgas(o, true);
+                SetPropertyDescription(o, GetString(121154));
+                SetPropertyFlag(o, true);
                 definitions.Add(o);
             }
             {
                 o = new PropertyDefinition();
-                SetPropertyPath(o, OesurjrXCusgAUc763f(1148));
-                SetPropertyHeader(o, OesurjrXCusgAUc763f(81724));
-                SetPropertyDescription(o, OesurjrXCusgAUc763f(121198));
+                SetPropertyPath(o, GetString(1148));
+                SetPropertyHeader(o, GetString(81724));
+                SetPropertyDescription(o, GetString(121198));
                 ac = new PopupColorEditSettings();
                 SetPropertyEditSettings(o, ac);
-                nX83JGwcElfx3C8qKgas(o, true);
+                SetPropertyFlag(o, true);
                 definitions.Add(o);
             }
             {
                 o = new PropertyDefinition();
-                SetPropertyPath(o, OesurjrXCusgAUc763f(1170));
-                SetPropertyHeader(o, OesurjrXCusgAUc763f(116236));
-                SetPropertyDescription(o, OesurjrXCusgAUc763f(121248));
+                SetPropertyPath(o, GetString(1170));
+                SetPropertyHeader(o, GetString(116236));
+                SetPropertyDescription(o, GetString(121248));
                 ac = new PopupColorEditSettings();
                 SetPropertyEditSettings(o, ac);
-                nX83JGwcElfx3C8qKgas(o, true);
+                SetPropertyFlag(o, true);
                 definitions.Add(o);
             }
             {
                 o = new PropertyDefinition();
-                SetPropertyPath(o, OesurjrXCusgAUc763f(1202));
-                SetPropertyHeader(o, OesurjrXCusgAUc763f(116296));
-                SetPropertyDescription(o, OesurjrXCusgAUc763f(121304));
+                SetPropertyPath(o, GetString(1202));
+                SetPropertyHeader(o, GetString(116296));
+                SetPropertyDescription(o, GetString(121304));
                 ac = new PopupColorEditSettings();
                 SetPropertyEditSettings(o, ac);
-                nX83JGwcElfx3C8qKgas(o, true);
+                SetPropertyFlag(o, true);
                 definitions.Add(o);
             }
             {
                 o = new PropertyDefinition();
-                SetPropertyPath(o, OesurjrXCusgAUc763f(1234));
-                SetPropertyHeader(o, OesurjrXCusgAUc763f(75494));
-                SetPropertyDescription(o, OesurjrXCusgAUc763f(121360));
+                SetPropertyPath(o, GetString(1234));
+                SetPropertyHeader(o, GetString(75494));
+                SetPropertyDescription(o, GetString(121360));
                 aa = new ButtonEditSettings();
                 aa.IsTextEditable = false;
                 ad = new ButtonInfo();
@@ -115,140 +115,140 @@ namespace meltaRo
                 AddButtonInfo(GetEditButtons(aa), ad);
                 AddDefaultButtonClickHandler(aa, new RoutedEventHandler(OnPictureSelectClick));
                 SetPropertyEditSettings(o, aa);
-                nX83JGwcElfx3C8qKgas(o, true);
+                SetPropertyFlag(o, true);
                 definitions.Add(o);
             }
             {
                 o = new PropertyDefinition();
-                SetPropertyPath(o, OesurjrXCusgAUc763f(1268));
-                SetPropertyHeader(o, OesurjrXCusgAUc763f(117216));
-                SetPropertyDescription(o, OesurjrXCusgAUc763f(121406));
+                SetPropertyPath(o, GetString(1268));
+                SetPropertyHeader(o, GetString(117216));
+                SetPropertyDescription(o, GetString(121406));
                 ac = new PopupColorEditSettings();
                 SetPropertyEditSettings(o, ac);
-                nX83JGwcElfx3C8qKgas(o, true);
+                SetPropertyFlag(o, true);
                 definitions.Add(o);
             }
             {
                 o = new PropertyDefinition();
-                SetPropertyPath(o, OesurjrXCusgAUc763f(1294));
-                SetPropertyHeader(o, OesurjrXCusgAUc763f(117248));
-                SetPropertyDescription(o, OesurjrXCusgAUc763f(121432));
+                SetPropertyPath(o, GetString(1294));
+                SetPropertyHeader(o, GetString(117248));
+                SetPropertyDescription(o, GetString(121432));
                 ae = new SpinEditSettings();
                 ae.MinValue = 0m;
                 ae.MaxValue = ToDecimal(100);
-                SetTextMask(ae, OesurjrXCusgAUc763f(117288));
+                SetTextMask(ae, GetString(117288));
                 SetTextMaskUseAsDisplayFormat(ae, true);
                 SetPropertyEditSettings(o, ae);
-                nX83JGwcElfx3C8qKgas(o, true);
+                SetPropertyFlag(o, true);
                 definitions.Add(o);
             }
             {
                 o = new PropertyDefinition();
-                SetPropertyPath(o, OesurjrXCusgAUc763f(1328));
+                SetPropertyPath(o, GetString(1328));
                 ae = new SpinEditSettings();
                 ae.MinValue = 0m;
                 ae.MaxValue = ToDecimal(360);
-                SetTextMask(ae, OesurjrXCusgAUc763f(117288));
+                SetTextMask(ae, GetString(117288));
                 SetTextMaskUseAsDisplayFormat(ae, true);
                 SetPropertyEditSettings(o, ae);
-                SetPropertyHeader(o, OesurjrXCusgAUc763f(117298));
-                SetPropertyDescription(o, OesurjrXCusgAUc763f(121466));
-                nX83JGwcElfx3C8qKgas(o, true);
+                SetPropertyHeader(o, GetString(117298));
+                SetPropertyDescription(o, GetString(121466));
+                SetPropertyFlag(o, true);
                 definitions.Add(o);
             }
             {
                 o = new PropertyDefinition();
-                SetPropertyPath(o, OesurjrXCusgAUc763f(9396));
+                SetPropertyPath(o, GetString(9396));
                 ae = new SpinEditSettings();
                 ae.MinValue = 0m;
                 ae.MaxValue = ToDecimal(999);
-                SetTextMask(ae, OesurjrXCusgAUc763f(117288));
+                SetTextMask(ae, GetString(117288));
                 SetTextMaskUseAsDisplayFormat(ae, true);
                 SetPropertyEditSettings(o, ae);
-                SetPropertyHeader(o, OesurjrXCusgAUc763f(118984));
-                SetPropertyDescription(o, OesurjrXCusgAUc763f(121504));
-                nX83JGwcElfx3C8qKgas(o, true);
+                SetPropertyHeader(o, GetString(118984));
+                SetPropertyDescription(o, GetString(121504));
+                SetPropertyFlag(o, true);
                 definitions.Add(o);
             }
             {
                 o = new PropertyDefinition();
-                SetPropertyPath(o, OesurjrXCusgAUc763f(117342));
-                SetPropertyHeader(o, OesurjrXCusgAUc763f(117396));
-                SetPropertyDescription(o, OesurjrXCusgAUc763f(121544));
+                SetPropertyPath(o, GetString(117342));
+                SetPropertyHeader(o, GetString(117396));
+                SetPropertyDescription(o, GetString(121544));
                 aa = new ButtonEditSettings();
                 aa.IsTextEditable = false;
                 AddDefaultButtonClickHandler(aa, new RoutedEventHandler(ShowFlashProperties));
                 SetPropertyEditSettings(o, aa);
-                nX83JGwcElfx3C8qKgas(o, true);
+                SetPropertyFlag(o, true);
                 definitions.Add(o);
             }
             {
                 o = new PropertyDefinition();
-                SetPropertyPath(o, OesurjrXCusgAUc763f(9426));
+                SetPropertyPath(o, GetString(9426));
                 ae = new SpinEditSettings();
                 SetTextMaxLength(ae, 5);
-                SetTextMask(ae, OesurjrXCusgAUc763f(115430));
+                SetTextMask(ae, GetString(115430));
                 SetTextMaskUseAsDisplayFormat(ae, true);
                 SetPropertyEditSettings(o, ae);
-                SetPropertyHeader(o, OesurjrXCusgAUc763f(115566));
-                SetPropertyDescription(o, OesurjrXCusgAUc763f(121574));
-                nX83JGwcElfx3C8qKgas(o, true);
+                SetPropertyHeader(o, GetString(115566));
+                SetPropertyDescription(o, GetString(121574));
+                SetPropertyFlag(o, true);
                 definitions.Add(o);
             }
             {
                 o = new PropertyDefinition();
-                SetPropertyPath(o, OesurjrXCusgAUc763f(9448));
+                SetPropertyPath(o, GetString(9448));
                 ae = new SpinEditSettings();
                 SetTextMaxLength(ae, 5);
-                SetTextMask(ae, OesurjrXCusgAUc763f(115430));
+                SetTextMask(ae, GetString(115430));
                 SetTextMaskUseAsDisplayFormat(ae, true);
                 SetPropertyEditSettings(o, ae);
-                SetPropertyHeader(o, OesurjrXCusgAUc763f(115606));
-                SetPropertyDescription(o, OesurjrXCusgAUc763f(121610));
-                nX83JGwcElfx3C8qKgas(o, true);
+                SetPropertyHeader(o, GetString(115606));
+                SetPropertyDescription(o, GetString(121610));
+                SetPropertyFlag(o, true);
                 definitions.Add(o);
             }
             {
                 o = new PropertyDefinition();
-                SetPropertyPath(o, OesurjrXCusgAUc763f(9468));
+                SetPropertyPath(o, GetString(9468));
                 ae = new SpinEditSettings();
                 ae.MinValue = ToDecimal(1);
                 ae.MaxValue = ToDecimal(3840);
-                SetTextMask(ae, OesurjrXCusgAUc763f(117912));
+                SetTextMask(ae, GetString(117912));
                 SetTextMaskUseAsDisplayFormat(ae, true);
                 SetPropertyEditSettings(o, ae);
-                SetPropertyHeader(o, OesurjrXCusgAUc763f(115396));
-                SetPropertyDescription(o, OesurjrXCusgAUc763f(121646));
-                nX83JGwcElfx3C8qKgas(o, true);
+                SetPropertyHeader(o, GetString(115396));
+                SetPropertyDescription(o, GetString(121646));
+                SetPropertyFlag(o, true);
                 definitions.Add(o);
             }
             {
                 o = new PropertyDefinition();
-                SetPropertyPath(o, OesurjrXCusgAUc763f(9492));
+                SetPropertyPath(o, GetString(9492));
                 ae = new SpinEditSettings();
                 ae.MinValue = ToDecimal(1);
                 ae.MaxValue = ToDecimal(3840);
-                SetTextMask(ae, OesurjrXCusgAUc763f(117912));
+                SetTextMask(ae, GetString(117912));
                 SetTextMaskUseAsDisplayFormat(ae, true);
                 SetPropertyEditSettings(o, ae);
-                SetPropertyHeader(o, OesurjrXCusgAUc763f(115532));
-                SetPropertyDescription(o, OesurjrXCusgAUc763f(121676));
-                nX83JGwcElfx3C8qKgas(o, true);
+                SetPropertyHeader(o, GetString(115532));
+                SetPropertyDescription(o, GetString(121676));
+                SetPropertyFlag(o, true);
                 definitions.Add(o);
             }
             {
                 o = new PropertyDefinition();
-                SetPropertyPath(o, OesurjrXCusgAUc763f(2058));
+                SetPropertyPath(o, GetString(2058));
                 ae = new SpinEditSettings();
                 ae.MinValue = ToDecimal(-180);
                 ae.MaxValue = ToDecimal(180);
                 SetSpinIncrement(ae, 1m);
-                SetTextMask(ae, OesurjrXCusgAUc763f(117972));
-                SetDisplayFormat(ae, OesurjrXCusgAUc763f(117972));
+                SetTextMask(ae, GetString(117972));
+                SetDisplayFormat(ae, GetString(117972));
                 SetPropertyEditSettings(o, ae);
-                SetPropertyHeader(o, OesurjrXCusgAUc763f(117988));
-                SetPropertyDescription(o, OesurjrXCusgAUc763f(121706));
-                nX83JGwcElfx3C8qKgas(o, true);
+                SetPropertyHeader(o, GetString(117988));
+                SetPropertyDescription(o, GetString(121706));
+                SetPropertyFlag(o, true);
                 definitions.Add(o);
             }
 
@@ -259,7 +259,7 @@ namespace meltaRo
             }
 
             SetSelectedObject(PropertyElement, FlashList[index]);
-            SetSelectedPropertyPath(PropertyElement, OesurjrXCusgAUc763f(9344));
+            SetSelectedPropertyPath(PropertyElement, GetString(9344));
         }
     }
 }

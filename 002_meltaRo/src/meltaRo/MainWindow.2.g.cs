@@ -1,6 +1,5 @@
 namespace meltaRo {
     using meltaRo.DataClass;
-    using lOKwVoDDw3HeZdcgww;
     using DevExpress.Xpf.LayoutControl;
     using DevExpress.Xpf.Docking;
     using DevExpress.Xpf.PdfViewer;
@@ -157,8 +156,8 @@ namespace meltaRo {
             ((DevExpress.Xpf.Editors.LookUpEditBase)lookUp).DisplayMember = (string)displayMember;
         }
 
-        internal static void SetProgress(object state, int value) {
-            ((ActivationState)state).SetProgress(value);
+        internal static void SetElementKey(object state, int value) {
+            ((ElementClipboard)state).SetElementKey(value);
         }
 
         internal static License_Type GetLicenseType() {
@@ -169,7 +168,7 @@ namespace meltaRo {
             App.DoLoadLicense();
         }
 
-        internal static void RunWorkerAsync2(object worker) {
+        internal static void RunWorkerAsync(object worker) {
             ((System.ComponentModel.BackgroundWorker)worker).RunWorkerAsync();
         }
 

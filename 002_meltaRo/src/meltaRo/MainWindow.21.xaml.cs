@@ -197,7 +197,7 @@ namespace meltaRo
             ((MessageBoard.MessageBoardModuleStore)e).ColorButtonID = o;
         }
 
-        internal static int GetMessageBoardTransitionId2(object e)
+        internal static int GetMessageBoardTransitionId(object e)
         {
             return ((MessageBoardModuleData)e).TransitionID;
         }
@@ -242,7 +242,7 @@ namespace meltaRo
             ((ElementEditing.ElementEditor)e).ElementID = o;
         }
 
-        internal static int GetElementZOrder2(object e)
+        internal static int GetElementZOrder(object e)
         {
             return ((ElementData)e).ElementZOrder;
         }
@@ -447,7 +447,7 @@ namespace meltaRo
             ((PageData)e).BackColor = value;
         }
 
-        internal static object GetPageGradientColor12(object e)
+        internal static object GetPageRecordGradientColor1(object e)
         {
             return ((FolderCounting.PageRecord)e).GradientColor1;
         }

@@ -17,7 +17,7 @@ namespace meltaRo
                 SetElementPageId(editor, pageId);
                 SetElementType2(editor, GetElementType2(ElementList[i]));
                 SetElementId(editor, GetElementId2(ElementList[i]));
-                SetElementZOrder2(editor, GetElementZOrder2(ElementList[i]));
+                SetElementZOrder2(editor, GetElementZOrder(ElementList[i]));
                 IsElementVisible(editor);
             }
         }

@@ -21,7 +21,7 @@ namespace meltaRo
 			
 			if (treePage.SelectedItem == null)
 			{
-				MessageBox.Show(OesurjrXCusgAUc763f(113488), App.Title, MessageBoxButton.OK, MessageBoxImage.Asterisk);
+				MessageBox.Show(GetString(113488), App.Title, MessageBoxButton.OK, MessageBoxImage.Asterisk);
 				return;
 			}
 			
@@ -30,11 +30,11 @@ namespace meltaRo
 			intId = GetFolderPageID(dataFolderPage);
 			if (GetFolderPageType(dataFolderPage) == FolderPageTypes.Folder)
 			{
-				strMsg = OesurjrXCusgAUc763f(113524);
+				strMsg = GetString(113524);
 			}
 			else
 			{
-				strMsg = OesurjrXCusgAUc763f(113600);
+				strMsg = GetString(113600);
 			}
 			if (MessageBox.Show(strMsg, App.Title, MessageBoxButton.YesNo, MessageBoxImage.Question) != MessageBoxResult.Yes)
 			{
@@ -43,7 +43,7 @@ namespace meltaRo
 			
 			if (pageType == FolderPageTypes.Folder)
 			{
-				strParentId = string.Concat(OesurjrXCusgAUc763f(84566), intId.ToString());
+				strParentId = string.Concat(GetString(84566), intId.ToString());
 				for (i = FolderPageList.Count - 1; i >= 0; i--)
 				{
 					if ((string)GetFolderParentId(FolderPageList[i]) == strParentId)
@@ -81,7 +81,7 @@ namespace meltaRo
 			if (GetFolderPageID(dataRow) == GetPageId(currentPage) && GetFolderPageType(dataRow) == FolderPageTypes.Page)
 			{
 				SetPageName(currentPage, strName);
-				strPageText = string.Concat(GetPageNameByNumber(GetPageId(currentPage)), OesurjrXCusgAUc763f(113628));
+				strPageText = string.Concat(GetPageNameByNumber(GetPageId(currentPage)), GetString(113628));
 				for (i = 0; i < ElementList.Count; i++)
 				{
 					if (GetElementType2(ElementList[i]) == ElementTypes.Page && GetElementId2(ElementList[i]) == GetPageId(currentPage))
@@ -94,7 +94,7 @@ namespace meltaRo
 				{
 					SetElementItemText(ElementList[cmbElement.SelectedIndex], strPageText);
 					RefreshLookUpData(cmbElement);
-					panProperty.Caption = string.Concat(OesurjrXCusgAUc763f(113642), GetElementText(cmbElement.SelectedIndex));
+					panProperty.Caption = string.Concat(GetString(113642), GetElementText(cmbElement.SelectedIndex));
 				}
 				SetButtonNameById(GetPageId(currentPage), (string)GetPageName(currentPage));
 			}
@@ -102,7 +102,7 @@ namespace meltaRo
 			if (GetFolderPageID(dataRow) == GetFolderId(currentFolder) && GetFolderPageType(dataRow) == FolderPageTypes.Folder)
 			{
 				SetFolderName2(currentFolder, strName);
-				strFolderText = string.Concat(GetFolderName2(currentFolder), OesurjrXCusgAUc763f(113656));
+				strFolderText = string.Concat(GetFolderName2(currentFolder), GetString(113656));
 				for (i = 0; i < ElementList.Count; i++)
 				{
 					if (GetElementType2(ElementList[i]) == ElementTypes.Folder && GetElementId2(ElementList[i]) == GetFolderId(currentFolder))
@@ -115,7 +115,7 @@ namespace meltaRo
 				{
 					SetElementItemText(ElementList[cmbElement.SelectedIndex], strFolderText);
 					RefreshLookUpData(cmbElement);
-					panProperty.Caption = string.Concat(OesurjrXCusgAUc763f(113642), GetElementText(cmbElement.SelectedIndex));
+					panProperty.Caption = string.Concat(GetString(113642), GetElementText(cmbElement.SelectedIndex));
 				}
 			}
 			
@@ -153,7 +153,7 @@ namespace meltaRo
 			dataRow = e.OldItem as FolderPageData;
 			if (dataRow != null && GetFolderPageType(dataRow) == FolderPageTypes.Page && mblnPageDataChanged == true)
 			{
-				if (MessageBox.Show(string.Concat(OesurjrXCusgAUc763f(113672), GetFolderPageName(dataRow), OesurjrXCusgAUc763f(113690)), App.Title, MessageBoxButton.YesNo, MessageBoxImage.Question) != MessageBoxResult.Yes)
+				if (MessageBox.Show(string.Concat(GetString(113672), GetFolderPageName(dataRow), GetString(113690)), App.Title, MessageBoxButton.YesNo, MessageBoxImage.Question) != MessageBoxResult.Yes)
 				{
 					mblnPageDataChanged = false;
 				}
@@ -188,7 +188,7 @@ namespace meltaRo
 			{
 				SetFolderId(currentFolder, GetFolderPageID(dataRow));
 				SetFolderName2(currentFolder, GetFolderPageName(dataRow));
-				strMsg = string.Concat(GetFolderName2(currentFolder), OesurjrXCusgAUc763f(113656));
+				strMsg = string.Concat(GetFolderName2(currentFolder), GetString(113656));
 				dataElement = new ElementData();
 				SetElementDataType(dataElement, ElementTypes.Folder);
 				SetElementZOrder(dataElement, 0);
@@ -197,13 +197,13 @@ namespace meltaRo
 				SetElementSelected(dataElement, true);
 				ElementList.Add(dataElement);
 				cmbElement.SelectedIndex = 0;
-				panProperty.Caption = string.Concat(OesurjrXCusgAUc763f(113642), GetElementText(cmbElement.SelectedIndex));
+				panProperty.Caption = string.Concat(GetString(113642), GetElementText(cmbElement.SelectedIndex));
 				BuildPageProperties();
 			}
 			
 			if (GetFolderPageType(dataRow) == FolderPageTypes.Project)
 			{
-				strMsg = OesurjrXCusgAUc763f(75950);
+				strMsg = GetString(75950);
 				dataElement = new ElementData();
 				SetElementDataType(dataElement, ElementTypes.Project);
 				SetElementZOrder(dataElement, 0);
@@ -212,7 +212,7 @@ namespace meltaRo
 				SetElementSelected(dataElement, true);
 				ElementList.Add(dataElement);
 				cmbElement.SelectedIndex = 0;
-				panProperty.Caption = OesurjrXCusgAUc763f(113706);
+				panProperty.Caption = GetString(113706);
 				PopulatePropertyGrid();
 			}
 			
@@ -221,49 +221,49 @@ namespace meltaRo
 		
         private void ShowCanvasDimensions(int intId)
 		{
-			cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(85370), intId.ToString()));
-			cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(85342), intId.ToString()));
-			cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(85394), intId.ToString()));
+			cvPage.UnregisterName(string.Concat(GetString(85370), intId.ToString()));
+			cvPage.UnregisterName(string.Concat(GetString(85342), intId.ToString()));
+			cvPage.UnregisterName(string.Concat(GetString(85394), intId.ToString()));
 		}
 		
 		private void ShowCanvasOffsets(int intId)
 		{
-			cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(85452), intId.ToString()));
-			cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(85482), intId.ToString()));
+			cvPage.UnregisterName(string.Concat(GetString(85452), intId.ToString()));
+			cvPage.UnregisterName(string.Concat(GetString(85482), intId.ToString()));
 		}
 		
 		private void ShowCanvasAlignment(int intId)
 		{
-			cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(85658), intId.ToString()));
-			cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(85624), intId.ToString()));
-			cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(85750), intId.ToString()));
+			cvPage.UnregisterName(string.Concat(GetString(85658), intId.ToString()));
+			cvPage.UnregisterName(string.Concat(GetString(85624), intId.ToString()));
+			cvPage.UnregisterName(string.Concat(GetString(85750), intId.ToString()));
 		}
 		
 		private void ShowCanvasPosition(int intId)
 		{
-			cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(85542), intId.ToString()));
-			cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(85568), intId.ToString()));
+			cvPage.UnregisterName(string.Concat(GetString(85542), intId.ToString()));
+			cvPage.UnregisterName(string.Concat(GetString(85568), intId.ToString()));
 		}
 		
 		private void ShowCanvasBounds(int intId)
 		{
-			cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(85838), intId.ToString()));
-			cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(85816), intId.ToString()));
-			cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(85862), intId.ToString()));
+			cvPage.UnregisterName(string.Concat(GetString(85838), intId.ToString()));
+			cvPage.UnregisterName(string.Concat(GetString(85816), intId.ToString()));
+			cvPage.UnregisterName(string.Concat(GetString(85862), intId.ToString()));
 		}
 		
 		private void ShowCanvasScale(int intId)
 		{
-			cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(85936), intId.ToString()));
-			cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(85914), intId.ToString()));
-			cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(85994), intId.ToString()));
+			cvPage.UnregisterName(string.Concat(GetString(85936), intId.ToString()));
+			cvPage.UnregisterName(string.Concat(GetString(85914), intId.ToString()));
+			cvPage.UnregisterName(string.Concat(GetString(85994), intId.ToString()));
 		}
         
         private void ShowCanvasRotation(int intId)
         {
-	        cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(86074), intId.ToString()));
-	        cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(86048), intId.ToString()));
-	        cvPage.UnregisterName(string.Concat(OesurjrXCusgAUc763f(86102), intId.ToString()));
+	        cvPage.UnregisterName(string.Concat(GetString(86074), intId.ToString()));
+	        cvPage.UnregisterName(string.Concat(GetString(86048), intId.ToString()));
+	        cvPage.UnregisterName(string.Concat(GetString(86102), intId.ToString()));
         }
 	}
 }

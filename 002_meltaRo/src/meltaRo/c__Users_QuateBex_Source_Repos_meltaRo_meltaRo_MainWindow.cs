@@ -224,7 +224,7 @@ namespace meltaRo
             return ((PageData) e).GradientColorString1;
         }
 
-        internal static object GetPageGradientColor22(object e)
+        internal static object GetPageGradientColorString2(object e)
         {
             return ((PageData) e).GradientColorString2;
         }

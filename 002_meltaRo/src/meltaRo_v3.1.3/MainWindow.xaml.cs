@@ -299,12 +299,12 @@ namespace meltaRo
 
         internal static void SetElementType(object e, ElementTypes o)
         {
-            ((lOKwVoDDw3HeZdcgww.ActivationState)e).ElementType = o;
+            ((ElementClipboard)e).ElementType = o;
         }
 
         internal static void SetElementID(object e, int o)
         {
-            ((lOKwVoDDw3HeZdcgww.ActivationState)e).ElementId = o;
+            ((ElementClipboard)e).ElementId = o;
         }
 
         internal static void SetClipboardHasData(object e, bool value)
@@ -314,17 +314,17 @@ namespace meltaRo
 
         internal static int GetElementKey(object e)
         {
-            return ((lOKwVoDDw3HeZdcgww.ActivationState)e).CalcNewID();
+            return ((ElementClipboard)e).GetElementKey();
         }
 
         internal static ElementTypes GetElementType(object e)
         {
-            return ((lOKwVoDDw3HeZdcgww.ActivationState)e).ElementType;
+            return ((ElementClipboard)e).ElementType;
         }
 
         internal static int GetElementID(object e)
         {
-            return ((lOKwVoDDw3HeZdcgww.ActivationState)e).ElementId;
+            return ((ElementClipboard)e).ElementId;
         }
 
         internal static void PlaceLayoutItem(object e, int o, int z)

@@ -193,7 +193,7 @@ namespace meltaRo
                 SetPageBackMode(page, (int) GetPageBackMode2(this.currentPage));
                 SetPageBackColor(page, GetPageBackColor(this.currentPage).ToString());
                 SetPageGradientColor1(page, GetPageGradientColor1(this.currentPage));
-                SetPageGradientColor2(page, GetPageGradientColor22(this.currentPage));
+                SetPageGradientColor2(page, GetPageGradientColorString2(this.currentPage));
                 SetPagePictureFileName(page, GetPagePictureFileName(this.currentPage));
                 SetPageTransitionId(page, -1);
                 IsPageEnabled(page);

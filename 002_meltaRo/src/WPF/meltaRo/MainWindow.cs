@@ -27,7 +27,7 @@ namespace meltaRo
 			// borders 
 
 			Border border = new Border();
-			border.Name = OesurjrXCusgAUc763f(85914) + pdf.PdfID.ToString();
+			border.Name = GetString(85914) + pdf.PdfID.ToString();
 
 			if (pdf.BackMode == ElementBackModes.SolidColor)
 			{
@@ -42,7 +42,7 @@ namespace meltaRo
 
 			if (pdf.BackMode == ElementBackModes.Picture)
 			{
-				backImgPath = App.ResourceFolder + OesurjrXCusgAUc763f(68832) + pdf.PictureFileName;
+				backImgPath = App.ResourceFolder + GetString(68832) + pdf.PictureFileName;
 				if (System.IO.File.Exists(backImgPath))
 				{
 					BitmapImage bgImage = new BitmapImage();
@@ -79,7 +79,7 @@ namespace meltaRo
 			border.IsHitTestVisible = false;
 
 			global::DevExpress.Xpf.PdfViewer.PdfViewerControl viewer = new global::DevExpress.Xpf.PdfViewer.PdfViewerControl();
-			viewer.Name = OesurjrXCusgAUc763f(85936) + pdf.PdfID.ToString();
+			viewer.Name = GetString(85936) + pdf.PdfID.ToString();
 
 			global::DevExpress.Xpf.PdfViewer.PdfThumbnailsViewerSettings thumbnailsViewerSettings = new global::DevExpress.Xpf.PdfViewer.PdfThumbnailsViewerSettings();
 			thumbnailsViewerSettings.HideThumbnailsViewer = true;
@@ -93,14 +93,14 @@ namespace meltaRo
 			attachmentsViewerSettings.HideAttachmentsViewer = true;
 			viewer.AttachmentsViewerSettings = attachmentsViewerSettings;
 
-			string filepath = App.ResourceFolder + OesurjrXCusgAUc763f(70306) + pdf.PdfFileName;
+			string filepath = App.ResourceFolder + GetString(70306) + pdf.PdfFileName;
 			if (System.IO.File.Exists(filepath))
 			{
 				try { viewer.OpenDocument(filepath); }
 				catch (System.Exception ex)
 				{
 					viewer.DocumentSource = null;
-					System.Windows.MessageBox.Show(OesurjrXCusgAUc763f(85958) + ex.Message, App.Title, MessageBoxButton.OK, MessageBoxImage.Error);
+					System.Windows.MessageBox.Show(GetString(85958) + ex.Message, App.Title, MessageBoxButton.OK, MessageBoxImage.Error);
 				}
 			}
 
@@ -111,9 +111,9 @@ namespace meltaRo
 			//바인딩
 			MultiBinding multiBinding = new MultiBinding();
 			multiBinding.Converter = new torleRio.BorderClipConverter();
-			multiBinding.Bindings.Add(new System.Windows.Data.Binding(OesurjrXCusgAUc763f(85696)) { Source = viewer });
-			multiBinding.Bindings.Add(new System.Windows.Data.Binding(OesurjrXCusgAUc763f(85722)) { Source = viewer });
-			multiBinding.Bindings.Add(new System.Windows.Data.Binding(OesurjrXCusgAUc763f(1328)) { Source = border });
+			multiBinding.Bindings.Add(new System.Windows.Data.Binding(GetString(85696)) { Source = viewer });
+			multiBinding.Bindings.Add(new System.Windows.Data.Binding(GetString(85722)) { Source = viewer });
+			multiBinding.Bindings.Add(new System.Windows.Data.Binding(GetString(1328)) { Source = border });
 			multiBinding.ConverterParameter = true;
 
 			viewer.SetBinding(System.Windows.UIElement.ClipProperty, multiBinding);
@@ -124,7 +124,7 @@ namespace meltaRo
 			//designerItem Control
 			DesignerItem designerItem = new DesignerItem();
 			designerItem.Content = border;
-			designerItem.Name = OesurjrXCusgAUc763f(85994) + pdf.PdfID.ToString();
+			designerItem.Name = GetString(85994) + pdf.PdfID.ToString();
 			designerItem.ElementType = ElementTypes.Pdf;
 			designerItem.ElementID = pdf.PdfID;
 			designerItem.Width = pdf.PdfWidth;
@@ -156,7 +156,7 @@ namespace meltaRo
 				ElementType = ElementTypes.Pdf,
 				ElementZOrder = ElementList.Count,
 				ElementID = pdf.PdfID,
-				ElementItemString = pdf.PdfName + OesurjrXCusgAUc763f(86032),
+				ElementItemString = pdf.PdfName + GetString(86032),
 				IsSelected = false
 			});
 

@@ -363,7 +363,7 @@ namespace WebModuleStorage
             InitializeLookup();
             webModuleName = "";
             transitionId = -1;
-            r5mwoYsE0Qk8T3mfHjk(this);
+            InitializeInstance(this);
         }
 
         internal static void DisposeReader(object dataReader)
@@ -373,7 +373,7 @@ namespace WebModuleStorage
 
         internal static object LookupString(int id)
         {
-            return StringResources.ResourceTable.t3bN1s12ox(id);
+            return StringResources.ResourceTable.Get(id);
         }
 
         internal static object ConcatStrings(object first, object second)
@@ -508,7 +508,7 @@ namespace WebModuleStorage
 
         internal static void InitializeLookup()
         {
-            ProviderBootstrap.CacheCleaner.orTtNc8zUF131();
+            Startup.Bootstrapper.WarmUp();
         }
     }
 }

@@ -54,13 +54,13 @@ namespace meltaRo.DataClass
 		public FolderData()
 		{
 			this.folderName = "";
-			VgUVCLwV0pCRTSCrRf3o(this);
+			InitializeInstance(this);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetLocalizedText(int id)
 		{
-			return ResourceStrings.TQAOyyL3Eq(id);
+			return ResourceStrings.GetString(id);
 		}
 	}
 }

@@ -112,13 +112,13 @@ namespace meltaRo.DataClass
 		public FolderPageData()
 		{
 			this.folderPageName = "";
-			jiMLgawVllsjModISPAE(this);
+			InitializeInstance(this);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetLocalizedText(int id)
 		{
-			return ResourceStrings.TQAOyyL3Eq(id);
+			return ResourceStrings.GetString(id);
 		}
 	}
 }

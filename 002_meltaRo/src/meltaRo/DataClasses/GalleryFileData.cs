@@ -59,7 +59,7 @@ namespace meltaRo.DataClass
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public GalleryFileData()
 		{
-			LhvuExwVhL2D6HF6uAD5(this);
+			InitializeInstance(this);
 		}
 	}
 }

@@ -316,7 +316,7 @@ if(!dataReader.IsClosed) {
 
         private static string GetResourceString(int id)
         {
-            return Resources2.StringTable.TQAOyyL3Eq(id);
+            return Resources2.StringTable.Get(id);
         }
     }
 }

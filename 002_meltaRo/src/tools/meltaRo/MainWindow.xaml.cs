@@ -26,7 +26,7 @@ namespace meltaRo
                 else
                 {
                     parentId = (string)GetFolderParentId(selected);
-                    if (StringEquals(SubstringRange(parentId, 0, 7), OesurjrXCusgAUc763f(75920)))
+                    if (StringEquals(SubstringRange(parentId, 0, 7), GetString(75920)))
                         folderId = 0;
                     else
                         folderId = ParseInt(SubstringFrom(parentId, 6));
@@ -38,12 +38,12 @@ namespace meltaRo
             }
 
             nameExists = false;
-            pageName = OesurjrXCusgAUc763f(113846);
+            pageName = GetString(113846);
             pageNumber = 1;
             for (int i = 0; i < GetFolderPageCount(FolderPageList); i++)
             {
                 pageNumber = i + 1;
-                pageName = (string)ConcatStrings(OesurjrXCusgAUc763f(84516), pageNumber.ToString());
+                pageName = (string)ConcatStrings(GetString(84516), pageNumber.ToString());
                 nameExists = false;
                 for (int j = 0; j < GetFolderPageCount(FolderPageList); j++)
                 {
@@ -60,7 +60,7 @@ namespace meltaRo
             if (nameExists)
             {
                 pageNumber++;
-                pageName = (string)ConcatStrings(OesurjrXCusgAUc763f(84516), pageNumber.ToString());
+                pageName = (string)ConcatStrings(GetString(84516), pageNumber.ToString());
             }
 
             FolderCounting.PageRecord page = new FolderCounting.PageRecord();
@@ -82,13 +82,13 @@ namespace meltaRo
             SetPageTransitionId(page, -1);
             IsPageEnabled(page);
 
-            parentId = OesurjrXCusgAUc763f(75920);
+            parentId = GetString(75920);
             if (folderId > 0)
-                parentId = (string)ConcatStrings(OesurjrXCusgAUc763f(84566), folderId.ToString());
+                parentId = (string)ConcatStrings(GetString(84566), folderId.ToString());
 
             BindingList<FolderPageData> pages = FolderPageList;
             FolderPageData item = new FolderPageData();
-            SetFolderPageKeyID(item, ConcatStrings(OesurjrXCusgAUc763f(84582), pageId.ToString()));
+            SetFolderPageKeyID(item, ConcatStrings(GetString(84582), pageId.ToString()));
             SetFolderPageParentID(item, parentId);
             SetFolderPageType(item, FolderPageTypes.Page);
             SetFolderPageName(item, pageName);
@@ -119,15 +119,15 @@ namespace meltaRo
         {
             int buttonId = GetMaxButtonValue() + 1;
             bool nameExists = false;
-            string buttonName = OesurjrXCusgAUc763f(113856);
-            string buttonText = OesurjrXCusgAUc763f(113868);
+            string buttonName = GetString(113856);
+            string buttonText = GetString(113868);
             int buttonNumber = 1;
 
             for (int i = 0; i < ButtonList.Count; i++)
             {
                 buttonNumber = i + 1;
-                buttonName = (string)ConcatStrings(OesurjrXCusgAUc763f(113878), buttonNumber.ToString());
-                buttonText = (string)ConcatStrings(OesurjrXCusgAUc763f(113888), buttonNumber.ToString());
+                buttonName = (string)ConcatStrings(GetString(113878), buttonNumber.ToString());
+                buttonText = (string)ConcatStrings(GetString(113888), buttonNumber.ToString());
                 nameExists = false;
                 for (int j = 0; j < ButtonList.Count; j++)
                 {
@@ -143,8 +143,8 @@ namespace meltaRo
             if (nameExists)
             {
                 buttonNumber++;
-                buttonName = (string)ConcatStrings(OesurjrXCusgAUc763f(113878), buttonNumber.ToString());
-                buttonText = (string)ConcatStrings(OesurjrXCusgAUc763f(113888), buttonNumber.ToString());
+                buttonName = (string)ConcatStrings(GetString(113878), buttonNumber.ToString());
+                buttonText = (string)ConcatStrings(GetString(113888), buttonNumber.ToString());
             }
 
             BindingList<ButtonData> buttons = ButtonList;
@@ -155,12 +155,12 @@ namespace meltaRo
             SetButtonPageID(button, selectedIndex);
             SetLinkToPageID(button, -1);
             SetLinkToPageName(button, "");
-            SetButtonDataModuleName(button, OesurjrXCusgAUc763f(81756));
+            SetButtonDataModuleName(button, GetString(81756));
             SetBackMode(button, ElementBackModes.SingleColor);
-            SetBackColor(button, (Color)ConvertColorFromString(OesurjrXCusgAUc763f(113896)));
+            SetBackColor(button, (Color)ConvertColorFromString(GetString(113896)));
             SetGradientColor1(button, GetAzureColor());
             SetGradientColor2(button, GetCadetBlueColor());
-            SetBorderColor(button, (Color)ConvertColorFromString(OesurjrXCusgAUc763f(113918)));
+            SetBorderColor(button, (Color)ConvertColorFromString(GetString(113918)));
             SetBorderThickness(button, 2);
             SetCornerRadius(button, 0d);
             SetBorderShadowEnabled(button, false);
@@ -173,8 +173,8 @@ namespace meltaRo
             SetText(button, buttonText);
             SetButtonTextColor(button, GetDarkBlueBrush().ToString());
             SetTextColor(button, GetDarkBlueColor());
-            SetFontName(button, OesurjrXCusgAUc763f(113940));
-            SetFontFamilyName(button, new FontFamily(OesurjrXCusgAUc763f(113940)));
+            SetFontName(button, GetString(113940));
+            SetFontFamilyName(button, new FontFamily(GetString(113940)));
             SetFontSize(button, 24d);
             SetFontBold(button, false);
             SetFontItalic(button, false);

@@ -206,7 +206,7 @@ namespace PictureGalleryData
 
     private static string ResolveString(int id)
     {
-      return Resources2.StringTable.TQAOyyL3Eq(id);
+      return Resources2.StringTable.Get(id);
     }
 
     #region Dispose...

@@ -1,12 +1,10 @@
-using meltaRo;
-
-namespace lOKwVoDDw3HeZdcgww
+namespace meltaRo
 {
     /// <summary>
     /// The editor's element clipboard: the page (ElementKey), type and id of the element that Copy took; ElementKey is
     /// -1 while nothing has been copied.
     /// </summary>
-    public class ActivationState
+    public class ElementClipboard
     {
         public int ElementKey { get; private set; }
 
@@ -14,12 +12,12 @@ namespace lOKwVoDDw3HeZdcgww
 
         public int ElementId { get; set; }
 
-        public void SetProgress(int elementKey)
+        public void SetElementKey(int elementKey)
         {
             ElementKey = elementKey;
         }
 
-        public int CalcNewID()
+        public int GetElementKey()
         {
             return ElementKey;
         }
