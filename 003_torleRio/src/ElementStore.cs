@@ -93,7 +93,7 @@ namespace PageStorage
 			string text = (string)ElementStore.ConcatStrings(ElementStore.LookupString(7398), pageNumber.ToString());
 			SQLiteCommand sqliteCommand = new SQLiteCommand(torleRio.App.Connection);
 			ElementStore.SetCommandText(sqliteCommand, text);
-			this.reader = ElementStore.ExecuteReader10(sqliteCommand);
+			this.reader = ElementStore.ExecuteReader(sqliteCommand);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -102,7 +102,7 @@ namespace PageStorage
 			string text = (string)ElementStore.ConcatStrings(ElementStore.LookupString(7490), n.ToString());
 			SQLiteCommand sqliteCommand = new SQLiteCommand(torleRio.App.Connection);
 			ElementStore.SetCommandText(sqliteCommand, text);
-			return ElementStore.ExecuteNonQuery9(sqliteCommand);
+			return ElementStore.ExecuteNonQuery(sqliteCommand);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -114,13 +114,13 @@ namespace PageStorage
 				return false;
 			}
 			ordinal = ElementStore.GetColumnOrdinal(this.reader, (string)ElementStore.LookupString(614));
-			this.pageId = ElementStore.GetInt325(this.reader, ordinal);
+			this.pageId = ElementStore.GetInt32(this.reader, ordinal);
 			ordinal = ElementStore.GetColumnOrdinal(this.reader, (string)ElementStore.LookupString(7578));
-			this.elementType = (torleRio.ElementTypes)ElementStore.GetInt325(this.reader, ordinal);
+			this.elementType = (torleRio.ElementTypes)ElementStore.GetInt32(this.reader, ordinal);
 			ordinal = ElementStore.GetColumnOrdinal(this.reader, (string)ElementStore.LookupString(7604));
-			this.elementId = ElementStore.GetInt325(this.reader, ordinal);
+			this.elementId = ElementStore.GetInt32(this.reader, ordinal);
 			ordinal = ElementStore.GetColumnOrdinal(this.reader, (string)ElementStore.LookupString(7626));
-			this.elementZOrder = ElementStore.GetInt325(this.reader, ordinal);
+			this.elementZOrder = ElementStore.GetInt32(this.reader, ordinal);
 			return true;
 		}
 
@@ -147,7 +147,7 @@ namespace PageStorage
 			DataRow dataRow;
 			if (this.modified)
 			{
-				dataRow = (DataRow)ElementStore.NewRow7(dataTable);
+				dataRow = (DataRow)ElementStore.NewRow(dataTable);
 				ElementStore.AddRow(ElementStore.GetRows(dataTable), dataRow);
 			}
 			else
@@ -215,13 +215,13 @@ namespace PageStorage
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static object ExecuteReader10(object command)
+		internal static object ExecuteReader(object command)
 		{
             return ((SQLiteCommand)command).ExecuteReader();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static int ExecuteNonQuery9(object command)
+		internal static int ExecuteNonQuery(object command)
 		{
             return ((SQLiteCommand)command).ExecuteNonQuery();
 		}
@@ -239,7 +239,7 @@ namespace PageStorage
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static int GetInt325(object reader, int ordinal)
+		internal static int GetInt32(object reader, int ordinal)
 		{
 			return ((SQLiteDataReader)reader).GetInt32(ordinal);
 		}
@@ -287,7 +287,7 @@ namespace PageStorage
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static object NewRow7(object table)
+		internal static object NewRow(object table)
 		{
 			return ((DataTable)table).NewRow();
 		}

@@ -13,7 +13,7 @@ namespace torleRio
     public partial class frmPage : Window
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static double GetButtonBorderShadowDirection2(object record)
+        internal static double GetButtonBorderShadowDirection(object record)
         {
             return ((ButtonRecord)record).BorderShadowDirection;
         }
@@ -25,7 +25,7 @@ namespace torleRio
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static double GetButtonBorderShadowOpacity2(object record)
+        internal static double GetButtonBorderShadowOpacity(object record)
         {
             return ((ButtonRecord)record).BorderShadowOpacity;
         }
@@ -85,7 +85,7 @@ namespace torleRio
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static double GetButtonFontSize2(object record)
+        internal static double GetButtonFontSize(object record)
         {
             return ((ButtonRecord)record).FontSize;
         }
@@ -121,7 +121,7 @@ namespace torleRio
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool GetButtonTextShadowEnabled2(object record)
+        internal static bool GetButtonTextShadowEnabled(object record)
         {
             return ((ButtonRecord)record).TextShadowEnabled;
         }
@@ -133,7 +133,7 @@ namespace torleRio
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static double GetButtonTextShadowBlurRadius2(object record)
+        internal static double GetButtonTextShadowBlurRadius(object record)
         {
             return ((ButtonRecord)record).TextShadowBlurRadius;
         }
@@ -145,7 +145,7 @@ namespace torleRio
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static double GetButtonTextShadowDepth2(object record)
+        internal static double GetButtonTextShadowDepth(object record)
         {
             return ((ButtonRecord)record).TextShadowDepth;
         }
@@ -193,7 +193,7 @@ namespace torleRio
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetButtonPictureFileName2(object record)
+        internal static object GetButtonPictureFileName(object record)
         {
             return ((ButtonRecord)record).PictureFileName;
         }
@@ -217,7 +217,7 @@ namespace torleRio
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int GetButtonTop2(object record)
+        internal static int GetButtonTop(object record)
         {
             return ((ButtonRecord)record).ButtonTop;
         }
@@ -319,7 +319,7 @@ namespace torleRio
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetPictureName2(object record)
+        internal static object GetPictureName(object record)
         {
             return ((PictureDataAccess)record).PictureName;
         }
@@ -403,7 +403,7 @@ namespace torleRio
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static double GetPictureBorderShadowDepth2(object record)
+        internal static double GetPictureBorderShadowDepth(object record)
         {
             return ((PictureDataAccess)record).BorderShadowDepth;
         }
@@ -427,7 +427,7 @@ namespace torleRio
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static double GetPictureBorderShadowOpacity2(object record)
+        internal static double GetPictureBorderShadowOpacity(object record)
         {
             return ((PictureDataAccess)record).BorderShadowOpacity;
         }
@@ -601,7 +601,7 @@ namespace torleRio
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int GetTextBlockId2(object record)
+        internal static int GetTextBlockId(object record)
         {
             return ((TextBlockRecord)record).TextBlockID;
         }

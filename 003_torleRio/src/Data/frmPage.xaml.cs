@@ -26,39 +26,39 @@ namespace torleRio
 			while (IsButtonValid(record))
 			{
 				torleRio.DataClass.ButtonData button = new torleRio.DataClass.ButtonData();
-				SetButtonId(button, GetButtonId2(record));
-				SetButtonName(button, GetButtonName2(record));
+				SetButtonId(button, GetButtonId(record));
+				SetButtonName(button, GetButtonName(record));
 				SetButtonType(button, (ButtonTypes)GetButtonType(record));
 				SetButtonPageId(button, GetButtonPageId(record));
 				SetLinkToPageId(button, GetLinkToPageId2(record));
-				SetButtonBackMode(button, (ElementBackModes)GetButtonBackMode2(record));
+				SetButtonBackMode(button, (ElementBackModes)GetButtonBackMode(record));
 				SetButtonBackColor(button, (Color)ParseColor(GetButtonBackColor2(record)));
 				SetButtonGradientColor1(button, (Color)ParseColor(GetButtonGradientColor1(record)));
 				SetButtonGradientColor2(button, (Color)ParseColor(GetButtonGradientColor2(record)));
 				SetButtonBorderColor(button, (Color)ParseColor(GetButtonBorderColor(record)));
-				SetButtonBorderThickness(button, GetButtonBorderThickness2(record));
+				SetButtonBorderThickness(button, GetButtonBorderThickness(record));
 				SetButtonCornerRadius(button, GetButtonCornerRadius(record));
 				SetButtonBorderShadowEnabled(button, IsButtonBorderShadowEnabled(record));
-				SetButtonBorderShadowBlurRadius(button, GetButtonBorderShadowBlurRadius2(record));
+				SetButtonBorderShadowBlurRadius(button, GetButtonBorderShadowBlurRadius(record));
 				SetButtonBorderShadowDepth(button, GetButtonBorderShadowDepth(record));
-				SetButtonBorderShadowDirection(button, GetButtonBorderShadowDirection2(record));
-				SetButtonBorderShadowOpacity(button, GetButtonBorderShadowOpacity2(record));
+				SetButtonBorderShadowDirection(button, GetButtonBorderShadowDirection(record));
+				SetButtonBorderShadowOpacity(button, GetButtonBorderShadowOpacity(record));
 				SetButtonBorderShadowColor(button, (Color)ParseColor(GetButtonBorderShadowColor2(record)));
 				SetButtonText(button, GetButtonText(record));
 				SetButtonTextColor(button, (Color)ParseColor(GetButtonTextColor(record)));
 				SetButtonFontName(button, GetButtonFontName(record));
-				SetButtonFontSize(button, GetButtonFontSize2(record));
+				SetButtonFontSize(button, GetButtonFontSize(record));
 				SetButtonFontBold(button, GetButtonFontBold(record));
 				SetButtonFontItalic(button, GetButtonFontItalic(record));
-				SetButtonTextShadowEnabled(button, GetButtonTextShadowEnabled2(record));
-				SetButtonTextShadowBlurRadius(button, GetButtonTextShadowBlurRadius2(record));
-				SetButtonTextShadowDepth(button, GetButtonTextShadowDepth2(record));
+				SetButtonTextShadowEnabled(button, GetButtonTextShadowEnabled(record));
+				SetButtonTextShadowBlurRadius(button, GetButtonTextShadowBlurRadius(record));
+				SetButtonTextShadowDepth(button, GetButtonTextShadowDepth(record));
 				SetButtonTextShadowDirection(button, GetButtonTextShadowDirection(record));
 				SetButtonTextShadowOpacity(button, GetButtonTextShadowOpacity(record));
 				SetButtonTextShadowColor(button, (Color)ParseColor(GetButtonTextShadowColor(record)));
-				SetButtonPictureFileName(button, GetButtonPictureFileName2(record));
+				SetButtonPictureFileName(button, GetButtonPictureFileName(record));
 				SetButtonLeft(button, GetButtonLeft(record));
-				SetButtonTop(button, GetButtonTop2(record));
+				SetButtonTop(button, GetButtonTop(record));
 				SetButtonWidth(button, GetButtonWidth(record));
 				SetButtonHeight(button, GetButtonHeight(record));
 				SetButtonAngle(button, GetButtonAngle(record));
@@ -79,16 +79,16 @@ namespace torleRio
 			{
 				PictureData picture = new PictureData();
 				SetPictureId(picture, GetPictureId2(record));
-				SetPictureName(picture, GetPictureName2(record));
+				SetPictureName(picture, GetPictureName(record));
 				SetPicturePageId(picture, GetPicturePageId(record));
 				SetPictureBorderColor(picture, (Color)ParseColor(GetPictureBorderColor2(record)));
 				SetPictureBorderThickness(picture, GetPictureBorderThickness(record));
 				SetPictureCornerRadius(picture, GetPictureCornerRadius(record));
 				SetPictureBorderShadowEnabled(picture, GetPictureBorderShadowEnabled(record));
 				SetPictureBorderShadowBlurRadius(picture, GetPictureBorderShadowBlurRadius(record));
-				SetPictureBorderShadowDepth(picture, GetPictureBorderShadowDepth2(record));
+				SetPictureBorderShadowDepth(picture, GetPictureBorderShadowDepth(record));
 				SetPictureBorderShadowDirection(picture, GetPictureBorderShadowDirection(record));
-				SetPictureBorderShadowOpacity(picture, GetPictureBorderShadowOpacity2(record));
+				SetPictureBorderShadowOpacity(picture, GetPictureBorderShadowOpacity(record));
 				SetPictureBorderShadowColor(picture, (Color)ParseColor(GetPictureBorderShadowColor2(record)));
 				SetPictureFileName2(picture, GetPictureFileName4(record));
 				SetPictureLeft(picture, GetPictureLeft2(record));
@@ -115,7 +115,7 @@ namespace torleRio
 			while (GetStyleEnabled(record))
 			{
 				TextBlockData textBlock = new TextBlockData();
-				SetTextBlockId(textBlock, GetTextBlockId2(record));
+				SetTextBlockId(textBlock, GetTextBlockId(record));
 				SetTextBlockName(textBlock, GetTextBlockName(record));
 				SetStylePageID(textBlock, GetTextBlockPageId(record));
 				SetStyleBackMode(textBlock, (ElementBackModes)GetStyleBackMode(record));

@@ -1,6 +1,6 @@
 using torleRio;
 
-namespace SbtSYn3IOTsN6Vqe7o {
+namespace torleRio {
     internal class ledControl {
 
         #region Data

@@ -315,7 +315,7 @@ namespace torleRio
             ((ButtonReaders.ButtonRecord)record).LoadButton(buttonId);
         }
 
-        internal static int GetButtonId2(object record)
+        internal static int GetButtonId(object record)
         {
             return ((ButtonReaders.ButtonRecord)record).ButtonID;
         }
@@ -325,7 +325,7 @@ namespace torleRio
             ((ButtonData)button).ButtonID = value;
         }
 
-        internal static object GetButtonName2(object record)
+        internal static object GetButtonName(object record)
         {
             return ((ButtonReaders.ButtonRecord)record).ButtonName;
         }
@@ -365,7 +365,7 @@ namespace torleRio
             ((ButtonData)button).LinkToPageID = value;
         }
 
-        internal static int GetButtonBackMode2(object record)
+        internal static int GetButtonBackMode(object record)
         {
             return ((ButtonReaders.ButtonRecord)record).BackMode;
         }
@@ -415,7 +415,7 @@ namespace torleRio
             ((ButtonData)button).BorderColor = value;
         }
 
-        internal static int GetButtonBorderThickness2(object record)
+        internal static int GetButtonBorderThickness(object record)
         {
             return ((ButtonReaders.ButtonRecord)record).BorderThickness;
         }
@@ -445,7 +445,7 @@ namespace torleRio
             ((ButtonData)button).BorderShadowEnabled = value;
         }
 
-        internal static double GetButtonBorderShadowBlurRadius2(object record)
+        internal static double GetButtonBorderShadowBlurRadius(object record)
         {
             return ((ButtonReaders.ButtonRecord)record).BorderShadowBlurRadius;
         }

@@ -7,7 +7,7 @@ namespace torleRio
     public partial class frmPage : Window
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static bool GetPdfShowBookmark2(object o) { return ((PdfPageModels.PageRecord)o).ShowBookmark; }
+        internal static bool GetPdfShowBookmark(object o) { return ((PdfPageModels.PageRecord)o).ShowBookmark; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetPdfShowBookmark(object o, bool value) { ((PdfData)o).ShowBookmark = value; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -23,15 +23,15 @@ namespace torleRio
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetPdfLeft(object o, double value) { ((PdfData)o).PdfLeft = value; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static double GetPdfTop2(object o) { return ((PdfPageModels.PageRecord)o).PdfTop; }
+        internal static double GetPdfTop(object o) { return ((PdfPageModels.PageRecord)o).PdfTop; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetPdfTop(object o, double value) { ((PdfData)o).PdfTop = value; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static double GetPdfWidth2(object o) { return ((PdfPageModels.PageRecord)o).PdfWidth; }
+        internal static double GetPdfWidth(object o) { return ((PdfPageModels.PageRecord)o).PdfWidth; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetPdfWidth(object o, double value) { ((PdfData)o).PdfWidth = value; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static double GetPdfHeight2(object o) { return ((PdfPageModels.PageRecord)o).PdfHeight; }
+        internal static double GetPdfHeight(object o) { return ((PdfPageModels.PageRecord)o).PdfHeight; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetPdfHeight(object o, double value) { ((PdfData)o).PdfHeight = value; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -55,7 +55,7 @@ namespace torleRio
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetFlashId(object o, int value) { ((FlashData)o).FlashID = value; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetFlashName2(object o) { return ((FlashData2.FlashRecord)o).FlashName; }
+        internal static object GetFlashName(object o) { return ((FlashData2.FlashRecord)o).FlashName; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetFlashName(object o, object s) { ((FlashData)o).FlashName = (string)s; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -91,7 +91,7 @@ namespace torleRio
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetFlashBorderThickness(object o, int value) { ((FlashData)o).BorderThickness = value; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static double GetFlashCornerRadius2(object o) { return ((FlashData2.FlashRecord)o).CornerRadius; }
+        internal static double GetFlashCornerRadius(object o) { return ((FlashData2.FlashRecord)o).CornerRadius; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetFlashCornerRadius(object o, double value) { ((FlashData)o).CornerRadius = value; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -99,11 +99,11 @@ namespace torleRio
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetFlashBorderPadding(object o, double value) { ((FlashData)o).BorderPadding = value; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static bool GetFlashBorderShadowEnabled2(object o) { return ((FlashData2.FlashRecord)o).BorderShadowEnabled; }
+        internal static bool GetFlashBorderShadowEnabled(object o) { return ((FlashData2.FlashRecord)o).BorderShadowEnabled; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetFlashBorderShadowEnabled(object o, bool value) { ((FlashData)o).BorderShadowEnabled = value; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static double GetFlashBorderShadowBlurRadius2(object o) { return ((FlashData2.FlashRecord)o).BorderShadowBlurRadius; }
+        internal static double GetFlashBorderShadowBlurRadius(object o) { return ((FlashData2.FlashRecord)o).BorderShadowBlurRadius; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetFlashBorderShadowBlurRadius(object o, double value) { ((FlashData)o).BorderShadowBlurRadius = value; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -111,7 +111,7 @@ namespace torleRio
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetFlashBorderShadowDepth(object o, double value) { ((FlashData)o).BorderShadowDepth = value; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static double GetFlashBorderShadowDirection2(object o) { return ((FlashData2.FlashRecord)o).BorderShadowDirection; }
+        internal static double GetFlashBorderShadowDirection(object o) { return ((FlashData2.FlashRecord)o).BorderShadowDirection; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetFlashBorderShadowDirection(object o, double value) { ((FlashData)o).BorderShadowDirection = value; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -123,7 +123,7 @@ namespace torleRio
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetFlashBorderShadowColor(object o, System.Windows.Media.Color value) { ((FlashData)o).BorderShadowColor = value; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetFlashFileName2(object o) { return ((FlashData2.FlashRecord)o).FlashFileName; }
+        internal static object GetFlashFileName(object o) { return ((FlashData2.FlashRecord)o).FlashFileName; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetFlashFileName(object o, object s) { ((FlashData)o).FlashFileName = (string)s; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -131,15 +131,15 @@ namespace torleRio
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetFlashLeft(object o, double value) { ((FlashData)o).FlashLeft = value; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static double GetFlashTop2(object o) { return ((FlashData2.FlashRecord)o).FlashTop; }
+        internal static double GetFlashTop(object o) { return ((FlashData2.FlashRecord)o).FlashTop; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetFlashTop(object o, double value) { ((FlashData)o).FlashTop = value; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static double GetFlashWidth2(object o) { return ((FlashData2.FlashRecord)o).FlashWidth; }
+        internal static double GetFlashWidth(object o) { return ((FlashData2.FlashRecord)o).FlashWidth; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetFlashWidth(object o, double value) { ((FlashData)o).FlashWidth = value; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static double GetFlashHeight2(object o) { return ((FlashData2.FlashRecord)o).FlashHeight; }
+        internal static double GetFlashHeight(object o) { return ((FlashData2.FlashRecord)o).FlashHeight; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetFlashHeight(object o, double value) { ((FlashData)o).FlashHeight = value; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -163,7 +163,7 @@ namespace torleRio
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetGifId(object o, int value) { ((GifData)o).GifID = value; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetGifName2(object o) { return ((GifPageModels.PageRecord)o).GifName; }
+        internal static object GetGifName(object o) { return ((GifPageModels.PageRecord)o).GifName; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetGifName(object o, object s) { ((GifData)o).GifName = (string)s; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -171,7 +171,7 @@ namespace torleRio
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetGifPageId(object o, int value) { ((GifData)o).PageID = value; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static int GetGifBackMode2(object o) { return ((GifPageModels.PageRecord)o).BackMode; }
+        internal static int GetGifBackMode(object o) { return ((GifPageModels.PageRecord)o).BackMode; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetGifBackMode(object o, ElementBackModes value) { ((GifData)o).BackMode = value; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -199,7 +199,7 @@ namespace torleRio
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetGifBorderThickness(object o, int value) { ((GifData)o).BorderThickness = value; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static double GetGifCornerRadius2(object o) { return ((GifPageModels.PageRecord)o).CornerRadius; }
+        internal static double GetGifCornerRadius(object o) { return ((GifPageModels.PageRecord)o).CornerRadius; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetGifCornerRadius(object o, double value) { ((GifData)o).CornerRadius = value; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
