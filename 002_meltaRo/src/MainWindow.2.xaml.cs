@@ -155,11 +155,11 @@ namespace meltaRo
         /// <param name="intElementID"></param>
         private void SelectMatchingElement(ElementTypes et, int intElementID)
         {
-            for (int z = 0; z < ElementList.Count; z++)
-                if (GetElementType2(ElementList[z]) == et &&
-                    GetElementId2(ElementList[z]) == intElementID)
+            for (int i = 0; i < ElementList.Count; i++)
+                if (GetElementType2(ElementList[i]) == et &&
+                    GetElementId2(ElementList[i]) == intElementID)
                 {
-                    this.cmbElement.SelectedIndex = z;
+                    this.cmbElement.SelectedIndex = i;
                     break;
                 }
             isRegistered = true;

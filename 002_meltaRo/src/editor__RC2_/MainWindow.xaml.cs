@@ -10,7 +10,7 @@ namespace meltaRo
     /// </summary>
     public partial class MainWindow : Window
     {
-        private void HandleItemClick(object e, ItemClickEventArgs o)
+        private void HandleItemClick(object sender, ItemClickEventArgs e)
         {
             if (elementClipboard.ElementKey == -1) return;
             bool found = true;

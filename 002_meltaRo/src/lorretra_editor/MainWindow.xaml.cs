@@ -12,7 +12,7 @@ namespace meltaRo
   /// </summary>
   public partial class MainWindow : Window
   {
-    private void BuildPropertyDefinitions(int e)
+    private void BuildPropertyDefinitions(int messageBoardId)
     {
       PropertyDefinition definition = null;
       TextEditSettings textSettings;
@@ -436,7 +436,7 @@ namespace meltaRo
       SetPropertyFlag(definition, true);
       PropertyElement.PropertyDefinitions.Add(definition);
 
-      int formIndex = FindMessageBoardIndex(e);
+      int formIndex = FindMessageBoardIndex(messageBoardId);
 
       if (formIndex < 0)
         return;

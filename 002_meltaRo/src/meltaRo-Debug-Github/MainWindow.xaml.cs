@@ -21,42 +21,42 @@ namespace meltaRo
         {
             int j = TextBlockList.Count - 1;
 
-            Border o = new Border();
-            o.Name = "borderTextBlock" + TextBlockList[j].TextBlockID.ToString();
+            Border border = new Border();
+            border.Name = "borderTextBlock" + TextBlockList[j].TextBlockID.ToString();
 
             if (TextBlockList[j].BackMode == ElementBackModes.Color)
             {
-                o.Background = new SolidColorBrush(TextBlockList[j].BackColor);
+                border.Background = new SolidColorBrush(TextBlockList[j].BackColor);
             }
             else if (TextBlockList[j].BackMode == ElementBackModes.GradientColor)
             {
-                o.Background = new LinearGradientBrush(TextBlockList[j].GradientColor1,
+                border.Background = new LinearGradientBrush(TextBlockList[j].GradientColor1,
                     TextBlockList[j].GradientColor2, 30);
             }
             else if (TextBlockList[j].BackMode == ElementBackModes.Picture)
             {
-                string z = $@"{App.ResourceFolder}\picture\{TextBlockList[j].PictureFileName}";
-                if (File.Exists(z))
+                string picturePath = $@"{App.ResourceFolder}\picture\{TextBlockList[j].PictureFileName}";
+                if (File.Exists(picturePath))
                 {
                     //构造image
                     BitmapImage image = new BitmapImage();
                     image.BeginInit();
                     image.CacheOption = BitmapCacheOption.OnLoad;
                     image.CreateOptions = BitmapCreateOptions.IgnoreImageCache;
-                    image.UriSource = new Uri(z, UriKind.Absolute);//z是图片的完整路径
+                    image.UriSource = new Uri(picturePath, UriKind.Absolute);//picturePath是图片的完整路径
                     image.EndInit();
-                    o.Background = new ImageBrush(image);
+                    border.Background = new ImageBrush(image);
                 }
                 else
                 {
-                    o.Background = Brushes.Black;
+                    border.Background = Brushes.Black;
                 }
             }
 
-            o.BorderBrush = new SolidColorBrush(TextBlockList[j].BorderColor);
-            o.BorderThickness = new Thickness(TextBlockList[j].BorderThickness);
-            o.CornerRadius = new CornerRadius(TextBlockList[j].CornerRadius);
-            o.Padding = new Thickness(TextBlockList[j].BorderPadding);
+            border.BorderBrush = new SolidColorBrush(TextBlockList[j].BorderColor);
+            border.BorderThickness = new Thickness(TextBlockList[j].BorderThickness);
+            border.CornerRadius = new CornerRadius(TextBlockList[j].CornerRadius);
+            border.Padding = new Thickness(TextBlockList[j].BorderPadding);
 
             if (TextBlockList[j].BorderShadowEnabled)
             {
@@ -66,10 +66,10 @@ namespace meltaRo
                 myDse.Opacity = TextBlockList[j].BorderShadowOpacity;
                 myDse.BlurRadius = TextBlockList[j].BorderShadowBlurRadius;
                 myDse.Direction = TextBlockList[j].BorderShadowDirection;
-                o.Effect = myDse;
+                border.Effect = myDse;
             }
 
-            o.IsHitTestVisible = false;
+            border.IsHitTestVisible = false;
 
             #region 设置文本框内文本
             RichTextBox richText = new RichTextBox();
@@ -98,16 +98,16 @@ namespace meltaRo
             multiB.Converter = new torleRio.BorderClipConverter();
             multiB.Bindings.Add(new Binding("ActualWidth") { Source = richText });
             multiB.Bindings.Add(new Binding("ActualHeight") { Source = richText });
-            multiB.Bindings.Add(new Binding("CornerRadius") { Source = o });
+            multiB.Bindings.Add(new Binding("CornerRadius") { Source = border });
             multiB.NotifyOnTargetUpdated = true;
             richText.SetBinding(UIElement.ClipProperty, multiB);
 
             richText.IsHitTestVisible = false;
-            o.Child = richText;
+            border.Child = richText;
             #endregion
 
             DesignerItem dItem = new DesignerItem();
-            dItem.Content = o;
+            dItem.Content = border;
             dItem.Name = "designerItemTextBlock" + TextBlockList[j].TextBlockID.ToString();
             dItem.ElementType = ElementTypes.TextBlock;
             dItem.ElementID = TextBlockList[j].TextBlockID;
@@ -124,7 +124,7 @@ namespace meltaRo
 
             cvPage.Children.Add(dItem);
             cvPage.RegisterName(dItem.Name, dItem);
-            cvPage.RegisterName(o.Name, o);
+            cvPage.RegisterName(border.Name, border);
             cvPage.RegisterName(richText.Name, richText);
 
             #region 设置文本框位置
@@ -154,17 +154,17 @@ namespace meltaRo
         {
             int j = VideoList.Count - 1;
 
-            Border o = new Border();
-            o.Name = "borderVideo" + VideoList[j].VideoID.ToString();
-            string z = $@"{App.ResourceFolder}\video\{VideoList[j].VideoFileName}";
+            Border border = new Border();
+            border.Name = "borderVideo" + VideoList[j].VideoID.ToString();
+            string videoPath = $@"{App.ResourceFolder}\video\{VideoList[j].VideoFileName}";
 
             VideoList[j].VideoPlayer = new MediaPlayer();
             VideoList[j].VideoPlayer.MediaEnded += PlayVideos;
             VideoList[j].VideoPlayer.MediaOpened += RefreshVideoList;
 
-            if (File.Exists(z))
+            if (File.Exists(videoPath))
             {
-                VideoList[j].VideoPlayer.Open(new Uri(z));
+                VideoList[j].VideoPlayer.Open(new Uri(videoPath));
                 VideoList[j].VideoPlayer.Play();
                 VideoList[j].OriginalWidth = VideoList[j].VideoPlayer.NaturalVideoWidth;
                 VideoList[j].OriginalHeight = VideoList[j].VideoPlayer.NaturalVideoHeight;
@@ -177,16 +177,16 @@ namespace meltaRo
                         new Rect(0, 0, VideoList[j].VideoWidth, VideoList[j].VideoHeight));
                 }
 
-                o.Background = new ImageBrush(new DrawingImage(dv.Drawing));
+                border.Background = new ImageBrush(new DrawingImage(dv.Drawing));
             }
             else
             {
-                o.Background = Brushes.Black;
+                border.Background = Brushes.Black;
             }
 
-            o.BorderBrush = new SolidColorBrush(VideoList[j].BorderColor);
-            o.BorderThickness = new Thickness(VideoList[j].BorderThickness);
-            o.CornerRadius = new CornerRadius(VideoList[j].CornerRadius);
+            border.BorderBrush = new SolidColorBrush(VideoList[j].BorderColor);
+            border.BorderThickness = new Thickness(VideoList[j].BorderThickness);
+            border.CornerRadius = new CornerRadius(VideoList[j].CornerRadius);
 
             if (VideoList[j].BorderShadowEnabled)
             {
@@ -196,13 +196,13 @@ namespace meltaRo
                 myDse.Opacity = VideoList[j].BorderShadowOpacity;
                 myDse.BlurRadius = VideoList[j].BorderShadowBlurRadius;
                 myDse.Direction = VideoList[j].BorderShadowDirection;
-                o.Effect = myDse;
+                border.Effect = myDse;
             }
 
-            o.IsHitTestVisible = false;
+            border.IsHitTestVisible = false;
 
             DesignerItem dItem = new DesignerItem();
-            dItem.Content = o;
+            dItem.Content = border;
             dItem.Name = "designerItemVideo" + VideoList[j].VideoID.ToString();
             dItem.ElementType = ElementTypes.Video;
             dItem.ElementID = VideoList[j].VideoID;
@@ -219,7 +219,7 @@ namespace meltaRo
 
             cvPage.Children.Add(dItem);
             cvPage.RegisterName(dItem.Name, dItem);
-            cvPage.RegisterName(o.Name, o);
+            cvPage.RegisterName(border.Name, border);
 
             Canvas.SetLeft(dItem, VideoList[j].VideoLeft);
             Canvas.SetTop(dItem, VideoList[j].VideoTop);

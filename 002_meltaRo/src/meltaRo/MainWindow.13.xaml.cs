@@ -9,7 +9,7 @@ namespace meltaRo
 {
     public partial class MainWindow : Window
     {
-        private void PopulatePropertyGrid(int e)
+        private void PopulatePropertyGrid(int webModuleId)
         {
             PropertyDefinition definition;
             TextEditSettings textSettings;
@@ -97,7 +97,7 @@ namespace meltaRo
                 ((Collection<PropertyDefinitionBase>)GetPropertyDefinitions(PropertyElement)).Add(definition);
             }
 
-            index = FindWebModuleIndex(e);
+            index = FindWebModuleIndex(webModuleId);
             if (index < 0)
             {
                 return;

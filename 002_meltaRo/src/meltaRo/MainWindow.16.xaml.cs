@@ -33,44 +33,44 @@ namespace meltaRo
         private const string GifShadowTarget = "borderGif";
         private const string MessageBoardShadowTarget = "borderMessageBoard";
 
-        private void ShowPdfProperties(object e, RoutedEventArgs o)
+        private void ShowPdfProperties(object sender, RoutedEventArgs e)
         {
             OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType,
                 ElementList[cmbElement.SelectedIndex].ElementID, PdfShadowTarget);
 
             int index = FindPdfIndex(ElementList[cmbElement.SelectedIndex].ElementID);
 
-            (e as TextEdit).Text = PdfList[index].BorderShadowEnabled.ToString();
+            (sender as TextEdit).Text = PdfList[index].BorderShadowEnabled.ToString();
         }
 
-        private void ShowFlashProperties(object e, RoutedEventArgs o)
+        private void ShowFlashProperties(object sender, RoutedEventArgs e)
         {
             OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType,
                 ElementList[cmbElement.SelectedIndex].ElementID, FlashShadowTarget);
 
             int index = FindFlashIndex(ElementList[cmbElement.SelectedIndex].ElementID);
 
-            (e as TextEdit).Text = FlashList[index].BorderShadowEnabled.ToString();
+            (sender as TextEdit).Text = FlashList[index].BorderShadowEnabled.ToString();
         }
 
-        private void ShowGifProperties(object e, RoutedEventArgs o)
+        private void ShowGifProperties(object sender, RoutedEventArgs e)
         {
             OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType,
                 ElementList[cmbElement.SelectedIndex].ElementID, GifShadowTarget);
 
             int index = FindGifIndex(ElementList[cmbElement.SelectedIndex].ElementID);
 
-            (e as TextEdit).Text = GifList[index].BorderShadowEnabled.ToString();
+            (sender as TextEdit).Text = GifList[index].BorderShadowEnabled.ToString();
         }
 
-        private void ShowMessageBoardProperties(object e, RoutedEventArgs o)
+        private void ShowMessageBoardProperties(object sender, RoutedEventArgs e)
         {
             OpenShadowSettings(ElementList[cmbElement.SelectedIndex].ElementType,
                 ElementList[cmbElement.SelectedIndex].ElementID, MessageBoardShadowTarget);
 
             int index = FindMessageBoardIndex(ElementList[cmbElement.SelectedIndex].ElementID);
 
-            (e as TextEdit).Text = MessageBoardList[index].BorderShadowEnabled.ToString();
+            (sender as TextEdit).Text = MessageBoardList[index].BorderShadowEnabled.ToString();
         }
 
         private void OpenShadowSettings(ElementTypes elementType, int elementId, string destination)

@@ -9,14 +9,14 @@ namespace meltaRo
     /// </summary>
     public partial class MainWindow : Window
     {
-        private void ApplyElementData(ElementTypes e, int DataId)
+        private void ApplyElementData(ElementTypes elementType, int DataId)
         {
             for (int i = 0; i < ElementList.Count; i++)
             {
                 
-                if (ElementList[i].ElementType == e && ElementList[i].ElementID == DataId)
+                if (ElementList[i].ElementType == elementType && ElementList[i].ElementID == DataId)
                 {
-                    switch (e)
+                    switch (elementType)
                     {
                         case ElementTypes.Button:
                             int intBI = FindButtonIndex(ElementList[i].ElementID);

@@ -57,19 +57,19 @@ namespace meltaRo
           [MethodImpl(MethodImplOptions.NoInlining)]
           private FlowDocument LoadRtfDocument(string fileName, double lineHeight)
           {
-               string pq2EV;
-               FlowDocument Xi0kj3qdd4;
-               TextRange kn1D7iKFFU;
-               FileStream nrZGcGuNML;
+               string sFile;
+               FlowDocument doc;
+               TextRange range;
+               FileStream fs;
 
-               pq2EV = App.ResourceFolder + @"\rtf\" + fileName;
-               Xi0kj3qdd4 = new FlowDocument();
-               kn1D7iKFFU = new TextRange(Xi0kj3qdd4.ContentStart, Xi0kj3qdd4.ContentEnd);
-               nrZGcGuNML = null;
+               sFile = App.ResourceFolder + @"\rtf\" + fileName;
+               doc = new FlowDocument();
+               range = new TextRange(doc.ContentStart, doc.ContentEnd);
+               fs = null;
                try
                {
-                    nrZGcGuNML = File.Open(pq2EV, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                    kn1D7iKFFU.Load(nrZGcGuNML, DataFormats.Rtf);
+                    fs = File.Open(sFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                    range.Load(fs, DataFormats.Rtf);
                }
                catch (Exception ex)
                {
@@ -77,14 +77,14 @@ namespace meltaRo
                }
                finally
                {
-                    if (nrZGcGuNML != null)
+                    if (fs != null)
                     {
-                         nrZGcGuNML.Close();
-                         nrZGcGuNML.Dispose();
+                         fs.Close();
+                         fs.Dispose();
                     }
                }
-               Xi0kj3qdd4.LineHeight = lineHeight;
-               return Xi0kj3qdd4;
+               doc.LineHeight = lineHeight;
+               return doc;
           }
 
           // z-order

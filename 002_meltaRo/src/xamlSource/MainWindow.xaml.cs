@@ -19,7 +19,7 @@ namespace meltaRo
     /// </summary>
     public partial class MainWindow : Window
     {
-        private void BuildPropertyGrid3(int e)
+        private void BuildPropertyGrid3(int gifId)
         {
             PropertyDefinition ProbDefin;
             TextEditSettings textEditSettings;
@@ -250,7 +250,7 @@ namespace meltaRo
             ProbDefin.IsReadOnly = true;
             PropertyElement.PropertyDefinitions.Add(ProbDefin);
 
-            int Index = FindGifIndex(e);
+            int Index = FindGifIndex(gifId);
             if (Index >= 0)
             {
                 PropertyElement.SelectedObject = GifList[Index];

@@ -55,139 +55,139 @@ namespace torleRio
             }
             else if (GetButtonDataType(ButtonList[index]) == ButtonTypes.Module)
             {
-                for (int x = 0; x < GetPictureGalleryCount(PictureGalleryModuleList); x++)
+                for (int i = 0; i < GetPictureGalleryCount(PictureGalleryModuleList); i++)
                 {
-                    if (GetPictureGalleryFirstButtonId(PictureGalleryModuleList[x]) == id)
+                    if (GetPictureGalleryFirstButtonId(PictureGalleryModuleList[i]) == id)
                     {
-                        RefreshPictureGalleryItems(GetPictureGalleryModuleID(PictureGalleryModuleList[x]));
+                        RefreshPictureGalleryItems(GetPictureGalleryModuleID(PictureGalleryModuleList[i]));
                     }
-                    if (GetPictureGalleryPreviousButtonId(PictureGalleryModuleList[x]) == id)
+                    if (GetPictureGalleryPreviousButtonId(PictureGalleryModuleList[i]) == id)
                     {
-                        RefreshPictureGalleryItemsBackward(GetPictureGalleryModuleID(PictureGalleryModuleList[x]));
+                        RefreshPictureGalleryItemsBackward(GetPictureGalleryModuleID(PictureGalleryModuleList[i]));
                     }
-                    if (GetPictureGalleryNextButtonId(PictureGalleryModuleList[x]) == id)
+                    if (GetPictureGalleryNextButtonId(PictureGalleryModuleList[i]) == id)
                     {
-                        RefreshPictureGalleryPictures(GetPictureGalleryModuleID(PictureGalleryModuleList[x]));
+                        RefreshPictureGalleryPictures(GetPictureGalleryModuleID(PictureGalleryModuleList[i]));
                     }
-                    if (GetPictureGalleryLastButtonId(PictureGalleryModuleList[x]) == id)
+                    if (GetPictureGalleryLastButtonId(PictureGalleryModuleList[i]) == id)
                     {
-                        RefreshPictureGalleryCounts(GetPictureGalleryModuleID(PictureGalleryModuleList[x]));
+                        RefreshPictureGalleryCounts(GetPictureGalleryModuleID(PictureGalleryModuleList[i]));
                     }
                 }
 
-                for (int y = 0; y < GetVideoGalleryCount(VideoGalleryModuleList); y++)
+                for (int i = 0; i < GetVideoGalleryCount(VideoGalleryModuleList); i++)
                 {
-                    if (GetVideoGalleryFirstButtonId(VideoGalleryModuleList[y]) == id)
+                    if (GetVideoGalleryFirstButtonId(VideoGalleryModuleList[i]) == id)
                     {
-                        RefreshVideoGalleryModules(GetVideoGalleryModuleDataId(VideoGalleryModuleList[y]));
+                        RefreshVideoGalleryModules(GetVideoGalleryModuleDataId(VideoGalleryModuleList[i]));
                     }
-                    if (GetVideoGalleryPreviousButtonId(VideoGalleryModuleList[y]) == id)
+                    if (GetVideoGalleryPreviousButtonId(VideoGalleryModuleList[i]) == id)
                     {
-                        RefreshVideoGalleryModulesBackward(GetVideoGalleryModuleDataId(VideoGalleryModuleList[y]));
+                        RefreshVideoGalleryModulesBackward(GetVideoGalleryModuleDataId(VideoGalleryModuleList[i]));
                     }
-                    if (GetVideoGalleryNextButtonId(VideoGalleryModuleList[y]) == id)
+                    if (GetVideoGalleryNextButtonId(VideoGalleryModuleList[i]) == id)
                     {
-                        RefreshVideoGalleryItems(GetVideoGalleryModuleDataId(VideoGalleryModuleList[y]));
+                        RefreshVideoGalleryItems(GetVideoGalleryModuleDataId(VideoGalleryModuleList[i]));
                     }
-                    if (GetVideoGalleryLastButtonId(VideoGalleryModuleList[y]) == id)
+                    if (GetVideoGalleryLastButtonId(VideoGalleryModuleList[i]) == id)
                     {
-                        RefreshVideoGalleryItemsByMatch(GetVideoGalleryModuleDataId(VideoGalleryModuleList[y]));
+                        RefreshVideoGalleryItemsByMatch(GetVideoGalleryModuleDataId(VideoGalleryModuleList[i]));
                     }
                 }
 
-                for (int z = 0; z < GetWebModuleCount(WebModuleList); z++)
+                for (int i = 0; i < GetWebModuleCount(WebModuleList); i++)
                 {
-                    if (GetWebHomeButtonId(WebModuleList[z]) == id)
+                    if (GetWebHomeButtonId(WebModuleList[i]) == id)
                     {
-                        RefreshWebModules(GetWebModuleId(WebModuleList[z]));
+                        RefreshWebModules(GetWebModuleId(WebModuleList[i]));
                     }
-                    if (GetWebGoBackButtonId(WebModuleList[z]) == id)
+                    if (GetWebGoBackButtonId(WebModuleList[i]) == id)
                     {
-                        ShowWebModule(GetWebModuleId(WebModuleList[z]));
+                        ShowWebModule(GetWebModuleId(WebModuleList[i]));
                     }
-                    if (GetWebGoForwardButtonId(WebModuleList[z]) == id)
+                    if (GetWebGoForwardButtonId(WebModuleList[i]) == id)
                     {
-                        ReloadWebModule(GetWebModuleId(WebModuleList[z]));
+                        ReloadWebModule(GetWebModuleId(WebModuleList[i]));
                     }
-                    if (GetWebRefreshButtonId(WebModuleList[z]) == id)
+                    if (GetWebRefreshButtonId(WebModuleList[i]) == id)
                     {
-                        HideWebModule(GetWebModuleId(WebModuleList[z]));
+                        HideWebModule(GetWebModuleId(WebModuleList[i]));
                     }
-                    if (GetWebScrollDownButtonId(WebModuleList[z]) == id)
+                    if (GetWebScrollDownButtonId(WebModuleList[i]) == id)
                     {
-                        ScrollWebModuleDown(GetWebModuleId(WebModuleList[z]));
+                        ScrollWebModuleDown(GetWebModuleId(WebModuleList[i]));
                     }
-                    if (GetWebScrollUpButtonId(WebModuleList[z]) == id)
+                    if (GetWebScrollUpButtonId(WebModuleList[i]) == id)
                     {
-                        ScrollWebModuleUp(GetWebModuleId(WebModuleList[z]));
+                        ScrollWebModuleUp(GetWebModuleId(WebModuleList[i]));
                     }
-                    if (GetWebKeyboardButtonId(WebModuleList[z]) == id)
+                    if (GetWebKeyboardButtonId(WebModuleList[i]) == id)
                     {
                         EnsureProcessRunning();
                     }
                 }
 
-                for (int aa = 0; aa < GetPdfModuleCount(PdfModuleList); aa++)
+                for (int i = 0; i < GetPdfModuleCount(PdfModuleList); i++)
                 {
-                    if (GetPdfFirstButtonId(PdfModuleList[aa]) == id)
+                    if (GetPdfFirstButtonId(PdfModuleList[i]) == id)
                     {
-                        ScrollPdfViewerPageDown(GetPdfModuleId(PdfModuleList[aa]));
+                        ScrollPdfViewerPageDown(GetPdfModuleId(PdfModuleList[i]));
                     }
-                    if (GetPdfPreviousButtonId(PdfModuleList[aa]) == id)
+                    if (GetPdfPreviousButtonId(PdfModuleList[i]) == id)
                     {
-                        ScrollPdfViewerPageUp(GetPdfModuleId(PdfModuleList[aa]));
+                        ScrollPdfViewerPageUp(GetPdfModuleId(PdfModuleList[i]));
                     }
-                    if (GetPdfNextButtonId(PdfModuleList[aa]) == id)
+                    if (GetPdfNextButtonId(PdfModuleList[i]) == id)
                     {
-                        ScrollPdfViewerLine(GetPdfModuleId(PdfModuleList[aa]));
+                        ScrollPdfViewerLine(GetPdfModuleId(PdfModuleList[i]));
                     }
-                    if (GetPdfLastButtonId(PdfModuleList[aa]) == id)
+                    if (GetPdfLastButtonId(PdfModuleList[i]) == id)
                     {
-                        ScrollPdfViewerEnd(GetPdfModuleId(PdfModuleList[aa]));
+                        ScrollPdfViewerEnd(GetPdfModuleId(PdfModuleList[i]));
                     }
-                    if (GetPdfScrollDownButtonId(PdfModuleList[aa]) == id)
+                    if (GetPdfScrollDownButtonId(PdfModuleList[i]) == id)
                     {
-                        ScrollPdfViewerLast(GetPdfModuleId(PdfModuleList[aa]));
+                        ScrollPdfViewerLast(GetPdfModuleId(PdfModuleList[i]));
                     }
-                    if (GetPdfScrollUpButtonId(PdfModuleList[aa]) == id)
+                    if (GetPdfScrollUpButtonId(PdfModuleList[i]) == id)
                     {
-                        ScrollPdfViewerHome(GetPdfModuleId(PdfModuleList[aa]));
+                        ScrollPdfViewerHome(GetPdfModuleId(PdfModuleList[i]));
                     }
-                    if (GetPdfZoomInButtonId(PdfModuleList[aa]) == id)
+                    if (GetPdfZoomInButtonId(PdfModuleList[i]) == id)
                     {
-                        ZoomInPdfViewer(GetPdfModuleId(PdfModuleList[aa]));
+                        ZoomInPdfViewer(GetPdfModuleId(PdfModuleList[i]));
                     }
-                    if (GetPdfZoomOutButtonId(PdfModuleList[aa]) == id)
+                    if (GetPdfZoomOutButtonId(PdfModuleList[i]) == id)
                     {
-                        ZoomOutPdfViewer(GetPdfModuleId(PdfModuleList[aa]));
+                        ZoomOutPdfViewer(GetPdfModuleId(PdfModuleList[i]));
                     }
-                    if (GetPdfFitWidthButtonId(PdfModuleList[aa]) == id)
+                    if (GetPdfFitWidthButtonId(PdfModuleList[i]) == id)
                     {
-                        ShowPdfModuleFitWidth(GetPdfModuleId(PdfModuleList[aa]));
+                        ShowPdfModuleFitWidth(GetPdfModuleId(PdfModuleList[i]));
                     }
-                    if (GetPdfWholePageButtonId(PdfModuleList[aa]) == id)
+                    if (GetPdfWholePageButtonId(PdfModuleList[i]) == id)
                     {
-                        ShowPdfModuleFitPage(GetPdfModuleId(PdfModuleList[aa]));
+                        ShowPdfModuleFitPage(GetPdfModuleId(PdfModuleList[i]));
                     }
                 }
 
-                for (int ab = 0; ab < GetMessageBoardModuleCount(MessageBoardModuleList); ab++)
+                for (int i = 0; i < GetMessageBoardModuleCount(MessageBoardModuleList); i++)
                 {
-                    if (GetMessageBoardUndoButtonId(MessageBoardModuleList[ab]) == id)
+                    if (GetMessageBoardUndoButtonId(MessageBoardModuleList[i]) == id)
                     {
-                        UndoStroke(GetMessageBoardModuleId(MessageBoardModuleList[ab]));
+                        UndoStroke(GetMessageBoardModuleId(MessageBoardModuleList[i]));
                     }
-                    if (GetMessageBoardRedoButtonId(MessageBoardModuleList[ab]) == id)
+                    if (GetMessageBoardRedoButtonId(MessageBoardModuleList[i]) == id)
                     {
-                        RedoLastStroke(GetMessageBoardModuleId(MessageBoardModuleList[ab]));
+                        RedoLastStroke(GetMessageBoardModuleId(MessageBoardModuleList[i]));
                     }
-                    if (GetMessageBoardClearButtonId(MessageBoardModuleList[ab]) == id)
+                    if (GetMessageBoardClearButtonId(MessageBoardModuleList[i]) == id)
                     {
-                        RedoAllStrokes(GetMessageBoardModuleId(MessageBoardModuleList[ab]));
+                        RedoAllStrokes(GetMessageBoardModuleId(MessageBoardModuleList[i]));
                     }
-                    if (GetMessageBoardSaveButtonId(MessageBoardModuleList[ab]) == id)
+                    if (GetMessageBoardSaveButtonId(MessageBoardModuleList[i]) == id)
                     {
-                        SaveMessageBoardImage(GetMessageBoardModuleId(MessageBoardModuleList[ab]));
+                        SaveMessageBoardImage(GetMessageBoardModuleId(MessageBoardModuleList[i]));
                     }
                 }
             }

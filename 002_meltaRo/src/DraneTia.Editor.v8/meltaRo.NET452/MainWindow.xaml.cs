@@ -208,68 +208,68 @@ namespace meltaRo
         /// </summary>
         private void SaveButtons(int pageId) {
             // 페이지의 기존 버튼 삭제
-            var o = new ButtonRecord();
-            DeleteButtonsOfPage(o, pageId);
-            o = null;
+            var record = new ButtonRecord();
+            DeleteButtonsOfPage(record, pageId);
+            record = null;
 
             // ButtonData 대입
             for (int i = 0; i < this.ButtonList.Count; i++) {
-                o = new ButtonRecord();
-                ApplyButtonFlag(o, true);
+                record = new ButtonRecord();
+                ApplyButtonFlag(record, true);
 
-                SetButtonItemId(o, GetButtonId(this.ButtonList[i]));
-                SetButtonItemPageId(o, pageId);
-                SetButtonItemName(o, GetButtonName(this.ButtonList[i]));
-                SetButtonItemType(o, (int) GetButtonType(this.ButtonList[i]));
-                SetButtonItemLinkToPageId(o, GetButtonLinkToPageId(this.ButtonList[i]));
+                SetButtonItemId(record, GetButtonId(this.ButtonList[i]));
+                SetButtonItemPageId(record, pageId);
+                SetButtonItemName(record, GetButtonName(this.ButtonList[i]));
+                SetButtonItemType(record, (int) GetButtonType(this.ButtonList[i]));
+                SetButtonItemLinkToPageId(record, GetButtonLinkToPageId(this.ButtonList[i]));
 
                 // 배경
-                SetButtonItemBackMode(o, (int) GetButtonBackMode(this.ButtonList[i]));
-                SetButtonItemBackColor(o, GetButtonBackColorString(this.ButtonList[i]));
-                SetButtonItemGradientColor1(o, GetButtonGradientColor1String(this.ButtonList[i]));
-                SetButtonItemGradientColor2(o, GetButtonGradientColor2String(this.ButtonList[i]));
-                SetButtonItemPictureFileName(o, GetButtonPictureFileName(this.ButtonList[i]));
+                SetButtonItemBackMode(record, (int) GetButtonBackMode(this.ButtonList[i]));
+                SetButtonItemBackColor(record, GetButtonBackColorString(this.ButtonList[i]));
+                SetButtonItemGradientColor1(record, GetButtonGradientColor1String(this.ButtonList[i]));
+                SetButtonItemGradientColor2(record, GetButtonGradientColor2String(this.ButtonList[i]));
+                SetButtonItemPictureFileName(record, GetButtonPictureFileName(this.ButtonList[i]));
 
                 // 테두리
-                SetButtonItemBorderColor(o, GetButtonBorderColorString(this.ButtonList[i]));
-                SetButtonItemBorderThickness(o, GetButtonBorderThickness(this.ButtonList[i]));
-                SetButtonItemCornerRadius(o, GetButtonCornerRadius(this.ButtonList[i]));
-                SetButtonItemBorderShadowEnabled(o, GetButtonBorderShadowEnabled(this.ButtonList[i]));
-                SetButtonItemBorderShadowBlurRadius(o, GetButtonBorderShadowBlurRadius(this.ButtonList[i]));
-                SetButtonItemBorderShadowDepth(o, GetButtonBorderShadowDepth(this.ButtonList[i]));
-                SetButtonItemBorderShadowDirection(o, GetButtonBorderShadowDirection(this.ButtonList[i]));
-                SetButtonItemBorderShadowOpacity(o, GetButtonBorderShadowOpacity(this.ButtonList[i]));
-                SetButtonItemBorderShadowColor(o, GetButtonBorderShadowColor(this.ButtonList[i]).ToString());
+                SetButtonItemBorderColor(record, GetButtonBorderColorString(this.ButtonList[i]));
+                SetButtonItemBorderThickness(record, GetButtonBorderThickness(this.ButtonList[i]));
+                SetButtonItemCornerRadius(record, GetButtonCornerRadius(this.ButtonList[i]));
+                SetButtonItemBorderShadowEnabled(record, GetButtonBorderShadowEnabled(this.ButtonList[i]));
+                SetButtonItemBorderShadowBlurRadius(record, GetButtonBorderShadowBlurRadius(this.ButtonList[i]));
+                SetButtonItemBorderShadowDepth(record, GetButtonBorderShadowDepth(this.ButtonList[i]));
+                SetButtonItemBorderShadowDirection(record, GetButtonBorderShadowDirection(this.ButtonList[i]));
+                SetButtonItemBorderShadowOpacity(record, GetButtonBorderShadowOpacity(this.ButtonList[i]));
+                SetButtonItemBorderShadowColor(record, GetButtonBorderShadowColor(this.ButtonList[i]).ToString());
 
                 // 텍스트
                 if (GetButtonText(this.ButtonList[i]) != null) {
-                    SetButtonItemText(o, GetButtonText(this.ButtonList[i]));
+                    SetButtonItemText(record, GetButtonText(this.ButtonList[i]));
                 } else {
-                    SetButtonItemText(o, "");
+                    SetButtonItemText(record, "");
                 }
 
-                SetButtonItemTextColor(o, GetButtonTextColorString(this.ButtonList[i]));
-                SetButtonItemFontName(o, GetButtonFontName(this.ButtonList[i]));
-                SetButtonItemFontSize(o, GetButtonFontSize(this.ButtonList[i]));
-                SetButtonItemFontBold(o, GetButtonFontBold(this.ButtonList[i]));
-                SetButtonItemFontItalic(o, GetButtonFontItalic(this.ButtonList[i]));
-                SetButtonItemTextShadowEnabled(o, GetButtonTextShadowEnabled(this.ButtonList[i]));
-                SetButtonItemTextShadowBlurRadius(o, GetButtonTextShadowBlurRadius(this.ButtonList[i]));
-                SetButtonItemTextShadowDepth(o, GetButtonTextShadowDepth(this.ButtonList[i]));
-                SetButtonItemTextShadowDirection(o, GetButtonTextShadowDirection(this.ButtonList[i]));
-                SetButtonItemTextShadowOpacity(o, GetButtonTextShadowOpacity(this.ButtonList[i]));
-                SetButtonItemTextShadowColor(o, GetButtonTextShadowColor(this.ButtonList[i]).ToString());
+                SetButtonItemTextColor(record, GetButtonTextColorString(this.ButtonList[i]));
+                SetButtonItemFontName(record, GetButtonFontName(this.ButtonList[i]));
+                SetButtonItemFontSize(record, GetButtonFontSize(this.ButtonList[i]));
+                SetButtonItemFontBold(record, GetButtonFontBold(this.ButtonList[i]));
+                SetButtonItemFontItalic(record, GetButtonFontItalic(this.ButtonList[i]));
+                SetButtonItemTextShadowEnabled(record, GetButtonTextShadowEnabled(this.ButtonList[i]));
+                SetButtonItemTextShadowBlurRadius(record, GetButtonTextShadowBlurRadius(this.ButtonList[i]));
+                SetButtonItemTextShadowDepth(record, GetButtonTextShadowDepth(this.ButtonList[i]));
+                SetButtonItemTextShadowDirection(record, GetButtonTextShadowDirection(this.ButtonList[i]));
+                SetButtonItemTextShadowOpacity(record, GetButtonTextShadowOpacity(this.ButtonList[i]));
+                SetButtonItemTextShadowColor(record, GetButtonTextShadowColor(this.ButtonList[i]).ToString());
 
                 // 위치 및 크기
-                SetButtonItemLeft(o, (int) GetButtonLeft(this.ButtonList[i]));
-                SetButtonItemTop(o, (int) GetButtonTop(this.ButtonList[i]));
-                SetButtonItemWidth(o, (int) GetButtonWidth(this.ButtonList[i]));
-                SetButtonItemHeight(o, (int) GetButtonHeight(this.ButtonList[i]));
-                SetButtonItemAngle(o, GetButtonAngle(this.ButtonList[i]));
-                SetButtonItemTransitionId(o, GetButtonTransitionId(this.ButtonList[i]));
+                SetButtonItemLeft(record, (int) GetButtonLeft(this.ButtonList[i]));
+                SetButtonItemTop(record, (int) GetButtonTop(this.ButtonList[i]));
+                SetButtonItemWidth(record, (int) GetButtonWidth(this.ButtonList[i]));
+                SetButtonItemHeight(record, (int) GetButtonHeight(this.ButtonList[i]));
+                SetButtonItemAngle(record, GetButtonAngle(this.ButtonList[i]));
+                SetButtonItemTransitionId(record, GetButtonTransitionId(this.ButtonList[i]));
 
-                IsButtonItemReady(o);
-                o = null;
+                IsButtonItemReady(record);
+                record = null;
             }
         }
     }

@@ -14,14 +14,14 @@ namespace meltaRo
     public partial class frmPublish
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private int ExportFlashItems(int e, string path)
+        private int ExportFlashItems(int pageId, string path)
         {
             int result = 0;
             var tempString = "";
 
             flashes.Clear();
             var record = new FlashPage();
-            ApplyFlashRecordValue(record, e);
+            ApplyFlashRecordValue(record, pageId);
             while (FlashRecordIsReady(record))
             {
                 var data = new FlashData();
@@ -72,14 +72,14 @@ namespace meltaRo
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private int ExportGifItems(int e, string path)
+        private int ExportGifItems(int pageId, string path)
         {
             int result = 0;
             var tempString = "";
 
             gifs.Clear();
             var record = new GifPage();
-            ApplyGifRecordValue(record, e);
+            ApplyGifRecordValue(record, pageId);
             while (GifRecordIsReady(record))
             {
                 var data = new GifData();
@@ -130,14 +130,14 @@ namespace meltaRo
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private int ExportMessageBoards(int e, string path)
+        private int ExportMessageBoards(int pageId, string path)
         {
             int result = 0;
             var tempString = "";
 
             ClearMessageBoardDataList(messageBoards);
             var record = new PageSettingsStore();
-            ApplyMessageBoardRecordValue(record, e);
+            ApplyMessageBoardRecordValue(record, pageId);
             while (MessageBoardRecordIsReady(record))
             {
                 var data = new MessageBoardData();
@@ -273,17 +273,17 @@ namespace meltaRo
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool HasPageOfType(int canvasVersion)
         {
-            var o = false;
+            var found = false;
 
             for (int i = 0; i < pages.Count; i++)
             {
                 if (pages[i].PageID == canvasVersion)
                 {
-                    o = true;
+                    found = true;
                     break;
                 }
             }
-            return o;
+            return found;
         }
 
     }

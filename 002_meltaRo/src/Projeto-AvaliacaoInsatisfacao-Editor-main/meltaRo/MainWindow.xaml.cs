@@ -13,9 +13,9 @@ namespace meltaRo
     public partial class MainWindow : Window
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void OpenTextInExternalEditor(object e, RoutedEventArgs o)
+        private void OpenTextInExternalEditor(object sender, RoutedEventArgs e)
         {
-            BaseEdit edit = BaseEdit.GetOwnerEdit((DependencyObject)e);
+            BaseEdit edit = BaseEdit.GetOwnerEdit((DependencyObject)sender);
             if (edit == null)
             {
                 return;
@@ -38,7 +38,7 @@ namespace meltaRo
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void OnSourceFileChanged(object e, FileSystemEventArgs o)
+        private void OnSourceFileChanged(object sender, FileSystemEventArgs e)
         {
             if (!isPageLoaded)
             {
@@ -46,7 +46,7 @@ namespace meltaRo
             }
             isPageLoaded = false;
             ProcessUpdateTextBlockRtf update = new ProcessUpdateTextBlockRtf(LoadTextBlockContent);
-            this.Dispatcher.Invoke(DispatcherPriority.Background, update, o.Name);
+            this.Dispatcher.Invoke(DispatcherPriority.Background, update, e.Name);
         }
     }
 }

@@ -11,7 +11,7 @@ namespace meltaRo
     /// </summary>
     public partial class MainWindow : Window
     {
-        private void BuildPropertyGrid2(int e)
+        private void BuildPropertyGrid2(int pictureId)
         {
             SetSelectedObject(PropertyElement, null);
 
@@ -224,7 +224,7 @@ namespace meltaRo
             definition.IsReadOnly = true;
             definitionList.Add(definition);
 
-            int index = FindPictureIndex(e);
+            int index = FindPictureIndex(pictureId);
 
             if (index >= 0)
             {

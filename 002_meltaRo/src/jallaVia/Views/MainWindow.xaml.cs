@@ -26,63 +26,63 @@ namespace meltaRo
     {
         #region Canexecute ==================================================
 
-        private void CanExecutePageTreeSelection(object e, CanExecuteRoutedEventArgs o)
+        private void CanExecutePageTreeSelection(object sender, CanExecuteRoutedEventArgs e)
         {
             if (treePage.SelectedItem != null && GetFolderPageType(treePage.SelectedItem as FolderPageData) != FolderPageTypes.Folder)
             {
-                o.CanExecute = true;
+                e.CanExecute = true;
             }
             else
-                o.CanExecute = false;
+                e.CanExecute = false;
         }
 
-        private void CanExecuteSelectedPage(object e, CanExecuteRoutedEventArgs o)
+        private void CanExecuteSelectedPage(object sender, CanExecuteRoutedEventArgs e)
         {
             if (treePage.SelectedItem != null && GetFolderPageType(treePage.SelectedItem as FolderPageData) == FolderPageTypes.Page)
             {
-                o.CanExecute = true;
+                e.CanExecute = true;
             }
             else
-                o.CanExecute = false;
+                e.CanExecute = false;
         }
 
-        private void CanExecuteSelectedPageCommand(object e, CanExecuteRoutedEventArgs o)
+        private void CanExecuteSelectedPageCommand(object sender, CanExecuteRoutedEventArgs e)
         {
             if (treePage.SelectedItem != null && GetFolderPageType(treePage.SelectedItem as FolderPageData) == FolderPageTypes.Page)
             {
-                o.CanExecute = true;
+                e.CanExecute = true;
             }
             else
-                o.CanExecute = false;
+                e.CanExecute = false;
         }
 
-        private void CanExecuteAfterRetries(object e, CanExecuteRoutedEventArgs o)
+        private void CanExecuteAfterRetries(object sender, CanExecuteRoutedEventArgs e)
         {
             if (selectedIndex > 0)
             {
-                o.CanExecute = true;
+                e.CanExecute = true;
             }
             else
-                o.CanExecute = false;
+                e.CanExecute = false;
         }
 
         // 원소 관련 ==============================
 
-        private void CanExecuteElementTypeCommand(object e, CanExecuteRoutedEventArgs o)
+        private void CanExecuteElementTypeCommand(object sender, CanExecuteRoutedEventArgs e)
         {
             if (cmbElement.SelectedIndex >= 0)
             {
-                ElementTypes z = ElementList[cmbElement.SelectedIndex].ElementType;
-                if (z == ElementTypes.Title || z == ElementTypes.Folder || z == ElementTypes.Page)
-                    o.CanExecute = false;
+                ElementTypes elementType = ElementList[cmbElement.SelectedIndex].ElementType;
+                if (elementType == ElementTypes.Title || elementType == ElementTypes.Folder || elementType == ElementTypes.Page)
+                    e.CanExecute = false;
                 else
-                    o.CanExecute = true;
+                    e.CanExecute = true;
             }
             else
-                o.CanExecute = false;
+                e.CanExecute = false;
         }
 
-        private void CanExecuteElementListPages(object e, CanExecuteRoutedEventArgs o)
+        private void CanExecuteElementListPages(object sender, CanExecuteRoutedEventArgs e)
         {
             bool blnHasPage = false;
 
@@ -96,91 +96,91 @@ namespace meltaRo
             }
 
             if (blnHasPage)
-                o.CanExecute = HasClipboardData(oMyDataBinding);
+                e.CanExecute = HasClipboardData(oMyDataBinding);
             else
-                o.CanExecute = false;
+                e.CanExecute = false;
         }
 
-        private void CanExecuteSelectedElementFolder(object e, CanExecuteRoutedEventArgs o)
+        private void CanExecuteSelectedElementFolder(object sender, CanExecuteRoutedEventArgs e)
         {
             if (cmbElement.SelectedIndex >= 0)
             {
-                ElementTypes z = ElementList[cmbElement.SelectedIndex].ElementType;
-                if (z == ElementTypes.Title || z == ElementTypes.Folder || z == ElementTypes.Page)
-                    o.CanExecute = false;
+                ElementTypes elementType = ElementList[cmbElement.SelectedIndex].ElementType;
+                if (elementType == ElementTypes.Title || elementType == ElementTypes.Folder || elementType == ElementTypes.Page)
+                    e.CanExecute = false;
                 else
-                    o.CanExecute = true;
+                    e.CanExecute = true;
             }
             else
-                o.CanExecute = false;
+                e.CanExecute = false;
         }
 
-        private void CanExecuteSelectedElementPage(object e, CanExecuteRoutedEventArgs o)
+        private void CanExecuteSelectedElementPage(object sender, CanExecuteRoutedEventArgs e)
         {
             if (cmbElement.SelectedIndex >= 0)
             {
-                ElementTypes z = ElementList[cmbElement.SelectedIndex].ElementType;
-                if (z == ElementTypes.Title || z == ElementTypes.Folder || z == ElementTypes.Page)
-                    o.CanExecute = false;
+                ElementTypes elementType = ElementList[cmbElement.SelectedIndex].ElementType;
+                if (elementType == ElementTypes.Title || elementType == ElementTypes.Folder || elementType == ElementTypes.Page)
+                    e.CanExecute = false;
                 else
-                    o.CanExecute = true;
+                    e.CanExecute = true;
             }
             else
-                o.CanExecute = false;
+                e.CanExecute = false;
         }
 
-        private void CanExecuteElementSelectionState(object e, CanExecuteRoutedEventArgs o)
+        private void CanExecuteElementSelectionState(object sender, CanExecuteRoutedEventArgs e)
         {
             if (cmbElement.SelectedIndex >= 0)
             {
-                ElementTypes z = ElementList[cmbElement.SelectedIndex].ElementType;
-                if (z == ElementTypes.Title || z == ElementTypes.Folder || z == ElementTypes.Page)
-                    o.CanExecute = false;
+                ElementTypes elementType = ElementList[cmbElement.SelectedIndex].ElementType;
+                if (elementType == ElementTypes.Title || elementType == ElementTypes.Folder || elementType == ElementTypes.Page)
+                    e.CanExecute = false;
                 else
-                    o.CanExecute = true;
+                    e.CanExecute = true;
             }
             else
-                o.CanExecute = false;
+                e.CanExecute = false;
         }
 
-        private void CanExecuteElementEdit(object e, CanExecuteRoutedEventArgs o)
+        private void CanExecuteElementEdit(object sender, CanExecuteRoutedEventArgs e)
         {
             if (cmbElement.SelectedIndex >= 0)
             {
-                ElementTypes z = ElementList[cmbElement.SelectedIndex].ElementType;
-                if (z == ElementTypes.Title || z == ElementTypes.Folder || z == ElementTypes.Page)
-                    o.CanExecute = false;
+                ElementTypes elementType = ElementList[cmbElement.SelectedIndex].ElementType;
+                if (elementType == ElementTypes.Title || elementType == ElementTypes.Folder || elementType == ElementTypes.Page)
+                    e.CanExecute = false;
                 else
-                    o.CanExecute = true;
+                    e.CanExecute = true;
             }
             else
-                o.CanExecute = false;
+                e.CanExecute = false;
         }
 
-        private void CanExecuteElementRemove(object e, CanExecuteRoutedEventArgs o)
+        private void CanExecuteElementRemove(object sender, CanExecuteRoutedEventArgs e)
         {
             if (cmbElement.SelectedIndex >= 0)
             {
-                ElementTypes z = ElementList[cmbElement.SelectedIndex].ElementType;
-                if (z == ElementTypes.Title || z == ElementTypes.Folder || z == ElementTypes.Page)
-                    o.CanExecute = false;
+                ElementTypes elementType = ElementList[cmbElement.SelectedIndex].ElementType;
+                if (elementType == ElementTypes.Title || elementType == ElementTypes.Folder || elementType == ElementTypes.Page)
+                    e.CanExecute = false;
                 else
-                    o.CanExecute = true;
+                    e.CanExecute = true;
             }
             else
-                o.CanExecute = false;
+                e.CanExecute = false;
         }
 
         #endregion Canexecute
 
         #region MainMenu ==================================================
 
-        private void RunPrimaryMenuCommand(object e, ItemClickEventArgs o)
+        private void RunPrimaryMenuCommand(object sender, ItemClickEventArgs e)
         {
             Close();
         }
 
-        private void ShowLayoutPanel(object e, ItemClickEventArgs o)
+        private void ShowLayoutPanel(object sender, ItemClickEventArgs e)
         {
             if (ConfirmSaveChanges() == MessageBoxResult.Cancel)
                 return;
@@ -192,7 +192,7 @@ namespace meltaRo
             }
         }
 
-        private void OpenProjectFromDialog(object sender, ItemClickEventArgs o)
+        private void OpenProjectFromDialog(object sender, ItemClickEventArgs e)
         {
             if (ConfirmSaveChanges() == MessageBoxResult.Cancel)
                 return;
@@ -213,12 +213,12 @@ namespace meltaRo
             DoOpenProject(_strInputFilePath);
         }
 
-        private void InvokeMenuItemAction(object e, ItemClickEventArgs o)
+        private void InvokeMenuItemAction(object sender, ItemClickEventArgs e)
         {
             SaveChanges();
         }
 
-        private void PublishProjectItem(object e, ItemClickEventArgs o)
+        private void PublishProjectItem(object sender, ItemClickEventArgs e)
         {
             if (mblnProjectDataChanged == true || mblnPageDataChanged == true)
             {
@@ -231,7 +231,7 @@ namespace meltaRo
             _oDialog.ShowDialog();
         }
 
-        private void ShowSetPasswordDialog(object e, ItemClickEventArgs o)
+        private void ShowSetPasswordDialog(object sender, ItemClickEventArgs e)
         {
             frmSetPassword _oDialog = new frmSetPassword();
             _oDialog.Owner = this;
@@ -240,7 +240,7 @@ namespace meltaRo
 
         #region About ==================================================
 
-        private void OpenHelpDocument(object e, ItemClickEventArgs o)
+        private void OpenHelpDocument(object sender, ItemClickEventArgs e)
         {
             try
             {
@@ -251,7 +251,7 @@ namespace meltaRo
             }
         }
 
-        private void OpenSupportPage(object e, ItemClickEventArgs o)
+        private void OpenSupportPage(object sender, ItemClickEventArgs e)
         {
             System.Diagnostics.Process.Start("http://www.vendor.example/support");
         }

@@ -226,16 +226,16 @@ namespace meltaRo
         /// <summary>
         /// Measure the size of the text shown in a TextBlock
         /// </summary>
-        /// <param name="e"></param>
+        /// <param name="textBlock"></param>
         /// <returns></returns>
-        private Size MeasureTextBlock(TextBlock e)
+        private Size MeasureTextBlock(TextBlock textBlock)
         {
             FormattedText formattedText = new FormattedText(
-                    e.Text,
+                    textBlock.Text,
                     CultureInfo.CurrentCulture,
                     FlowDirection.LeftToRight,
-                    new Typeface(e.FontFamily, e.FontStyle, e.FontWeight, e.FontStretch),
-                    e.FontSize,
+                    new Typeface(textBlock.FontFamily, textBlock.FontStyle, textBlock.FontWeight, textBlock.FontStretch),
+                    textBlock.FontSize,
                     Brushes.Black);
             Size size = new Size(formattedText.Width, formattedText.Height);
             return size;

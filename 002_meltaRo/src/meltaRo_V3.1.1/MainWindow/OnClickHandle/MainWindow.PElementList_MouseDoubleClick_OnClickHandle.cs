@@ -6,15 +6,15 @@ namespace meltaRo
 {
     public partial class MainWindow
     {
-        private void UpdateElementDisplay(int e)
+        private void UpdateElementDisplay(int index)
         {
             ClosePopupMenu(popupmenuPage, true, null);
 
             var strDesignItem = "";
 
-            if (ElementList[e].ElementType == ElementTypes.Page)
+            if (ElementList[index].ElementType == ElementTypes.Page)
             {
-                BuildElementProperties2(ElementList[e].ElementID);
+                BuildElementProperties2(ElementList[index].ElementID);
                 SetPageSelected(oMyDataBinding, true);
             }
             else
@@ -22,112 +22,112 @@ namespace meltaRo
                 SetPageSelected(oMyDataBinding, false);
             }
 
-            switch (ElementList[e].ElementType)
+            switch (ElementList[index].ElementType)
             {
                 case ElementTypes.Button:
-                    strDesignItem = "designerItemButton" + ElementList[e].ElementID;
+                    strDesignItem = "designerItemButton" + ElementList[index].ElementID;
                     var frameButton = FindName(strDesignItem);
                     if (frameButton is ContentControl)
                         SetItemSelected(frameButton as DesignerItem, true);
-                    BuildPropertyGrid(ElementList[e].ElementID);
+                    BuildPropertyGrid(ElementList[index].ElementID);
                     break;
                 case ElementTypes.TextBlock:
-                    strDesignItem = "designerItemTextBlock" + ElementList[e].ElementID;
+                    strDesignItem = "designerItemTextBlock" + ElementList[index].ElementID;
                     var frameTextBlock = FindName(strDesignItem);
                     if (frameTextBlock is ContentControl)
                         SetItemSelected(frameTextBlock as DesignerItem, true);
-                    BuildPropertyItems(ElementList[e].ElementID);
+                    BuildPropertyItems(ElementList[index].ElementID);
                     break;
                 case ElementTypes.Pdf:
-                    strDesignItem = "designerItemPdf" + ElementList[e].ElementID;
+                    strDesignItem = "designerItemPdf" + ElementList[index].ElementID;
                     var frame = FindName(strDesignItem);
                     if (frame is ContentControl)
                         SetItemSelected(frame as DesignerItem, true);
-                    BuildPropertyDefinitions3(ElementList[e].ElementID);
+                    BuildPropertyDefinitions3(ElementList[index].ElementID);
                     break;
                 case ElementTypes.Picture:
-                    strDesignItem = "designerItemPicture" + ElementList[e].ElementID;
+                    strDesignItem = "designerItemPicture" + ElementList[index].ElementID;
                     var framePicture = FindName(strDesignItem);
                     if (framePicture is ContentControl)
                         SetItemSelected(framePicture as DesignerItem, true);
-                    BuildPropertyGrid2(ElementList[e].ElementID);
+                    BuildPropertyGrid2(ElementList[index].ElementID);
                     break;
                 case ElementTypes.Gif:
-                    strDesignItem = "designerItemGif" + ElementList[e].ElementID;
+                    strDesignItem = "designerItemGif" + ElementList[index].ElementID;
                     var frameGif = FindName(strDesignItem);
                     if (frameGif is ContentControl)
                         SetItemSelected(frameGif as DesignerItem, true);
-                    BuildPropertyGrid3(ElementList[e].ElementID);
+                    BuildPropertyGrid3(ElementList[index].ElementID);
                     break;
                 case ElementTypes.WebModule:
-                    strDesignItem = "designerItemWebModule" + ElementList[e].ElementID;
+                    strDesignItem = "designerItemWebModule" + ElementList[index].ElementID;
                     var frameWebModule = FindName(strDesignItem);
                     if (frameWebModule is ContentControl)
                         SetItemSelected(frameWebModule as DesignerItem, true);
-                    PopulatePropertyGrid(ElementList[e].ElementID);
+                    PopulatePropertyGrid(ElementList[index].ElementID);
                     break;
                 case ElementTypes.VideoGalleryModule:
-                    strDesignItem = "designerItemVideoGalleryModule" + ElementList[e].ElementID;
+                    strDesignItem = "designerItemVideoGalleryModule" + ElementList[index].ElementID;
                     var frameVideoGalleryModule = FindName(strDesignItem);
                     if (frameVideoGalleryModule is ContentControl)
                         SetItemSelected(frameVideoGalleryModule as DesignerItem, true);
-                    PopulatePropertyGrid3(ElementList[e].ElementID);
+                    PopulatePropertyGrid3(ElementList[index].ElementID);
                     break;
                 case ElementTypes.PictureGalleryModule:
-                    strDesignItem = "designerItemPictureGalleryModule" + ElementList[e].ElementID;
+                    strDesignItem = "designerItemPictureGalleryModule" + ElementList[index].ElementID;
                     var framePictureGalleryModule = FindName(strDesignItem);
                     if (framePictureGalleryModule is ContentControl)
                         SetItemSelected(framePictureGalleryModule as DesignerItem, true);
-                    PopulatePropertyGrid4(ElementList[e].ElementID);
+                    PopulatePropertyGrid4(ElementList[index].ElementID);
                     break;
                 case ElementTypes.MessageBoardModule:
-                    strDesignItem = "designerItemMessageBoardModule" + ElementList[e].ElementID;
+                    strDesignItem = "designerItemMessageBoardModule" + ElementList[index].ElementID;
                     var frameMessageBoardModule = FindName(strDesignItem);
                     if (frameMessageBoardModule is ContentControl)
                         SetItemSelected(frameMessageBoardModule as DesignerItem, true);
-                    BuildElementProperties(ElementList[e].ElementID);
+                    BuildElementProperties(ElementList[index].ElementID);
                     break;
                 case ElementTypes.MessageBoard:
-                    strDesignItem = "designerItemMessageBoard" + ElementList[e].ElementID;
+                    strDesignItem = "designerItemMessageBoard" + ElementList[index].ElementID;
                     var frameMessageBoard = FindName(strDesignItem);
                     if (frameMessageBoard is ContentControl)
                         SetItemSelected(frameMessageBoard as DesignerItem, true);
-                    BuildPropertyDefinitions(ElementList[e].ElementID);
+                    BuildPropertyDefinitions(ElementList[index].ElementID);
                     break;
                 case ElementTypes.Video:
-                    strDesignItem = "designerItemVideo" + ElementList[e].ElementID;
+                    strDesignItem = "designerItemVideo" + ElementList[index].ElementID;
                     var frameVideo = FindName(strDesignItem);
                     if (frameVideo is ContentControl)
                         SetItemSelected(frameVideo as DesignerItem, true);
-                    ShowVideoProperties(ElementList[e].ElementID);
+                    ShowVideoProperties(ElementList[index].ElementID);
                     break;
                 case ElementTypes.Flash:
-                    strDesignItem = "designerItemFlash" + ElementList[e].ElementID;
+                    strDesignItem = "designerItemFlash" + ElementList[index].ElementID;
                     var frameFlash = FindName(strDesignItem);
                     if (frameFlash is ContentControl)
                         SetItemSelected(frameFlash as DesignerItem, true);
-                    PopulatePropertyGrid2(ElementList[e].ElementID);
+                    PopulatePropertyGrid2(ElementList[index].ElementID);
                     break;
                 case ElementTypes.PdfModule:
-                    strDesignItem = "designerItemPdfModule" + ElementList[e].ElementID;
+                    strDesignItem = "designerItemPdfModule" + ElementList[index].ElementID;
                     var framePdfModule = FindName(strDesignItem);
                     if (framePdfModule is ContentControl)
                         SetItemSelected(framePdfModule as DesignerItem, true);
-                    BuildPropertyDefinitions2(ElementList[e].ElementID);
+                    BuildPropertyDefinitions2(ElementList[index].ElementID);
                     break;
                 case ElementTypes.Web:
-                    strDesignItem = "designerItemWeb" + ElementList[e].ElementID;
+                    strDesignItem = "designerItemWeb" + ElementList[index].ElementID;
                     var frameWeb = FindName(strDesignItem);
                     if (frameWeb is ContentControl)
                         SetItemSelected(frameWeb as DesignerItem, true);
-                    BuildPropertyGridItems(ElementList[e].ElementID);
+                    BuildPropertyGridItems(ElementList[index].ElementID);
                     break;
                 default:
                     break;
             }
 
-            SetElementSelected(ElementList[e], true);
-            SetLayoutItemCaption(panProperty, "" + GetElementText(e));
+            SetElementSelected(ElementList[index], true);
+            SetLayoutItemCaption(panProperty, "" + GetElementText(index));
         }
     }
 }

@@ -343,31 +343,31 @@ namespace VideoOverlay
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void OpenPageReader(int e)
+        public void OpenPageReader(int pageId)
         {
-            string currentCommandText = "SELECT * FROM `TBL_VIDEO` WHERE (`PAGE_ID`=" + e.ToString() + ")";
+            string currentCommandText = "SELECT * FROM `TBL_VIDEO` WHERE (`PAGE_ID`=" + pageId.ToString() + ")";
             SQLiteCommand cmdDel = new SQLiteCommand(App.Connection);
             cmdDel.CommandText = currentCommandText;
             this.reader = cmdDel.ExecuteReader();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void OpenVideoPageReader(int e, int o)
+        public void OpenVideoPageReader(int videoId, int pageId)
         {
-            string currentCommandText = "SELECT * FROM `TBL_VIDEO` WHERE (`VIDEO_ID`=" + e.ToString() + " AND PAGE_ID=" + o.ToString() + ")";
+            string currentCommandText = "SELECT * FROM `TBL_VIDEO` WHERE (`VIDEO_ID`=" + videoId.ToString() + " AND PAGE_ID=" + pageId.ToString() + ")";
             SQLiteCommand cmdDel = new SQLiteCommand(App.Connection);
             cmdDel.CommandText = currentCommandText;
             this.reader = cmdDel.ExecuteReader();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public bool HasVideoNamed(string e)
+        public bool HasVideoNamed(string fileName)
         {
             int foundId = 0;
             string str = "SELECT ID FROM TBL_VIDEO WHERE (VIDEO_FILE_NAME LIKE @fileName)";
             SQLiteCommand cmd = new SQLiteCommand(App.Connection);
             cmd.CommandText = str;
-            cmd.Parameters.AddWithValue("@fileName", e.ToLower());
+            cmd.Parameters.AddWithValue("@fileName", fileName.ToLower());
             this.reader = cmd.ExecuteReader();
             if ((this.reader as SQLiteDataReader).Read())
             {
@@ -380,42 +380,42 @@ namespace VideoOverlay
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int ExecuteVideoPageUpdate(int e, int o)
+        public int ExecuteVideoPageUpdate(int videoId, int pageId)
         {
             return new SQLiteCommand(App.Connection)
             {
-                CommandText = ("SELECT VIDEO_ID FROM TBL_PAGE_VIDEO WHERE (VIDEO_ID=" + e.ToString() + " AND PAGE_ID=" + o.ToString() + ")")
+                CommandText = ("SELECT VIDEO_ID FROM TBL_PAGE_VIDEO WHERE (VIDEO_ID=" + videoId.ToString() + " AND PAGE_ID=" + pageId.ToString() + ")")
             }.ExecuteNonQuery();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int DeleteVideoPages(int e)
+        public int DeleteVideoPages(int pageId)
         {
             return new SQLiteCommand(App.Connection)
             {
-                CommandText = ("DELETE FROM TBL_VIDEO WHERE PAGE_ID=" + e.ToString())
+                CommandText = ("DELETE FROM TBL_VIDEO WHERE PAGE_ID=" + pageId.ToString())
             }.ExecuteNonQuery();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int GetPageCount()
         {
-            int num1 = 0;
+            int maxId = 0;
             SQLiteCommand cmd = new SQLiteCommand(App.Connection);
             cmd.CommandText = "SELECT ID FROM TBL_VIDEO ORDER BY ID DESC LIMIT 1";
             this.reader = cmd.ExecuteReader();
             if ((this.reader as SQLiteDataReader).Read())
             {
-                int num3 = (this.reader as SQLiteDataReader).GetOrdinal("ID");
-                if (!(this.reader as SQLiteDataReader).IsDBNull(num3))
-                    num1 = (this.reader as SQLiteDataReader).GetInt32(num3);
+                int column = (this.reader as SQLiteDataReader).GetOrdinal("ID");
+                if (!(this.reader as SQLiteDataReader).IsDBNull(column))
+                    maxId = (this.reader as SQLiteDataReader).GetInt32(column);
                 (this.reader as SQLiteDataReader).Close();
-                return num1;
+                return maxId;
             }
             else
             {
                 (this.reader as SQLiteDataReader).Close();
-                return num1;
+                return maxId;
             }
         }
 
@@ -473,9 +473,9 @@ namespace VideoOverlay
         public bool SaveRecord()
         {
             string insertCmdStr = this.isNewRecord ? "SELECT * FROM TBL_VIDEO LIMIT 0" : "SELECT * FROM TBL_VIDEO WHERE (VIDEO_ID=" + this.videoId.ToString() + " AND PAGE_ID=" + this.pageId.ToString() + ")";
-            SQLiteCommand comm1 = new SQLiteCommand(App.Connection);
-            comm1.CommandText = insertCmdStr;
-            SQLiteDataAdapter dbadapter = new SQLiteDataAdapter(comm1);
+            SQLiteCommand selectCommand = new SQLiteCommand(App.Connection);
+            selectCommand.CommandText = insertCmdStr;
+            SQLiteDataAdapter dbadapter = new SQLiteDataAdapter(selectCommand);
             dbadapter.InsertCommand = new SQLiteCommand("INSERT INTO TBL_VIDEO(VIDEO_ID, VIDEO_NAME, PAGE_ID, VIDEO_FILE_NAME, BORDER_COLOR, BORDER_THICKNESS, CORNER_RADIUS, LOOP_PLAY, Angle, BORDER_SHADOW_ENABLED, BORDER_SHADOW_DEPTH, BORDER_SHADOW_DIRECTION, BORDER_SHADOW_COLOR, BORDER_SHADOW_OPACITY, BORDER_SHADOW_BLUR_RADIUS, VIDEO_LEFT, VIDEO_TOP, VIDEO_WIDTH, VIDEO_HEIGHT, TRANSITION_ID) VALUES (@VIDEO_ID, @VIDEO_NAME, @PAGE_ID, @VIDEO_FILE_NAME, @BORDER_COLOR, @BORDER_THICKNESS, @CORNER_RADIUS, @LOOP_PLAY, @Angle, @BORDER_SHADOW_ENABLED, @BORDER_SHADOW_DEPTH, @BORDER_SHADOW_DIRECTION, @BORDER_SHADOW_COLOR, @BORDER_SHADOW_OPACITY, @BORDER_SHADOW_BLUR_RADIUS, @VIDEO_LEFT, @VIDEO_TOP, @VIDEO_WIDTH, @VIDEO_HEIGHT, @TRANSITION_ID)", App.Connection);
             dbadapter.InsertCommand.Parameters.Add("@VIDEO_ID", DbType.Int32, 4, "VIDEO_ID");
             dbadapter.InsertCommand.Parameters.Add("@VIDEO_NAME", DbType.String, 255, "VIDEO_NAME");
@@ -498,8 +498,8 @@ namespace VideoOverlay
             dbadapter.InsertCommand.Parameters.Add("@VIDEO_HEIGHT", DbType.Int32, 4, "VIDEO_HEIGHT");
             dbadapter.InsertCommand.Parameters.Add("@TRANSITION_ID", DbType.Int32, 4, "TRANSITION_ID");
             string updateCMdStr = "UPDATE TBL_VIDEO SET VIDEO_NAME = @VIDEO_NAME, VIDEO_FILE_NAME = @VIDEO_FILE_NAME, BORDER_COLOR = @BORDER_COLOR, BORDER_THICKNESS = @BORDER_THICKNESS, CORNER_RADIUS = @CORNER_RADIUS, LOOP_PLAY = @LOOP_PLAY, Angle = @Angle, BORDER_SHADOW_ENABLED = @BORDER_SHADOW_ENABLED, BORDER_SHADOW_DEPTH = @BORDER_SHADOW_DEPTH, BORDER_SHADOW_DIRECTION = @BORDER_SHADOW_DIRECTION, BORDER_SHADOW_COLOR = @BORDER_SHADOW_COLOR, BORDER_SHADOW_OPACITY = @BORDER_SHADOW_OPACITY, BORDER_SHADOW_BLUR_RADIUS = @BORDER_SHADOW_BLUR_RADIUS, VIDEO_LEFT = @VIDEO_LEFT, VIDEO_TOP = @VIDEO_TOP, VIDEO_WIDTH = @VIDEO_WIDTH, VIDEO_HEIGHT = @VIDEO_HEIGHT, TRANSITION_ID = @TRANSITION_ID WHERE (VIDEO_ID = @VIDEO_ID AND PAGE_ID = @PAGE_ID)";
-            SQLiteCommand comm2 = new SQLiteCommand(updateCMdStr, App.Connection);
-            dbadapter.UpdateCommand = comm2;
+            SQLiteCommand updateCommand = new SQLiteCommand(updateCMdStr, App.Connection);
+            dbadapter.UpdateCommand = updateCommand;
             dbadapter.UpdateCommand.Parameters.Add("@VIDEO_ID", DbType.Int32, 4, "VIDEO_ID");
             dbadapter.UpdateCommand.Parameters.Add("@VIDEO_NAME", DbType.String, 255, "VIDEO_NAME");
             dbadapter.UpdateCommand.Parameters.Add("@PAGE_ID", DbType.Int32, 4, "PAGE_ID");

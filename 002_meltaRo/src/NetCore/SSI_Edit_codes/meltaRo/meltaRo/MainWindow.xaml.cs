@@ -8,49 +8,49 @@ namespace meltaRo
 {
     public partial class MainWindow : Window
     {
-        private void DrawGifItem(int e)
+        private void DrawGifItem(int id)
         {
-            cvPage.UnregisterName(DecryptString(86390) + e.ToString());
-            cvPage.UnregisterName(DecryptString(86368) + e.ToString());
-            cvPage.UnregisterName(DecryptString(86410) + e.ToString());
+            cvPage.UnregisterName(DecryptString(86390) + id.ToString());
+            cvPage.UnregisterName(DecryptString(86368) + id.ToString());
+            cvPage.UnregisterName(DecryptString(86410) + id.ToString());
         }
 
-        private void DrawMessageBoardItem(int e)
+        private void DrawMessageBoardItem(int id)
         {
-            cvPage.UnregisterName(DecryptString(86250) + e.ToString());
-            cvPage.UnregisterName(DecryptString(86204) + e.ToString());
-            cvPage.UnregisterName(DecryptString(86164) + e.ToString());
-            cvPage.UnregisterName(DecryptString(86296) + e.ToString());
+            cvPage.UnregisterName(DecryptString(86250) + id.ToString());
+            cvPage.UnregisterName(DecryptString(86204) + id.ToString());
+            cvPage.UnregisterName(DecryptString(86164) + id.ToString());
+            cvPage.UnregisterName(DecryptString(86296) + id.ToString());
         }
 
-        private void DrawPictureGalleryModule(int e)
+        private void DrawPictureGalleryModule(int id)
         {
-            cvPage.UnregisterName(DecryptString(84594) + e.ToString());
-            cvPage.UnregisterName(DecryptString(84650) + e.ToString());
+            cvPage.UnregisterName(DecryptString(84594) + id.ToString());
+            cvPage.UnregisterName(DecryptString(84650) + id.ToString());
         }
 
-        private void DrawVideoGalleryModule(int e)
+        private void DrawVideoGalleryModule(int id)
         {
-            cvPage.UnregisterName(DecryptString(84770) + e.ToString());
-            cvPage.UnregisterName(DecryptString(84822) + e.ToString());
+            cvPage.UnregisterName(DecryptString(84770) + id.ToString());
+            cvPage.UnregisterName(DecryptString(84822) + id.ToString());
         }
 
-        private void DrawWebModule(int e)
+        private void DrawWebModule(int id)
         {
-            cvPage.UnregisterName(DecryptString(84932) + e.ToString());
-            cvPage.UnregisterName(DecryptString(84966) + e.ToString());
+            cvPage.UnregisterName(DecryptString(84932) + id.ToString());
+            cvPage.UnregisterName(DecryptString(84966) + id.ToString());
         }
 
-        private void DrawPdfModule(int e)
+        private void DrawPdfModule(int id)
         {
-            cvPage.UnregisterName(DecryptString(85054) + e.ToString());
-            cvPage.UnregisterName(DecryptString(85088) + e.ToString());
+            cvPage.UnregisterName(DecryptString(85054) + id.ToString());
+            cvPage.UnregisterName(DecryptString(85088) + id.ToString());
         }
 
-        private void DrawMessageBoardModule(int e)
+        private void DrawMessageBoardModule(int id)
         {
-            cvPage.UnregisterName(DecryptString(85180) + e.ToString());
-            cvPage.UnregisterName(DecryptString(85232) + e.ToString());
+            cvPage.UnregisterName(DecryptString(85180) + id.ToString());
+            cvPage.UnregisterName(DecryptString(85232) + id.ToString());
         }
 
         private void ReleaseVideos()
@@ -60,12 +60,12 @@ namespace meltaRo
                 return;
             }
 
-            for (int e = 0; e < VideoList.Count; e++)
+            for (int i = 0; i < VideoList.Count; i++)
             {
-                if (VideoList[e].VideoPlayer != null)
+                if (VideoList[i].VideoPlayer != null)
                 {
-                    StopMediaPlayer(VideoList[e].VideoPlayer);
-                    CloseMediaPlayer(VideoList[e].VideoPlayer);
+                    StopMediaPlayer(VideoList[i].VideoPlayer);
+                    CloseMediaPlayer(VideoList[i].VideoPlayer);
                 }
             }
         }
@@ -74,29 +74,29 @@ namespace meltaRo
         {
             ReleaseVideos();
 
-            for (int e = 0; e < ButtonList.Count; e++)
+            for (int i = 0; i < ButtonList.Count; i++)
             {
-                ShowCanvasDimensions(ButtonList[e].ButtonID);
+                ShowCanvasDimensions(ButtonList[i].ButtonID);
             }
 
-            for (int o = 0; o < PictureList.Count; o++)
+            for (int i = 0; i < PictureList.Count; i++)
             {
-                ShowCanvasOffsets(PictureList[o].PictureID);
+                ShowCanvasOffsets(PictureList[i].PictureID);
             }
 
-            for (int z = 0; z < TextBlockList.Count; z++)
+            for (int i = 0; i < TextBlockList.Count; i++)
             {
-                ShowCanvasAlignment(TextBlockList[z].TextBlockID);
+                ShowCanvasAlignment(TextBlockList[i].TextBlockID);
             }
 
-            for (int aa = 0; aa < VideoList.Count; aa++)
+            for (int i = 0; i < VideoList.Count; i++)
             {
-                ShowCanvasPosition(VideoList[aa].VideoID);
+                ShowCanvasPosition(VideoList[i].VideoID);
             }
 
-            for (int ab = 0; ab < WebList.Count; ab++)
+            for (int i = 0; i < WebList.Count; i++)
             {
-                string webName = DecryptString(85838) + WebList[ab].WebID.ToString();
+                string webName = DecryptString(85838) + WebList[i].WebID.ToString();
                 object web = FindName(webName);
                 if (web is ChromiumWebBrowser)
                 {
@@ -108,17 +108,17 @@ namespace meltaRo
                     {
                     }
                 }
-                ShowCanvasBounds(WebList[ab].WebID);
+                ShowCanvasBounds(WebList[i].WebID);
             }
 
-            for (int af = 0; af < PdfList.Count; af++)
+            for (int i = 0; i < PdfList.Count; i++)
             {
-                ShowCanvasScale(PdfList[af].PdfID);
+                ShowCanvasScale(PdfList[i].PdfID);
             }
 
-            for (int ag = 0; ag < FlashList.Count; ag++)
+            for (int i = 0; i < FlashList.Count; i++)
             {
-                string flashName = DecryptString(86074) + FlashList[ag].FlashID.ToString();
+                string flashName = DecryptString(86074) + FlashList[i].FlashID.ToString();
                 object flash = FindName(flashName);
                 if (flash is ChromiumWebBrowser)
                 {
@@ -130,48 +130,48 @@ namespace meltaRo
                     {
                     }
                 }
-                ShowCanvasRotation(FlashList[ag].FlashID);
+                ShowCanvasRotation(FlashList[i].FlashID);
             }
 
-            for (int aj = 0; aj < GifList.Count; aj++)
+            for (int i = 0; i < GifList.Count; i++)
             {
-                string gifName = DecryptString(86390) + GifList[aj].GifID.ToString();
+                string gifName = DecryptString(86390) + GifList[i].GifID.ToString();
                 object gif = FindName(gifName);
                 if (gif is Image)
                 {
                     ImageBehavior.SetAnimatedSource(gif as Image, null);
                 }
-                DrawGifItem(GifList[aj].GifID);
+                DrawGifItem(GifList[i].GifID);
             }
 
-            for (int am = 0; am < MessageBoardList.Count; am++)
+            for (int i = 0; i < MessageBoardList.Count; i++)
             {
-                DrawMessageBoardItem(MessageBoardList[am].MessageBoardID);
+                DrawMessageBoardItem(MessageBoardList[i].MessageBoardID);
             }
 
-            for (int an = 0; an < PictureGalleryModuleList.Count; an++)
+            for (int i = 0; i < PictureGalleryModuleList.Count; i++)
             {
-                DrawPictureGalleryModule(GetDataPictureGalleryModuleId(PictureGalleryModuleList[an]));
+                DrawPictureGalleryModule(GetDataPictureGalleryModuleId(PictureGalleryModuleList[i]));
             }
 
-            for (int ao = 0; ao < VideoGalleryModuleList.Count; ao++)
+            for (int i = 0; i < VideoGalleryModuleList.Count; i++)
             {
-                DrawVideoGalleryModule(GetVideoGalleryModuleId(VideoGalleryModuleList[ao]));
+                DrawVideoGalleryModule(GetVideoGalleryModuleId(VideoGalleryModuleList[i]));
             }
 
-            for (int ap = 0; ap < WebModuleList.Count; ap++)
+            for (int i = 0; i < WebModuleList.Count; i++)
             {
-                DrawWebModule(WebModuleList[ap].WebModuleID);
+                DrawWebModule(WebModuleList[i].WebModuleID);
             }
 
-            for (int aq = 0; aq < PdfModuleList.Count; aq++)
+            for (int i = 0; i < PdfModuleList.Count; i++)
             {
-                DrawPdfModule(PdfModuleList[aq].PdfModuleID);
+                DrawPdfModule(PdfModuleList[i].PdfModuleID);
             }
 
-            for (int ar = 0; ar < MessageBoardModuleList.Count; ar++)
+            for (int i = 0; i < MessageBoardModuleList.Count; i++)
             {
-                DrawMessageBoardModule(MessageBoardModuleList[ar].MessageBoardModuleID);
+                DrawMessageBoardModule(MessageBoardModuleList[i].MessageBoardModuleID);
             }
 
             cvPage.Children.Clear();
