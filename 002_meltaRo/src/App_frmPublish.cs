@@ -187,7 +187,7 @@ namespace meltaRo
             FillProjectData();
 
             message = GetResourceString(69842);
-            if (HasPageOfType(this.projectData.HomePageID))
+            if (HasPage(this.projectData.HomePageID))
             {
                 message += GetResourceString(69858);
             }
@@ -201,7 +201,7 @@ namespace meltaRo
             if (this.projectData.EnableIdlePage)
             {
                 message = GetResourceString(69842);
-                if (HasPageOfType(this.projectData.IdlePageID))
+                if (HasPage(this.projectData.IdlePageID))
                 {
                     message += GetResourceString(69904);
                 }

@@ -33,7 +33,7 @@ namespace meltaRo
 						cvPage.Children.Remove(contentControl);
 						UnlinkModulesById(elementId);
 						ButtonList.RemoveAt(FindButtonIndex(elementId));
-						ShowCanvasDimensions(elementId);
+						UnregisterButtonNames(elementId);
 					}
 				}
 				if (element.ElementType == ElementTypes.Picture)
@@ -43,7 +43,7 @@ namespace meltaRo
 					{
 						cvPage.Children.Remove(contentControl2);
 						PictureList.RemoveAt(FindPictureIndex(elementId));
-						ShowCanvasOffsets(elementId);
+						UnregisterPictureNames(elementId);
 					}
 				}
 				if (element.ElementType == ElementTypes.TextBlock)
@@ -53,7 +53,7 @@ namespace meltaRo
 					{
 						cvPage.Children.Remove(contentControl3);
 						TextBlockList.RemoveAt(FindTextBlockIndex(elementId));
-						ShowCanvasAlignment(elementId);
+						UnregisterTextBlockNames(elementId);
 					}
 				}
 				if (element.ElementType == ElementTypes.Video)
@@ -63,7 +63,7 @@ namespace meltaRo
 					{
 						cvPage.Children.Remove(contentControl4);
 						VideoList.RemoveAt(FindVideoIndex(elementId));
-						ShowCanvasPosition(elementId);
+						UnregisterVideoNames(elementId);
 					}
 				}
 				if (element.ElementType == ElementTypes.Web)
@@ -73,7 +73,7 @@ namespace meltaRo
 					{
 						cvPage.Children.Remove(contentControl5);
 						WebList.RemoveAt(FindWebIndex(elementId));
-						ShowCanvasBounds(elementId);
+						UnregisterWebNames(elementId);
 					}
 				}
 				if (element.ElementType == ElementTypes.Pdf)
@@ -83,7 +83,7 @@ namespace meltaRo
 					{
 						cvPage.Children.Remove(contentControl6);
 						PdfList.RemoveAt(FindPdfIndex(elementId));
-						ShowCanvasScale(elementId);
+						UnregisterPdfNames(elementId);
 					}
 				}
 				if (element.ElementType == ElementTypes.Flash)
@@ -93,7 +93,7 @@ namespace meltaRo
 					{
 						cvPage.Children.Remove(contentControl7);
 						FlashList.RemoveAt(FindFlashIndex(elementId));
-						ShowCanvasRotation(elementId);
+						UnregisterFlashNames(elementId);
 					}
 				}
 				if (element.ElementType == ElementTypes.Gif)
@@ -103,7 +103,7 @@ namespace meltaRo
 					{
 						cvPage.Children.Remove(contentControl8);
 						GifList.RemoveAt(FindGifIndex(elementId));
-						DrawGifItem(elementId);
+						UnregisterGifNames(elementId);
 					}
 				}
 				if (element.ElementType == ElementTypes.MessageBoard)
@@ -113,7 +113,7 @@ namespace meltaRo
 					{
 						cvPage.Children.Remove(contentControl9);
 						MessageBoardList.RemoveAt(FindMessageBoardIndex(elementId));
-						DrawMessageBoardItem(elementId);
+						UnregisterMessageBoardNames(elementId);
 					}
 				}
 				if (element.ElementType == ElementTypes.PictureGalleryModule)
@@ -125,7 +125,7 @@ namespace meltaRo
 						int moduleIndex = FindPictureGalleryModuleIndex(elementId);
 						ApplyPictureGalleryButtonLinks(moduleIndex);
 						PictureGalleryModuleList.RemoveAt(moduleIndex);
-						DrawPictureGalleryModule(elementId);
+						UnregisterPictureGalleryModuleNames(elementId);
 					}
 				}
 				if (element.ElementType == ElementTypes.VideoGalleryModule)
@@ -136,7 +136,7 @@ namespace meltaRo
 						cvPage.Children.Remove(contentControl11);
 						ApplyVideoGalleryButtonLinks(FindVideoGalleryModuleIndex(elementId));
 						VideoGalleryModuleList.RemoveAt(FindVideoGalleryModuleIndex(elementId));
-						DrawVideoGalleryModule(elementId);
+						UnregisterVideoGalleryModuleNames(elementId);
 					}
 				}
 				if (element.ElementType == ElementTypes.WebModule)
@@ -147,7 +147,7 @@ namespace meltaRo
 						cvPage.Children.Remove(contentControl12);
 						ApplyWebModuleButtonLinks(FindWebModuleIndex(elementId));
 						WebModuleList.RemoveAt(FindWebModuleIndex(elementId));
-						DrawWebModule(elementId);
+						UnregisterWebModuleNames(elementId);
 					}
 				}
 				if (element.ElementType == ElementTypes.PdfModule)
@@ -158,7 +158,7 @@ namespace meltaRo
 						cvPage.Children.Remove(contentControl13);
 						ApplyPdfModuleButtonLinks(FindPdfModuleIndex(elementId));
 						PdfModuleList.RemoveAt(FindPdfModuleIndex(elementId));
-						DrawPdfModule(elementId);
+						UnregisterPdfModuleNames(elementId);
 					}
 				}
 				if (element.ElementType == ElementTypes.MessageBoardModule)
@@ -169,7 +169,7 @@ namespace meltaRo
 						cvPage.Children.Remove(contentControl14);
 						ApplyMessageBoardButtonLinks(FindMessageBoardModuleIndex(elementId));
 						MessageBoardModuleList.RemoveAt(FindMessageBoardModuleIndex(elementId));
-						DrawMessageBoardModule(elementId);
+						UnregisterMessageBoardModuleNames(elementId);
 					}
 				}
 				for (int i = 0; i < ElementList.Count; i++)

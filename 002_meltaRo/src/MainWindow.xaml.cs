@@ -199,9 +199,9 @@ namespace meltaRo
                 }
             }
         }
-        private int ResolveIndex(int index)
+        private int DeleteGalleryVideoAt(int index)
         {
-            return InvokeWithIntArgs(new VideoGalleryEntry(), index, selectedIndex);
+            return DeleteGalleryVideo(new VideoGalleryEntry(), index, selectedIndex);
         }
         private void SetButtonText(int index, string text)
         {

@@ -119,9 +119,9 @@ namespace SqliteTextBlocks
     public double Angle { get { return angle; } set { angle = value; } }
     public int TransitionID { get { return transitionId; } set { transitionId = value; } }
 
-    public void OpenTextBlock(int textBlockId)
+    public void OpenTextBlock(int pageId)
     {
-      OpenReader(LookupString(48216) + textBlockId.ToString());
+      OpenReader(LookupString(48216) + pageId.ToString());
     }
 
     public void OpenTextBlockByPage(int textBlockId, int pageId)
@@ -144,9 +144,9 @@ namespace SqliteTextBlocks
       return ExecuteNonQuery(LookupString(48758) + textBlockId.ToString() + LookupString(514) + pageId.ToString());
     }
 
-    public int DeleteTextBlock(int textBlockId)
+    public int DeleteTextBlock(int pageId)
     {
-      return ExecuteNonQuery(LookupString(48848) + textBlockId.ToString());
+      return ExecuteNonQuery(LookupString(48848) + pageId.ToString());
     }
 
     public int GetNextTextBlockId()

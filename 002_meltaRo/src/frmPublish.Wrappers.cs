@@ -195,7 +195,7 @@ namespace meltaRo
             ((SQLiteConnection)e).Close();
         }
 
-        internal static void AttachConnection(object e, object o)
+        internal static void OpenSettingsReader(object e, object o)
         {
             ((global::App.Kiosk.SettingsStore)e).OpenReader((SQLiteConnection)o);
         }
@@ -205,12 +205,12 @@ namespace meltaRo
             return ((global::App.Kiosk.SettingsStore)e).ReadSettings();
         }
 
-        internal static void ApplyProjectFlag(object e, bool o)
+        internal static void SetSettingsIsNew(object e, bool o)
         {
             ((global::App.Kiosk.SettingsStore)e).IsNew = o;
         }
 
-        internal static bool CheckConnection(object e, object o)
+        internal static bool SaveSettings(object e, object o)
         {
             return ((global::App.Kiosk.SettingsStore)e).SaveSettings((SQLiteConnection)o);
         }
@@ -362,7 +362,7 @@ namespace meltaRo
 
         // ----- buttons
 
-        internal static void ApplyButtonRecordValue(object e, int o)
+        internal static void OpenButtonRecord(object e, int o)
         {
             ((ButtonBuilding.ButtonRecord)e).LoadButton(o);
         }
@@ -387,7 +387,7 @@ namespace meltaRo
             return ((ButtonBuilding.ButtonRecord)e).ButtonName;
         }
 
-        internal static int GetButtonRecordFileName(object e)
+        internal static int GetButtonRecordLinkToPageId(object e)
         {
             return ((ButtonBuilding.ButtonRecord)e).LinkToPageID;
         }
@@ -417,7 +417,7 @@ namespace meltaRo
             ((ButtonData)e).ButtonName = o;
         }
 
-        internal static void SetButtonDataFileName(object e, int o)
+        internal static void SetButtonDataLinkToPageId(object e, int o)
         {
             ((ButtonData)e).LinkToPageID = o;
         }
@@ -459,7 +459,7 @@ namespace meltaRo
 
         // ----- pictures
 
-        internal static void ApplyPictureRecordValue(object e, int o)
+        internal static void OpenPictureRecord(object e, int o)
         {
             ((PictureBuilding.PictureRecord)e).ReadData(o);
         }
@@ -521,17 +521,17 @@ namespace meltaRo
 
         // ----- videos
 
-        internal static void ApplyVideoRecordValue(object e, int o)
+        internal static void OpenVideoRecord(object e, int o)
         {
             ((VideoOverlay.VideoOverlayRecord)e).OpenPageReader(o);
         }
 
-        internal static bool IsPublishable(object e)
+        internal static bool VideoRecordIsReady(object e)
         {
             return ((VideoOverlay.VideoOverlayRecord)e).ReadRecord();
         }
 
-        internal static void Publish(object e)
+        internal static void ReleaseVideoRecord(object e)
         {
             ((VideoOverlay.VideoOverlayRecord)e).CloseReaderIfOpen();
         }
@@ -600,12 +600,12 @@ namespace meltaRo
             ((PdfModels.PageSettingsStore)e).OpenPageReader(o);
         }
 
-        internal static bool HasPdfContent(object e)
+        internal static bool PdfRecordIsReady(object e)
         {
             return ((PdfModels.PageSettingsStore)e).LoadPageSettings();
         }
 
-        internal static void RefreshPdf(object e)
+        internal static void ReleasePdfRecord(object e)
         {
             ((PdfModels.PageSettingsStore)e).CloseReaderIfOpen();
         }
@@ -697,7 +697,7 @@ namespace meltaRo
 
         // ----- Flash
 
-        internal static void ApplyFlashRecordValue(object e, int o)
+        internal static void OpenFlashRecord(object e, int o)
         {
             ((FlashPageStore.FlashPage)e).OpenReaderForIdRange(o, 0);
         }
@@ -784,7 +784,7 @@ namespace meltaRo
 
         // ----- GIF
 
-        internal static void ApplyGifRecordValue(object e, int o)
+        internal static void OpenGifRecord(object e, int o)
         {
             ((GifPageStore.GifPage)e).OpenGifReader(o);
         }
@@ -871,7 +871,7 @@ namespace meltaRo
 
         // ----- message boards
 
-        internal static void ApplyMessageBoardRecordValue(object e, int o)
+        internal static void OpenMessageBoardRecord(object e, int o)
         {
             ((MessageBoardExport.PageSettingsStore)e).QueryPageById(o);
         }
@@ -1083,12 +1083,12 @@ namespace meltaRo
             ((PictureGallerySettings.PictureGalleryModuleConfig)e).OpenReader(o);
         }
 
-        internal static bool HasPictureGalleryContent(object e)
+        internal static bool PictureGalleryRecordIsReady(object e)
         {
             return ((PictureGallerySettings.PictureGalleryModuleConfig)e).ReadRecord();
         }
 
-        internal static void RefreshPictureGalleryModule(object e)
+        internal static void ReleasePictureGalleryRecord(object e)
         {
             ((PictureGallerySettings.PictureGalleryModuleConfig)e).CloseReaderIfOpen();
         }
@@ -1210,12 +1210,12 @@ namespace meltaRo
             ((VideoGallery2.VideoGalleryRecord)e).OpenReaderById(o);
         }
 
-        internal static bool HasVideoGalleryContent(object e)
+        internal static bool VideoGalleryRecordIsReady(object e)
         {
             return ((VideoGallery2.VideoGalleryRecord)e).TryReadRecord();
         }
 
-        internal static void RefreshVideoGalleryModule(object e)
+        internal static void ReleaseVideoGalleryRecord(object e)
         {
             ((VideoGallery2.VideoGalleryRecord)e).CloseReaderIfOpen();
         }
@@ -1544,52 +1544,52 @@ namespace meltaRo
             ((MessageBoard.MessageBoardModuleStore)e).OpenPageReader(o);
         }
 
-        internal static bool ButtonRecordIsModified(object e)
+        internal static bool ReadMessageBoardModuleStore(object e)
         {
             return ((MessageBoard.MessageBoardModuleStore)e).LoadFromReader();
         }
 
-        internal static void ResetButtonRecord(object e)
+        internal static void CloseMessageBoardModuleStore(object e)
         {
             ((MessageBoard.MessageBoardModuleStore)e).CloseReaderIfOpen();
         }
 
-        internal static int GetButtonRecordId(MessageBoard.MessageBoardModuleStore e)
+        internal static int GetMessageBoardModuleStoreId(MessageBoard.MessageBoardModuleStore e)
         {
             return e.MessageBoardModuleID;
         }
 
-        internal static string GetButtonRecordBoardName(object e)
+        internal static string GetMessageBoardModuleStoreName(object e)
         {
             return ((MessageBoard.MessageBoardModuleStore)e).MessageBoardModuleName;
         }
 
-        internal static int GetButtonRecordBoardId(object e)
+        internal static int GetMessageBoardModuleStoreBoardId(object e)
         {
             return ((MessageBoard.MessageBoardModuleStore)e).MessageBoardID;
         }
 
-        internal static int GetButtonRecordUndoButtonId(object e)
+        internal static int GetMessageBoardModuleStoreUndoButtonId(object e)
         {
             return ((MessageBoard.MessageBoardModuleStore)e).UndoButtonID;
         }
 
-        internal static int GetButtonRecordRedoButtonId(object e)
+        internal static int GetMessageBoardModuleStoreRedoButtonId(object e)
         {
             return ((MessageBoard.MessageBoardModuleStore)e).RedoButtonID;
         }
 
-        internal static int GetButtonRecordClearButtonId(object e)
+        internal static int GetMessageBoardModuleStoreClearButtonId(object e)
         {
             return ((MessageBoard.MessageBoardModuleStore)e).ClearButtonID;
         }
 
-        internal static int GetButtonRecordSaveButtonId(object e)
+        internal static int GetMessageBoardModuleStoreSaveButtonId(object e)
         {
             return ((MessageBoard.MessageBoardModuleStore)e).SaveButtonID;
         }
 
-        internal static int GetButtonRecordColorButtonId(object e)
+        internal static int GetMessageBoardModuleStoreColorButtonId(object e)
         {
             return ((MessageBoard.MessageBoardModuleStore)e).ColorButtonID;
         }

@@ -194,10 +194,10 @@ namespace meltaRo
                 SQLiteConnection _oCon = new SQLiteConnection((string)Concat2(GetResourceString(72284), dbFile));
                 OpenConnection(_oCon);
                 SettingsStore _oSettings = new SettingsStore();
-                AttachConnection(_oSettings, _oCon);
+                OpenSettingsReader(_oSettings, _oCon);
                 if (LoadSettings(_oSettings))
                 {
-                    ApplyProjectFlag(_oSettings, false);
+                    SetSettingsIsNew(_oSettings, false);
                     SetProjectVersion(_oSettings, GetProjectVersion(projectData));
                     SetProjectPassword(_oSettings, GetProjectPassword(projectData));
                     SetHomePageId(_oSettings, GetHomePageId(projectData));
@@ -213,7 +213,7 @@ namespace meltaRo
                     SetShutdownTime(_oSettings, GetShutdownTime(projectData));
                     SetHideCursor(_oSettings, GetHideCursor(projectData));
                     SetSpkPath(_oSettings, _password);
-                    CheckConnection(_oSettings, _oCon);
+                    SaveSettings(_oSettings, _oCon);
                 }
                 _oSettings.ReleaseReader();
                 _oSettings = null;

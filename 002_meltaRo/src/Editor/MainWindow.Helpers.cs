@@ -37,17 +37,17 @@ namespace meltaRo
             return ((FolderCounting.PageRecord)e).ReadPageFields();
         }
 
-        internal static void ActivatePage(object e)
+        internal static void ClosePageRecord(object e)
         {
             ((FolderCounting.PageRecord)e).CloseReaderIfOpen();
         }
 
-        internal static void ReloadFolder(object e)
+        internal static void OpenFolders(object e)
         {
             ((PageModels.Folder2)e).OpenReader();
         }
 
-        internal static void ExpandFolder(object e)
+        internal static void CloseFolderRecord(object e)
         {
             ((PageModels.Folder2)e).CloseReaderIfOpen();
         }
@@ -67,17 +67,17 @@ namespace meltaRo
             return ((ButtonBuilding.ButtonRecord)e).DeletePageButtons(o);
         }
 
-        internal static bool PdfHasTransition(object e)
+        internal static bool SavePdf(object e)
         {
             return ((PdfModels.PageSettingsStore)e).SavePageSettings();
         }
 
-        internal static bool WebHasTransition(object e)
+        internal static bool SaveWeb(object e)
         {
             return ((WebModels.PageSettingsRecord)e).SavePageRecord();
         }
 
-        internal static void ActivatePictureItem(object e)
+        internal static void ClosePictureItem(object e)
         {
             ((PictureGalleryData.PictureGalleryItem)e).CloseReaderIfOpen();
         }

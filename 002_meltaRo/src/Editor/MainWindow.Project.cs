@@ -15,11 +15,11 @@ namespace meltaRo
     {
         private void ExportGifs(int pageid)
         {
-            TranslateGifIndex(new GifPageStore.GifPage(), pageid);
+            DeleteGifsOfPage(new GifPageStore.GifPage(), pageid);
             for (int gifIdx = 0; gifIdx < GifList.Count; gifIdx++)
             {
                 GifPageStore.GifPage gifData = new GifPageStore.GifPage();
-                ApplyGifFlag(gifData, true);
+                SetGifIsNew(gifData, true);
                 SetGifId(gifData, GetGifId(GifList[gifIdx]));
                 SetGifPageId(gifData, pageid);
                 SetGifName(gifData, GifList[gifIdx].GifName);
@@ -51,12 +51,12 @@ namespace meltaRo
 
         private void ExportMessageBoards(int pageid)
         {
-            ComputeMessageBoardValue(new MessageBoardExport.PageSettingsStore(), pageid);
+            DeleteMessageBoardsOfPage(new MessageBoardExport.PageSettingsStore(), pageid);
             for (int boardIdx = 0; boardIdx < MessageBoardList.Count; boardIdx++)
             {
                 MessageBoardData board = MessageBoardList[boardIdx];
                 MessageBoardExport.PageSettingsStore boardData = new MessageBoardExport.PageSettingsStore();
-                ApplyMessageBoardFlag(boardData, true);
+                SetMessageBoardIsNew(boardData, true);
                 SetMessageBoardId2(boardData, board.MessageBoardID);
                 SetMessageBoardPageId2(boardData, pageid);
                 SetMessageBoardName(boardData, board.MessageBoardName);
@@ -188,7 +188,7 @@ namespace meltaRo
             {
                 PdfModuleData module = PdfModuleList[moduleIdx];
                 PdfViewer.StateStore.ViewerStateStore moduleData = new PdfViewer.StateStore.ViewerStateStore();
-                moduleData.SetIsDirty(true);
+                moduleData.SetIsNew(true);
                 moduleData.PdfModuleID = GetPdfModuleId(module);
                 moduleData.PageID = pageid;
                 moduleData.PdfModuleName = module.PdfModuleName;
@@ -206,18 +206,18 @@ namespace meltaRo
                 SetPdfFitWidthButtonId(moduleData, GetPdfFitWidthButtonId(module));
                 SetPdfWholePageButtonId(moduleData, GetPdfWholePageButtonId(module));
                 SetPdfTransitionId(moduleData, GetPdfTransitionId(module));
-                IsPdfModuleEnabled(moduleData);
+                SavePdfModule(moduleData);
             }
         }
 
         private void ExportMessageBoardModules(int pageid)
         {
-            ComputeMessageBoardValue2(new MessageBoard.MessageBoardModuleStore(), pageid);
+            DeleteMessageBoardModulesOfPage(new MessageBoard.MessageBoardModuleStore(), pageid);
             for (int moduleIdx = 0; moduleIdx < MessageBoardModuleList.Count; moduleIdx++)
             {
                 MessageBoardModuleData module = MessageBoardModuleList[moduleIdx];
                 MessageBoard.MessageBoardModuleStore moduleData = new MessageBoard.MessageBoardModuleStore();
-                SetMessageBoardFlag(moduleData, true);
+                SetMessageBoardModuleIsNew(moduleData, true);
                 SetMessageBoardModuleId(moduleData, GetMessageBoardModuleId(module));
                 SetMessageBoardPageId(moduleData, pageid);
                 SetMessageBoardModuleName(moduleData, GetMessageBoardModuleName(module));
@@ -230,7 +230,7 @@ namespace meltaRo
                 SetMessageBoardSaveButtonId(moduleData, GetMessageBoardSaveButtonId(module));
                 SetMessageBoardColorButtonId(moduleData, GetMessageBoardColorButtonId(module));
                 SetMessageBoardTransitionId(moduleData, GetMessageBoardTransitionId(module));
-                IsMessageBoardFlagSet(moduleData);
+                SaveMessageBoardModule(moduleData);
             }
         }
 
@@ -475,10 +475,10 @@ namespace meltaRo
             record.CloseReaderIfOpen();
         }
 
-        // A deleted page's Flash movies and PDF modules (PageRecord.RunStatement deletes the other element rows).
+        // A deleted page's Flash movies and PDF modules (PageRecord.DeletePageAndElements deletes the other element rows).
         private void DeletePageFlashesAndPdfModules(int pageid)
         {
-            ResolveFlashId(new FlashPageStore.FlashPage(), pageid);
+            DeleteFlashesOfPage(new FlashPageStore.FlashPage(), pageid);
             new PdfViewer.StateStore.ViewerStateStore().DeleteRecord(pageid);
         }
     }

@@ -64,7 +64,7 @@ namespace ElementEditing
         /// <summary>
         /// Delete the elements of a page
         /// </summary>
-        public int GetValue(int pageID)
+        public int DeleteByPage(int pageID)
         {
             SQLiteCommand command = new SQLiteCommand(meltaRo.App.Connection);
             command.CommandText = "delete from tblelementzorder where PageID=" + pageID.ToString();
@@ -72,9 +72,9 @@ namespace ElementEditing
         }
 
         /// <summary>
-        /// Mark the element as new: IsVisible then inserts it
+        /// Mark the element as new: Save then inserts it
         /// </summary>
-        public void SetFlag(bool value)
+        public void SetIsNew(bool value)
         {
             isNew = value;
         }
@@ -82,7 +82,7 @@ namespace ElementEditing
         /// <summary>
         /// Save the element
         /// </summary>
-        public bool IsVisible()
+        public bool Save()
         {
             SQLiteCommand command = new SQLiteCommand(meltaRo.App.Connection);
             if (isNew)

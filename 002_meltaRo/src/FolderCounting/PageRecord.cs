@@ -220,7 +220,7 @@ namespace FolderCounting
         }
 
 
-        public int RunStatement(int folderId)
+        public int DeletePageAndElements(int pageId)
         {
             int[] statementIds = { 836, 44490, 48848, 54304, 60250, 9166, 17132, 33970, 31128, 14578, 57686, 15890, 63880, 41400, 77514 };
             int result = 0;
@@ -228,7 +228,7 @@ namespace FolderCounting
             foreach (int statementId in statementIds)
             {
                 SQLiteCommand command = meltaRo.App.Connection.CreateCommand();
-                command.CommandText = LookupString(statementId) + folderId.ToString();
+                command.CommandText = LookupString(statementId) + pageId.ToString();
                 result = command.ExecuteNonQuery();
             }
 
@@ -260,7 +260,7 @@ namespace FolderCounting
         }
 
 
-        public int ReadId()
+        public int GetMaxPageId()
         {
             int intRecord = 0;
             int maxId = 0;

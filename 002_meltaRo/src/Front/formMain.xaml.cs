@@ -22,7 +22,7 @@ namespace meltaRo
         {
             SetOverrideCursor(GetWaitCursor());
             FolderCounting.PageRecord pageRecord = new FolderCounting.PageRecord();
-            ApplyPageSelection(pageRecord, pageNumber);
+            OpenPageById(pageRecord, pageNumber);
             if (PageHasContent(pageRecord))
             {
                 SetPageId2(this.currentPage, GetPageID(pageRecord));
@@ -67,7 +67,7 @@ namespace meltaRo
             SetElementItemText(elementData, itemText);
             SetElementSelected(elementData, true);
             this.ElementList.Add(elementData);
-            ActivatePage(pageRecord);
+            ClosePageRecord(pageRecord);
             pageRecord = null;
             SetLookUpSelectedIndex(this.cmbElement, GetElementCount(this.ElementList) - 1);
             this.UpdateElementDisplay(0);
@@ -220,13 +220,13 @@ namespace meltaRo
                 folderName = (string)ConcatStrings(LookupString(113836), number.ToString());
             }
             PageModels.Folder2 folder = new PageModels.Folder2();
-            int folderId = GetFolderSelectorValue(folder) + 1;
-            ApplyFolderFlag(folder, true);
+            int folderId = GetMaxFolderId(folder) + 1;
+            SetFolderIsNew(folder, true);
             SetFolderSelectorId(folder, folderId);
             SetFolderName(folder, folderName);
             int order = GetMaxFolderPageOrder() + 1;
             SetFolderOrder(folder, order);
-            IsFolderEntryReady(folder);
+            SaveFolder(folder);
             meltaRo.DataClass.FolderPageData folderPageData = new meltaRo.DataClass.FolderPageData();
             SetFolderPageKeyID(folderPageData, ConcatStrings(LookupString(84566), folderId.ToString()));
             SetFolderPageParentID(folderPageData, LookupString(75920));

@@ -11,11 +11,11 @@ namespace meltaRo
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SavePictures(int pageid) {
 
-            ResolvePictureIndex(new PictureBuilding.PictureRecord(), pageid);
+            DeletePicture(new PictureBuilding.PictureRecord(), pageid);
             for (int pitureIdx = 0; pitureIdx < PictureList.Count; pitureIdx++)
             {
                 PictureBuilding.PictureRecord picData = new PictureBuilding.PictureRecord();
-                ApplyPictureFlag(picData, true);
+                SetPictureRecordIsNew(picData, true);
                 SetPictureItemId(picData, GetPictureId(PictureList[pitureIdx]));
                 SetPictureItemPageId(picData, pageid);
                 SetPictureItemName(picData, GetPictureName(PictureList[pitureIdx]));
@@ -38,17 +38,17 @@ namespace meltaRo
                 SetPictureEnlargeScale(picData, GetPictureEnlargeScale(PictureList[pitureIdx]));
                 SetPictureEnlargeAnimationDuration(picData, GetPictureEnlargeAnimationDuration(PictureList[pitureIdx]));
                 SetPictureTransitionID(picData, GetPictureTransitionID(PictureList[pitureIdx]));
-                ReadPictureFlag(picData);
+                SavePictureRecord(picData);
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SaveTextBlocks(int pageid) {
 
-            ConvertTextBlockValue(new SqliteTextBlocks.TextBlockRecord(), pageid);
+            DeleteTextBlocksOfPage(new SqliteTextBlocks.TextBlockRecord(), pageid);
             for (int textblockIdx = 0; textblockIdx < TextBlockList.Count; textblockIdx++)
             {
                 SqliteTextBlocks.TextBlockRecord textData = new SqliteTextBlocks.TextBlockRecord();
-                ApplyTextBlockFlag(textData, true);
+                SetTextBlockIsNew(textData, true);
                 SetTextBlockIdentifier(textData, GetTextBlockId(TextBlockList[textblockIdx]));
                 SetTextBlockPageID(textData, pageid);
                 SetTextBlockName(textData, GetTextBlockName(TextBlockList[textblockIdx]));
@@ -81,17 +81,17 @@ namespace meltaRo
                 SetTextBlockHeight(textData, (int)GetTextBlockHeight(TextBlockList[textblockIdx]));
                 SetTextBlockAngle(textData, GetTextBlockAngle(TextBlockList[textblockIdx]));
                 SetTextBlockTransitionID(textData, GetTextBlockTransitionID(TextBlockList[textblockIdx]));
-                ReadTextBlockFlag(textData);
+                SaveTextBlockRecord(textData);
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SaveVideos(int pageid) {
 
-            ConvertVideoValue(new VideoOverlay.VideoOverlayRecord(), pageid);
+            DeleteVideosOfPage(new VideoOverlay.VideoOverlayRecord(), pageid);
             for (int videoIdx = 0; videoIdx < VideoList.Count; videoIdx++)
             {
                 VideoOverlay.VideoOverlayRecord videoData = new VideoOverlay.VideoOverlayRecord();
-                ApplyVideoFlag(videoData, true);
+                SetVideoIsNew(videoData, true);
                 SetVideoID(videoData, GetVideoId(VideoList[videoIdx]));
                 SetVideoPageID(videoData, pageid);
                 SetVideoName(videoData, GetVideoName(VideoList[videoIdx]));
@@ -112,17 +112,17 @@ namespace meltaRo
                 SetVideoAngle(videoData, GetVideoAngle(VideoList[videoIdx]));
                 SetVideoLoopPlay(videoData, GetVideoLoopPlay(VideoList[videoIdx]));
                 SetVideoTransitionID(videoData, GetVideoTransitionID(VideoList[videoIdx]));
-                ReadVideoFlag(videoData);
+                SaveVideoRecord(videoData);
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SaveWebs(int pageid) {
 
-            ConvertWebValue(new WebModels.PageSettingsRecord(), pageid);
+            DeleteWebsOfPage(new WebModels.PageSettingsRecord(), pageid);
             for (int webIdx = 0; webIdx < WebList.Count; webIdx++)
             {
                 WebModels.PageSettingsRecord webData = new WebModels.PageSettingsRecord();
-                ApplyWebFlag(webData, true);
+                SetWebIsNew(webData, true);
                 SetWebID(webData, GetWebId(WebList[webIdx]));
                 SetWebPageID(webData, pageid);
                 SetWebName(webData, GetWebName(WebList[webIdx]));
@@ -148,17 +148,17 @@ namespace meltaRo
                 SetWebHeight(webData, (int)GetWebHeight(WebList[webIdx]));
                 SetWebAngle(webData, GetWebAngle(WebList[webIdx]));
                 SetWebTransitionID(webData, GetWebTransitionID(WebList[webIdx]));
-                WebHasTransition(webData);
+                SaveWeb(webData);
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SavePdfs(int pageid) {
 
-            ResolvePdfId(new PdfModels.PageSettingsStore(), pageid);
+            DeletePdfsOfPage(new PdfModels.PageSettingsStore(), pageid);
             for (int pdfIdx = 0; pdfIdx < PdfList.Count; pdfIdx++)
             {
                 PdfModels.PageSettingsStore pdfData = new PdfModels.PageSettingsStore();
-                ApplyPdfFlag(pdfData, true);
+                SetPdfIsNew(pdfData, true);
                 SetPdfId(pdfData, GetPdfId(PdfList[pdfIdx]));
                 SetPdfPageID(pdfData, pageid);
                 SetPdfName(pdfData, GetPdfName(PdfList[pdfIdx]));
@@ -188,16 +188,16 @@ namespace meltaRo
                 SetPdfHeight(pdfData, (int)GetPdfHeight(PdfList[pdfIdx]));
                 SetPdfAngle(pdfData, GetPdfAngle(PdfList[pdfIdx]));
                 SetPdfTransitionID(pdfData, GetPdfTransitionID(PdfList[pdfIdx]));
-                PdfHasTransition(pdfData);
+                SavePdf(pdfData);
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SaveFlashes(int pageid) {
-            ResolveFlashId(new FlashPageStore.FlashPage(), pageid);
+            DeleteFlashesOfPage(new FlashPageStore.FlashPage(), pageid);
             for (int flashIdx = 0; flashIdx < FlashList.Count; flashIdx++)
             {
                 FlashPageStore.FlashPage flashData = new FlashPageStore.FlashPage();
-                ApplyFlashFlag(flashData, true);
+                SetFlashIsNew(flashData, true);
                 SetFlashId(flashData, GetFlashId(FlashList[flashIdx]));
                 SetFlashPageID(flashData, pageid);
                 SetFlashName(flashData, GetFlashName(FlashList[flashIdx]));
@@ -222,8 +222,8 @@ namespace meltaRo
                 SetFlashWidth(flashData, (int)GetFlashWidth(FlashList[flashIdx]));
                 SetFlashHeight(flashData, (int)GetFlashHeight(FlashList[flashIdx]));
                 SetFlashAngle(flashData, GetFlashAngle(FlashList[flashIdx]));
-                SetSharedTransitionId(flashData, GetFlashTransitionId(FlashList[flashIdx]));
-                IsSharedItemReady(flashData);
+                SetFlashPageTransitionId(flashData, GetFlashTransitionId(FlashList[flashIdx]));
+                SaveFlashPage(flashData);
             }
         }
     }

@@ -63,7 +63,7 @@ namespace PageModels
         /// <summary>
         /// Marks the folder as new (saved with INSERT) or existing (saved with UPDATE)
         /// </summary>
-        public void ApplyFlag(bool isNew)
+        public void SetIsNew(bool isNew)
         {
             mIsNew = isNew;
         }
@@ -78,7 +78,7 @@ namespace PageModels
         /// <summary>
         /// Opens the reader on the folder with the given id
         /// </summary>
-        public void ApplyIndex(int folderId)
+        public void OpenReaderById(int folderId)
         {
             SQLiteCommand command = meltaRo.App.Connection.CreateCommand();
             command.CommandText = "SELECT * FROM tblfolders WHERE FOLDER_ID = " + folderId.ToString();
@@ -111,7 +111,7 @@ namespace PageModels
         /// <summary>
         /// Highest folder id in use (0 when there is none)
         /// </summary>
-        public int GetSelectorValue()
+        public int GetMaxFolderId()
         {
             int maxId = 0;
             SQLiteCommand command = meltaRo.App.Connection.CreateCommand();
@@ -129,7 +129,7 @@ namespace PageModels
         /// <summary>
         /// Deletes the folder with the given id
         /// </summary>
-        public int GetSelectionValue(int folderId)
+        public int DeleteFolder(int folderId)
         {
             SQLiteCommand command = meltaRo.App.Connection.CreateCommand();
             command.CommandText = "DELETE FROM tblfolders WHERE FOLDER_ID = " + folderId.ToString();
@@ -139,7 +139,7 @@ namespace PageModels
         /// <summary>
         /// Saves the folder: a new one is inserted, an existing one updated
         /// </summary>
-        public bool IsReady()
+        public bool SaveFolder()
         {
             SQLiteCommand command = meltaRo.App.Connection.CreateCommand();
 

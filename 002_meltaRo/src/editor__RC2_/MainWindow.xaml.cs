@@ -531,7 +531,7 @@ namespace meltaRo
                 else
                 {
                     var record = new WebModels.PageSettingsRecord();
-                    record.UpdatePageRow(elementClipboard.ElementId, elementClipboard.ElementKey);
+                    record.OpenWebReader(elementClipboard.ElementId, elementClipboard.ElementKey);
                     found = record.LoadFromReader();
                     if (found)
                     {

@@ -8,7 +8,7 @@ namespace PdfModels
     internal class PageSettingsStore : IDisposable
     {
         private Object m_data;
-        private bool mbExisting;
+        private bool mbIsNew;
         private int iPdfID;
         private String strPdfName;
         private int iPageID;
@@ -47,14 +47,14 @@ namespace PdfModels
             m_data=null;
         }
 
-        public bool IsExisting()
+        public bool IsNew()
         {
-            return mbExisting;
+            return mbIsNew;
         }
 
-        public void SetExisting(bool value)
+        public void SetIsNew(bool value)
         {
-            mbExisting = value;
+            mbIsNew = value;
         }
 
         public int PdfID
@@ -236,17 +236,17 @@ namespace PdfModels
             return Resources2.StringTable.Get(id);
         }
 
-        public void OpenPageReader(int projectID)
+        public void OpenPageReader(int pageID)
         {
-            string strSQL = "SELECT * FROM tPages WHERE PageID = " + projectID.ToString();
+            string strSQL = "SELECT * FROM tPages WHERE PageID = " + pageID.ToString();
             SQLiteCommand sqlCommand = new SQLiteCommand(meltaRo.App.Connection);
             sqlCommand.CommandText = strSQL;
             m_data = sqlCommand.ExecuteReader();
         }
 
-        public void OpenPageItemReader(int projectID, int orderid)
+        public void OpenPageItemReader(int pageID, int pdfID)
         {
-            string strSQL = "SELECT * FROM tPages WHERE PageID = " + projectID.ToString() + " AND PdfID = " + orderid.ToString();
+            string strSQL = "SELECT * FROM tPages WHERE PageID = " + pageID.ToString() + " AND PdfID = " + pdfID.ToString();
             SQLiteCommand sqlCommand = new SQLiteCommand(meltaRo.App.Connection);
             sqlCommand.CommandText = strSQL;
             m_data = sqlCommand.ExecuteReader();
@@ -498,7 +498,7 @@ namespace PdfModels
             System.Data.DataTable dt = ds.Tables[0];
             System.Data.DataRow dtRow;
 
-            if (IsExisting())
+            if (IsNew())
             {
                 dtRow = dt.NewRow();
                 dt.Rows.Add(dtRow);

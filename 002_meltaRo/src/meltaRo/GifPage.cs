@@ -177,10 +177,10 @@ namespace GifPageStore {
  command.CommandText = sql;
  return command.ExecuteNonQuery();
  }
- public int DeleteByGifId(int gifId) {
+ public int DeleteByPage(int pageId) {
  string sql;
  System.Data.SQLite.SQLiteCommand command;
- sql = LookupString(17132) + gifId.ToString();
+ sql = LookupString(17132) + pageId.ToString();
  command = new System.Data.SQLite.SQLiteCommand(meltaRo.App.Connection);
  command.CommandText = sql;
  return command.ExecuteNonQuery();

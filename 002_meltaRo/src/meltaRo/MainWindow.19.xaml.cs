@@ -147,19 +147,19 @@ namespace meltaRo
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool ReadPictureFlag(object element)
+        internal static bool SavePictureRecord(object element)
         {
             return ((PictureRecord)element).SavePictureChanges();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int ConvertTextBlockValue(object element, int value)
+        internal static int DeleteTextBlocksOfPage(object element, int value)
         {
             return ((TextBlockRecord)element).DeleteTextBlock(value);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void ApplyTextBlockFlag(object element, bool value)
+        internal static void SetTextBlockIsNew(object element, bool value)
         {
             ((TextBlockRecord)element).SetIsNewRecord(value);
         }
@@ -387,21 +387,21 @@ namespace meltaRo
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool ReadTextBlockFlag(object element)
+        internal static bool SaveTextBlockRecord(object element)
         {
             return ((TextBlockRecord)element).SaveToDatabase();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int ConvertVideoValue(object element, int value)
+        internal static int DeleteVideosOfPage(object element, int value)
         {
             return ((VideoOverlayRecord)element).DeleteVideoPages(value);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void ApplyVideoFlag(object element, bool value)
+        internal static void SetVideoIsNew(object element, bool value)
         {
-            ((VideoOverlayRecord)element).SetRecordExists(value);
+            ((VideoOverlayRecord)element).SetIsNewRecord(value);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -543,19 +543,19 @@ namespace meltaRo
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool ReadVideoFlag(object element)
+        internal static bool SaveVideoRecord(object element)
         {
             return ((VideoOverlayRecord)element).SaveRecord();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int ConvertWebValue(object element, int value)
+        internal static int DeleteWebsOfPage(object element, int value)
         {
-            return ((PageSettingsRecord)element).RunUpdateById(value);
+            return ((PageSettingsRecord)element).DeleteByPage(value);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void ApplyWebFlag(object element, bool value)
+        internal static void SetWebIsNew(object element, bool value)
         {
             ((PageSettingsRecord)element).SetIsNewRecord(value);
         }

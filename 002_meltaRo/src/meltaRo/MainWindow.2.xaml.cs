@@ -191,7 +191,7 @@ namespace meltaRo
 
         public void DoCloseProject()
         {
-            RenderPage();
+            ClearPage();
             FolderPageList.Clear();
             treeviewPage.Nodes.Clear();
             PropertyElement.PropertyDefinitions.Clear();

@@ -18,22 +18,22 @@ namespace meltaRo
             return ((FlashData)item).TransitionID;
         }
 
-        internal static void SetSharedTransitionId(object item, int value)
+        internal static void SetFlashPageTransitionId(object item, int value)
         {
             ((FlashPage)item).TransitionID = value;
         }
 
-        internal static bool IsSharedItemReady(object item)
+        internal static bool SaveFlashPage(object item)
         {
             return ((FlashPage)item).Save();
         }
 
-        internal static int TranslateGifIndex(object item, int value)
+        internal static int DeleteGifsOfPage(object item, int value)
         {
-            return ((GifPage)item).DeleteByGifId(value);
+            return ((GifPage)item).DeleteByPage(value);
         }
 
-        internal static void ApplyGifFlag(object item, bool value)
+        internal static void SetGifIsNew(object item, bool value)
         {
             ((GifPage)item).SetIsNew(value);
         }
@@ -193,14 +193,14 @@ namespace meltaRo
             return ((GifPage)item).SaveGif();
         }
 
-        internal static int ComputeMessageBoardValue(object item, int value)
+        internal static int DeleteMessageBoardsOfPage(object item, int value)
         {
             return ((PageSettingsStore)item).RemoveMessageBoard(value);
         }
 
-        internal static void ApplyMessageBoardFlag(object item, bool value)
+        internal static void SetMessageBoardIsNew(object item, bool value)
         {
-            ((PageSettingsStore)item).IsExisting = value;
+            ((PageSettingsStore)item).IsNew = value;
         }
 
         internal static void SetMessageBoardId2(object item, int value)

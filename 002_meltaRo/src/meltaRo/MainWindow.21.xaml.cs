@@ -97,17 +97,17 @@ namespace meltaRo
             ((PdfViewer.StateStore.ViewerStateStore)e).TransitionID = o;
         }
 
-        internal static bool IsPdfModuleEnabled(object e)
+        internal static bool SavePdfModule(object e)
         {
             return ((PdfViewer.StateStore.ViewerStateStore)e).SaveToDatabase();
         }
 
-        internal static int ComputeMessageBoardValue2(object e, int o)
+        internal static int DeleteMessageBoardModulesOfPage(object e, int o)
         {
-            return ((MessageBoard.MessageBoardModuleStore)e).ExecuteById(o);
+            return ((MessageBoard.MessageBoardModuleStore)e).DeleteByPage(o);
         }
 
-        internal static void SetMessageBoardFlag(object e, bool o)
+        internal static void SetMessageBoardModuleIsNew(object e, bool o)
         {
             ((MessageBoard.MessageBoardModuleStore)e).SetIsNewRecord(o);
         }
@@ -207,19 +207,19 @@ namespace meltaRo
             ((MessageBoard.MessageBoardModuleStore)e).TransitionID = o;
         }
 
-        internal static bool IsMessageBoardFlagSet(object e)
+        internal static bool SaveMessageBoardModule(object e)
         {
             return ((MessageBoard.MessageBoardModuleStore)e).SaveToDatabase();
         }
 
-        internal static int GetElementValue(object e, int o)
+        internal static int DeleteElementsOfPage(object e, int o)
         {
-            return ((ElementEditing.ElementEditor)e).GetValue(o);
+            return ((ElementEditing.ElementEditor)e).DeleteByPage(o);
         }
 
-        internal static void SetElementFlag(object e, bool o)
+        internal static void SetElementIsNew(object e, bool o)
         {
-            ((ElementEditing.ElementEditor)e).SetFlag(o);
+            ((ElementEditing.ElementEditor)e).SetIsNew(o);
         }
 
         internal static void SetElementPageId(object e, int o)
@@ -252,9 +252,9 @@ namespace meltaRo
             ((ElementEditing.ElementEditor)e).ElementZOrder = o;
         }
 
-        internal static bool IsElementVisible(object e)
+        internal static bool SaveElement(object e)
         {
-            return ((ElementEditing.ElementEditor)e).IsVisible();
+            return ((ElementEditing.ElementEditor)e).Save();
         }
 
         internal static void ClearButtonList(object e)
@@ -282,7 +282,7 @@ namespace meltaRo
             return ((ModuleButtons.ButtonModuleInfo)e).ButtonID;
         }
 
-        internal static object GetButtonValue(object e)
+        internal static object GetButtonCaption(object e)
         {
             return ((ModuleButtons.ButtonModuleInfo)e).GetCaption();
         }
@@ -307,14 +307,14 @@ namespace meltaRo
             ((System.Data.Common.DbDataReader)e).Close();
         }
 
-        internal static int GetPageAppearanceValue(object e, int o)
+        internal static int DeletePageAndElements(object e, int o)
         {
-            return ((FolderCounting.PageRecord)e).RunStatement(o);
+            return ((FolderCounting.PageRecord)e).DeletePageAndElements(o);
         }
 
-        internal static int GetFolderSelectionValue(object e, int o)
+        internal static int DeleteFolder(object e, int o)
         {
-            return ((PageModels.Folder2)e).GetSelectionValue(o);
+            return ((PageModels.Folder2)e).DeleteFolder(o);
         }
 
         internal static int GetPageId(object e)
@@ -487,9 +487,9 @@ namespace meltaRo
             return ((PageData)e).GradientColor2;
         }
 
-        internal static int GetFolderSelectorValue(object e)
+        internal static int GetMaxFolderId(object e)
         {
-            return ((PageModels.Folder2)e).GetSelectorValue();
+            return ((PageModels.Folder2)e).GetMaxFolderId();
         }
 
         internal static void SetFolderSelectorId(object e, int o)
@@ -497,9 +497,9 @@ namespace meltaRo
             ((PageModels.Folder2)e).FolderID = o;
         }
 
-        internal static int GetPageAppearanceIndex(object e)
+        internal static int GetMaxPageId(object e)
         {
-            return ((FolderCounting.PageRecord)e).ReadId();
+            return ((FolderCounting.PageRecord)e).GetMaxPageId();
         }
 
         internal static object GetGridRow(object e, int o)

@@ -31,8 +31,8 @@ namespace meltaRo
 			FolderPageList.Add(project);
 
 			var folder = new PageModels.Folder2();
-			ReloadFolder(folder);
-			while (IsFolderVisible(folder))
+			OpenFolders(folder);
+			while (ReadNextFolder(folder))
 			{
 				var folderItem = new FolderPageData();
 				SetFolderPageKeyID(folderItem, ConcatStrings(LookupString(84566), GetFolderID(folder).ToString()));
@@ -43,7 +43,7 @@ namespace meltaRo
 				SetFolderPageOrder(folderItem, GetFolderOrder(folder));
 				FolderPageList.Add(folderItem);
 			}
-			ExpandFolder(folder);
+			CloseFolderRecord(folder);
 
 			var page = new PageRecord();
 			OpenPage(page);
@@ -62,7 +62,7 @@ namespace meltaRo
 				SetFolderPageOrder(pageItem, GetPageOrder(page));
 				FolderPageList.Add(pageItem);
 			}
-			ActivatePage(page);
+			ClosePageRecord(page);
 
 			for (var t = 0; t < GetFolderPageCount(FolderPageList) - 1; t++)
 			{
@@ -101,11 +101,11 @@ namespace meltaRo
 		/// <summary>
 		/// Reloads the buttons of the given page
 		/// </summary>
-		private void RebuildButtons(int cFolder)
+		private void RebuildButtons(int pageId)
 		{
 			ClearButtons(ButtonList);
 			var record = new ButtonRecord();
-			InvokeButton(record, cFolder);
+			OpenButtonsOfPage(record, pageId);
 			while (ReadNextButton(record))
 			{
 				var button = new ButtonData();
@@ -148,7 +148,7 @@ namespace meltaRo
 				SetButtonDataHeight(button, GetButtonRecordHeight(record));
 				SetButtonDataAngle(button, GetButtonRecordAngle(record));
 				SetButtonDataTransitionID(button, GetButtonRecordTransitionID(record));
-				SetButtonFlag(button, true);
+				SetButtonEnabled(button, true);
 				ButtonList.Add(button);
 				BuildButtonElements();
 			}
@@ -238,7 +238,7 @@ namespace meltaRo
 				SetTextBlockDataHeight(textBlock, GetTextBlockRecordHeight(record));
 				SetTextBlockDataAngle(textBlock, GetTextBlockRecordAngle(record));
 				SetTextBlockDataTransitionID(textBlock, GetTextBlockRecordTransitionID(record));
-				SetTextBlockFlag(textBlock, true);
+				SetTextBlockEnabled(textBlock, true);
 				TextBlockList.Add(textBlock);
 				BuildTextBlockItems();
 			}

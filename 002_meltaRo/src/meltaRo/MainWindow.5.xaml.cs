@@ -9,16 +9,16 @@ namespace meltaRo
     {
         private void FillElementItems(int pageId)
         {
-            GetElementValue(new ElementEditor(), pageId);
+            DeleteElementsOfPage(new ElementEditor(), pageId);
             for (var i = 1; i < GetElementCount(ElementList); i++)
             {
                 var editor = new ElementEditor();
-                SetElementFlag(editor, true);
+                SetElementIsNew(editor, true);
                 SetElementPageId(editor, pageId);
                 SetElementType2(editor, GetElementType2(ElementList[i]));
                 SetElementId(editor, GetElementId2(ElementList[i]));
                 SetElementZOrder2(editor, GetElementZOrder(ElementList[i]));
-                IsElementVisible(editor);
+                SaveElement(editor);
             }
         }
 
@@ -144,8 +144,8 @@ namespace meltaRo
                         continue;
                     if (FindButtonIndex(GetButtonId(buttons[i])) < 0)
                         continue;
-                    firstValue = (string)GetButtonValue(buttons[i]);
-                    secondValue = (string)GetButtonValue(buttons[j]);
+                    firstValue = (string)GetButtonCaption(buttons[i]);
+                    secondValue = (string)GetButtonCaption(buttons[j]);
                     return true;
                 }
 

@@ -47,7 +47,7 @@ namespace meltaRo
 
                 ButtonModuleInfo moduleButton = new ButtonModuleInfo();
                 SetButtonModuleName(moduleButton, moduleName);
-                SetButtonId(moduleButton, GetMessageBoardButtonId(MessageBoardModuleList[i]));
+                SetButtonId(moduleButton, GetMessageBoardRedoButtonId(MessageBoardModuleList[i]));
                 SetButtonCaption(moduleButton, "다시 실행 버튼");
                 buttonList.Add(moduleButton);
 
@@ -71,8 +71,8 @@ namespace meltaRo
                         if ((GetButtonId(buttonList[j]) == GetButtonId(buttonList[k])) && (FindButtonIndex(GetButtonId(buttonList[j])) >= 0))
                         {
                             result = true;
-                            firstValue = (string)GetButtonValue(buttonList[j]);
-                            secondValue = (string)GetButtonValue(buttonList[k]);
+                            firstValue = (string)GetButtonCaption(buttonList[j]);
+                            secondValue = (string)GetButtonCaption(buttonList[k]);
                             break;
                         }
                     }

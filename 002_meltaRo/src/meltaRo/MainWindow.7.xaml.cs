@@ -48,16 +48,16 @@ namespace meltaRo
 				{
 					if ((string)GetFolderParentId(FolderPageList[i]) == strParentId)
 					{
-						GetPageAppearanceValue(new PageRecord(), GetFolderPageID(FolderPageList[i]));
+						DeletePageAndElements(new PageRecord(), GetFolderPageID(FolderPageList[i]));
 						DeletePageFlashesAndPdfModules(GetFolderPageID(FolderPageList[i]));
 						FolderPageList.RemoveAt(i);
 					}
 				}
-				GetFolderSelectionValue(new Folder2(), intId);
+				DeleteFolder(new Folder2(), intId);
 			}
 			else
 			{
-				GetPageAppearanceValue(new PageRecord(), intId);
+				DeletePageAndElements(new PageRecord(), intId);
 				DeletePageFlashesAndPdfModules(intId);
 			}
 			FolderPageList.Remove(dataFolderPage);
@@ -163,7 +163,7 @@ namespace meltaRo
 				}
 			}
 			
-			RenderPage();
+			ClearPage();
 			if (treePage.SelectedItem == null)
 			{
 				return;
@@ -219,47 +219,47 @@ namespace meltaRo
 			treePage.IsEnabled = true;
 		}
 		
-        private void ShowCanvasDimensions(int intId)
+        private void UnregisterButtonNames(int intId)
 		{
 			cvPage.UnregisterName(string.Concat(GetString(85370), intId.ToString()));
 			cvPage.UnregisterName(string.Concat(GetString(85342), intId.ToString()));
 			cvPage.UnregisterName(string.Concat(GetString(85394), intId.ToString()));
 		}
 		
-		private void ShowCanvasOffsets(int intId)
+		private void UnregisterPictureNames(int intId)
 		{
 			cvPage.UnregisterName(string.Concat(GetString(85452), intId.ToString()));
 			cvPage.UnregisterName(string.Concat(GetString(85482), intId.ToString()));
 		}
 		
-		private void ShowCanvasAlignment(int intId)
+		private void UnregisterTextBlockNames(int intId)
 		{
 			cvPage.UnregisterName(string.Concat(GetString(85658), intId.ToString()));
 			cvPage.UnregisterName(string.Concat(GetString(85624), intId.ToString()));
 			cvPage.UnregisterName(string.Concat(GetString(85750), intId.ToString()));
 		}
 		
-		private void ShowCanvasPosition(int intId)
+		private void UnregisterVideoNames(int intId)
 		{
 			cvPage.UnregisterName(string.Concat(GetString(85542), intId.ToString()));
 			cvPage.UnregisterName(string.Concat(GetString(85568), intId.ToString()));
 		}
 		
-		private void ShowCanvasBounds(int intId)
+		private void UnregisterWebNames(int intId)
 		{
 			cvPage.UnregisterName(string.Concat(GetString(85838), intId.ToString()));
 			cvPage.UnregisterName(string.Concat(GetString(85816), intId.ToString()));
 			cvPage.UnregisterName(string.Concat(GetString(85862), intId.ToString()));
 		}
 		
-		private void ShowCanvasScale(int intId)
+		private void UnregisterPdfNames(int intId)
 		{
 			cvPage.UnregisterName(string.Concat(GetString(85936), intId.ToString()));
 			cvPage.UnregisterName(string.Concat(GetString(85914), intId.ToString()));
 			cvPage.UnregisterName(string.Concat(GetString(85994), intId.ToString()));
 		}
         
-        private void ShowCanvasRotation(int intId)
+        private void UnregisterFlashNames(int intId)
         {
 	        cvPage.UnregisterName(string.Concat(GetString(86074), intId.ToString()));
 	        cvPage.UnregisterName(string.Concat(GetString(86048), intId.ToString()));

@@ -56,7 +56,7 @@ namespace meltaRo
             return ((global::App.Kiosk.SettingsStore)e).WindowTop;
         }
 
-        internal static void InvokeReset(object e)
+        internal static void ReleaseKioskReader(object e)
         {
             ((global::App.Kiosk.SettingsStore)e).ReleaseReader();
         }
@@ -251,7 +251,7 @@ namespace meltaRo
             return ((ButtonBuilding.ButtonRecord)e).TextShadowOpacity;
         }
 
-        internal static void InvokeButton(object e, int o)
+        internal static void OpenButtonsOfPage(object e, int o)
         {
             ((ButtonBuilding.ButtonRecord)e).LoadButton(o);
         }
@@ -281,12 +281,12 @@ namespace meltaRo
             ((DesignerItem)e).IsSelected = o;
         }
 
-        internal static void ApplyFlashFlag(object e, bool o)
+        internal static void SetFlashIsNew(object e, bool o)
         {
             ((FlashPageStore.FlashPage)e).IsNew = o;
         }
 
-        internal static void ResolveFlashId(object e, int o)
+        internal static void DeleteFlashesOfPage(object e, int o)
         {
             ((FlashPageStore.FlashPage)e).DeleteByPage(o);
         }
@@ -451,17 +451,17 @@ namespace meltaRo
             return ((PageModels.Folder2)e).FolderOrder;
         }
 
-        internal static bool IsFolderVisible(object e)
+        internal static bool ReadNextFolder(object e)
         {
             return ((PageModels.Folder2)e).ReadFolderFields();
         }
 
-        internal static void ApplyPdfFlag(object e, bool o)
+        internal static void SetPdfIsNew(object e, bool o)
         {
-            ((PdfModels.PageSettingsStore)e).SetExisting(o);
+            ((PdfModels.PageSettingsStore)e).SetIsNew(o);
         }
 
-        internal static int ResolvePdfId(object e, int o)
+        internal static int DeletePdfsOfPage(object e, int o)
         {
             return ((PdfModels.PageSettingsStore)e).DeletePage(o);
         }
@@ -731,7 +731,7 @@ namespace meltaRo
             return ((PictureBuilding.PictureRecord)e).ReadPictureFields();
         }
 
-        internal static void ApplyPictureItemRange(object e, int o, int p)
+        internal static void OpenPictureItems(object e, int o, int p)
         {
             ((PictureGalleryData.PictureGalleryItem)e).OpenPictureReader(o, p);
         }
@@ -746,12 +746,12 @@ namespace meltaRo
             return ((PictureGalleryData.PictureGalleryItem)e).PictureOrder;
         }
 
-        internal static bool IsPictureItemActive(object e)
+        internal static bool ReadNextPictureItem(object e)
         {
             return ((PictureGalleryData.PictureGalleryItem)e).LoadPicture();
         }
 
-        internal static bool IsPictureItemReady(object e)
+        internal static bool SavePictureItem(object e)
         {
             return ((PictureGalleryData.PictureGalleryItem)e).SavePicture();
         }
@@ -761,7 +761,7 @@ namespace meltaRo
             ((PictureGalleryData.PictureGalleryItem)e).PictureFileName = (string)o;
         }
 
-        internal static void SetPictureItemFlag(object e, bool o)
+        internal static void SetPictureItemIsNew(object e, bool o)
         {
             ((PictureGalleryData.PictureGalleryItem)e).SetIsNew(o);
         }
@@ -961,12 +961,12 @@ namespace meltaRo
             return ((VideoGallery.VideoGalleryEntry)e).VideoOrder;
         }
 
-        internal static int InvokeWithIntArgs(object e, int o, int p)
+        internal static int DeleteGalleryVideo(object e, int o, int p)
         {
-            return ((VideoGallery.VideoGalleryEntry)e).DeletePageVideos(o, p);
+            return ((VideoGallery.VideoGalleryEntry)e).DeleteGalleryVideo(o, p);
         }
 
-        internal static bool IsVideoItemEnabled(object e)
+        internal static bool SaveVideoItem(object e)
         {
             return ((VideoGallery.VideoGalleryEntry)e).SaveVideo();
         }
@@ -991,7 +991,7 @@ namespace meltaRo
             ((VideoGallery.VideoGalleryEntry)e).VideoFileName = (string)o;
         }
 
-        internal static void SetVideoItemFlag(object e, bool o)
+        internal static void SetVideoItemIsNew(object e, bool o)
         {
             ((VideoGallery.VideoGalleryEntry)e).SetIsNew(o);
         }
@@ -1006,7 +1006,7 @@ namespace meltaRo
             ((VideoGallery.VideoGalleryEntry)e).PageID = o;
         }
 
-        internal static void SetVideoItemRange(object e, int o, int p)
+        internal static void OpenVideoItems(object e, int o, int p)
         {
             ((VideoGallery.VideoGalleryEntry)e).OpenVideoReader(o, p);
         }
@@ -1076,7 +1076,7 @@ namespace meltaRo
             ((VideoGallery2.VideoGalleryRecord)e).CloseReaderIfOpen();
         }
 
-        internal static void SetVideoViewTrigger(object e, int o)
+        internal static void OpenVideoViewsOfPage(object e, int o)
         {
             ((VideoGallery2.VideoGalleryRecord)e).OpenReaderById(o);
         }
@@ -1261,7 +1261,7 @@ namespace meltaRo
             ((WebModuleStorage.WebModuleRecord)e).CloseReader();
         }
 
-        internal static void SetWebModuleTrigger(object e, int o)
+        internal static void OpenWebModulesOfPage(object e, int o)
         {
             ((WebModuleStorage.WebModuleRecord)e).OpenPageReader(o);
         }
@@ -1461,7 +1461,7 @@ namespace meltaRo
             ((ButtonData)e).ButtonTop = o;
         }
 
-        internal static void SetButtonFlag(object e, bool o)
+        internal static void SetButtonEnabled(object e, bool o)
         {
             ((ButtonData)e).Enabled = o;
         }
@@ -1859,16 +1859,6 @@ namespace meltaRo
         internal static void SetMessageBoardDataTop(object e, double o)
         {
             ((MessageBoardData)e).MessageBoardTop = o;
-        }
-
-        internal static int GetMessageBoardButtonId(object e)
-        {
-            return ((MessageBoardModuleData)e).RedoButtonID;
-        }
-
-        internal static int GetMessageBoardKeyboardButtonId(object e)
-        {
-            return ((MessageBoardModuleData)e).RedoButtonID;
         }
 
         internal static int GetMessageBoardModuleId(object e)
@@ -3086,7 +3076,7 @@ namespace meltaRo
             ((TextBlockData)e).TextBlockTop = o;
         }
 
-        internal static void SetTextBlockFlag(object e, bool o)
+        internal static void SetTextBlockEnabled(object e, bool o)
         {
             ((TextBlockData)e).Enabled = o;
         }
@@ -3321,7 +3311,7 @@ namespace meltaRo
             return Brushes.Black;
         }
 
-        internal static object GetCanvasDefault()
+        internal static object GetBackgroundProperty()
         {
             return Panel.BackgroundProperty;
         }

@@ -111,12 +111,12 @@ namespace ButtonBuilding
         }
 
         /// <summary>
-        /// Open a reader on an arbitrary button by its ID
+        /// Open a reader on the buttons of a page
         /// </summary>
-        /// <param name="buttonID"></param>
-        public void LoadButton(int buttonID)
+        /// <param name="pageID"></param>
+        public void LoadButton(int pageID)
         {
-            string sql = "select * from buttons where PageID=" + buttonID.ToString();
+            string sql = "select * from buttons where PageID=" + pageID.ToString();
             SQLite.SQLiteCommand command = new SQLite.SQLiteCommand(App.Connection);
             command.CommandText = sql;
             reader = command.ExecuteReader();

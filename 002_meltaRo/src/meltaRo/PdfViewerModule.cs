@@ -11,12 +11,12 @@ namespace PdfViewer.StateStore
         private SQLiteDataReader rdr;
         private bool isNew = false;
 
-        public bool GetIsDirty()
+        public bool GetIsNew()
         {
             return isNew;
         }
 
-        public void SetIsDirty(bool value)
+        public void SetIsNew(bool value)
         {
             isNew = value;
         }
@@ -180,7 +180,7 @@ namespace PdfViewer.StateStore
             dad.Fill(ds);
             var dt = ds.Tables[0];
             DataRow row;
-            if (GetIsDirty())
+            if (GetIsNew())
             {
                 row = dt.NewRow();
                 dt.Rows.Add(row);

@@ -164,14 +164,14 @@ namespace meltaRo
             return ((ProjectData) e).HideRightClickMenu;
         }
 
-        internal static void ApplyFolderIndex(object e, int o)
+        internal static void OpenFolderById(object e, int o)
         {
-            ((PageModels.Folder2) e).ApplyIndex(o);
+            ((PageModels.Folder2) e).OpenReaderById(o);
         }
 
-        internal static void ApplyFolderFlag(object e, bool o)
+        internal static void SetFolderIsNew(object e, bool o)
         {
-            ((PageModels.Folder2) e).ApplyFlag(o);
+            ((PageModels.Folder2) e).SetIsNew(o);
         }
 
         internal static void SetFolderName(object e, object o)
@@ -184,9 +184,9 @@ namespace meltaRo
             ((PageModels.Folder2) e).FolderOrder = o;
         }
 
-        internal static bool IsFolderEntryReady(object e)
+        internal static bool SaveFolder(object e)
         {
-            return ((PageModels.Folder2) e).IsReady();
+            return ((PageModels.Folder2) e).SaveFolder();
         }
 
         internal static object GetFolderParentId(object e)
@@ -199,7 +199,7 @@ namespace meltaRo
             return Convert.ToInt32((string)e);
         }
 
-        internal static void ApplyPageSelection(object e, int o)
+        internal static void OpenPageById(object e, int o)
         {
             ((FolderCounting.PageRecord) e).ReloadReader(o);
         }
@@ -234,12 +234,12 @@ namespace meltaRo
             return ((PageData) e).PictureFileName;
         }
 
-        internal static int ResolveButtonIndex(object e, int o)
+        internal static int DeleteButton(object e, int o)
         {
             return ((ButtonBuilding.ButtonRecord) e).DeleteButton(o);
         }
 
-        internal static void ApplyButtonFlag(object e, bool o)
+        internal static void SetButtonRecordIsNew(object e, bool o)
         {
             ((ButtonBuilding.ButtonRecord) e).IsNewRecord = o;
         }
@@ -479,17 +479,17 @@ namespace meltaRo
             ((ButtonBuilding.ButtonRecord) e).TransitionID = o;
         }
 
-        internal static bool IsButtonItemReady(object e)
+        internal static bool SaveButtonRecord(object e)
         {
             return ((ButtonBuilding.ButtonRecord) e).SaveButton();
         }
 
-        internal static int ResolvePictureIndex(object e, int o)
+        internal static int DeletePicture(object e, int o)
         {
             return ((PictureBuilding.PictureRecord) e).DeletePicture(o);
         }
 
-        internal static void ApplyPictureFlag(object e, bool o)
+        internal static void SetPictureRecordIsNew(object e, bool o)
         {
             ((PictureBuilding.PictureRecord) e).IsNew = o;
         }

@@ -8,14 +8,14 @@ namespace meltaRo
     public partial class frmPublish : Window
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private int LoadPdfs(int id, string settings)
+        private int LoadPdfs(int id, string pageName)
         {
             int errors = 0;
             string text = "";
             ClearPdfs(pdfs);
             PdfModels.PageSettingsStore store = new PdfModels.PageSettingsStore();
             SelectPdfItem(store, id);
-            while (HasPdfContent(store))
+            while (PdfRecordIsReady(store))
             {
                 DataClass.PdfData pdf = new DataClass.PdfData();
                 SetPdfId(pdf, ReadPdfId(store));
@@ -25,12 +25,12 @@ namespace meltaRo
                 SetPdfPictureFileName(pdf, ReadPdfPictureFileName(store));
                 pdfs.Add(pdf);
             }
-            RefreshPdf(store);
+            ReleasePdfRecord(store);
             store = null;
 
             for (int i = 0; i < CountPdfs(pdfs); i++)
             {
-                text = string.Concat(GetResourceString(69950), settings, GetResourceString(70016), GetPdfName(pdfs[i]), GetResourceString(69956));
+                text = string.Concat(GetResourceString(69950), pageName, GetResourceString(70016), GetPdfName(pdfs[i]), GetResourceString(69956));
                 if (File.Exists(App.ResourceFolder + GetResourceString(70306) + GetPdfFileName(pdfs[i])))
                 {
                     text = text + GetResourceString(70320);
@@ -44,7 +44,7 @@ namespace meltaRo
 
                 if (GetPdfBackMode(pdfs[i]) == ElementBackModes.Picture)
                 {
-                    text = string.Concat(GetResourceString(69950), settings, GetResourceString(70016), GetPdfName(pdfs[i]), GetResourceString(69956));
+                    text = string.Concat(GetResourceString(69950), pageName, GetResourceString(70016), GetPdfName(pdfs[i]), GetResourceString(69956));
                     if (File.Exists(App.ResourceFolder + GetResourceString(68832) + GetPdfPictureFileName(pdfs[i])))
                     {
                         text = text + GetResourceString(70090);
@@ -61,14 +61,14 @@ namespace meltaRo
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private int LoadPictureGalleries(int id, string settings)
+        private int LoadPictureGalleries(int id, string pageName)
         {
             int errors = 0;
             string text = "";
             ClearPictureGalleryModules(pictureGalleries);
             PictureGallerySettings.PictureGalleryModuleConfig store = new PictureGallerySettings.PictureGalleryModuleConfig();
             SelectPictureGalleryModule(store, id);
-            while (HasPictureGalleryContent(store))
+            while (PictureGalleryRecordIsReady(store))
             {
                 DataClass.PictureGalleryModuleData gallery = new DataClass.PictureGalleryModuleData();
                 SetPictureGalleryModuleId(gallery, ReadPictureGalleryModuleId(store));
@@ -80,12 +80,12 @@ namespace meltaRo
                 SetPictureLastButtonId(gallery, ReadPictureLastButtonId(store));
                 pictureGalleries.Add(gallery);
             }
-            RefreshPictureGalleryModule(store);
+            ReleasePictureGalleryRecord(store);
             store = null;
 
             for (int i = 0; i < CountPictureGalleryModules(pictureGalleries); i++)
             {
-                text = string.Concat(GetResourceString(69950), settings, GetResourceString(70016), GetPictureGalleryModuleName(pictureGalleries[i]), GetResourceString(69956));
+                text = string.Concat(GetResourceString(69950), pageName, GetResourceString(70016), GetPictureGalleryModuleName(pictureGalleries[i]), GetResourceString(69956));
                 if (HasPicture(GetPictureId(pictureGalleries[i])))
                 {
                     text = text + GetResourceString(70370);
@@ -97,7 +97,7 @@ namespace meltaRo
                 }
                 QueueLogUpdate(text);
 
-                text = string.Concat(GetResourceString(69950), settings, GetResourceString(70016), GetPictureGalleryModuleName(pictureGalleries[i]), GetResourceString(69956));
+                text = string.Concat(GetResourceString(69950), pageName, GetResourceString(70016), GetPictureGalleryModuleName(pictureGalleries[i]), GetResourceString(69956));
                 if (HasButton(GetPictureFirstButtonId(pictureGalleries[i])))
                 {
                     text = text + GetResourceString(70416);
@@ -109,7 +109,7 @@ namespace meltaRo
                 }
                 QueueLogUpdate(text);
 
-                text = string.Concat(GetResourceString(69950), settings, GetResourceString(70016), GetPictureGalleryModuleName(pictureGalleries[i]), GetResourceString(69956));
+                text = string.Concat(GetResourceString(69950), pageName, GetResourceString(70016), GetPictureGalleryModuleName(pictureGalleries[i]), GetResourceString(69956));
                 if (HasButton(GetPicturePreviousButtonId(pictureGalleries[i])))
                 {
                     text = text + GetResourceString(70466);
@@ -121,7 +121,7 @@ namespace meltaRo
                 }
                 QueueLogUpdate(text);
 
-                text = string.Concat(GetResourceString(69950), settings, GetResourceString(70016), GetPictureGalleryModuleName(pictureGalleries[i]), GetResourceString(69956));
+                text = string.Concat(GetResourceString(69950), pageName, GetResourceString(70016), GetPictureGalleryModuleName(pictureGalleries[i]), GetResourceString(69956));
                 if (HasButton(GetPictureNextButtonId(pictureGalleries[i])))
                 {
                     text = text + GetResourceString(70516);
@@ -133,7 +133,7 @@ namespace meltaRo
                 }
                 QueueLogUpdate(text);
 
-                text = string.Concat(GetResourceString(69950), settings, GetResourceString(70016), GetPictureGalleryModuleName(pictureGalleries[i]), GetResourceString(69956));
+                text = string.Concat(GetResourceString(69950), pageName, GetResourceString(70016), GetPictureGalleryModuleName(pictureGalleries[i]), GetResourceString(69956));
                 if (HasButton(GetPictureLastButtonId(pictureGalleries[i])))
                 {
                     text = text + GetResourceString(70566);
@@ -149,14 +149,14 @@ namespace meltaRo
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private int LoadVideoGalleries(int id, string settings)
+        private int LoadVideoGalleries(int id, string pageName)
         {
             int errors = 0;
             string text = "";
             ClearVideoGalleryModules(videoGalleries);
             VideoGallery2.VideoGalleryRecord store = new VideoGallery2.VideoGalleryRecord();
             SelectVideoGalleryModule(store, id);
-            while (HasVideoGalleryContent(store))
+            while (VideoGalleryRecordIsReady(store))
             {
                 DataClass.VideoGalleryModuleData gallery = new DataClass.VideoGalleryModuleData();
                 SetVideoGalleryModuleId(gallery, ReadVideoGalleryModuleId(store));
@@ -168,12 +168,12 @@ namespace meltaRo
                 SetVideoLastButtonId(gallery, ReadVideoLastButtonId(store));
                 videoGalleries.Add(gallery);
             }
-            RefreshVideoGalleryModule(store);
+            ReleaseVideoGalleryRecord(store);
             store = null;
 
             for (int i = 0; i < CountVideoGalleryModules(videoGalleries); i++)
             {
-                text = string.Concat(GetResourceString(69950), settings, GetResourceString(70016), GetVideoGalleryModuleName(videoGalleries[i]), GetResourceString(69956));
+                text = string.Concat(GetResourceString(69950), pageName, GetResourceString(70016), GetVideoGalleryModuleName(videoGalleries[i]), GetResourceString(69956));
                 if (HasVideo(GetVideoId(videoGalleries[i])))
                 {
                     text = text + GetResourceString(70616);
@@ -185,7 +185,7 @@ namespace meltaRo
                 }
                 QueueLogUpdate(text);
 
-                text = string.Concat(GetResourceString(69950), settings, GetResourceString(70016), GetVideoGalleryModuleName(videoGalleries[i]), GetResourceString(69956));
+                text = string.Concat(GetResourceString(69950), pageName, GetResourceString(70016), GetVideoGalleryModuleName(videoGalleries[i]), GetResourceString(69956));
                 if (HasButton(GetVideoFirstButtonId(videoGalleries[i])))
                 {
                     text = text + GetResourceString(70416);
@@ -197,7 +197,7 @@ namespace meltaRo
                 }
                 QueueLogUpdate(text);
 
-                text = string.Concat(GetResourceString(69950), settings, GetResourceString(70016), GetVideoGalleryModuleName(videoGalleries[i]), GetResourceString(69956));
+                text = string.Concat(GetResourceString(69950), pageName, GetResourceString(70016), GetVideoGalleryModuleName(videoGalleries[i]), GetResourceString(69956));
                 if (HasButton(GetVideoPreviousButtonId(videoGalleries[i])))
                 {
                     text = text + GetResourceString(70466);
@@ -209,7 +209,7 @@ namespace meltaRo
                 }
                 QueueLogUpdate(text);
 
-                text = string.Concat(GetResourceString(69950), settings, GetResourceString(70016), GetVideoGalleryModuleName(videoGalleries[i]), GetResourceString(69956));
+                text = string.Concat(GetResourceString(69950), pageName, GetResourceString(70016), GetVideoGalleryModuleName(videoGalleries[i]), GetResourceString(69956));
                 if (HasButton(GetVideoNextButtonId(videoGalleries[i])))
                 {
                     text = text + GetResourceString(70516);
@@ -221,7 +221,7 @@ namespace meltaRo
                 }
                 QueueLogUpdate(text);
 
-                text = string.Concat(GetResourceString(69950), settings, GetResourceString(70016), GetVideoGalleryModuleName(videoGalleries[i]), GetResourceString(69956));
+                text = string.Concat(GetResourceString(69950), pageName, GetResourceString(70016), GetVideoGalleryModuleName(videoGalleries[i]), GetResourceString(69956));
                 if (HasButton(GetVideoLastButtonId(videoGalleries[i])))
                 {
                     text = text + GetResourceString(70566);

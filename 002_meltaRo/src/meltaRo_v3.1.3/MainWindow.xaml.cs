@@ -327,42 +327,42 @@ namespace meltaRo
             return ((ElementClipboard)e).ElementId;
         }
 
-        internal static void PlaceLayoutItem(object e, int o, int z)
+        internal static void OpenButtonOfPage(object e, int o, int z)
         {
             ((ButtonBuilding.ButtonRecord)e).LoadButtonAt(o, z);
         }
 
-        internal static void MovePointTo(object e, int o, int z)
+        internal static void OpenPictureOfPage(object e, int o, int z)
         {
             ((PictureBuilding.PictureRecord)e).OpenReaderForPicturePage(o, z);
         }
 
-        internal static void AdjustOffset(object e, int o, int z)
+        internal static void OpenVideoOfPage(object e, int o, int z)
         {
             ((VideoOverlay.VideoOverlayRecord)e).OpenVideoPageReader(o, z);
         }
 
-        internal static void ResizeElement(object e, int o, int z)
+        internal static void OpenGifOfPage(object e, int o, int z)
         {
             ((GifPageStore.GifPage)e).OpenByGifAndPage(o, z);
         }
 
-        internal static void RotateElement(object e, int o, int z)
+        internal static void OpenTextBlockOfPage(object e, int o, int z)
         {
             ((SqliteTextBlocks.TextBlockRecord)e).OpenTextBlockByPage(o, z);
         }
 
-        internal static void ScaleElement(object e, int o, int z)
+        internal static void OpenWebOfPage(object e, int o, int z)
         {
-            ((WebModels.PageSettingsRecord)e).UpdatePageRow(o, z);
+            ((WebModels.PageSettingsRecord)e).OpenWebReader(o, z);
         }
 
-        internal static void ShiftElement(object e, int o, int z)
+        internal static void OpenPdfOfPage(object e, int o, int z)
         {
             ((PdfModels.PageSettingsStore)e).OpenPageItemReader(o, z);
         }
 
-        internal static void TranslateElement(object e, int o, int z)
+        internal static void OpenFlashOfPage(object e, int o, int z)
         {
             ((FlashPageStore.FlashPage)e).OpenReaderForIdRange(o, z);
         }
@@ -372,7 +372,7 @@ namespace meltaRo
             return ((MessageBoardData)e).InkColor;
         }
 
-        internal static void NudgeElement(object e, int o, int z)
+        internal static void OpenMessageBoardOfPage(object e, int o, int z)
         {
             ((MessageBoardExport.PageSettingsStore)e).QueryByBoardAndPage(o, z);
         }

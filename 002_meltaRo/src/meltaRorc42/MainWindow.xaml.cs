@@ -17,9 +17,9 @@ namespace meltaRo
         private void ResetPictureGalleryModule(int intPictureGalleryModuleIndex)
         {
             PictureGalleryItem PictureItem = new PictureGalleryItem();
-            ApplyPictureItemRange(PictureItem, GetDataPictureGalleryModuleId(PictureGalleryModuleList[intPictureGalleryModuleIndex]), selectedIndex);
+            OpenPictureItems(PictureItem, GetDataPictureGalleryModuleId(PictureGalleryModuleList[intPictureGalleryModuleIndex]), selectedIndex);
 
-            while (IsPictureItemActive(PictureItem))
+            while (ReadNextPictureItem(PictureItem))
             {
                 GalleryFileData FileData = new GalleryFileData();
                 SetGalleryFileName(FileData, GetPictureItemFileName(PictureItem));
@@ -28,7 +28,7 @@ namespace meltaRo
                 PictureGalleryModuleList[intPictureGalleryModuleIndex].GalleryFileList.Add(FileData);
             }
 
-            ActivatePictureItem(PictureItem);
+            ClosePictureItem(PictureItem);
 
             SetPictureGalleryFiles(PictureGalleryModuleList[intPictureGalleryModuleIndex], ConcatenateValues(GetGalleryFileCount(PictureGalleryModuleList[intPictureGalleryModuleIndex].GalleryFileList), ""));
         }
@@ -52,19 +52,19 @@ namespace meltaRo
             for (int i = 0; i < GetGalleryFileCount(PictureGalleryModuleList[intPictureGalleryModuleIndex].GalleryFileList); i++)
             {
                 PictureItem = new PictureGalleryItem();
-                SetPictureItemFlag(PictureItem, true);
+                SetPictureItemIsNew(PictureItem, true);
                 SetPictureItemModuleId(PictureItem, GetDataPictureGalleryModuleId(PictureGalleryModuleList[intPictureGalleryModuleIndex]));
                 SetPictureGalleryItemPageId(PictureItem, intPageId);
                 SetPictureItemFileName(PictureItem, GetGalleryFileName(PictureGalleryModuleList[intPictureGalleryModuleIndex].GalleryFileList[i]));
                 SetPictureItemOrder(PictureItem, GetGalleryFileOrder(PictureGalleryModuleList[intPictureGalleryModuleIndex].GalleryFileList[i]));
-                IsPictureItemReady(PictureItem);
+                SavePictureItem(PictureItem);
             }
         }
 
         private void RebuildVideoGalleryModule(int intVideoGalleryModuleIndex)
         {
             VideoGalleryEntry VideoItem = new VideoGalleryEntry();
-            SetVideoItemRange(VideoItem, GetVideoGalleryModuleId(VideoGalleryModuleList[intVideoGalleryModuleIndex]), selectedIndex);
+            OpenVideoItems(VideoItem, GetVideoGalleryModuleId(VideoGalleryModuleList[intVideoGalleryModuleIndex]), selectedIndex);
 
             while (IsVideoItemReady(VideoItem))
             {
@@ -99,12 +99,12 @@ namespace meltaRo
             for (int i = 0; i < GetGalleryFileCount(VideoGalleryModuleList[intVideoGalleryModuleIndex].GalleryFileList); i++)
             {
                 VideoItem = new VideoGalleryEntry();
-                SetVideoItemFlag(VideoItem, true);
+                SetVideoItemIsNew(VideoItem, true);
                 SetVideoItemModuleId(VideoItem, GetVideoGalleryModuleId(VideoGalleryModuleList[intVideoGalleryModuleIndex]));
                 SetVideoItemPageId(VideoItem, intPageId);
                 SetVideoItemFileName(VideoItem, GetGalleryFileName(VideoGalleryModuleList[intVideoGalleryModuleIndex].GalleryFileList[i]));
                 SetVideoItemOrder(VideoItem, GetGalleryFileOrder(VideoGalleryModuleList[intVideoGalleryModuleIndex].GalleryFileList[i]));
-                IsVideoItemEnabled(VideoItem);
+                SaveVideoItem(VideoItem);
             }
         }
 
@@ -113,7 +113,7 @@ namespace meltaRo
             ClearVideoGalleryItems(VideoGalleryModuleList);
 
             VideoGalleryRecord VideoRecord = new VideoGalleryRecord();
-            SetVideoViewTrigger(VideoRecord, intPageDataValue);
+            OpenVideoViewsOfPage(VideoRecord, intPageDataValue);
 
             while (IsVideoViewReady(VideoRecord))
             {
@@ -177,7 +177,7 @@ namespace meltaRo
             ClearWebModuleItems(WebModuleList);
 
             WebModuleStorage.WebModuleRecord WebRecord = new WebModuleStorage.WebModuleRecord();
-            SetWebModuleTrigger(WebRecord, intPageDataValue);
+            OpenWebModulesOfPage(WebRecord, intPageDataValue);
 
             while (IsWebModuleRecordReady(WebRecord))
             {

@@ -84,10 +84,10 @@ namespace meltaRo
         /// </summary>
         private void WriteProjectData() {
             var store = new SettingsStore();
-            InitKioskDatabase(store, App.Connection);
+            OpenKioskSettings(store, App.Connection);
 
-            if (IsKioskReady(store)) {
-                SetKioskEnabled(store, false);
+            if (ReadKioskSettings(store)) {
+                SetKioskIsNew(store, false);
                 SetKioskVersion(store, GetProjectVersion(this.currentProject));
                 SetKioskPassword(store, GetProjectPassword(this.currentProject));
                 SetKioskHomePageId(store, GetHomePageId(this.currentProject));
@@ -104,10 +104,10 @@ namespace meltaRo
                 SetKioskHideCursor(store, GetProjectHideCursor(this.currentProject));
                 SetKioskHideRightClickMenu(store, GetProjectHideRightClickMenu(this.currentProject));
                 SetKioskSpk(store, GetProjectSpk(this.currentProject));
-                KioskCheckConnection(store, App.Connection);
+                SaveKioskSettings(store, App.Connection);
             }
 
-            InvokeReset(store);
+            ReleaseKioskReader(store);
             store = null;
         }
 
@@ -123,16 +123,16 @@ namespace meltaRo
                 }
 
                 var folder = new Folder2();
-                ApplyFolderIndex(folder, GetFolderPageID(FolderPageList[i]));
+                OpenFolderById(folder, GetFolderPageID(FolderPageList[i]));
 
-                if (IsFolderVisible(folder)) {
-                    ApplyFolderFlag(folder, false);
+                if (ReadNextFolder(folder)) {
+                    SetFolderIsNew(folder, false);
                     SetFolderName(folder, GetFolderPageName(FolderPageList[i]));
                     SetFolderOrder(folder, i + 1);
-                    IsFolderEntryReady(folder);
+                    SaveFolder(folder);
                 }
 
-                ExpandFolder(folder);
+                CloseFolderRecord(folder);
                 folder = null;
             }
 
@@ -153,17 +153,17 @@ namespace meltaRo
                 }
 
                 var page = new PageRecord();
-                ApplyPageSelection(page, GetFolderPageID(FolderPageList[i]));
+                OpenPageById(page, GetFolderPageID(FolderPageList[i]));
 
                 if (PageHasContent(page)) {
-                    SetPageVisible(page, false);
+                    SetPageIsNew(page, false);
                     SetPageName2(page, GetFolderPageName(FolderPageList[i]));
                     SetPageOrder(page, i + 1);
                     SetPageFolderId(page, folderId);
-                    IsPageEnabled(page);
+                    SavePageRecord(page);
                 }
 
-                ActivatePage(page);
+                ClosePageRecord(page);
                 page = null;
             }
         }
@@ -173,10 +173,10 @@ namespace meltaRo
         /// </summary>
         private void SavePageData(int index) {
             var page = new PageRecord();
-            ApplyPageSelection(page, index);
+            OpenPageById(page, index);
 
             if (PageHasContent(page)) {
-                SetPageVisible(page, false);
+                SetPageIsNew(page, false);
 
                 // 다른 페이지에 저장할 경우 이름 변경
                 if (index != this.selectedIndex) {
@@ -196,10 +196,10 @@ namespace meltaRo
                 SetPageGradientColor2(page, GetPageGradientColorString2(this.currentPage));
                 SetPagePictureFileName(page, GetPagePictureFileName(this.currentPage));
                 SetPageTransitionId(page, -1);
-                IsPageEnabled(page);
+                SavePageRecord(page);
             }
 
-            ActivatePage(page);
+            ClosePageRecord(page);
             page = null;
         }
 
@@ -215,7 +215,7 @@ namespace meltaRo
             // ButtonData 대입
             for (int i = 0; i < this.ButtonList.Count; i++) {
                 record = new ButtonRecord();
-                ApplyButtonFlag(record, true);
+                SetButtonRecordIsNew(record, true);
 
                 SetButtonItemId(record, GetButtonId(this.ButtonList[i]));
                 SetButtonItemPageId(record, pageId);
@@ -268,7 +268,7 @@ namespace meltaRo
                 SetButtonItemAngle(record, GetButtonAngle(this.ButtonList[i]));
                 SetButtonItemTransitionId(record, GetButtonTransitionId(this.ButtonList[i]));
 
-                IsButtonItemReady(record);
+                SaveButtonRecord(record);
                 record = null;
             }
         }

@@ -41,7 +41,7 @@ namespace meltaRo
                         message = message + GetResourceString(70070);
                         errors++;
                     }
-                    else if (!HasPageOfType(buttons[i].LinkToPageID))
+                    else if (!HasPage(buttons[i].LinkToPageID))
                     {
                         message = message + GetResourceString(70050);
                         errors++;

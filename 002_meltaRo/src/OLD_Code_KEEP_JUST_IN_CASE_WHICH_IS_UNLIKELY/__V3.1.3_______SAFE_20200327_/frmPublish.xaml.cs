@@ -14,14 +14,14 @@ namespace meltaRo
     public partial class frmPublish
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private int ExportFlashItems(int pageId, string path)
+        private int ExportFlashItems(int pageId, string pageName)
         {
             int result = 0;
             var tempString = "";
 
             flashes.Clear();
             var record = new FlashPage();
-            ApplyFlashRecordValue(record, pageId);
+            OpenFlashRecord(record, pageId);
             while (FlashRecordIsReady(record))
             {
                 var data = new FlashData();
@@ -38,7 +38,7 @@ namespace meltaRo
             for (int flashId = 0; flashId < flashes.Count; flashId++)
             {
                 var flash = flashes[flashId];
-                var header = GetResourceString(69950) + path + GetResourceString(70016) + GetFlashDataName(flash) + GetResourceString(69956);
+                var header = GetResourceString(69950) + pageName + GetResourceString(70016) + GetFlashDataName(flash) + GetResourceString(69956);
 
                 tempString = header;
                 if (File.Exists(App.ResourceFolder + GetResourceString(71514) + GetFlashDataFileName(flash)))
@@ -72,14 +72,14 @@ namespace meltaRo
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private int ExportGifItems(int pageId, string path)
+        private int ExportGifItems(int pageId, string pageName)
         {
             int result = 0;
             var tempString = "";
 
             gifs.Clear();
             var record = new GifPage();
-            ApplyGifRecordValue(record, pageId);
+            OpenGifRecord(record, pageId);
             while (GifRecordIsReady(record))
             {
                 var data = new GifData();
@@ -96,7 +96,7 @@ namespace meltaRo
             for (int gifId = 0; gifId < gifs.Count; gifId++)
             {
                 var gif = gifs[gifId];
-                var header = GetResourceString(69950) + path + GetResourceString(70016) + GetGifDataName(gif) + GetResourceString(69956);
+                var header = GetResourceString(69950) + pageName + GetResourceString(70016) + GetGifDataName(gif) + GetResourceString(69956);
 
                 tempString = header;
                 if (File.Exists(App.ResourceFolder + GetResourceString(71590) + GetGifDataFileName(gif)))
@@ -130,14 +130,14 @@ namespace meltaRo
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private int ExportMessageBoards(int pageId, string path)
+        private int ExportMessageBoards(int pageId, string pageName)
         {
             int result = 0;
             var tempString = "";
 
             ClearMessageBoardDataList(messageBoards);
             var record = new PageSettingsStore();
-            ApplyMessageBoardRecordValue(record, pageId);
+            OpenMessageBoardRecord(record, pageId);
             while (MessageBoardRecordIsReady(record))
             {
                 var data = new MessageBoardData();
@@ -161,7 +161,7 @@ namespace meltaRo
             for (int boardId = 0; boardId < messageBoards.Count; boardId++)
             {
                 var board = messageBoards[boardId];
-                var header = GetResourceString(69950) + path + GetResourceString(70016) + GetMessageBoardDataName(board) + GetResourceString(69956);
+                var header = GetResourceString(69950) + pageName + GetResourceString(70016) + GetMessageBoardDataName(board) + GetResourceString(69956);
 
                 tempString = header;
                 if (GetStringLength(TrimString(GetMessageBoardDataOutputFolder(board))) <= 1)
@@ -271,13 +271,13 @@ namespace meltaRo
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool HasPageOfType(int canvasVersion)
+        private bool HasPage(int pageId)
         {
             var found = false;
 
             for (int i = 0; i < pages.Count; i++)
             {
-                if (pages[i].PageID == canvasVersion)
+                if (pages[i].PageID == pageId)
                 {
                     found = true;
                     break;

@@ -57,9 +57,9 @@ namespace VideoGallery
                 RDR = null;
             }
         }
-        public void OpenVideoReader(int moduleid, int order)
+        public void OpenVideoReader(int moduleid, int pageId)
         {
-            string sqlstr = "select * from VideosGallery where videogalleryid=" + moduleid.ToString() + " and pageid=" + order.ToString();
+            string sqlstr = "select * from VideosGallery where videogalleryid=" + moduleid.ToString() + " and pageid=" + pageId.ToString();
             SQLiteCommand selectVideoGallery = new SQLiteCommand(sqlstr);
             selectVideoGallery.Connection = App.Connection;
             RDR = selectVideoGallery.ExecuteReader();
@@ -102,7 +102,7 @@ namespace VideoGallery
             return false;
         }
 
-        public int DeletePageVideos(int moduleid, int order)
+        public int DeleteGalleryVideo(int moduleid, int order)
         {
             string deletestr = "delete from VideosGallery where videogalleryid=" + moduleid.ToString() + " and videoorder=" + order.ToString();
             SQLiteCommand deleteVideoGallery = new SQLiteCommand(App.Connection);

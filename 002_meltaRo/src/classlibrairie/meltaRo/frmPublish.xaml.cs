@@ -11,13 +11,13 @@ namespace meltaRo
 {
     public partial class frmPublish : System.Windows.Window
     {
-        private int ProcessWebModules(int numticket, string ssid)
+        private int ProcessWebModules(int pageId, string pageName)
         {
             int erreur = 0;
             string errstr = "";
             webModules.Clear();
             WebModuleStorage.WebModuleRecord record = new WebModuleStorage.WebModuleRecord();
-            record.OpenPageReader(numticket);
+            record.OpenPageReader(pageId);
             while (record.ReadFromReader())
             {
                 DataClass.WebModuleData module = new DataClass.WebModuleData();
@@ -37,7 +37,7 @@ namespace meltaRo
             record = null;
             for (int i = 0; i < webModules.Count; i++)
             {
-                string prefix = GetResourceString(69950) + ssid + GetResourceString(70016) + webModules[i].WebModuleName + GetResourceString(69956);
+                string prefix = GetResourceString(69950) + pageName + GetResourceString(70016) + webModules[i].WebModuleName + GetResourceString(69956);
 
                 errstr = prefix;
                 if (HasWebLink(webModules[i].WebID))

@@ -171,20 +171,20 @@ namespace meltaRo
 
             MessageBoardModuleStore reader = new MessageBoardModuleStore();
             OpenMessageBoardModuleStore(reader, sourceId);
-            while (ButtonRecordIsModified(reader))
+            while (ReadMessageBoardModuleStore(reader))
             {
                 DataClass.MessageBoardModuleData module = new DataClass.MessageBoardModuleData();
-                SetModuleId(module, GetButtonRecordId(reader));
-                SetModuleBoardName(module, GetButtonRecordBoardName(reader));
-                SetModuleBoardId(module, GetButtonRecordBoardId(reader));
-                SetModuleUndoButtonId(module, GetButtonRecordUndoButtonId(reader));
-                SetModuleRedoButtonId(module, GetButtonRecordRedoButtonId(reader));
-                SetModuleClearButtonId(module, GetButtonRecordClearButtonId(reader));
-                SetModuleSaveButtonId(module, GetButtonRecordSaveButtonId(reader));
-                SetModuleColorButtonId(module, GetButtonRecordColorButtonId(reader));
+                SetModuleId(module, GetMessageBoardModuleStoreId(reader));
+                SetModuleBoardName(module, GetMessageBoardModuleStoreName(reader));
+                SetModuleBoardId(module, GetMessageBoardModuleStoreBoardId(reader));
+                SetModuleUndoButtonId(module, GetMessageBoardModuleStoreUndoButtonId(reader));
+                SetModuleRedoButtonId(module, GetMessageBoardModuleStoreRedoButtonId(reader));
+                SetModuleClearButtonId(module, GetMessageBoardModuleStoreClearButtonId(reader));
+                SetModuleSaveButtonId(module, GetMessageBoardModuleStoreSaveButtonId(reader));
+                SetModuleColorButtonId(module, GetMessageBoardModuleStoreColorButtonId(reader));
                 messageBoardModules.Add(module);
             }
-            ResetButtonRecord(reader);
+            CloseMessageBoardModuleStore(reader);
 
             for (int i = 0; i < messageBoardModules.Count; i++)
             {

@@ -24,7 +24,7 @@ namespace MessageBoardExport
         }
         #endregion
         #region properties
-        public bool IsExisting { get; set; }
+        public bool IsNew { get; set; }
 
         #region properties for message boards
         public int MessageBoardID { get; set; }
@@ -149,12 +149,12 @@ namespace MessageBoardExport
             return cmd.ExecuteNonQuery();
         }
 
-        public int RemoveMessageBoard(int MessageBoardID)
+        public int RemoveMessageBoard(int PageID)
         {
             string SQL;
             SQLiteCommand cmd;
 
-            SQL = "DELETE FROM tblMessageBoard WHERE PageID = " + MessageBoardID.ToString();
+            SQL = "DELETE FROM tblMessageBoard WHERE PageID = " + PageID.ToString();
             cmd = new SQLiteCommand(App.Connection); cmd.CommandText = SQL;
             return cmd.ExecuteNonQuery();
         }
@@ -370,7 +370,7 @@ namespace MessageBoardExport
             ds = new DataSet("X");
             da.Fill(ds);
             dt = ds.Tables[0];
-            if (this.IsExisting)
+            if (this.IsNew)
             {
                 dw = dt.NewRow();
                 dt.Rows.Add(dw);

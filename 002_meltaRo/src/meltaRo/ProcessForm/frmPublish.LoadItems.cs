@@ -83,7 +83,7 @@ namespace meltaRo
             ClearPdfs(pdfs);
             record = new PdfModels.PageSettingsStore();
             SelectPdfItem(record, id);
-            while (HasPdfContent(record))
+            while (PdfRecordIsReady(record))
             {
                 objPdf = new PdfData();
                 SetPdfId(objPdf, ReadPdfId(record));
@@ -93,7 +93,7 @@ namespace meltaRo
                 SetPdfPictureFileName(objPdf, ReadPdfPictureFileName(record));
                 pdfs.Add(objPdf);
             }
-            RefreshPdf(record);
+            ReleasePdfRecord(record);
             record = null;
 
             for (i = 0; i < CountPdfs(pdfs); i++)
@@ -120,14 +120,14 @@ namespace meltaRo
             ClearPictureGalleryModules(pictureGalleries);
             record = new PictureGallerySettings.PictureGalleryModuleConfig();
             SelectPictureGalleryModule(record, id);
-            while (HasPictureGalleryContent(record))
+            while (PictureGalleryRecordIsReady(record))
             {
                 objGallery = new PictureGalleryModuleData();
                 SetPictureGalleryModuleId(objGallery, ReadPictureGalleryModuleId(record));
                 SetPictureGalleryModuleName(objGallery, ReadPictureGalleryModuleName(record));
                 pictureGalleries.Add(objGallery);
             }
-            RefreshPictureGalleryModule(record);
+            ReleasePictureGalleryRecord(record);
             record = null;
 
             for (i = 0; i < CountPictureGalleryModules(pictureGalleries); i++)
@@ -154,14 +154,14 @@ namespace meltaRo
             ClearVideoGalleryModules(videoGalleries);
             record = new VideoGallery2.VideoGalleryRecord();
             SelectVideoGalleryModule(record, id);
-            while (HasVideoGalleryContent(record))
+            while (VideoGalleryRecordIsReady(record))
             {
                 objGallery = new VideoGalleryModuleData();
                 SetVideoGalleryModuleId(objGallery, ReadVideoGalleryModuleId(record));
                 SetVideoGalleryModuleName(objGallery, ReadVideoGalleryModuleName(record));
                 videoGalleries.Add(objGallery);
             }
-            RefreshVideoGalleryModule(record);
+            ReleaseVideoGalleryRecord(record);
             record = null;
 
             for (i = 0; i < CountVideoGalleryModules(videoGalleries); i++)

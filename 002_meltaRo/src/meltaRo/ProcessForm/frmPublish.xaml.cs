@@ -90,13 +90,13 @@ namespace meltaRo
 
             buttons.Clear();
             record = new ButtonBuilding.ButtonRecord();
-            ApplyButtonRecordValue(record, id);
+            OpenButtonRecord(record, id);
             while (ButtonRecordIsReady(record))
             {
                 objButton = new meltaRo.DataClass.ButtonData();
                 SetButtonDataId(objButton, GetButtonRecordId(record));
                 SetButtonDataName(objButton, GetButtonRecordName(record));
-                SetButtonDataFileName(objButton, GetButtonRecordFileName(record));
+                SetButtonDataLinkToPageId(objButton, GetButtonRecordLinkToPageId(record));
                 SetButtonDataType(objButton, (ButtonTypes)GetButtonRecordType(record));
                 SetButtonDataBackMode(objButton, (ElementBackModes)GetButtonRecordBackMode(record));
                 SetButtonDataPictureFileName(objButton, GetButtonRecordPictureFileName(record));
@@ -124,7 +124,7 @@ namespace meltaRo
 
             flashes.Clear();
             record = new FlashPageStore.FlashPage();
-            ApplyFlashRecordValue(record, id);
+            OpenFlashRecord(record, id);
             while (FlashRecordIsReady(record))
             {
                 objFlash = new meltaRo.DataClass.FlashData();
@@ -160,7 +160,7 @@ namespace meltaRo
 
             gifs.Clear();
             record = new GifPageStore.GifPage();
-            ApplyGifRecordValue(record, id);
+            OpenGifRecord(record, id);
             while (GifRecordIsReady(record))
             {
                 objGif = new meltaRo.DataClass.GifData();
@@ -196,7 +196,7 @@ namespace meltaRo
 
             messageBoards.Clear();
             record = new MessageBoardExport.PageSettingsStore();
-            ApplyMessageBoardRecordValue(record, id);
+            OpenMessageBoardRecord(record, id);
             while (MessageBoardRecordIsReady(record))
             {
                 objMessageBoard = new meltaRo.DataClass.MessageBoardData();
@@ -236,7 +236,7 @@ namespace meltaRo
 
             pictures.Clear();
             record = new PictureBuilding.PictureRecord();
-            ApplyPictureRecordValue(record, id);
+            OpenPictureRecord(record, id);
             while (PictureRecordIsReady(record))
             {
                 objPicture = new PictureData();
@@ -264,8 +264,8 @@ namespace meltaRo
 
             videos.Clear();
             record = new VideoOverlay.VideoOverlayRecord();
-            ApplyVideoRecordValue(record, id);
-            while (IsPublishable(record))
+            OpenVideoRecord(record, id);
+            while (VideoRecordIsReady(record))
             {
                 objVideo = new meltaRo.DataClass.VideoData();
                 SetVideoId(objVideo, GetVideoRecordId(record));
@@ -273,7 +273,7 @@ namespace meltaRo
                 SetVideoFileName(objVideo, GetVideoRecordFileName(record));
                 videos.Add(objVideo);
             }
-            Publish(record);
+            ReleaseVideoRecord(record);
             record = null;
 
             for (i = 0; i < videos.Count; i++)

@@ -58,9 +58,9 @@ namespace WebModels
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void UpdatePageRow(int orderId, int id)
+        public void OpenWebReader(int webId, int pageId)
         {
-            string sql = "select * from tblweb where WebID=" + orderId + " and PageID=" + id;
+            string sql = "select * from tblweb where WebID=" + webId + " and PageID=" + pageId;
             SQLiteCommand command = new SQLiteCommand(meltaRo.
                                                      App.Connection);
             command.CommandText = sql;
@@ -100,9 +100,9 @@ return false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int RunUpdateById(int id)
+        public int DeleteByPage(int pageId)
         {
-            string sql = GetResourceString(60250) + id.ToString();
+            string sql = GetResourceString(60250) + pageId.ToString();
             SQLiteCommand command = new SQLiteCommand(meltaRo.App.Connection);
             command.CommandText = sql;
             return command.ExecuteNonQuery();

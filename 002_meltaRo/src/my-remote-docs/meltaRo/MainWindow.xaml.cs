@@ -113,7 +113,7 @@ namespace meltaRo
                 CreateTablesIfMissing();
 
                 SettingsStore settings = new SettingsStore();
-                SetKioskEnabled(settings, true);
+                SetKioskIsNew(settings, true);
                 SetKioskVersion(settings, Strings._81714);
                 SetKioskPassword(settings, "");
                 SetKioskHomePageId(settings, 1);
@@ -130,10 +130,10 @@ namespace meltaRo
                 SetKioskHideCursor(settings, false);
                 SetKioskHideRightClickMenu(settings, false);
                 SetKioskSpk(settings, "");
-                KioskCheckConnection(settings, App.Connection);
+                SaveKioskSettings(settings, App.Connection);
 
                 PageRecord firstPage = new PageRecord();
-                SetPageVisible(firstPage, true);
+                SetPageIsNew(firstPage, true);
                 SetPageId(firstPage, 1);
                 SetPageName2(firstPage, Strings._84508);
                 SetPageOrder(firstPage, 1);
@@ -144,12 +144,12 @@ namespace meltaRo
                 SetPageBackImage(firstPage, "");
                 SetPageFolderId(firstPage, 0);
                 SetPageTransitionId(firstPage, -1);
-                IsPageEnabled(firstPage);
+                SavePageRecord(firstPage);
 
                 for (int i = 1; i <= 10; i++)
                 {
                     PageRecord page = new PageRecord();
-                    SetPageVisible(page, true);
+                    SetPageIsNew(page, true);
                     SetPageId(page, i + 1);
                     SetPageName2(page, Strings._84516 + i.ToString());
                     SetPageOrder(page, i + 1);
@@ -160,7 +160,7 @@ namespace meltaRo
                     SetPageBackImage(page, "");
                     SetPageFolderId(page, 0);
                     SetPageTransitionId(page, -1);
-                    IsPageEnabled(page);
+                    SavePageRecord(page);
                 }
 
                 // 프로그램 프로젝트 파일 변수 재정의
@@ -242,8 +242,8 @@ namespace meltaRo
         private void ApplyPageProperties()
         {
             SettingsStore settings = new SettingsStore();
-            InitKioskDatabase(settings, App.Connection);
-            IsKioskReady(settings);
+            OpenKioskSettings(settings, App.Connection);
+            ReadKioskSettings(settings);
 
             // 화면 크기
             if (GetKioskFullScreen(settings))
@@ -274,7 +274,7 @@ namespace meltaRo
             SetHideRightClickMenu(currentProject, GetHideRightClickMenu(settings));
             SetProjectSpk(currentProject, GetSessionPayload(settings));
 
-            InvokeReset(settings);
+            ReleaseKioskReader(settings);
         }
     }
 }

@@ -64,8 +64,8 @@ namespace meltaRo
             }
 
             FolderCounting.PageRecord page = new FolderCounting.PageRecord();
-            int pageId = GetPageAppearanceIndex(page) + 1;
-            SetPageVisible(page, true);
+            int pageId = GetMaxPageId(page) + 1;
+            SetPageIsNew(page, true);
             SetPageId(page, pageId);
             SetPageName2(page, pageName);
             pageOrder = GetMaxFolderPageOrder() + 1;
@@ -80,7 +80,7 @@ namespace meltaRo
             SetPageBackImage(page, "");
             SetPageFolderId(page, folderId);
             SetPageTransitionId(page, -1);
-            IsPageEnabled(page);
+            SavePageRecord(page);
 
             parentId = GetString(75920);
             if (folderId > 0)
@@ -190,7 +190,7 @@ namespace meltaRo
             SetButtonDataTop(button, dblTop);
             SetButtonDataWidth(button, 180d);
             SetButtonDataHeight(button, 60d);
-            SetButtonFlag(button, true);
+            SetButtonEnabled(button, true);
             SetButtonDataAngle(button, 0d);
             SetButtonDataTransitionID(button, -1);
             buttons.Add(button);

@@ -265,7 +265,7 @@ namespace meltaRo
             ((Microsoft.Win32.SaveFileDialog)dialog).OverwritePrompt = value;
         }
 
-        internal static void SetKioskEnabled(object kiosk, bool value)
+        internal static void SetKioskIsNew(object kiosk, bool value)
         {
             ((SettingsStore)kiosk).IsNew = value;
         }
@@ -350,12 +350,12 @@ namespace meltaRo
             ((SettingsStore)kiosk).SPK = (string)value;
         }
 
-        internal static bool KioskCheckConnection(object kiosk, object connection)
+        internal static bool SaveKioskSettings(object kiosk, object connection)
         {
             return ((SettingsStore)kiosk).SaveSettings((SQLiteConnection)connection);
         }
 
-        internal static void SetPageVisible(object page, bool value)
+        internal static void SetPageIsNew(object page, bool value)
         {
             ((PageRecord)page).IsNew = value;
         }
@@ -425,7 +425,7 @@ namespace meltaRo
             ((PageRecord)page).TransitionID = value;
         }
 
-        internal static bool IsPageEnabled(object page)
+        internal static bool SavePageRecord(object page)
         {
             return ((PageRecord)page).SavePage();
         }
@@ -445,12 +445,12 @@ namespace meltaRo
             return Directory.CreateDirectory((string)path);
         }
 
-        internal static void InitKioskDatabase(object kiosk, object connection)
+        internal static void OpenKioskSettings(object kiosk, object connection)
         {
             ((SettingsStore)kiosk).OpenReader((SQLiteConnection)connection);
         }
 
-        internal static bool IsKioskReady(object kiosk)
+        internal static bool ReadKioskSettings(object kiosk)
         {
             return ((SettingsStore)kiosk).ReadSettings();
         }

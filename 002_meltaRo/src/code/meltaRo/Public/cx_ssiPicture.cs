@@ -35,7 +35,7 @@ namespace PictureBuilding
         public int EnlargeAnimationDuration { get; set; }
         public int TransitionID { get; set; }
 
-        public void ReadData(int PicID)
+        public void ReadData(int PageID)
         {
             // Set the SELECT command
             String SqlString;
@@ -43,7 +43,7 @@ namespace PictureBuilding
 
             SqlString = "SELECT *" +
                         " FROM ssiPicture" +
-                        " WHERE PageID = " + PicID.ToString();
+                        " WHERE PageID = " + PageID.ToString();
 
             Command = new SQLiteCommand(App.Connection);
             Command.CommandText = SqlString;
@@ -52,7 +52,7 @@ namespace PictureBuilding
             DbReader = Command.ExecuteReader();
         }
 
-        public void OpenReaderForPicturePage(int PigID, int SubPictureID)
+        public void OpenReaderForPicturePage(int PageID, int PictureID)
         {
             // Set the SELECT command
             String SqlString;
@@ -60,7 +60,7 @@ namespace PictureBuilding
 
             SqlString = "SELECT * " +
                         " FROM ssiPicture AS A left join ProductPicture AS b on CAST(a.PictureName as int)=b.PictureID " +
-                        " WHERE a.PageID = " + PigID.ToString() + " and a.PictureID =" + SubPictureID.ToString();
+                        " WHERE a.PageID = " + PageID.ToString() + " and a.PictureID =" + PictureID.ToString();
 
             Command = new SQLiteCommand(App.Connection);
             Command.CommandText = SqlString;
@@ -113,13 +113,13 @@ namespace PictureBuilding
             return Command.ExecuteNonQuery();
         }
 
-        public int DeletePicture(int PicID)
+        public int DeletePicture(int PageID)
         {
             String SqlString;
             SQLiteCommand Command;
 
             SqlString = "DELETE FROM ssiPicture" +
-                        " WHERE PageID = " + PicID.ToString();
+                        " WHERE PageID = " + PageID.ToString();
 
             Command = new SQLiteCommand(App.Connection);
             Command.CommandText = SqlString;

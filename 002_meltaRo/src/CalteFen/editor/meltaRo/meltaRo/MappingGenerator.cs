@@ -51,13 +51,13 @@ namespace VideoOverlay
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public bool GetRecordExists()
+        public bool GetIsNewRecord()
         {
             return this.isNewRecord;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void SetRecordExists(bool e)
+        public void SetIsNewRecord(bool e)
         {
             this.isNewRecord = e;
         }
@@ -398,7 +398,7 @@ namespace VideoOverlay
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int GetPageCount()
+        public int GetMaxVideoId()
         {
             int maxId = 0;
             SQLiteCommand cmd = new SQLiteCommand(App.Connection);
@@ -472,9 +472,9 @@ namespace VideoOverlay
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool SaveRecord()
         {
-            string insertCmdStr = this.isNewRecord ? "SELECT * FROM TBL_VIDEO LIMIT 0" : "SELECT * FROM TBL_VIDEO WHERE (VIDEO_ID=" + this.videoId.ToString() + " AND PAGE_ID=" + this.pageId.ToString() + ")";
+            string selectCmdStr = this.isNewRecord ? "SELECT * FROM TBL_VIDEO LIMIT 0" : "SELECT * FROM TBL_VIDEO WHERE (VIDEO_ID=" + this.videoId.ToString() + " AND PAGE_ID=" + this.pageId.ToString() + ")";
             SQLiteCommand selectCommand = new SQLiteCommand(App.Connection);
-            selectCommand.CommandText = insertCmdStr;
+            selectCommand.CommandText = selectCmdStr;
             SQLiteDataAdapter dbadapter = new SQLiteDataAdapter(selectCommand);
             dbadapter.InsertCommand = new SQLiteCommand("INSERT INTO TBL_VIDEO(VIDEO_ID, VIDEO_NAME, PAGE_ID, VIDEO_FILE_NAME, BORDER_COLOR, BORDER_THICKNESS, CORNER_RADIUS, LOOP_PLAY, Angle, BORDER_SHADOW_ENABLED, BORDER_SHADOW_DEPTH, BORDER_SHADOW_DIRECTION, BORDER_SHADOW_COLOR, BORDER_SHADOW_OPACITY, BORDER_SHADOW_BLUR_RADIUS, VIDEO_LEFT, VIDEO_TOP, VIDEO_WIDTH, VIDEO_HEIGHT, TRANSITION_ID) VALUES (@VIDEO_ID, @VIDEO_NAME, @PAGE_ID, @VIDEO_FILE_NAME, @BORDER_COLOR, @BORDER_THICKNESS, @CORNER_RADIUS, @LOOP_PLAY, @Angle, @BORDER_SHADOW_ENABLED, @BORDER_SHADOW_DEPTH, @BORDER_SHADOW_DIRECTION, @BORDER_SHADOW_COLOR, @BORDER_SHADOW_OPACITY, @BORDER_SHADOW_BLUR_RADIUS, @VIDEO_LEFT, @VIDEO_TOP, @VIDEO_WIDTH, @VIDEO_HEIGHT, @TRANSITION_ID)", App.Connection);
             dbadapter.InsertCommand.Parameters.Add("@VIDEO_ID", DbType.Int32, 4, "VIDEO_ID");

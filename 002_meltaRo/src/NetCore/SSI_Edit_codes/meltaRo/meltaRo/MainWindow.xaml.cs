@@ -8,14 +8,14 @@ namespace meltaRo
 {
     public partial class MainWindow : Window
     {
-        private void DrawGifItem(int id)
+        private void UnregisterGifNames(int id)
         {
             cvPage.UnregisterName(DecryptString(86390) + id.ToString());
             cvPage.UnregisterName(DecryptString(86368) + id.ToString());
             cvPage.UnregisterName(DecryptString(86410) + id.ToString());
         }
 
-        private void DrawMessageBoardItem(int id)
+        private void UnregisterMessageBoardNames(int id)
         {
             cvPage.UnregisterName(DecryptString(86250) + id.ToString());
             cvPage.UnregisterName(DecryptString(86204) + id.ToString());
@@ -23,31 +23,31 @@ namespace meltaRo
             cvPage.UnregisterName(DecryptString(86296) + id.ToString());
         }
 
-        private void DrawPictureGalleryModule(int id)
+        private void UnregisterPictureGalleryModuleNames(int id)
         {
             cvPage.UnregisterName(DecryptString(84594) + id.ToString());
             cvPage.UnregisterName(DecryptString(84650) + id.ToString());
         }
 
-        private void DrawVideoGalleryModule(int id)
+        private void UnregisterVideoGalleryModuleNames(int id)
         {
             cvPage.UnregisterName(DecryptString(84770) + id.ToString());
             cvPage.UnregisterName(DecryptString(84822) + id.ToString());
         }
 
-        private void DrawWebModule(int id)
+        private void UnregisterWebModuleNames(int id)
         {
             cvPage.UnregisterName(DecryptString(84932) + id.ToString());
             cvPage.UnregisterName(DecryptString(84966) + id.ToString());
         }
 
-        private void DrawPdfModule(int id)
+        private void UnregisterPdfModuleNames(int id)
         {
             cvPage.UnregisterName(DecryptString(85054) + id.ToString());
             cvPage.UnregisterName(DecryptString(85088) + id.ToString());
         }
 
-        private void DrawMessageBoardModule(int id)
+        private void UnregisterMessageBoardModuleNames(int id)
         {
             cvPage.UnregisterName(DecryptString(85180) + id.ToString());
             cvPage.UnregisterName(DecryptString(85232) + id.ToString());
@@ -70,28 +70,28 @@ namespace meltaRo
             }
         }
 
-        private void RenderPage()
+        private void ClearPage()
         {
             ReleaseVideos();
 
             for (int i = 0; i < ButtonList.Count; i++)
             {
-                ShowCanvasDimensions(ButtonList[i].ButtonID);
+                UnregisterButtonNames(ButtonList[i].ButtonID);
             }
 
             for (int i = 0; i < PictureList.Count; i++)
             {
-                ShowCanvasOffsets(PictureList[i].PictureID);
+                UnregisterPictureNames(PictureList[i].PictureID);
             }
 
             for (int i = 0; i < TextBlockList.Count; i++)
             {
-                ShowCanvasAlignment(TextBlockList[i].TextBlockID);
+                UnregisterTextBlockNames(TextBlockList[i].TextBlockID);
             }
 
             for (int i = 0; i < VideoList.Count; i++)
             {
-                ShowCanvasPosition(VideoList[i].VideoID);
+                UnregisterVideoNames(VideoList[i].VideoID);
             }
 
             for (int i = 0; i < WebList.Count; i++)
@@ -108,12 +108,12 @@ namespace meltaRo
                     {
                     }
                 }
-                ShowCanvasBounds(WebList[i].WebID);
+                UnregisterWebNames(WebList[i].WebID);
             }
 
             for (int i = 0; i < PdfList.Count; i++)
             {
-                ShowCanvasScale(PdfList[i].PdfID);
+                UnregisterPdfNames(PdfList[i].PdfID);
             }
 
             for (int i = 0; i < FlashList.Count; i++)
@@ -130,7 +130,7 @@ namespace meltaRo
                     {
                     }
                 }
-                ShowCanvasRotation(FlashList[i].FlashID);
+                UnregisterFlashNames(FlashList[i].FlashID);
             }
 
             for (int i = 0; i < GifList.Count; i++)
@@ -141,41 +141,41 @@ namespace meltaRo
                 {
                     ImageBehavior.SetAnimatedSource(gif as Image, null);
                 }
-                DrawGifItem(GifList[i].GifID);
+                UnregisterGifNames(GifList[i].GifID);
             }
 
             for (int i = 0; i < MessageBoardList.Count; i++)
             {
-                DrawMessageBoardItem(MessageBoardList[i].MessageBoardID);
+                UnregisterMessageBoardNames(MessageBoardList[i].MessageBoardID);
             }
 
             for (int i = 0; i < PictureGalleryModuleList.Count; i++)
             {
-                DrawPictureGalleryModule(GetDataPictureGalleryModuleId(PictureGalleryModuleList[i]));
+                UnregisterPictureGalleryModuleNames(GetDataPictureGalleryModuleId(PictureGalleryModuleList[i]));
             }
 
             for (int i = 0; i < VideoGalleryModuleList.Count; i++)
             {
-                DrawVideoGalleryModule(GetVideoGalleryModuleId(VideoGalleryModuleList[i]));
+                UnregisterVideoGalleryModuleNames(GetVideoGalleryModuleId(VideoGalleryModuleList[i]));
             }
 
             for (int i = 0; i < WebModuleList.Count; i++)
             {
-                DrawWebModule(WebModuleList[i].WebModuleID);
+                UnregisterWebModuleNames(WebModuleList[i].WebModuleID);
             }
 
             for (int i = 0; i < PdfModuleList.Count; i++)
             {
-                DrawPdfModule(PdfModuleList[i].PdfModuleID);
+                UnregisterPdfModuleNames(PdfModuleList[i].PdfModuleID);
             }
 
             for (int i = 0; i < MessageBoardModuleList.Count; i++)
             {
-                DrawMessageBoardModule(MessageBoardModuleList[i].MessageBoardModuleID);
+                UnregisterMessageBoardModuleNames(MessageBoardModuleList[i].MessageBoardModuleID);
             }
 
             cvPage.Children.Clear();
-            ResetCanvasProperty(cvPage, GetCanvasDefault());
+            ResetCanvasProperty(cvPage, GetBackgroundProperty());
             panPage.Caption = "";
 
             ButtonList.Clear();

@@ -253,9 +253,9 @@ internal class MessageBoardModuleStore : IDisposable
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	public int ExecuteById(int id)
+	public int DeleteByPage(int pageId)
 	{
-		string text = LookupString(41400) + id.ToString();
+		string text = LookupString(41400) + pageId.ToString();
 		SQLiteCommand sQLiteCommand = new SQLiteCommand(meltaRo.App.Connection);
 		sQLiteCommand.CommandText = text;
 		return sQLiteCommand.ExecuteNonQuery();

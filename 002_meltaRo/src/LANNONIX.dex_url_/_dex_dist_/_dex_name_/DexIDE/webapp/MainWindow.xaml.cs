@@ -78,7 +78,7 @@ namespace meltaRo
             {
                 if (GetMessageBoardUndoButtonId(MessageBoardModuleList[k]) == id)
                     return (true);
-                if (GetMessageBoardKeyboardButtonId(MessageBoardModuleList[k]) == id)
+                if (GetMessageBoardRedoButtonId(MessageBoardModuleList[k]) == id)
                     return (true);
                 if (GetMessageBoardClearButtonId(MessageBoardModuleList[k]) == id)
                     return (true);
@@ -130,7 +130,7 @@ namespace meltaRo
             for (int k = 0; k < MessageBoardModuleList.Count; k++)
             {
                 if (GetMessageBoardUndoButtonId(MessageBoardModuleList[k]) == id ||
-                    GetMessageBoardKeyboardButtonId(MessageBoardModuleList[k]) == id ||
+                    GetMessageBoardRedoButtonId(MessageBoardModuleList[k]) == id ||
                     GetMessageBoardClearButtonId(MessageBoardModuleList[k]) == id ||
                     GetMessageBoardSaveButtonId(MessageBoardModuleList[k]) == id ||
                     GetMessageBoardColorButtonId(MessageBoardModuleList[k]) == id)
