@@ -47,7 +47,7 @@ namespace torleRio
         {
             ClearPdfModules(PdfModuleList);
             PdfViewerState record = new PdfViewerState();
-            ActivatePdfModule(record, pageId);
+            SelectPdfModule(record, pageId);
             while (IsPdfModuleValid(record))
             {
                 DataClass.PdfModuleData module = new DataClass.PdfModuleData();
@@ -70,7 +70,7 @@ namespace torleRio
                 SetPdfTransitionID(module, GetPdfTransitionID(record));
                 PdfModuleList.Add(module);
             }
-            RefreshPdfModule(record);
+            ClosePdfModule(record);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -96,7 +96,7 @@ namespace torleRio
                 SetMessageBoardModuleTransitionID(module, GetMessageBoardTransitionID(record));
                 MessageBoardModuleList.Add(module);
             }
-            RefreshMessageBoardModule(record);
+            CloseMessageBoardModule(record);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -106,7 +106,7 @@ namespace torleRio
             {
                 int fileCount = 0;
                 PicturePageRecord record = new PicturePageRecord();
-                ReorderPictures(record, GetPictureGalleryModuleID(PictureGalleryModuleList[galleryIndex]), pageId);
+                OpenGalleryPictures(record, GetPictureGalleryModuleID(PictureGalleryModuleList[galleryIndex]), pageId);
                 while (IsPictureValid(record))
                 {
                     DataClass.GalleryFileData objGalleryFileData = new DataClass.GalleryFileData();
@@ -133,7 +133,7 @@ namespace torleRio
             {
                 int fileCount = 0;
                 VideoGalleryData.VideoGalleryRecord record = new VideoGalleryData.VideoGalleryRecord();
-                MoveVideoInGallery(record, GetVideoGalleryModuleDataId(VideoGalleryModuleList[galleryIndex]), pageId);
+                OpenGalleryVideos(record, GetVideoGalleryModuleDataId(VideoGalleryModuleList[galleryIndex]), pageId);
                 while (IsVideoValid(record))
                 {
                     DataClass.GalleryFileData objGalleryFileData = new DataClass.GalleryFileData();

@@ -583,7 +583,7 @@ namespace torleRio
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void RefreshPicture(object record)
+        internal static void ClosePictureRecord(object record)
         {
             ((PictureDataAccess)record).CloseReaderIfOpen();
         }

@@ -22,7 +22,7 @@ namespace torleRio
 			}
 
 			ButtonReaders.ButtonRecord record = new ButtonReaders.ButtonRecord();
-			SetButtonOrder(record, pageId);
+			OpenPageButtons(record, pageId);
 			while (IsButtonValid(record))
 			{
 				torleRio.DataClass.ButtonData button = new torleRio.DataClass.ButtonData();
@@ -104,7 +104,7 @@ namespace torleRio
 				PictureList.Add(picture);
 			}
 			BuildPictureElements();
-			RefreshPicture(record);
+			ClosePictureRecord(record);
 		}
 
 		private void LoadTextBlocks(int pageId)
@@ -112,7 +112,7 @@ namespace torleRio
 			ClearTextBlocks(TextBlockList);
 			Styling.TextBlockRecord record = new Styling.TextBlockRecord();
 			SelectTextBlock(record, pageId);
-			while (GetStyleEnabled(record))
+			while (ReadTextBlockRecord(record))
 			{
 				TextBlockData textBlock = new TextBlockData();
 				SetTextBlockId(textBlock, GetTextBlockId(record));
@@ -151,7 +151,7 @@ namespace torleRio
 				TextBlockList.Add(textBlock);
 				RenderTextBlockElements();
 			}
-			RefreshStyle(record);
+			CloseTextBlockRecord(record);
 			InvalidateLayout(cvPage);
 		}
 
@@ -160,7 +160,7 @@ namespace torleRio
 			ClearVideos(VideoList);
 			Clips.PageRecord record = new Clips.PageRecord();
 			SelectVideo(record, pageId);
-			while (IsTransitionModelReady(record))
+			while (ReadClipRecord(record))
 			{
 				torleRio.DataClass.VideoData video = new torleRio.DataClass.VideoData();
 				SetClipVideoID(video, GetClipVideoID(record));
@@ -186,7 +186,7 @@ namespace torleRio
 				VideoList.Add(video);
 				RenderVideoElements();
 			}
-			ResetTransitionModel(record);
+			CloseClipRecord(record);
 		}
 
 		private void LoadWebs(int pageId)
@@ -194,7 +194,7 @@ namespace torleRio
 			ClearWebDataList(WebList);
 			PageDesigner.WebPageRecord record = new PageDesigner.WebPageRecord();
 			SelectWebElementPage(record, pageId);
-			while (IsWebElementActive(record))
+			while (ReadWebElement(record))
 			{
 				torleRio.DataClass.WebData web = new torleRio.DataClass.WebData();
 				SetWebDataId(web, GetWebElementId(record));

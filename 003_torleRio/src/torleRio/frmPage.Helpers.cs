@@ -88,7 +88,7 @@ namespace torleRio
             return ((global::MessageBoard.MessageBoardSettings)record).LoadSettings();
         }
 
-        internal static void ResetMessageBoardDraft(object record)
+        internal static void CloseMessageBoardSettings(object record)
         {
             ((global::MessageBoard.MessageBoardSettings)record).CloseReaderIfOpen();
         }
@@ -128,7 +128,7 @@ namespace torleRio
             return ((global::GifPageModels.PageRecord)record).LoadFieldsFromReader();
         }
 
-        internal static void RefreshGifRecord(object record)
+        internal static void CloseGifRecord(object record)
         {
             ((global::GifPageModels.PageRecord)record).CloseReaderIfOpen();
         }
@@ -148,7 +148,7 @@ namespace torleRio
             ((global::TorleRioData.WebModuleRecord)record).CloseIfOpen();
         }
 
-        internal static void ActivatePdfModule(object record, int pageId)
+        internal static void SelectPdfModule(object record, int pageId)
         {
             ((global::PdfViewer.PdfViewerState)record).OpenModuleReader(pageId);
         }
@@ -158,7 +158,7 @@ namespace torleRio
             return ((global::PdfViewer.PdfViewerState)record).LoadSettings();
         }
 
-        internal static void RefreshPdfModule(object record)
+        internal static void ClosePdfModule(object record)
         {
             ((global::PdfViewer.PdfViewerState)record).CloseReaderIfOpen();
         }
@@ -173,12 +173,12 @@ namespace torleRio
             return ((global::MessageBoardPages.ModuleRecord)record).ReadModuleRecord();
         }
 
-        internal static void RefreshMessageBoardModule(object record)
+        internal static void CloseMessageBoardModule(object record)
         {
             ((global::MessageBoardPages.ModuleRecord)record).CloseIfOpen();
         }
 
-        internal static void ReorderPictures(object record, int moduleId, int pageId)
+        internal static void OpenGalleryPictures(object record, int moduleId, int pageId)
         {
             ((global::PictureGallery.Data.PicturePageRecord)record).OpenPictureReader(moduleId, pageId);
         }
@@ -203,7 +203,7 @@ namespace torleRio
             ((global::PictureGallery.Data.PicturePageRecord)record).CloseIfOpen();
         }
 
-        internal static void MoveVideoInGallery(object record, int moduleId, int pageId)
+        internal static void OpenGalleryVideos(object record, int moduleId, int pageId)
         {
             ((global::VideoGalleryData.VideoGalleryRecord)record).OpenVideoReader(moduleId, pageId);
         }

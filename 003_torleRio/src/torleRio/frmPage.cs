@@ -75,10 +75,10 @@ namespace torleRio
         public bool LoadPage(int PageID)
         {
             PageStorage2.PageRecord record = new PageStorage2.PageRecord();
-            SetPageNumber(record, PageID);
-            if (!HasPendingChanges(record))
+            OpenPageRecord(record, PageID);
+            if (!ReadPageRecord(record))
             {
-                RefreshPage(record);
+                ClosePageRecord(record);
                 return false;
             }
             pageData = new PageData();
@@ -89,7 +89,7 @@ namespace torleRio
             SetGradientColor1(pageData, (Color)ParseColor(GetGradientColor1(record)));
             SetGradientColor2(pageData, (Color)ParseColor(GetGradientColor2(record)));
             SetPictureFileName(pageData, GetPictureFileName(record));
-            RefreshPage(record);
+            ClosePageRecord(record);
 
             // Clear the previous page and its element names
             cvPage.Children.Clear();

@@ -497,7 +497,7 @@ namespace PresentationData
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int UpdateRowCount(int page, int name)
+        public int DeleteByPageAndName(int page, int name)
         {
             string sql = "DELETE FROM TextBlocks WHERE PageID = @PageID AND TextBlockName = @TextBlockName";
             var command = new SQLiteCommand(App.Connection);

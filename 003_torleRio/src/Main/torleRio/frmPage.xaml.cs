@@ -27,8 +27,8 @@ namespace torleRio
         {
             ClearPdfDataList(PdfList);
             var record = new global::PdfPageModels.PageRecord();
-            MovePdfElementToPage(record, page);
-            while (GetPdfFlagState(record))
+            SelectPdfElementPage(record, page);
+            while (ReadPdfRecord(record))
             {
                 var item = new DataClass.PdfData();
                 SetPdfDataId(item, GetPdfElementId(record));
@@ -63,7 +63,7 @@ namespace torleRio
                 PdfList.Add(item);
                 BuildPage();
             }
-            RefreshPdf(record);
+            ClosePdfRecord(record);
         }
 
         private void GetFlashPlayDataFromDataBase(int page)
@@ -71,7 +71,7 @@ namespace torleRio
             ClearFlashes(FlashList);
             var record = new global::FlashData2.FlashRecord();
             SelectFlashById(record, page);
-            while (GetFlashFlagState(record))
+            while (ReadFlashRecord(record))
             {
                 var item = new DataClass.FlashData();
                 SetFlashId(item, GetFlashId(record));
@@ -102,7 +102,7 @@ namespace torleRio
                 FlashList.Add(item);
             }
             BuildPageElements();
-            RefreshFlash(record);
+            CloseFlashRecord(record);
         }
 
         private void GetGifPlayDataFromDataBase(int page)
@@ -141,7 +141,7 @@ namespace torleRio
                 GifList.Add(item);
                 BuildGifPage();
             }
-            RefreshGifRecord(record);
+            CloseGifRecord(record);
         }
 
         private void GetMessageBoardDataFromDataBase(int page)
@@ -200,7 +200,7 @@ namespace torleRio
                 MessageBoardList.Add(item);
                 RebuildPageElements();
             }
-            ResetMessageBoardDraft(record);
+            CloseMessageBoardSettings(record);
         }
 
         private void GetPictureGalleryModulePlayDataFromDataBase(int page)

@@ -21,12 +21,12 @@ namespace torleRio
 			((DataClass.VideoData)o).TransitionID = value;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static bool IsTransitionModelReady(object o)
+		internal static bool ReadClipRecord(object o)
 		{
 			return ((Clips.PageRecord)o).LoadPageFromReader();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void ResetTransitionModel(object o)
+		internal static void CloseClipRecord(object o)
 		{
 			((Clips.PageRecord)o).CloseReader();
 		}
@@ -291,7 +291,7 @@ namespace torleRio
 			((DataClass.WebData)o).TransitionID = value;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static bool IsWebElementActive(object o)
+		internal static bool ReadWebElement(object o)
 		{
 			return ((PageDesigner.WebPageRecord)o).LoadRecord();
 		}
@@ -306,7 +306,7 @@ namespace torleRio
 			((Collection<DataClass.PdfData>)o).Clear();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void MovePdfElementToPage(object o, int s)
+		internal static void SelectPdfElementPage(object o, int s)
 		{
 			((PdfPageModels.PageRecord)o).OpenPageReader(s);
 		}

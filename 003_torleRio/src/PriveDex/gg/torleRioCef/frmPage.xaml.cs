@@ -320,12 +320,12 @@ namespace torleRio
             ((TextBlockData)o).Enabled = value;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool GetStyleEnabled(object o)
+        internal static bool ReadTextBlockRecord(object o)
         {
             return ((Styling.TextBlockRecord)o).LoadFromReader();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void RefreshStyle(object o)
+        internal static void CloseTextBlockRecord(object o)
         {
             ((Styling.TextBlockRecord)o).CloseReaderIfOpen();
         }

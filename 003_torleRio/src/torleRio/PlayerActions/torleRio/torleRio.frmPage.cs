@@ -120,12 +120,12 @@ namespace torleRio
             return first > second;
         }
 
-        internal static void SetPageNumber(object record, int pageId)
+        internal static void OpenPageRecord(object record, int pageId)
         {
             ((PageStorage2.PageRecord)record).OpenReaderForId(pageId);
         }
 
-        internal static bool HasPendingChanges(object record)
+        internal static bool ReadPageRecord(object record)
         {
             return ((PageStorage2.PageRecord)record).LoadFromReader();
         }
@@ -270,7 +270,7 @@ namespace torleRio
             return Brushes.White;
         }
 
-        internal static void RefreshPage(object record)
+        internal static void ClosePageRecord(object record)
         {
             ((PageStorage2.PageRecord)record).CloseReader();
         }
@@ -310,7 +310,7 @@ namespace torleRio
             ((Collection<ButtonData>)buttons).Clear();
         }
 
-        internal static void SetButtonOrder(object record, int buttonId)
+        internal static void OpenPageButtons(object record, int buttonId)
         {
             ((ButtonReaders.ButtonRecord)record).LoadButton(buttonId);
         }

@@ -43,9 +43,9 @@ namespace torleRio
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetPdfTransitionId(object o, int value) { ((PdfData)o).TransitionID = value; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static bool GetPdfFlagState(object o) { return ((PdfPageModels.PageRecord)o).LoadFromReader(); }
+        internal static bool ReadPdfRecord(object o) { return ((PdfPageModels.PageRecord)o).LoadFromReader(); }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void RefreshPdf(object o) { ((PdfPageModels.PageRecord)o).CloseIfOpen(); }
+        internal static void ClosePdfRecord(object o) { ((PdfPageModels.PageRecord)o).CloseIfOpen(); }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void ClearFlashes(object o) { ((Collection<FlashData>)o).Clear(); }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -151,9 +151,9 @@ namespace torleRio
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetFlashTransitionId(object o, int value) { ((FlashData)o).TransitionID = value; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static bool GetFlashFlagState(object o) { return ((FlashData2.FlashRecord)o).TryReadFields(); }
+        internal static bool ReadFlashRecord(object o) { return ((FlashData2.FlashRecord)o).TryReadFields(); }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void RefreshFlash(object o) { ((FlashData2.FlashRecord)o).CloseReaderIfOpen(); }
+        internal static void CloseFlashRecord(object o) { ((FlashData2.FlashRecord)o).CloseReaderIfOpen(); }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void ClearGifs(object o) { ((Collection<GifData>)o).Clear(); }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
