@@ -1,234 +1,242 @@
 using System;
+using System.IO;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Globalization;
 using System.Windows;
-using System.Windows.Controls;
-using VideoGallery;
+using System.Windows.Input;
+using meltaRo.DataClass;
+using CefSharp;
 
 namespace meltaRo
 {
     /// <summary>
-    /// MainWindow.xaml에 대한 상호 작용 논리
+    /// MainWindow.xaml 的交互逻辑
     /// </summary>
     public partial class MainWindow : Window
     {
-        private void RebuildLayout()
+        private BackgroundWorker pageWorker, folderWorker, licenseWorker;
+
+        //Create UI-related commands  
+        public static RoutedCommand PublishCmd = new RoutedCommand();
+        public static RoutedCommand SaveCmd = new RoutedCommand();
+        public static RoutedCommand SetPasswordCmd = new RoutedCommand();
+        public static RoutedCommand FolderAddCmd = new RoutedCommand();
+        public static RoutedCommand PageAddCmd = new RoutedCommand();
+        public static RoutedCommand FolderPageDeleteCmd = new RoutedCommand();
+        public static RoutedCommand FolderPageRenameCmd = new RoutedCommand();
+        public static RoutedCommand FolderPageUpCmd = new RoutedCommand();
+        public static RoutedCommand FolderPageDownCmd = new RoutedCommand();
+        public static RoutedCommand FolderPageMoveToFolderCmd = new RoutedCommand();
+        public static RoutedCommand FolderPageCloneCmd = new RoutedCommand();
+        public static RoutedCommand ProjectPropertiesCmd = new RoutedCommand();
+        public static RoutedCommand ElementAddCmd = new RoutedCommand();
+        public static RoutedCommand ElementCopyCmd = new RoutedCommand();
+        public static RoutedCommand ElementPasteCmd = new RoutedCommand();
+        public static RoutedCommand ElementDeleteCmd = new RoutedCommand();
+        public static RoutedCommand ElementBringFrontCmd = new RoutedCommand();
+        public static RoutedCommand ElementBringForwardCmd = new RoutedCommand();
+        public static RoutedCommand ElementSendBackwardCmd = new RoutedCommand();
+        public static RoutedCommand ElementSendBackCmd = new RoutedCommand();
+
+        public static BindingList<FolderPageData> FolderPageList = new BindingList<FolderPageData>();
+
+        public BindingList<ElementData> ElementList;
+        public BindingList<ButtonData> ButtonList;
+        public BindingList<PictureData> PictureList;
+        public BindingList<TextBlockData> TextBlockList;
+        public BindingList<VideoData> VideoList;
+        public BindingList<WebData> WebList;
+        public BindingList<PdfData> PdfList;
+        public BindingList<FlashData> FlashList;
+        public BindingList<GifData> GifList;
+        public BindingList<MessageBoardData> MessageBoardList;
+        public BindingList<PictureGalleryModuleData> PictureGalleryModuleList;
+        public BindingList<VideoGalleryModuleData> VideoGalleryModuleList;
+        public BindingList<WebModuleData> WebModuleList;
+        public BindingList<PdfModuleData> PdfModuleList;
+        public BindingList<MessageBoardModuleData> MessageBoardModuleList;
+        public List<String> TempFileList;
+
+        private PageData currentPage;
+        private FolderData currentFolder;
+        private ProjectData currentProject;
+        private ElementClipboard elementClipboard;
+
+        public MyDataBinding oMyDataBinding;
+        public Boolean mblnProjectDataChanged, mblnPageDataChanged;
+
+        private Int32 selectedIndex;
+        private Boolean IsElementSelectionSuppressed, ButtonDataChanged, IsRefreshPending, closeReason;
+        Boolean isPageLoaded, hasUnsavedChanges;
+        Boolean isRegistered;
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public MainWindow()
         {
-            double x;
-            double y;
+            RunStartupChecks();
+            ElementList = new BindingList<ElementData>();
+            ButtonList = new BindingList<ButtonData>();
+            PictureList = new BindingList<PictureData>();
+            TextBlockList = new BindingList<TextBlockData>();
+            VideoList = new BindingList<VideoData>();
+            WebList = new BindingList<WebData>();
+            PdfList = new BindingList<PdfData>();
+            FlashList = new BindingList<FlashData>();
+            GifList = new BindingList<GifData>();
+            MessageBoardList = new BindingList<MessageBoardData>();
+            PictureGalleryModuleList = new BindingList<PictureGalleryModuleData>();
+            VideoGalleryModuleList = new BindingList<VideoGalleryModuleData>();
+            WebModuleList = new BindingList<WebModuleData>();
+            PdfModuleList = new BindingList<PdfModuleData>();
+            MessageBoardModuleList = new BindingList<MessageBoardModuleData>();
+            TempFileList = new List<string>();
+            currentPage = new PageData();
+            currentFolder = new FolderData();
+            currentProject = new ProjectData();
+            elementClipboard = new ElementClipboard();
+            oMyDataBinding = new MyDataBinding();
+            IsRefreshPending = true;
+            closeReason = true;
+            isPageLoaded = true;
+            hasUnsavedChanges = true;
+            isRegistered = true;
+            InitializeWindow(this);
 
-            if (ButtonList.Count > 0)
+            SetThreadCulture(GetCurrentThread(), new CultureInfo(GetResourceString(82894)));
+            SetThreadUICulture(GetCurrentThread(), new CultureInfo(GetResourceString(82894)));
+            DevExpress.Utils.Localization.XtraLocalizer<DevExpress.Xpf.Grid.GridControlStringId>.Active = new CustomDXGridLocalizer();
+            DevExpress.Xpf.Editors.EditorLocalizer.Active = new CustomDXEditorLocalizer();
+            DevExpress.Utils.Localization.XtraLocalizer<DevExpress.Xpf.PropertyGrid.PropertyGridControlStringID>.Active = new CustomDXPropertyGridLocalizer();
+            DevExpress.Xpf.PdfViewer.PdfViewerLocalizer.Active = new CustomDXPdfViewerLocalizer();
+
+            if (GetUpgradeRequired(GetAppSettings()))
             {
-                return;
+                UpgradeSettings(GetAppSettings());
+                SetUpgradeRequired(GetAppSettings(), false);
+                SaveSettings(GetAppSettings());
             }
 
-            if (PdfList.Count > 0)
+            InitializeComponent();
+            InitializeWorkers();
+
+            string appDirectory = (string)GetAssemblyLocation(GetExecutingAssembly());
+            appDirectory = (string)GetDirectoryName(appDirectory);
+            if (StringEquals(SubstringFrom(appDirectory, GetStringLength(appDirectory) - 1), GetResourceString(66696)))
             {
-                return;
+                appDirectory = (string)SubstringRange(appDirectory, 0, GetStringLength(appDirectory) - 1);
             }
-
-            if (MessageBox.Show("PDF 모듈용 PDF 요소와 버튼을 자동으로 추가할까요?", App.Title, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No)
+            if (FileExists(ConcatStrings(appDirectory, GetResourceString(74022))))
             {
-                return;
+                CefSettings cefSettings = new CefSettings();
+                SetCefLocalesDirPath(cefSettings, appDirectory);
+                SetCefLocale(cefSettings, GetResourceString(82908));
+                InitializeCef(cefSettings);
             }
+            SetApplicationThemeName(GetResourceString(82922));
 
-            x = PdfModuleList[PdfModuleList.Count - 1].PdfModuleLeft + 200 + 20;
-            y = PdfModuleList[PdfModuleList.Count - 1].PdfModuleTop;
+            SetDataContext(barManager, oMyDataBinding);
+            SetGridItemsSource(treePage, FolderPageList);
+            SetLookUpItemsSource(cmbElement, ElementList);
+            SetLookUpDisplayMember2(cmbElement, GetResourceString(82956));
+            SetElementKey(elementClipboard, -1);
 
-            DoAddPdf(x, y);
-
-            if (PdfList.Count <= 0)
+            if (GetLicenseType() == License_Type.Shareware)
             {
-                x = PdfModuleList[PdfModuleList.Count - 1].PdfModuleLeft;
-                y = PdfModuleList[PdfModuleList.Count - 1].PdfModuleTop + 100 + 20;
-            }
-            else
-            {
-                PdfModuleList[PdfModuleList.Count - 1].PdfID = PdfList[PdfList.Count - 1].PdfID;
-
-                var container = FindName("designerItemPdf" + PdfList[PdfList.Count - 1].PdfID.ToString()) as ContentControl;
-                if (container != null)
+                LoadLicense();
+                RunWorkerAsync(licenseWorker);
+                if (!App.OfflineActivation)
                 {
-                    if (container.Width > 640)
+                    if (StringEquals(App.LicenseProductID, GetResourceString(72034)))
                     {
-                        PdfList[PdfList.Count - 1].PdfWidth = 640;
-                        container.Width = PdfList[PdfList.Count - 1].PdfWidth;
+                        App.Registered = true;
                     }
-
-                    if (container.Height > 400)
+                    else
                     {
-                        PdfList[PdfList.Count - 1].PdfHeight = 400;
-                        container.Height = PdfList[PdfList.Count - 1].PdfHeight;
+                        App.Registered = false;
                     }
-                }
-
-                x = PdfList[PdfList.Count - 1].PdfLeft;
-                y = PdfList[PdfList.Count - 1].PdfTop + PdfList[PdfList.Count - 1].PdfHeight + 20;
-            }
-
-            DoAddButton(x, y);
-            SetButtonText(ButtonList.Count - 1, "맨 앞");
-            PdfModuleList[PdfModuleList.Count - 1].FirstButtonID = ButtonList[ButtonList.Count - 1].ButtonID;
-
-            x += ButtonList[ButtonList.Count - 1].ButtonWidth + 20;
-            DoAddButton(x, y);
-            SetButtonText(ButtonList.Count - 1, "이전");
-            PdfModuleList[PdfModuleList.Count - 1].PreviousButtonID = ButtonList[ButtonList.Count - 1].ButtonID;
-
-            x += ButtonList[ButtonList.Count - 1].ButtonWidth + 20;
-            DoAddButton(x, y);
-            SetButtonText(ButtonList.Count - 1, "다음");
-            PdfModuleList[PdfModuleList.Count - 1].NextButtonID = ButtonList[ButtonList.Count - 1].ButtonID;
-
-            x += ButtonList[ButtonList.Count - 1].ButtonWidth + 20;
-            DoAddButton(x, y);
-            SetButtonText(ButtonList.Count - 1, "맨 뒤");
-            PdfModuleList[PdfModuleList.Count - 1].LastButtonID = ButtonList[ButtonList.Count - 1].ButtonID;
-
-            x = ButtonList[ButtonList.Count - 4].ButtonLeft;
-            y += ButtonList[ButtonList.Count - 1].ButtonHeight + 20;
-            DoAddButton(x, y);
-            SetButtonText(ButtonList.Count - 1, "위로");
-            PdfModuleList[PdfModuleList.Count - 1].ScrollUpButtonID = ButtonList[ButtonList.Count - 1].ButtonID;
-
-            x += ButtonList[ButtonList.Count - 1].ButtonWidth + 20;
-            DoAddButton(x, y);
-            SetButtonText(ButtonList.Count - 1, "아래");
-            PdfModuleList[PdfModuleList.Count - 1].ScrollDownButtonID = ButtonList[ButtonList.Count - 1].ButtonID;
-
-            x += ButtonList[ButtonList.Count - 1].ButtonWidth + 20;
-            DoAddButton(x, y);
-            SetButtonText(ButtonList.Count - 1, "확대");
-            PdfModuleList[PdfModuleList.Count - 1].ZoomInButtonID = ButtonList[ButtonList.Count - 1].ButtonID;
-
-            x += ButtonList[ButtonList.Count - 1].ButtonWidth + 20;
-            DoAddButton(x, y);
-            SetButtonText(ButtonList.Count - 1, "축소");
-            PdfModuleList[PdfModuleList.Count - 1].ZoomOutButtonID = ButtonList[ButtonList.Count - 1].ButtonID;
-
-            LinkPdfModuleButtons(PdfModuleList[PdfModuleList.Count - 1].PdfModuleID, PdfModuleList[PdfModuleList.Count - 1].PdfModuleName);
-
-            for (int i = ElementList.Count - 1; i >= 0; i--)
-            {
-                if (GetElementType2(ElementList[i]) == ElementTypes.PdfModule)
-                {
-                    cmbElement.SelectedIndex = i;
-                    return;
-                }
-            }
-        }
-        private void RebuildMessageBoardLayout()
-        {
-            double x;
-            double y;
-
-            if (ButtonList.Count > 0)
-            {
-                return;
-            }
-
-            if (MessageBoardList.Count > 0)
-            {
-                return;
-            }
-
-            if (MessageBox.Show("메시지 보드 모듈용 메시지 보드와 버튼을 자동으로 추가할까요?", App.Title, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No)
-            {
-                return;
-            }
-
-            x = MessageBoardModuleList[MessageBoardModuleList.Count - 1].MessageBoardModuleLeft + 200 + 20;
-            y = MessageBoardModuleList[MessageBoardModuleList.Count - 1].MessageBoardModuleTop;
-
-            DoAddMessageBoard(x, y);
-
-            if (MessageBoardList.Count <= 0)
-            {
-                x = MessageBoardModuleList[MessageBoardModuleList.Count - 1].MessageBoardModuleLeft;
-                y = MessageBoardModuleList[MessageBoardModuleList.Count - 1].MessageBoardModuleTop + 100 + 20;
-            }
-            else
-            {
-                MessageBoardModuleList[MessageBoardModuleList.Count - 1].MessageBoardID = MessageBoardList[MessageBoardList.Count - 1].MessageBoardID;
-
-                var container = FindName("designerItemMessageBoard" + MessageBoardList[MessageBoardList.Count - 1].MessageBoardID.ToString()) as ContentControl;
-                if (container != null)
-                {
-                    if (container.Width > 640)
+                    if (GetStringLength(App.ActivationCode) < 16)
                     {
-                        MessageBoardList[MessageBoardList.Count - 1].MessageBoardWidth = 640;
-                        container.Width = MessageBoardList[MessageBoardList.Count - 1].MessageBoardWidth;
+                        App.Registered = false;
                     }
-
-                    if (container.Height > 400)
+                    if (App.Registered)
                     {
-                        MessageBoardList[MessageBoardList.Count - 1].MessageBoardHeight = 400;
-                        container.Height = MessageBoardList[MessageBoardList.Count - 1].MessageBoardHeight;
+                        RunWorkerAsync(folderWorker);
                     }
                 }
-
-                x = MessageBoardList[MessageBoardList.Count - 1].MessageBoardLeft;
-                y = MessageBoardList[MessageBoardList.Count - 1].MessageBoardTop + MessageBoardList[MessageBoardList.Count - 1].MessageBoardHeight + 20;
-            }
-
-            DoAddButton(x, y);
-            SetButtonText(ButtonList.Count - 1, "실행 취소");
-            MessageBoardModuleList[MessageBoardModuleList.Count - 1].UndoButtonID = ButtonList[ButtonList.Count - 1].ButtonID;
-
-            x += ButtonList[ButtonList.Count - 1].ButtonWidth + 20;
-            DoAddButton(x, y);
-            SetButtonText(ButtonList.Count - 1, "다시 실행");
-            MessageBoardModuleList[MessageBoardModuleList.Count - 1].RedoButtonID = ButtonList[ButtonList.Count - 1].ButtonID;
-
-            x += ButtonList[ButtonList.Count - 1].ButtonWidth + 20;
-            DoAddButton(x, y);
-            SetButtonText(ButtonList.Count - 1, "지우기");
-            MessageBoardModuleList[MessageBoardModuleList.Count - 1].ClearButtonID = ButtonList[ButtonList.Count - 1].ButtonID;
-
-            x += ButtonList[ButtonList.Count - 1].ButtonWidth + 20;
-            DoAddButton(x, y);
-            SetButtonText(ButtonList.Count - 1, "저장");
-            MessageBoardModuleList[MessageBoardModuleList.Count - 1].SaveButtonID = ButtonList[ButtonList.Count - 1].ButtonID;
-
-            LinkMessageBoardButtons(MessageBoardModuleList[MessageBoardModuleList.Count - 1].MessageBoardModuleID, MessageBoardModuleList[MessageBoardModuleList.Count - 1].MessageBoardModuleName);
-
-            for (int i = ElementList.Count - 1; i >= 0; i--)
-            {
-                if (GetElementType2(ElementList[i]) == ElementTypes.MessageBoardModule)
+                if (StringEquals(App.LicenseHardwareID, CheckLicenseStatus(true, true, false, false)))
                 {
-                    cmbElement.SelectedIndex = i;
-                    return;
+                    App.Registered = true;
                 }
-            }
-        }
-        private int DeleteGalleryVideoAt(int index)
-        {
-            return DeleteGalleryVideo(new VideoGalleryEntry(), index, selectedIndex);
-        }
-        private void SetButtonText(int index, string text)
-        {
-            string name = "textButton" + ButtonList[index].ButtonID.ToString();
-
-            var textBlock = FindName(name) as TextBlock;
-            if (textBlock == null)
-            {
+                else
+                {
+                    App.Registered = false;
+                    if (App.OfflineActivation)
+                    {
+                        ApplyLicenseFlag(false);
+                    }
+                }
+                SetBarItemVisible(bHelpActivate, !App.Registered);
                 return;
             }
 
-            textBlock.Text = text;
-            ButtonList[index].Text = text;
-        }
-        private void RefreshVideoList(object sender, EventArgs e)
-        {
-            for (int i = 0; i < VideoList.Count; i++)
+            if (GetLicenseType() != License_Type.Hire)
             {
-                if (VideoList[i].VideoPlayer == null)
-                {
-                    continue;
-                }
-
-                VideoList[i].OriginalWidth = VideoList[i].VideoPlayer.NaturalVideoWidth;
-                VideoList[i].OriginalDuration = VideoList[i].VideoPlayer.NaturalDuration;
-                VideoList[i].OriginalHeight = VideoList[i].VideoPlayer.NaturalVideoHeight;
+                SetBarItemVisible(bHelpActivate, false);
+                return;
             }
+
+            LoadHireLicense();
+            int licenseCountA = GetLicenseCountA();
+            int licenseCountB = GetLicenseCountB();
+            if (licenseCountB == 0 || licenseCountB > licenseCountA)
+            {
+                App.ActivationLicense = "";
+                App.LicenseHardwareID = "";
+                string licensePath = (string)GetSpecialFolderPath(Environment.SpecialFolder.ApplicationData);
+                if (StringNotEquals(SubstringFrom(licensePath, GetStringLength(licensePath) - 1), GetResourceString(66696)))
+                {
+                    licensePath = (string)ConcatStrings(licensePath, GetResourceString(66696));
+                }
+                licensePath = (string)ConcatStrings(licensePath, GetResourceString(68194));
+                FileInfo licenseFile = new FileInfo(licensePath);
+                if (FileInfoExists(licenseFile))
+                {
+                    try
+                    {
+                        DeleteFileInfo(licenseFile);
+                    }
+                    catch { }
+                }
+            }
+
+            if (GetStringLength(App.ActivationLicense) <= 30)
+            {
+                SetBarItemVisible(bHelpActivate, true);
+                return;
+            }
+            if (StringEquals(SubstringRange(App.ActivationLicense, 27, 1), GetResourceString(194))
+                && StringEquals(App.LicenseHardwareID, CheckLicenseStatus(true, true, false, false))
+                && licenseCountA >= licenseCountB)
+            {
+                SetBarItemVisible(bHelpActivate, false);
+                return;
+            }
+            SetBarItemVisible(bHelpActivate, true);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void InitializeWorkers()
+        {
+            pageWorker = new System.ComponentModel.BackgroundWorker();
+            AddWorkerDoWork(pageWorker, new System.ComponentModel.DoWorkEventHandler(FetchWebContent));
+            AddWorkerCompleted(pageWorker, new System.ComponentModel.RunWorkerCompletedEventHandler(HandleVersionCheckCompleted));
+            folderWorker = new System.ComponentModel.BackgroundWorker();
+            AddWorkerDoWork(folderWorker, new System.ComponentModel.DoWorkEventHandler(RequestLicenseActivation));
+            AddWorkerCompleted(folderWorker, new System.ComponentModel.RunWorkerCompletedEventHandler(HandleLicenseCheckCompleted));
+            licenseWorker = new System.ComponentModel.BackgroundWorker();
+            AddWorkerDoWork(licenseWorker, new System.ComponentModel.DoWorkEventHandler(ResetDataLists));
+            AddWorkerCompleted(licenseWorker, new System.ComponentModel.RunWorkerCompletedEventHandler(SubscribeToolbarEvents));
         }
     }
 }
