@@ -67,7 +67,7 @@ namespace meltaRo
             int pageId = GetMaxPageId(page) + 1;
             SetPageIsNew(page, true);
             SetPageId(page, pageId);
-            SetPageName2(page, pageName);
+            SetPageRecordName(page, pageName);
             pageOrder = GetMaxFolderPageOrder() + 1;
             SetPageOrder(page, pageOrder);
             SetPageBackMode(page, 0);

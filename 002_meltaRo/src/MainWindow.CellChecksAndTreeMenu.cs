@@ -63,7 +63,7 @@ namespace meltaRo
             string ss = (string)GetRowInfoPath(GetCellChangingRow(e));
             try
             {
-                ElementTypes mType = GetElementType2(ElementList[GetLookUpSelectedIndex(cmbElement)]);
+                ElementTypes mType = GetElementDataType(ElementList[GetLookUpSelectedIndex(cmbElement)]);
                 if (mType == ElementTypes.Folder)
                 {
                     if (StringEquals(ss, "FolderName"))
@@ -457,7 +457,7 @@ namespace meltaRo
 
             for (i = 0; i < GetElementCount(ElementList); i++)
             {
-                if (GetElementType2(ElementList[i]) == ElementTypes.Page)
+                if (GetElementDataType(ElementList[i]) == ElementTypes.Page)
                 {
                     SetLookUpSelectedIndex(cmbElement, i);
                     break;

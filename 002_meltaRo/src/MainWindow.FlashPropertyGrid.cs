@@ -22,7 +22,7 @@ namespace meltaRo
     /// </summary>
     public partial class MainWindow
     {
-        private void PopulatePropertyGrid2(int flashId)
+        private void BuildFlashPropertyGrid(int flashId)
         {
             PropertyDefinition definition;
             TextEditSettings textSettings;
@@ -65,7 +65,7 @@ namespace meltaRo
                 SetPropertyPath(definition, GetString(116078));
                 SetPropertyHeader(definition, GetString(116110));
                 comboSettings = new ComboBoxEditSettings();
-                SetLookUpItemsSource2(comboSettings, FindElementResource(this, GetString(116122)));
+                SetLookUpSettingsItemsSource(comboSettings, FindElementResource(this, GetString(116122)));
                 comboSettings.IsTextEditable = false;
                 SetPropertyEditSettings(definition, comboSettings);
                 SetPropertyDescription(definition, GetString(121154));

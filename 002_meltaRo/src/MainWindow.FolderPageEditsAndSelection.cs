@@ -84,13 +84,13 @@ namespace meltaRo
 				strPageText = string.Concat(GetPageNameByNumber(GetPageId(currentPage)), GetString(113628));
 				for (i = 0; i < ElementList.Count; i++)
 				{
-					if (GetElementType2(ElementList[i]) == ElementTypes.Page && GetElementId2(ElementList[i]) == GetPageId(currentPage))
+					if (GetElementDataType(ElementList[i]) == ElementTypes.Page && GetElementDataId(ElementList[i]) == GetPageId(currentPage))
 					{
 						SetElementItemText(ElementList[i], strPageText);
 						break;
 					}
 				}
-				if (GetElementType2(ElementList[cmbElement.SelectedIndex]) == ElementTypes.Page)
+				if (GetElementDataType(ElementList[cmbElement.SelectedIndex]) == ElementTypes.Page)
 				{
 					SetElementItemText(ElementList[cmbElement.SelectedIndex], strPageText);
 					RefreshLookUpData(cmbElement);
@@ -101,17 +101,17 @@ namespace meltaRo
 			
 			if (GetFolderPageID(dataRow) == GetFolderId(currentFolder) && GetFolderPageType(dataRow) == FolderPageTypes.Folder)
 			{
-				SetFolderName2(currentFolder, strName);
-				strFolderText = string.Concat(GetFolderName2(currentFolder), GetString(113656));
+				SetFolderDataName(currentFolder, strName);
+				strFolderText = string.Concat(GetFolderDataName(currentFolder), GetString(113656));
 				for (i = 0; i < ElementList.Count; i++)
 				{
-					if (GetElementType2(ElementList[i]) == ElementTypes.Folder && GetElementId2(ElementList[i]) == GetFolderId(currentFolder))
+					if (GetElementDataType(ElementList[i]) == ElementTypes.Folder && GetElementDataId(ElementList[i]) == GetFolderId(currentFolder))
 					{
 						SetElementItemText(ElementList[i], strFolderText);
 						break;
 					}
 				}
-				if (GetElementType2(ElementList[cmbElement.SelectedIndex]) == ElementTypes.Folder)
+				if (GetElementDataType(ElementList[cmbElement.SelectedIndex]) == ElementTypes.Folder)
 				{
 					SetElementItemText(ElementList[cmbElement.SelectedIndex], strFolderText);
 					RefreshLookUpData(cmbElement);
@@ -135,13 +135,13 @@ namespace meltaRo
 		
 		public void DoSetPassword(string strPassword)
 		{
-			SetProjectPassword2(currentProject, strPassword);
+			SetProjectDataPassword(currentProject, strPassword);
 			mblnProjectDataChanged = true;
 		}
 		
 		public void DoEnterPassword(string strPassword)
 		{
-			SetProjectPassword(currentProject, strPassword);
+			SetProjectPasswordEntered(currentProject, strPassword);
 		}
 		
 		private void treePage_SelectedItemChanged(object sender, SelectedItemChangedEventArgs e)
@@ -187,8 +187,8 @@ namespace meltaRo
 			if (GetFolderPageType(dataRow) == FolderPageTypes.Folder)
 			{
 				SetFolderId(currentFolder, GetFolderPageID(dataRow));
-				SetFolderName2(currentFolder, GetFolderPageName(dataRow));
-				strMsg = string.Concat(GetFolderName2(currentFolder), GetString(113656));
+				SetFolderDataName(currentFolder, GetFolderPageName(dataRow));
+				strMsg = string.Concat(GetFolderDataName(currentFolder), GetString(113656));
 				dataElement = new ElementData();
 				SetElementDataType(dataElement, ElementTypes.Folder);
 				SetElementZOrder(dataElement, 0);

@@ -143,7 +143,7 @@ namespace meltaRo
             ((GifPage)item).BorderShadowOpacity = value;
         }
 
-        internal static void SetGifBorderShadowColor2(object item, object value)
+        internal static void SetGifBorderShadowColor(object item, object value)
         {
             ((GifPage)item).BorderShadowColor = (string)value;
         }
@@ -203,12 +203,12 @@ namespace meltaRo
             ((PageSettingsStore)item).IsNew = value;
         }
 
-        internal static void SetMessageBoardId2(object item, int value)
+        internal static void SetMessageBoardRecordId(object item, int value)
         {
             ((PageSettingsStore)item).MessageBoardID = value;
         }
 
-        internal static void SetMessageBoardPageId2(object item, int value)
+        internal static void SetMessageBoardRecordPageId(object item, int value)
         {
             ((PageSettingsStore)item).PageID = value;
         }

@@ -19,7 +19,7 @@ namespace meltaRo
     /// </summary>
     public partial class MainWindow : Window
     {
-        private void BuildPropertyGrid3(int gifId)
+        private void BuildGifPropertyGrid(int gifId)
         {
             PropertyDefinition ProbDefin;
             TextEditSettings textEditSettings;

@@ -19,7 +19,7 @@ namespace meltaRo
 		/// <summary>
 		/// Fills the folder and page tree with the project, its folders and its pages, sorted by order
 		/// </summary>
-		private void RebuildFolderPages2()
+		private void LoadFolderPageTree()
 		{
 			var project = new FolderPageData();
 			SetFolderPageID(project, 0);

@@ -156,8 +156,8 @@ namespace meltaRo
         private void SelectMatchingElement(ElementTypes et, int intElementID)
         {
             for (int i = 0; i < ElementList.Count; i++)
-                if (GetElementType2(ElementList[i]) == et &&
-                    GetElementId2(ElementList[i]) == intElementID)
+                if (GetElementDataType(ElementList[i]) == et &&
+                    GetElementDataId(ElementList[i]) == intElementID)
                 {
                     this.cmbElement.SelectedIndex = i;
                     break;

@@ -75,7 +75,7 @@ namespace meltaRo
       SetPropertyPath(definition, DecryptString(116078));
       SetPropertyHeader(definition, DecryptString(116110));
       comboSettings = new ComboBoxEditSettings();
-      SetLookUpItemsSource2(comboSettings, FindElementResource(this, DecryptString(116122)));
+      SetLookUpSettingsItemsSource(comboSettings, FindElementResource(this, DecryptString(116122)));
       comboSettings.IsTextEditable = false;
       SetPropertyEditSettings(definition, comboSettings);
       SetPropertyDescription(definition, DecryptString(122592));
@@ -351,7 +351,7 @@ namespace meltaRo
       SetPropertyPath(definition, DecryptString(34670));
       SetPropertyHeader(definition, DecryptString(123672));
       comboSettings = new ComboBoxEditSettings();
-      SetLookUpItemsSource2(comboSettings, FindElementResource(this, DecryptString(123688)));
+      SetLookUpSettingsItemsSource(comboSettings, FindElementResource(this, DecryptString(123688)));
       comboSettings.IsTextEditable = false;
       SetElementBinding(definition, PropertyDefinitionBase.IsReadOnlyProperty, binding);
       SetPropertyEditSettings(definition, comboSettings);

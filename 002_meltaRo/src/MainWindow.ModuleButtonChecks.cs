@@ -15,9 +15,9 @@ namespace meltaRo
                 var editor = new ElementEditor();
                 SetElementIsNew(editor, true);
                 SetElementPageId(editor, pageId);
-                SetElementType2(editor, GetElementType2(ElementList[i]));
-                SetElementId(editor, GetElementId2(ElementList[i]));
-                SetElementZOrder2(editor, GetElementZOrder(ElementList[i]));
+                SetElementRecordType(editor, GetElementDataType(ElementList[i]));
+                SetElementId(editor, GetElementDataId(ElementList[i]));
+                SetElementRecordZOrder(editor, GetElementZOrder(ElementList[i]));
                 SaveElement(editor);
             }
         }

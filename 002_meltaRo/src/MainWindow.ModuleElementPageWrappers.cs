@@ -227,12 +227,12 @@ namespace meltaRo
             ((ElementEditing.ElementEditor)e).PageID = o;
         }
 
-        internal static void SetElementType2(object e, ElementTypes o)
+        internal static void SetElementRecordType(object e, ElementTypes o)
         {
             ((ElementEditing.ElementEditor)e).ElementType = o;
         }
 
-        internal static int GetElementId2(object e)
+        internal static int GetElementDataId(object e)
         {
             return ((ElementData)e).ElementID;
         }
@@ -247,7 +247,7 @@ namespace meltaRo
             return ((ElementData)e).ElementZOrder;
         }
 
-        internal static void SetElementZOrder2(object e, int o)
+        internal static void SetElementRecordZOrder(object e, int o)
         {
             ((ElementEditing.ElementEditor)e).ElementZOrder = o;
         }
@@ -302,7 +302,7 @@ namespace meltaRo
             return ((System.Data.Common.DbDataReader)e).HasRows;
         }
 
-        internal static void CloseReader2(object e)
+        internal static void CloseDataReader(object e)
         {
             ((System.Data.Common.DbDataReader)e).Close();
         }
@@ -342,17 +342,17 @@ namespace meltaRo
             return ((FolderData)e).FolderID;
         }
 
-        internal static void SetFolderName2(object e, object o)
+        internal static void SetFolderDataName(object e, object o)
         {
             ((FolderData)e).FolderName = (string)o;
         }
 
-        internal static object GetFolderName2(object e)
+        internal static object GetFolderDataName(object e)
         {
             return ((FolderData)e).FolderName;
         }
 
-        internal static void SetProjectPassword(object e, object o)
+        internal static void SetProjectPasswordEntered(object e, object o)
         {
             ((ProjectData)e).PasswordEntered = (string)o;
         }
@@ -422,7 +422,7 @@ namespace meltaRo
             ((DevExpress.Xpf.Editors.TextEditBase)e).Clear();
         }
 
-        internal static void SetPageId2(object e, int value)
+        internal static void SetPageDataId(object e, int value)
         {
             ((PageData)e).PageID = value;
         }
@@ -437,7 +437,7 @@ namespace meltaRo
             ((PageData)e).BackMode = value;
         }
 
-        internal static object GetPageBackColor2(object e)
+        internal static object GetPageRecordBackColor(object e)
         {
             return ((FolderCounting.PageRecord)e).BackColor;
         }
@@ -467,22 +467,22 @@ namespace meltaRo
             ((PageData)e).GradientColor2 = value;
         }
 
-        internal static object GetPagePictureFileName2(object e)
+        internal static object GetPageRecordPictureFileName(object e)
         {
             return ((FolderCounting.PageRecord)e).PictureFileName;
         }
 
-        internal static void SetPagePictureFileName2(object e, object o)
+        internal static void SetPageDataPictureFileName(object e, object o)
         {
             ((PageData)e).PictureFileName = (string)o;
         }
 
-        internal static Color GetPageColorGradient1(object e)
+        internal static Color GetPageDataGradientColor1(object e)
         {
             return ((PageData)e).GradientColor1;
         }
 
-        internal static Color GetPageColorGradient2(object e)
+        internal static Color GetPageDataGradientColor2(object e)
         {
             return ((PageData)e).GradientColor2;
         }

@@ -135,7 +135,7 @@ namespace meltaRo
                 PageRecord firstPage = new PageRecord();
                 SetPageIsNew(firstPage, true);
                 SetPageId(firstPage, 1);
-                SetPageName2(firstPage, Strings._84508);
+                SetPageRecordName(firstPage, Strings._84508);
                 SetPageOrder(firstPage, 1);
                 SetPageBackMode(firstPage, 0);
                 SetPageBackColor(firstPage, Colors.White.ToString());
@@ -151,7 +151,7 @@ namespace meltaRo
                     PageRecord page = new PageRecord();
                     SetPageIsNew(page, true);
                     SetPageId(page, i + 1);
-                    SetPageName2(page, Strings._84516 + i.ToString());
+                    SetPageRecordName(page, Strings._84516 + i.ToString());
                     SetPageOrder(page, i + 1);
                     SetPageBackMode(page, 0);
                     SetPageBackColor(page, Colors.White.ToString());
@@ -258,7 +258,7 @@ namespace meltaRo
             }
 
             SetProjectVersion(currentProject, GetKioskVersion(settings));
-            SetProjectPassword2(currentProject, GetKioskPassword(settings));
+            SetProjectDataPassword(currentProject, GetKioskPassword(settings));
             SetProjectHomePageId(currentProject, GetKioskHomePageId(settings));
             SetProjectFullScreen(currentProject, GetKioskFullScreen(settings));
             SetProjectWindowWidth(currentProject, GetKioskWindowWidth(settings));

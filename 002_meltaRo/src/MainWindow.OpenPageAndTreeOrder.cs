@@ -25,24 +25,24 @@ namespace meltaRo
             OpenPageById(pageRecord, pageNumber);
             if (PageHasContent(pageRecord))
             {
-                SetPageId2(this.currentPage, GetPageID(pageRecord));
+                SetPageDataId(this.currentPage, GetPageID(pageRecord));
                 SetPageName(this.currentPage, this.GetPageNameByNumber(GetPageID(pageRecord)));
                 SetPageBackMode(this.currentPage, (ElementBackModes)GetPageBackMode(pageRecord));
-                SetPageBackColor(this.currentPage, (Color)ConvertColorFromString(GetPageBackColor2(pageRecord)));
+                SetPageBackColor(this.currentPage, (Color)ConvertColorFromString(GetPageRecordBackColor(pageRecord)));
                 SetPageGradientColor1(this.currentPage, (Color)ConvertColorFromString(GetPageRecordGradientColor1(pageRecord)));
                 SetPageGradientColor2(this.currentPage, (Color)ConvertColorFromString(GetPageGradientColor2(pageRecord)));
-                SetPagePictureFileName2(this.currentPage, GetPagePictureFileName2(pageRecord));
-                if (GetPageBackMode2(this.currentPage) == ElementBackModes.Color)
+                SetPageDataPictureFileName(this.currentPage, GetPageRecordPictureFileName(pageRecord));
+                if (GetPageDataBackMode(this.currentPage) == ElementBackModes.Color)
                 {
                     this.cvPage.Background = new SolidColorBrush(GetPageBackColor(this.currentPage));
                 }
-                if (GetPageBackMode2(this.currentPage) == ElementBackModes.GradientColor)
+                if (GetPageDataBackMode(this.currentPage) == ElementBackModes.GradientColor)
                 {
-                    this.cvPage.Background = new LinearGradientBrush(GetPageColorGradient1(this.currentPage), GetPageColorGradient2(this.currentPage), 30.0);
+                    this.cvPage.Background = new LinearGradientBrush(GetPageDataGradientColor1(this.currentPage), GetPageDataGradientColor2(this.currentPage), 30.0);
                 }
-                if (GetPageBackMode2(this.currentPage) == ElementBackModes.Picture)
+                if (GetPageDataBackMode(this.currentPage) == ElementBackModes.Picture)
                 {
-                    string path = (string)ConcatThreeStrings(App.ResourceFolder, LookupString(68832), GetPagePictureFileName2(pageRecord));
+                    string path = (string)ConcatThreeStrings(App.ResourceFolder, LookupString(68832), GetPageRecordPictureFileName(pageRecord));
                     if (FileExists(path))
                     {
                         BitmapImage bitmapImage = new BitmapImage();
@@ -191,7 +191,7 @@ namespace meltaRo
             }
         }
 
-        private void RebuildFolderPages()
+        private void AddNewFolder()
         {
             bool found = false;
             string folderName = LookupString(113824);

@@ -26,7 +26,7 @@ namespace meltaRo
     /// </summary>
     public partial class MainWindow : Window
     {
-        private void BuildElementProperties2(int index)
+        private void BuildPagePropertyGrid(int index)
         {
             PropertyDefinition itemDefinition;
             TextEditSettings textEditSettings;

@@ -108,7 +108,7 @@ namespace meltaRo
 
             for (int i = ElementList.Count - 1; i >= 0; i--)
             {
-                if (GetElementType2(ElementList[i]) == ElementTypes.PdfModule)
+                if (GetElementDataType(ElementList[i]) == ElementTypes.PdfModule)
                 {
                     cmbElement.SelectedIndex = i;
                     return;
@@ -192,7 +192,7 @@ namespace meltaRo
 
             for (int i = ElementList.Count - 1; i >= 0; i--)
             {
-                if (GetElementType2(ElementList[i]) == ElementTypes.MessageBoardModule)
+                if (GetElementDataType(ElementList[i]) == ElementTypes.MessageBoardModule)
                 {
                     cmbElement.SelectedIndex = i;
                     return;

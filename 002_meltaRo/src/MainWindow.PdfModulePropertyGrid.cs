@@ -1,7 +1,7 @@
 namespace meltaRo {
     public partial class MainWindow : System.Windows.Window, System.Windows.Markup.IComponentConnector {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void BuildPropertyDefinitions2(int moduleId) {
+        private void BuildPdfModulePropertyGrid(int moduleId) {
             DevExpress.Xpf.PropertyGrid.PropertyDefinition definition = default(DevExpress.Xpf.PropertyGrid.PropertyDefinition);
             DevExpress.Xpf.Editors.Settings.TextEditSettings textSettings = default(DevExpress.Xpf.Editors.Settings.TextEditSettings);
             DevExpress.Xpf.Editors.Settings.ComboBoxEditSettings comboSettings = default(DevExpress.Xpf.Editors.Settings.ComboBoxEditSettings);

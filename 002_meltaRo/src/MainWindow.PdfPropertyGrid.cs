@@ -22,7 +22,7 @@ namespace meltaRo
 {
     public partial class MainWindow : Window
     {
-        private void BuildPropertyDefinitions3(int index)
+        private void BuildPdfPropertyGrid(int index)
         {
             PropertyDefinition definition;
             TextEditSettings textSettings;
@@ -63,7 +63,7 @@ namespace meltaRo
             SetPropertyPath(definition, LoadString(120284));
             SetPropertyHeader(definition, LoadString(120322));
             comboSettings = new ComboBoxEditSettings();
-            SetLookUpItemsSource2(comboSettings, FindElementResource(this, LoadString(120334)));
+            SetLookUpSettingsItemsSource(comboSettings, FindElementResource(this, LoadString(120334)));
             comboSettings.IsTextEditable = false;
             SetPropertyEditSettings(definition, comboSettings);
             SetPropertyDescription(definition, LoadString(120366));
@@ -101,7 +101,7 @@ namespace meltaRo
             SetPropertyPath(definition, LoadString(116078));
             SetPropertyHeader(definition, LoadString(116110));
             comboSettings = new ComboBoxEditSettings();
-            SetLookUpItemsSource2(comboSettings, FindElementResource(this, LoadString(116122)));
+            SetLookUpSettingsItemsSource(comboSettings, FindElementResource(this, LoadString(116122)));
             comboSettings.IsTextEditable = false;
             SetPropertyEditSettings(definition, comboSettings);
             SetPropertyDescription(definition, LoadString(120564));

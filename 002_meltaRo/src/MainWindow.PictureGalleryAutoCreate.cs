@@ -210,7 +210,7 @@ namespace meltaRo
 
             for (int k = ElementList.Count - 1; k >= 0; k--)
             {
-                if (GetElementType2(ElementList[k]) == ElementTypes.PictureGalleryModule)
+                if (GetElementDataType(ElementList[k]) == ElementTypes.PictureGalleryModule)
                 {
                     SetLookUpSelectedIndex(cmbElement, k);
                     return;

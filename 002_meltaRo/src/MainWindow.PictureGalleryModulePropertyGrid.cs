@@ -9,7 +9,7 @@ namespace meltaRo
 	/// </summary>
 	public partial class MainWindow : System.Windows.Window
 	{
-		private void PopulatePropertyGrid4(int moduleNumber)
+		private void BuildPictureGalleryModulePropertyGrid(int moduleNumber)
 		{
 			PropertyDefinition definition;
 			TextEditSettings textSettings;
@@ -48,7 +48,7 @@ namespace meltaRo
 			SetPropertyPath(definition, GetString(31384));
 			SetPropertyHeader(definition, GetString(75494));
 			comboSettings = new ComboBoxEditSettings();
-			SetLookUpItemsSource2(comboSettings, PictureList);
+			SetLookUpSettingsItemsSource(comboSettings, PictureList);
 			SetLookUpDisplayMember(comboSettings, GetString(44662));
 			SetLookUpValueMember(comboSettings, GetString(31384));
 			comboSettings.IsTextEditable = false;
@@ -61,7 +61,7 @@ namespace meltaRo
 			SetPropertyPath(definition, GetString(27642));
 			SetPropertyHeader(definition, GetString(88160));
 			comboSettings = new ComboBoxEditSettings();
-			SetLookUpItemsSource2(comboSettings, ButtonList);
+			SetLookUpSettingsItemsSource(comboSettings, ButtonList);
 			SetLookUpDisplayMember(comboSettings, GetString(1036));
 			SetLookUpValueMember(comboSettings, GetString(1016));
 			comboSettings.IsTextEditable = false;
@@ -78,7 +78,7 @@ namespace meltaRo
 			SetPropertyPath(definition, GetString(27700));
 			SetPropertyHeader(definition, GetString(88174));
 			comboSettings = new ComboBoxEditSettings();
-			SetLookUpItemsSource2(comboSettings, ButtonList);
+			SetLookUpSettingsItemsSource(comboSettings, ButtonList);
 			SetLookUpDisplayMember(comboSettings, GetString(1036));
 			SetLookUpValueMember(comboSettings, GetString(1016));
 			comboSettings.IsTextEditable = false;
@@ -95,7 +95,7 @@ namespace meltaRo
 			SetPropertyPath(definition, GetString(27672));
 			SetPropertyHeader(definition, GetString(88188));
 			comboSettings = new ComboBoxEditSettings();
-			SetLookUpItemsSource2(comboSettings, ButtonList);
+			SetLookUpSettingsItemsSource(comboSettings, ButtonList);
 			SetLookUpDisplayMember(comboSettings, GetString(1036));
 			SetLookUpValueMember(comboSettings, GetString(1016));
 			comboSettings.IsTextEditable = false;
@@ -112,7 +112,7 @@ namespace meltaRo
 			SetPropertyPath(definition, GetString(27736));
 			SetPropertyHeader(definition, GetString(88202));
 			comboSettings = new ComboBoxEditSettings();
-			SetLookUpItemsSource2(comboSettings, ButtonList);
+			SetLookUpSettingsItemsSource(comboSettings, ButtonList);
 			SetLookUpDisplayMember(comboSettings, GetString(1036));
 			SetLookUpValueMember(comboSettings, GetString(1016));
 			comboSettings.IsTextEditable = false;

@@ -11,7 +11,7 @@ namespace meltaRo
     /// </summary>
     public partial class MainWindow : Window
     {
-        private void BuildPropertyGrid2(int pictureId)
+        private void BuildPicturePropertyGrid(int pictureId)
         {
             SetSelectedObject(PropertyElement, null);
 

@@ -63,7 +63,7 @@ namespace meltaRo
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetPictureBorderShadowColor2(object element, object value)
+        internal static void SetPictureBorderShadowColor(object element, object value)
         {
             ((PictureRecord)element).BorderShadowColor = (string)value;
         }

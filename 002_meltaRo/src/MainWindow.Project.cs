@@ -37,7 +37,7 @@ namespace meltaRo
                 SetGifBorderShadowDepth(gifData, GifList[gifIdx].BorderShadowDepth);
                 SetGifBorderShadowDirection(gifData, GifList[gifIdx].BorderShadowDirection);
                 SetGifBorderShadowOpacity(gifData, GifList[gifIdx].BorderShadowOpacity);
-                SetGifBorderShadowColor2(gifData, GifList[gifIdx].BorderShadowColor.ToString());
+                SetGifBorderShadowColor(gifData, GifList[gifIdx].BorderShadowColor.ToString());
                 SetGifBorderPadding(gifData, GifList[gifIdx].BorderPadding);
                 SetGifLeft(gifData, GifList[gifIdx].GifLeft);
                 SetGifTop(gifData, GifList[gifIdx].GifTop);
@@ -57,8 +57,8 @@ namespace meltaRo
                 MessageBoardData board = MessageBoardList[boardIdx];
                 MessageBoardExport.PageSettingsStore boardData = new MessageBoardExport.PageSettingsStore();
                 SetMessageBoardIsNew(boardData, true);
-                SetMessageBoardId2(boardData, board.MessageBoardID);
-                SetMessageBoardPageId2(boardData, pageid);
+                SetMessageBoardRecordId(boardData, board.MessageBoardID);
+                SetMessageBoardRecordPageId(boardData, pageid);
                 SetMessageBoardName(boardData, board.MessageBoardName);
                 SetMessageBoardOutputFolder(boardData, GetMessageBoardOutputFolder(board));
                 SetMessageBoardBackMode(boardData, (int)board.BackMode);

@@ -209,7 +209,7 @@ namespace meltaRo
             return ((PageData) e).PageName;
         }
 
-        internal static ElementBackModes GetPageBackMode2(object e)
+        internal static ElementBackModes GetPageDataBackMode(object e)
         {
             return ((PageData) e).BackMode;
         }
@@ -509,7 +509,7 @@ namespace meltaRo
             ((PictureBuilding.PictureRecord) e).PictureName = (string)o;
         }
 
-        internal static void SetPictureItemFileName2(object e, object o)
+        internal static void SetPictureRecordFileName(object e, object o)
         {
             ((PictureBuilding.PictureRecord) e).PictureFileName = (string)o;
         }

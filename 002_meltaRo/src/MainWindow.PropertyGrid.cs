@@ -100,7 +100,7 @@ namespace meltaRo
             return e;
         }
 
-        internal static void SetLookUpItemsSource2(object e, object o)
+        internal static void SetLookUpSettingsItemsSource(object e, object o)
         {
             ((ComboBoxEditSettings)e).ItemsSource = o;
         }

@@ -19,7 +19,7 @@ namespace meltaRo
                 SetPictureItemId(picData, GetPictureId(PictureList[pitureIdx]));
                 SetPictureItemPageId(picData, pageid);
                 SetPictureItemName(picData, GetPictureName(PictureList[pitureIdx]));
-                SetPictureItemFileName2(picData, GetPictureFileName(PictureList[pitureIdx]));
+                SetPictureRecordFileName(picData, GetPictureFileName(PictureList[pitureIdx]));
                 SetPictureItemBorderColor(picData, GetPictureBorderColorString(PictureList[pitureIdx]));
                 SetPictureBorderThickness(picData, GetPictureBorderThickness(PictureList[pitureIdx]));
                 SetPictureCornerRadius(picData, GetPictureCornerRadius(PictureList[pitureIdx]));
@@ -28,7 +28,7 @@ namespace meltaRo
                 SetPictureBorderShadowDepth(picData, GetPictureBorderShadowDepth(PictureList[pitureIdx]));
                 SetPictureBorderShadowDirection(picData, GetPictureBorderShadowDirection(PictureList[pitureIdx]));
                 SetPictureBorderShadowOpacity(picData, GetPictureBorderShadowOpacity(PictureList[pitureIdx]));
-                SetPictureBorderShadowColor2(picData, GetPictureBorderShadowColor(PictureList[pitureIdx]).ToString());
+                SetPictureBorderShadowColor(picData, GetPictureBorderShadowColor(PictureList[pitureIdx]).ToString());
                 SetPictureLeft(picData, (int)GetPictureLeft(PictureList[pitureIdx]));
                 SetPictureTop(picData, (int)GetPictureTop(PictureList[pitureIdx]));
                 SetPictureWidth(picData, (int)GetPictureWidth(PictureList[pitureIdx]));

@@ -157,7 +157,7 @@ namespace meltaRo
 
                 if (PageHasContent(page)) {
                     SetPageIsNew(page, false);
-                    SetPageName2(page, GetFolderPageName(FolderPageList[i]));
+                    SetPageRecordName(page, GetFolderPageName(FolderPageList[i]));
                     SetPageOrder(page, i + 1);
                     SetPageFolderId(page, folderId);
                     SavePageRecord(page);
@@ -186,11 +186,11 @@ namespace meltaRo
                         name = name.Substring(0, 128);
                     }
 
-                    SetPageName2(page, name);
+                    SetPageRecordName(page, name);
                     SetFolderPageName(FolderPageList[FolderPageList.Count - 1], name);
                 }
 
-                SetPageBackMode(page, (int) GetPageBackMode2(this.currentPage));
+                SetPageBackMode(page, (int) GetPageDataBackMode(this.currentPage));
                 SetPageBackColor(page, GetPageBackColor(this.currentPage).ToString());
                 SetPageGradientColor1(page, GetPageGradientColor1(this.currentPage));
                 SetPageGradientColor2(page, GetPageGradientColorString2(this.currentPage));

@@ -365,7 +365,7 @@ namespace meltaRo
             ((PageRecord)page).PageID = value;
         }
 
-        internal static void SetPageName2(object page, object name)
+        internal static void SetPageRecordName(object page, object name)
         {
             ((PageRecord)page).PageName = (string)name;
         }
@@ -495,7 +495,7 @@ namespace meltaRo
             return ((SettingsStore)kiosk).Password;
         }
 
-        internal static void SetProjectPassword2(object project, object password)
+        internal static void SetProjectDataPassword(object project, object password)
         {
             ((ProjectData)project).Password = (string)password;
         }

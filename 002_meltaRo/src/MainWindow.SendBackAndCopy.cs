@@ -90,8 +90,8 @@ namespace meltaRo
             int rIndex = GetLookUpSelectedIndex(cmbElement);
 
             SetElementKey(elementClipboard, GetPageId(currentPage));
-            SetElementType(elementClipboard, GetElementType2(ElementList[rIndex]));
-            SetElementID(elementClipboard, GetElementId2(ElementList[rIndex]));
+            SetElementType(elementClipboard, GetElementDataType(ElementList[rIndex]));
+            SetElementID(elementClipboard, GetElementDataId(ElementList[rIndex]));
             SetClipboardHasData(oMyDataBinding, true);
         }
     }

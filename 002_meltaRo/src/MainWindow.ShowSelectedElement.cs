@@ -14,7 +14,7 @@ namespace meltaRo
 
             if (ElementList[index].ElementType == ElementTypes.Page)
             {
-                BuildElementProperties2(ElementList[index].ElementID);
+                BuildPagePropertyGrid(ElementList[index].ElementID);
                 SetPageSelected(oMyDataBinding, true);
             }
             else
@@ -43,21 +43,21 @@ namespace meltaRo
                     var frame = FindName(strDesignItem);
                     if (frame is ContentControl)
                         SetItemSelected(frame as DesignerItem, true);
-                    BuildPropertyDefinitions3(ElementList[index].ElementID);
+                    BuildPdfPropertyGrid(ElementList[index].ElementID);
                     break;
                 case ElementTypes.Picture:
                     strDesignItem = "designerItemPicture" + ElementList[index].ElementID;
                     var framePicture = FindName(strDesignItem);
                     if (framePicture is ContentControl)
                         SetItemSelected(framePicture as DesignerItem, true);
-                    BuildPropertyGrid2(ElementList[index].ElementID);
+                    BuildPicturePropertyGrid(ElementList[index].ElementID);
                     break;
                 case ElementTypes.Gif:
                     strDesignItem = "designerItemGif" + ElementList[index].ElementID;
                     var frameGif = FindName(strDesignItem);
                     if (frameGif is ContentControl)
                         SetItemSelected(frameGif as DesignerItem, true);
-                    BuildPropertyGrid3(ElementList[index].ElementID);
+                    BuildGifPropertyGrid(ElementList[index].ElementID);
                     break;
                 case ElementTypes.WebModule:
                     strDesignItem = "designerItemWebModule" + ElementList[index].ElementID;
@@ -71,14 +71,14 @@ namespace meltaRo
                     var frameVideoGalleryModule = FindName(strDesignItem);
                     if (frameVideoGalleryModule is ContentControl)
                         SetItemSelected(frameVideoGalleryModule as DesignerItem, true);
-                    PopulatePropertyGrid3(ElementList[index].ElementID);
+                    BuildVideoGalleryModulePropertyGrid(ElementList[index].ElementID);
                     break;
                 case ElementTypes.PictureGalleryModule:
                     strDesignItem = "designerItemPictureGalleryModule" + ElementList[index].ElementID;
                     var framePictureGalleryModule = FindName(strDesignItem);
                     if (framePictureGalleryModule is ContentControl)
                         SetItemSelected(framePictureGalleryModule as DesignerItem, true);
-                    PopulatePropertyGrid4(ElementList[index].ElementID);
+                    BuildPictureGalleryModulePropertyGrid(ElementList[index].ElementID);
                     break;
                 case ElementTypes.MessageBoardModule:
                     strDesignItem = "designerItemMessageBoardModule" + ElementList[index].ElementID;
@@ -106,14 +106,14 @@ namespace meltaRo
                     var frameFlash = FindName(strDesignItem);
                     if (frameFlash is ContentControl)
                         SetItemSelected(frameFlash as DesignerItem, true);
-                    PopulatePropertyGrid2(ElementList[index].ElementID);
+                    BuildFlashPropertyGrid(ElementList[index].ElementID);
                     break;
                 case ElementTypes.PdfModule:
                     strDesignItem = "designerItemPdfModule" + ElementList[index].ElementID;
                     var framePdfModule = FindName(strDesignItem);
                     if (framePdfModule is ContentControl)
                         SetItemSelected(framePdfModule as DesignerItem, true);
-                    BuildPropertyDefinitions2(ElementList[index].ElementID);
+                    BuildPdfModulePropertyGrid(ElementList[index].ElementID);
                     break;
                 case ElementTypes.Web:
                     strDesignItem = "designerItemWeb" + ElementList[index].ElementID;

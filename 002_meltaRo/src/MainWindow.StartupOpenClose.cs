@@ -153,7 +153,7 @@ namespace meltaRo
                     }
                 }
 
-                RebuildFolderPages2();
+                LoadFolderPageTree();
 
                 dockLayoutManager.Visibility = Visibility.Visible;
                 bScaleSlider.IsEnabled = true;

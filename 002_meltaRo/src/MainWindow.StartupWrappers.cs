@@ -152,7 +152,7 @@ namespace meltaRo {
             ((DevExpress.Xpf.Editors.LookUpEditBase)lookUp).ItemsSource = itemsSource;
         }
 
-        internal static void SetLookUpDisplayMember2(object lookUp, object displayMember) {
+        internal static void SetLookUpEditDisplayMember(object lookUp, object displayMember) {
             ((DevExpress.Xpf.Editors.LookUpEditBase)lookUp).DisplayMember = (string)displayMember;
         }
 
@@ -252,11 +252,11 @@ namespace meltaRo {
             return ((System.Net.WebRequest)request).GetResponse();
         }
 
-        internal static object GetResponseStream2(object response) {
+        internal static object GetResponseStream(object response) {
             return ((System.Net.WebResponse)response).GetResponseStream();
         }
 
-        internal static object ReadToEnd2(object reader) {
+        internal static object ReadToEnd(object reader) {
             return ((System.IO.TextReader)reader).ReadToEnd();
         }
 
@@ -372,7 +372,7 @@ namespace meltaRo {
             return ((DevExpress.Xpf.Editors.LookUpEditBase)lookUp).SelectedIndex;
         }
 
-        internal static ElementTypes GetElementType2(object element) {
+        internal static ElementTypes GetElementDataType(object element) {
             return ((ElementData)element).ElementType;
         }
 

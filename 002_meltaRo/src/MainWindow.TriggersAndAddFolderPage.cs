@@ -197,7 +197,7 @@ namespace meltaRo
 
         private void RefreshFolderPages_ItemClick(object sender, ItemClickEventArgs e)
         {
-            RebuildFolderPages();
+            AddNewFolder();
         }
         #endregion
     }

@@ -11,7 +11,7 @@ namespace meltaRo
     /// 
     public partial class MainWindow : Window
     {
-        private void PopulatePropertyGrid3(int moduleId)
+        private void BuildVideoGalleryModulePropertyGrid(int moduleId)
         {
             PropertyDefinition propertyDefinition;
 

@@ -72,7 +72,7 @@ namespace meltaRo
 
 			for (int index = GetElementCount(ElementList) - 1; index >= 0; index--)
 			{
-				if (GetElementType2(ElementList[index]) == ElementTypes.VideoGalleryModule)
+				if (GetElementDataType(ElementList[index]) == ElementTypes.VideoGalleryModule)
 				{
 					SetLookUpSelectedIndex(cmbElement, index);
 					return;
@@ -162,7 +162,7 @@ namespace meltaRo
 
 			for (int index = GetElementCount(ElementList) - 1; index >= 0; index--)
 			{
-				if (GetElementType2(ElementList[index]) == ElementTypes.WebModule)
+				if (GetElementDataType(ElementList[index]) == ElementTypes.WebModule)
 				{
 					SetLookUpSelectedIndex(cmbElement, index);
 					return;

@@ -36,7 +36,7 @@ namespace meltaRo
             SetPropertyPath(definition, DecodeString(60398));
             SetPropertyHeader(definition, DecodeString(114146));
             comboSettings = new ComboBoxEditSettings();
-            SetLookUpItemsSource2(comboSettings, WebList);
+            SetLookUpSettingsItemsSource(comboSettings, WebList);
             SetLookUpDisplayMember(comboSettings, DecodeString(60412));
             SetLookUpValueMember(comboSettings, DecodeString(60398));
             comboSettings.IsTextEditable = false;
@@ -62,7 +62,7 @@ namespace meltaRo
                 SetPropertyPath(definition, DecodeString(property[0]));
                 SetPropertyHeader(definition, DecodeString(property[1]));
                 comboSettings = new ComboBoxEditSettings();
-                SetLookUpItemsSource2(comboSettings, ButtonList);
+                SetLookUpSettingsItemsSource(comboSettings, ButtonList);
                 SetLookUpDisplayMember(comboSettings, DecodeString(1036));
                 SetLookUpValueMember(comboSettings, DecodeString(1016));
                 comboSettings.IsTextEditable = false;

@@ -138,7 +138,7 @@ namespace meltaRo
             SetDataContext(barManager, oMyDataBinding);
             SetGridItemsSource(treePage, FolderPageList);
             SetLookUpItemsSource(cmbElement, ElementList);
-            SetLookUpDisplayMember2(cmbElement, GetResourceString(82956));
+            SetLookUpEditDisplayMember(cmbElement, GetResourceString(82956));
             SetElementKey(elementClipboard, -1);
 
             if (GetLicenseType() == License_Type.Shareware)

@@ -37,7 +37,7 @@ namespace meltaRo
         private void AppendLog(string message)
         {
             TextEdit val = txtLog;
-            SetEditorText(val, Concat3(GetEditorText(val), message, GetResourceString(72028)));
+            SetEditorText(val, ConcatenateThreeValues(GetEditorText(val), message, GetResourceString(72028)));
         }
 
         #endregion
@@ -171,7 +171,7 @@ namespace meltaRo
                 for (int _i = 0; _i < 512; _i++)
                 {
                     int _index = NextRandomInRange(_rand, 0, _charCount);
-                    _password = (string)Concat2(_password, GetSubstring(_chars, _index, 1));
+                    _password = (string)ConcatenateValues(_password, GetSubstring(_chars, _index, 1));
                 }
 
                 _now = GetCurrentTime();
@@ -191,7 +191,7 @@ namespace meltaRo
 
             try
             {
-                SQLiteConnection _oCon = new SQLiteConnection((string)Concat2(GetResourceString(72284), dbFile));
+                SQLiteConnection _oCon = new SQLiteConnection((string)ConcatenateValues(GetResourceString(72284), dbFile));
                 OpenConnection(_oCon);
                 SettingsStore _oSettings = new SettingsStore();
                 OpenSettingsReader(_oSettings, _oCon);
@@ -221,7 +221,7 @@ namespace meltaRo
             }
             catch (Exception ex)
             {
-                ShowMessageBox(Concat2(GetResourceString(72312), GetExceptionMessage(ex)), App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                ShowMessageBox(ConcatenateValues(GetResourceString(72312), GetExceptionMessage(ex)), App.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                 _bol = false;
             }
             return _bol;

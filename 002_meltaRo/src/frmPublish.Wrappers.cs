@@ -96,12 +96,12 @@ namespace meltaRo
 
         // ----- strings, random numbers, time, messages
 
-        internal static object Concat2(object e, object o)
+        internal static object ConcatenateValues(object e, object o)
         {
             return string.Concat(e, o);
         }
 
-        internal static object Concat3(object e, object o, object p)
+        internal static object ConcatenateThreeValues(object e, object o, object p)
         {
             return string.Concat(e, o, p);
         }

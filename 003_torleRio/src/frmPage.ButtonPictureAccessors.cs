@@ -37,7 +37,7 @@ namespace torleRio
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetButtonBorderShadowColor2(object record)
+        internal static object GetButtonBorderShadowColor(object record)
         {
             return ((ButtonRecord)record).BorderShadowColor;
         }
@@ -307,7 +307,7 @@ namespace torleRio
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int GetPictureId2(object record)
+        internal static int GetPictureRecordId(object record)
         {
             return ((PictureDataAccess)record).PictureID;
         }
@@ -343,7 +343,7 @@ namespace torleRio
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetPictureBorderColor2(object record)
+        internal static object GetPictureBorderColor(object record)
         {
             return ((PictureDataAccess)record).BorderColor;
         }
@@ -439,7 +439,7 @@ namespace torleRio
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetPictureBorderShadowColor2(object record)
+        internal static object GetPictureBorderShadowColor(object record)
         {
             return ((PictureDataAccess)record).BorderShadowColor;
         }
@@ -451,19 +451,19 @@ namespace torleRio
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetPictureFileName4(object record)
+        internal static object GetPictureRecordFileName(object record)
         {
             return ((PictureDataAccess)record).PictureFileName;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetPictureFileName2(object data, object value)
+        internal static void SetPictureDataFileName(object data, object value)
         {
             ((PictureData)data).PictureFileName = (string)value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static double GetPictureLeft2(object record)
+        internal static double GetPictureRecordLeft(object record)
         {
             return ((PictureDataAccess)record).PictureLeft;
         }
@@ -523,7 +523,7 @@ namespace torleRio
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool GetPictureEnlargeEnabled2(object record)
+        internal static bool GetPictureRecordEnlargeEnabled(object record)
         {
             return ((PictureDataAccess)record).EnlargeEnabled;
         }
@@ -577,7 +577,7 @@ namespace torleRio
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool IsPictureValid2(object record)
+        internal static bool ReadPictureRecord(object record)
         {
             return ((PictureDataAccess)record).ReadPicture();
         }

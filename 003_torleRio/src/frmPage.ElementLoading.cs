@@ -30,9 +30,9 @@ namespace torleRio
 				SetButtonName(button, GetButtonName(record));
 				SetButtonType(button, (ButtonTypes)GetButtonType(record));
 				SetButtonPageId(button, GetButtonPageId(record));
-				SetLinkToPageId(button, GetLinkToPageId2(record));
+				SetLinkToPageId(button, GetButtonLinkToPageId(record));
 				SetButtonBackMode(button, (ElementBackModes)GetButtonBackMode(record));
-				SetButtonBackColor(button, (Color)ParseColor(GetButtonBackColor2(record)));
+				SetButtonBackColor(button, (Color)ParseColor(GetButtonBackColor(record)));
 				SetButtonGradientColor1(button, (Color)ParseColor(GetButtonGradientColor1(record)));
 				SetButtonGradientColor2(button, (Color)ParseColor(GetButtonGradientColor2(record)));
 				SetButtonBorderColor(button, (Color)ParseColor(GetButtonBorderColor(record)));
@@ -43,7 +43,7 @@ namespace torleRio
 				SetButtonBorderShadowDepth(button, GetButtonBorderShadowDepth(record));
 				SetButtonBorderShadowDirection(button, GetButtonBorderShadowDirection(record));
 				SetButtonBorderShadowOpacity(button, GetButtonBorderShadowOpacity(record));
-				SetButtonBorderShadowColor(button, (Color)ParseColor(GetButtonBorderShadowColor2(record)));
+				SetButtonBorderShadowColor(button, (Color)ParseColor(GetButtonBorderShadowColor(record)));
 				SetButtonText(button, GetButtonText(record));
 				SetButtonTextColor(button, (Color)ParseColor(GetButtonTextColor(record)));
 				SetButtonFontName(button, GetButtonFontName(record));
@@ -75,13 +75,13 @@ namespace torleRio
 			ClearPictures(PictureList);
 			PictureReaders.PictureDataAccess record = new PictureReaders.PictureDataAccess();
 			SelectPicture(record, pageId);
-			while (IsPictureValid2(record))
+			while (ReadPictureRecord(record))
 			{
 				PictureData picture = new PictureData();
-				SetPictureId(picture, GetPictureId2(record));
+				SetPictureId(picture, GetPictureRecordId(record));
 				SetPictureName(picture, GetPictureName(record));
 				SetPicturePageId(picture, GetPicturePageId(record));
-				SetPictureBorderColor(picture, (Color)ParseColor(GetPictureBorderColor2(record)));
+				SetPictureBorderColor(picture, (Color)ParseColor(GetPictureBorderColor(record)));
 				SetPictureBorderThickness(picture, GetPictureBorderThickness(record));
 				SetPictureCornerRadius(picture, GetPictureCornerRadius(record));
 				SetPictureBorderShadowEnabled(picture, GetPictureBorderShadowEnabled(record));
@@ -89,14 +89,14 @@ namespace torleRio
 				SetPictureBorderShadowDepth(picture, GetPictureBorderShadowDepth(record));
 				SetPictureBorderShadowDirection(picture, GetPictureBorderShadowDirection(record));
 				SetPictureBorderShadowOpacity(picture, GetPictureBorderShadowOpacity(record));
-				SetPictureBorderShadowColor(picture, (Color)ParseColor(GetPictureBorderShadowColor2(record)));
-				SetPictureFileName2(picture, GetPictureFileName4(record));
-				SetPictureLeft(picture, GetPictureLeft2(record));
+				SetPictureBorderShadowColor(picture, (Color)ParseColor(GetPictureBorderShadowColor(record)));
+				SetPictureDataFileName(picture, GetPictureRecordFileName(record));
+				SetPictureLeft(picture, GetPictureRecordLeft(record));
 				SetPictureTop(picture, GetPictureTop(record));
 				SetPictureWidth(picture, GetPictureWidth(record));
 				SetPictureHeight(picture, GetPictureHeight(record));
 				SetPictureAngle(picture, GetPictureAngle(record));
-				SetPictureEnlargeEnabled(picture, GetPictureEnlargeEnabled2(record));
+				SetPictureEnlargeEnabled(picture, GetPictureRecordEnlargeEnabled(record));
 				SetPictureEnlargeScale(picture, GetPictureEnlargeScale(record));
 				SetPictureEnlargeAnimationDuration(picture, GetPictureEnlargeAnimationDuration(record));
 				SetPictureIsEnlarged(picture, false);

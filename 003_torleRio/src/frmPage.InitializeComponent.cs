@@ -195,7 +195,7 @@ namespace torleRio
             ((PageData)page).GradientColor2 = value;
         }
 
-        internal static object GetPictureFileName(object record)
+        internal static object GetPageRecordPictureFileName(object record)
         {
             return ((PageStorage2.PageRecord)record).PictureFileName;
         }
@@ -355,7 +355,7 @@ namespace torleRio
             ((ButtonData)button).PageID = value;
         }
 
-        internal static int GetLinkToPageId2(object record)
+        internal static int GetButtonLinkToPageId(object record)
         {
             return ((ButtonReaders.ButtonRecord)record).LinkToPageID;
         }
@@ -375,7 +375,7 @@ namespace torleRio
             ((ButtonData)button).BackMode = value;
         }
 
-        internal static object GetButtonBackColor2(object record)
+        internal static object GetButtonBackColor(object record)
         {
             return ((ButtonReaders.ButtonRecord)record).BackColor;
         }

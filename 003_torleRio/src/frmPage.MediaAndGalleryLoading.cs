@@ -82,7 +82,7 @@ namespace torleRio
                 SetFlashGradientColor1(item, (Color)ParseColor(GetFlashGradientColor1(record)));
                 SetFlashGradientColor2(item, (Color)ParseColor(GetFlashGradientColor2(record)));
                 SetFlashPictureFileName(item, GetFlashPictureFileName(record));
-                SetFlashBorderColor(item, (Color)ParseColor(GetFlashBorderColor2(record)));
+                SetFlashBorderColor(item, (Color)ParseColor(GetFlashBorderColor(record)));
                 SetFlashBorderThickness(item, GetFlashBorderThickness(record));
                 SetFlashCornerRadius(item, GetFlashCornerRadius(record));
                 SetFlashBorderPadding(item, GetFlashBorderPadding(record));
@@ -91,7 +91,7 @@ namespace torleRio
                 SetFlashBorderShadowDepth(item, GetFlashBorderShadowDepth(record));
                 SetFlashBorderShadowDirection(item, GetFlashBorderShadowDirection(record));
                 SetFlashBorderShadowOpacity(item, GetFlashBorderShadowOpacity(record));
-                SetFlashBorderShadowColor(item, (Color)ParseColor(GetFlashBorderShadowColor2(record)));
+                SetFlashBorderShadowColor(item, (Color)ParseColor(GetFlashBorderShadowColor(record)));
                 SetFlashFileName(item, GetFlashFileName(record));
                 SetFlashLeft(item, GetFlashLeft(record));
                 SetFlashTop(item, GetFlashTop(record));
@@ -121,7 +121,7 @@ namespace torleRio
                 SetGifGradientColor1(item, (Color)ParseColor(GetGifGradientColor1(record)));
                 SetGifGradientColor2(item, (Color)ParseColor(GetGifGradientColor2(record)));
                 SetGifPictureFileName(item, GetGifPictureFileName(record));
-                SetGifBorderColor(item, (Color)ParseColor(GetGifBorderColor2(record)));
+                SetGifBorderColor(item, (Color)ParseColor(GetGifBorderColor(record)));
                 SetGifBorderThickness(item, GetGifBorderThickness(record));
                 SetGifCornerRadius(item, GetGifCornerRadius(record));
                 SetGifBorderPadding(item, GetGifBorderPadding(record));

@@ -83,7 +83,7 @@ namespace torleRio
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetFlashPictureFileName(object o, object s) { ((FlashData)o).PictureFileName = (string)s; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetFlashBorderColor2(object o) { return ((FlashData2.FlashRecord)o).BorderColor; }
+        internal static object GetFlashBorderColor(object o) { return ((FlashData2.FlashRecord)o).BorderColor; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetFlashBorderColor(object o, System.Windows.Media.Color value) { ((FlashData)o).BorderColor = value; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -119,7 +119,7 @@ namespace torleRio
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetFlashBorderShadowOpacity(object o, double value) { ((FlashData)o).BorderShadowOpacity = value; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetFlashBorderShadowColor2(object o) { return ((FlashData2.FlashRecord)o).BorderShadowColor; }
+        internal static object GetFlashBorderShadowColor(object o) { return ((FlashData2.FlashRecord)o).BorderShadowColor; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetFlashBorderShadowColor(object o, System.Windows.Media.Color value) { ((FlashData)o).BorderShadowColor = value; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -191,7 +191,7 @@ namespace torleRio
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetGifPictureFileName(object o, object s) { ((GifData)o).PictureFileName = (string)s; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetGifBorderColor2(object o) { return ((GifPageModels.PageRecord)o).BorderColor; }
+        internal static object GetGifBorderColor(object o) { return ((GifPageModels.PageRecord)o).BorderColor; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetGifBorderColor(object o, System.Windows.Media.Color value) { ((GifData)o).BorderColor = value; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

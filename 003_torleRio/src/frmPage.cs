@@ -88,7 +88,7 @@ namespace torleRio
             SetBackColor(pageData, (Color)ParseColor(GetBackColor(record)));
             SetGradientColor1(pageData, (Color)ParseColor(GetGradientColor1(record)));
             SetGradientColor2(pageData, (Color)ParseColor(GetGradientColor2(record)));
-            SetPictureFileName(pageData, GetPictureFileName(record));
+            SetPictureFileName(pageData, GetPageRecordPictureFileName(record));
             ClosePageRecord(record);
 
             // Clear the previous page and its element names
