@@ -46,15 +46,8 @@ namespace meltaRo
 						VideoList[intVideoIndex].VideoPlayer.Close();
 					}
 
-					try
-					{
-						System.IO.File.Copy(strOldFilename, strNewFilename);
-					}
-					catch (Exception ex)
-					{
-						MessageBox.Show(meltaRo.Resources.StringTable.LOG_ERR_RESEIVED + "\r\n" + ex.Message, App.Title, MessageBoxButton.OK, MessageBoxImage.Error);
+					if (!CopyResourceFile(strOldFilename, strNewFilename, false))
 						return;
-					}
 					((TextEdit)sender).Text = dlg.SafeFileName;
 					break;
 				}
@@ -87,15 +80,8 @@ namespace meltaRo
 						WaitUntilFileUnlocked(strNewFilename, 5);
 					}
 
-					try
-					{
-						System.IO.File.Copy(strOldFilename, strNewFilename, true);
-					}
-					catch (Exception ex)
-					{
-						MessageBox.Show(meltaRo.Resources.StringTable.LOG_ERR_RESEIVED + "\r\n" + ex.Message, App.Title, MessageBoxButton.OK, MessageBoxImage.Error);
+					if (!CopyResourceFile(strOldFilename, strNewFilename, true))
 						return;
-					}
 					((TextEdit)sender).Text = dlg.SafeFileName;
 				}
 
@@ -172,15 +158,8 @@ namespace meltaRo
 
 				if (!System.IO.File.Exists(strNewFilename))
 				{
-					try
-					{
-						System.IO.File.Copy(strPath, strNewFilename);
-					}
-					catch (Exception ex)
-					{
-						MessageBox.Show(meltaRo.Resources.StringTable.LOG_ERR_RESEIVED + "\r\n" + ex.Message, App.Title, MessageBoxButton.OK, MessageBoxImage.Error);
+					if (!CopyResourceFile(strPath, strNewFilename, false))
 						return;
-					}
 					((TextEdit)sender).Text = dlg.SafeFileName;
 					break;
 				}
@@ -194,15 +173,8 @@ namespace meltaRo
 				result = MessageBox.Show("檔案(" + dlg.SafeFileName + ")已存在，是否要覆蓋？", App.Title, MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
 				if (result == MessageBoxResult.Yes)
 				{
-					try
-					{
-						System.IO.File.Copy(strPath, strNewFilename, true);
-					}
-					catch (Exception ex)
-					{
-						MessageBox.Show(meltaRo.Resources.StringTable.LOG_ERR_RESEIVED + "\r\n" + ex.Message, App.Title, MessageBoxButton.OK, MessageBoxImage.Error);
+					if (!CopyResourceFile(strPath, strNewFilename, true))
 						return;
-					}
 					((TextEdit)sender).Text = dlg.SafeFileName;
 				}
 
@@ -249,15 +221,8 @@ namespace meltaRo
 
 				if (!System.IO.File.Exists(strNewFilename))
 				{
-					try
-					{
-						System.IO.File.Copy(strPath, strNewFilename);
-					}
-					catch (Exception ex)
-					{
-						MessageBox.Show(meltaRo.Resources.StringTable.LOG_ERR_RESEIVED + "\r\n" + ex.Message, App.Title, MessageBoxButton.OK, MessageBoxImage.Error);
+					if (!CopyResourceFile(strPath, strNewFilename, false))
 						return;
-					}
 					((TextEdit)sender).Text = dlg.SafeFileName;
 					break;
 				}
@@ -271,15 +236,8 @@ namespace meltaRo
 				result = MessageBox.Show("檔案(" + dlg.SafeFileName + ")已存在，是否要覆蓋？", App.Title, MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
 				if (result == MessageBoxResult.Yes)
 				{
-					try
-					{
-						System.IO.File.Copy(strPath, strNewFilename, true);
-					}
-					catch (Exception ex)
-					{
-						MessageBox.Show(meltaRo.Resources.StringTable.LOG_ERR_RESEIVED + "\r\n" + ex.Message, App.Title, MessageBoxButton.OK, MessageBoxImage.Error);
+					if (!CopyResourceFile(strPath, strNewFilename, true))
 						return;
-					}
 					((TextEdit)sender).Text = dlg.SafeFileName;
 				}
 

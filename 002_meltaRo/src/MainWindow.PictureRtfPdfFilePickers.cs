@@ -37,6 +37,21 @@ namespace meltaRo
 
         // [ PICTURE DRAW ]
 
+        // Copies a chosen file into the project's resource folder; when that fails, shows why and answers false.
+        private static bool CopyResourceFile(string source, string target, bool overwrite)
+        {
+            try
+            {
+                File.Copy(source, target, overwrite);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show($"{meltaRo.Resources.StringTable.LOG_ERR_RESEIVED}\r\n{ex.Message}", App.Title, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
+                return false;
+            }
+        }
+
         private void OnPictureSelectClick(object sender, RoutedEventArgs e)
         {
             while (true)
@@ -184,15 +199,8 @@ namespace meltaRo
                             strFileName, strDestName, "rtf"), App.Title, System.Windows.MessageBoxButton.YesNoCancel, System.Windows.MessageBoxImage.Question);
                         if (res == System.Windows.MessageBoxResult.Yes)
                         {
-                            try
-                            {
-                                File.Copy(strDestName, strFileName, true);
-                            }
-                            catch (Exception ex)
-                            {
-                                MessageBox.Show($"{meltaRo.Resources.StringTable.LOG_ERR_RESEIVED}\r\n{ex.Message}", App.Title, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
+                            if (!CopyResourceFile(strDestName, strFileName, true))
                                 return;
-                            }
                             ((DevExpress.Xpf.Editors.TextEdit)sender).Text = ofd.SafeFileName;
                         }
                         if (res == System.Windows.MessageBoxResult.No)
@@ -207,15 +215,8 @@ namespace meltaRo
                 }
                 else
                 {
-                    try
-                    {
-                        File.Copy(strDestName, strFileName);
-                    }
-                    catch (Exception ex)
-                    {
-                        MessageBox.Show($"{meltaRo.Resources.StringTable.LOG_ERR_RESEIVED}\r\n{ex.Message}", App.Title, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
+                    if (!CopyResourceFile(strDestName, strFileName, false))
                         return;
-                    }
                     ((DevExpress.Xpf.Editors.TextEdit)sender).Text = ofd.SafeFileName;
                 }
 
@@ -259,15 +260,8 @@ namespace meltaRo
                         if (res == System.Windows.MessageBoxResult.Yes)
                         {
                             RefreshPdfViewers(ofd.SafeFileName);
-                            try
-                            {
-                                File.Copy(strDestName, strFileName, true);
-                            }
-                            catch (Exception ex)
-                            {
-                                MessageBox.Show($"{meltaRo.Resources.StringTable.LOG_ERR_RESEIVED}\r\n{ex.Message}", App.Title, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
+                            if (!CopyResourceFile(strDestName, strFileName, true))
                                 return;
-                            }
                             ((DevExpress.Xpf.Editors.TextEdit)sender).Text = ofd.SafeFileName;
                         }
                         if (res == System.Windows.MessageBoxResult.No)
@@ -282,15 +276,8 @@ namespace meltaRo
                 }
                 else
                 {
-                    try
-                    {
-                        File.Copy(strDestName, strFileName);
-                    }
-                    catch (Exception ex)
-                    {
-                        MessageBox.Show($"{meltaRo.Resources.StringTable.LOG_ERR_RESEIVED}\r\n{ex.Message}", App.Title, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
+                    if (!CopyResourceFile(strDestName, strFileName, false))
                         return;
-                    }
                     ((DevExpress.Xpf.Editors.TextEdit)sender).Text = ofd.SafeFileName;
                 }
 
