@@ -67,6 +67,7 @@ namespace meltaRo
                 ButtonEditSettings bedAssignTo = new ButtonEditSettings();
                 bedAssignTo.IsTextEditable = false;
                 aProp.Path = "AssignTo";
+                BuilderButton = new ButtonInfo(); // each row its own button, so a click runs only that row's handler
                 bedAssignTo.Buttons.Add(BuilderButton);
                 BuilderButton.Click -= BuilderButton_Click;
                 BuilderButton.Click += BuilderButton_Click;
@@ -80,6 +81,7 @@ namespace meltaRo
                 ButtonEditSettings bedURL = new ButtonEditSettings();
                 bedURL.IsTextEditable = false;
                 butProp.Path = "URL";
+                BuilderButton = new ButtonInfo();
                 bedURL.Buttons.Add(BuilderButton);
                 BuilderButton.Click -= BuilderBrowse_Click;
                 BuilderButton.Click += BuilderBrowse_Click;
@@ -104,6 +106,7 @@ namespace meltaRo
             ButtonEditSettings assignIcon = new ButtonEditSettings();
             assignIcon.IsTextEditable = false;
             butProp.Path = "IconSelect32";
+            BuilderButton = new ButtonInfo();
             assignIcon.Buttons.Add(BuilderButton);
             BuilderButton.Click -= BuilderButton_IconFile32Click;
             BuilderButton.Click += BuilderButton_IconFile32Click;
@@ -125,6 +128,7 @@ namespace meltaRo
             assignIcon = new ButtonEditSettings();
             assignIcon.IsTextEditable = false;
             butProp.Path = "IconSelect16";
+            BuilderButton = new ButtonInfo();
             assignIcon.Buttons.Add(BuilderButton);
             BuilderButton.Click -= BuilderButton_IconFile16Click;
             BuilderButton.Click += BuilderButton_IconFile16Click;
@@ -149,6 +153,7 @@ namespace meltaRo
             butProp.Path = "TextFont";
             ButtonEditSettings fontbuttons = new ButtonEditSettings(); // add a button to show the font
             fontbuttons.IsTextEditable = false;
+            BuilderButton = new ButtonInfo();
             fontbuttons.Buttons.Add(BuilderButton);
             BuilderButton.Click -= BuilderButton_Click;
             BuilderButton.Click += BuilderButton_Click;
