@@ -102,12 +102,6 @@ namespace meltaRo
 				return;
 			}
 
-			DrawingVisual drawingVisual = new DrawingVisual();
-			using (DrawingContext drawingContext = drawingVisual.RenderOpen())
-			{
-				drawingContext.DrawVideo(VideoList[intVideoIndex].VideoPlayer, new Rect(0, 0, VideoList[intVideoIndex].VideoWidth, VideoList[intVideoIndex].VideoHeight));
-			}
-
 			if (VideoList[intVideoIndex].VideoPlayer == null)
 			{
 				VideoList[intVideoIndex].VideoPlayer = new MediaPlayer();
@@ -120,6 +114,12 @@ namespace meltaRo
 
 			VideoList[intVideoIndex].VideoPlayer.Open(new System.Uri(strNewFilename));
 			VideoList[intVideoIndex].VideoPlayer.Play();
+
+			DrawingVisual drawingVisual = new DrawingVisual();
+			using (DrawingContext drawingContext = drawingVisual.RenderOpen())
+			{
+				drawingContext.DrawVideo(VideoList[intVideoIndex].VideoPlayer, new Rect(0, 0, VideoList[intVideoIndex].VideoWidth, VideoList[intVideoIndex].VideoHeight));
+			}
 
 			Border brdVideo = FindName(GetString(85542) + ElementList[cmbElement.SelectedIndex].ElementID.ToString()) as Border;
 			if (brdVideo != null)
