@@ -120,7 +120,7 @@ namespace meltaRo.DataClass
             {
                 _Left = value;
                 if (this.PropertyChanged != null)
-                    this.PropertyChanged(this, new PropertyChangedEventArgs("Left"));
+                    this.PropertyChanged(this, new PropertyChangedEventArgs("WebLeft"));
 
             }
         }
@@ -134,7 +134,7 @@ namespace meltaRo.DataClass
             {
                 _Top = value;
                 if (this.PropertyChanged != null)
-                    this.PropertyChanged(this, new PropertyChangedEventArgs("Top"));
+                    this.PropertyChanged(this, new PropertyChangedEventArgs("WebTop"));
 
             }
         }
@@ -148,7 +148,7 @@ namespace meltaRo.DataClass
             {
                 _Width = value;
                 if (this.PropertyChanged != null)
-                    this.PropertyChanged(this, new PropertyChangedEventArgs("Width"));
+                    this.PropertyChanged(this, new PropertyChangedEventArgs("WebWidth"));
 
             }
         }
@@ -162,7 +162,7 @@ namespace meltaRo.DataClass
             {
                 _Height = value;
                 if (this.PropertyChanged != null)
-                    this.PropertyChanged(this, new PropertyChangedEventArgs("Height"));
+                    this.PropertyChanged(this, new PropertyChangedEventArgs("WebHeight"));
 
             }
         }
